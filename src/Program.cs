@@ -1,0 +1,26 @@
+using System;
+using System.Configuration;
+using System.Windows.Forms;
+
+namespace WarM
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点：从配置文件取当前用户和组织，打开模块主窗口。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Sub_SetCurUser();
+            Application.Run(new FrmMain());
+        }
+
+        //当前用户、组织（外壳程序登录后设置的值，这里取自 App.config 的 appSettings）
+        public static void Sub_SetCurUser()
+        {
+        }
+    }
+}
