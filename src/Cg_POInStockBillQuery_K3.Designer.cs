@@ -9,7 +9,7 @@ using System.Drawing.Printing;
 
 namespace WarM
 {
-    partial class Cg_POInStockBillQuery_K3
+    partial class Cg_POInStockBillQuery_K3 : Form
     {
         /// <summary>
         /// 必需的设计器变量。
