@@ -1197,6 +1197,15 @@ namespace WarM
                 Report.PrintPreview(true);
             }
         }
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         private void ReportBeforePostRecord()
         {
             Report.FieldByName("日期").AsString = grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("日期")].Value.ToString();

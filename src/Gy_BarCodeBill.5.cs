@@ -42,6 +42,26 @@ namespace WarM
             }
         }
 
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.PrintEnd += ReportPrintEnd;
+        }
+
+        //加载报表模板（浏览所选条码），挂上本窗体的报表事件
+        private void Sub_SetReportView(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.PrintEnd += ReportPrintEnd_SDY;
+        }
+
         /// <summary>
         /// Returns true to stop printing. The check runs only when PrintQtyCtl is "Y", and when it
         /// returns true its message is shown.

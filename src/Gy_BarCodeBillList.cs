@@ -473,6 +473,16 @@ namespace WarM
                 Thread.Sleep(1000);
             }
         }
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.PrintEnd += ReportPrintEnd;
+        }
+
         /// <summary>
         /// 报表打印前处理
         /// </summary>

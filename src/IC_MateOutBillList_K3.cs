@@ -375,6 +375,14 @@ namespace WarM
             }
         }
 
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void ReportFetchRecordByDataTable()
         {
             Utility.FillRecordToReport(Report, grdMain,grdPrint,Fun_GetCol("HMaterID"));

@@ -1216,6 +1216,15 @@ namespace WarM
                Report.PrintPreview(true);
             }
         }
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         #region 报表预览
         private void ReportBeforePostRecord()
         {

@@ -1102,6 +1102,15 @@ namespace WarM
             Report.PrintPreview(true);
         }
 
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         private void ReportBeforePostRecord()
         {
             // The barcode field is taken from grdSub's current row, so that row must exist when

@@ -133,7 +133,7 @@ namespace WarM
             
             // Lists the split lines for the current sHInterID. The value is 0 until a split runs,
             // -1 for a new split, or an existing HInterID reused from the temp table.
-            myds = cs.RunProcReturn("exec h_p_Kf_ICInventory_FIFO_TmpList " + this.sHInterID.ToString(), ViewName, out ClsPub.sExeReturnInfo);
+            myds = cs.RunProcReturn("exec h_p_Kf_ICInventory_FIFO_TmpList " + this.sHInterID.ToString(), ViewName, ref ClsPub.sExeReturnInfo);
            
 
 
@@ -301,7 +301,7 @@ namespace WarM
             int iHSubID = Fun_GetCol("hsubid");
             string sComplete = frmCondition.cmbHComplete.Text;
             Int64 i = 0;
-            Xt_BaseBillFun.GraphLine(grdMain, iHMainID, iHSubID, sComplete, out i);
+            Xt_BaseBillFun.GraphLine(grdMain, iHMainID, iHSubID, sComplete, ref i);
             // i is the number of distinct bills counted by GraphLine using the hmainid and hsubid
             // columns. RowCount is the number of lines.
             this.lbldj.Text = "查询出 " + i.ToString() + " 张单据";
@@ -358,7 +358,7 @@ namespace WarM
             if (iInterID == 0)
                 return;
             ClsGy_ICBomBill rd = new ClsGy_ICBomBill();
-            if (rd.ShowBill(iInterID, out ClsPub.sExeReturnInfo))
+            if (rd.ShowBill(iInterID, ref ClsPub.sExeReturnInfo))
             {
                 // A bill counts as checked when HChecker holds any non-blank text.
                 if (rd.omodel.HChecker.Trim() != "")
@@ -373,7 +373,7 @@ namespace WarM
                 return;
             }
 
-            if (rd.CheckBill(iInterID, out ClsPub.sExeReturnInfo))
+            if (rd.CheckBill(iInterID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("审核成功!", "提示");
             }
@@ -394,7 +394,7 @@ namespace WarM
             if (iInterID == 0)
                 return;
             ClsGy_ICBomBill rd = new ClsGy_ICBomBill();
-            if (rd.ShowBill(iInterID, out ClsPub.sExeReturnInfo))
+            if (rd.ShowBill(iInterID, ref ClsPub.sExeReturnInfo))
             {
                 // Reverse checking needs a non-blank HChecker. A blank checker means the bill was
                 // never checked.
@@ -410,7 +410,7 @@ namespace WarM
                 return;
             }
 
-            if (rd.AbandonCheck(iInterID, out ClsPub.sExeReturnInfo))
+            if (rd.AbandonCheck(iInterID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反审核成功!", "提示");
             }
@@ -503,6 +503,15 @@ namespace WarM
                 }
             }
 
+        }
+
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
         }
 
         #region 报表处理
@@ -674,7 +683,7 @@ namespace WarM
                     // box is cleared, so an empty warehouse is passed as 0. The bill number is
                     // trimmed here but untrimmed in the lookup above.
                     pubfun.RunProc("exec h_p_K3_SourceBill_Check_FIFO_Add "+this.sHInterID+",'',"
-				                        +"'"+txtHBillNo.Text.Trim().Replace("'", "''")+"','',"+ClsPub.isLong(this.txtHWHID.Tag)+"",out ClsPub.sExeReturnInfo);
+				                        +"'"+txtHBillNo.Text.Trim().Replace("'", "''")+"','',"+ClsPub.isLong(this.txtHWHID.Tag)+"",ref ClsPub.sExeReturnInfo);
                 }
 
                 // The transaction is committed and the connection closed before Display runs,

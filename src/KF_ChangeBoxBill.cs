@@ -1379,6 +1379,15 @@ namespace WarM
             }
         }
 
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         /// <summary>
         /// The field names must match those defined in the chosen template. An unknown name throws,
         /// and the catch shows it as a header print failure.

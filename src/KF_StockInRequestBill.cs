@@ -1335,6 +1335,15 @@ namespace WarM
             }
         }
 
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         /// <summary>
         /// Fills the print header fields from the screen. The 业务员 field takes the partner box
         /// (txtHSupID), not txtHEmpID.

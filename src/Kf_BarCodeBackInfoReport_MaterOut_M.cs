@@ -407,6 +407,15 @@ namespace WarM
         }
         #endregion
 
+        //加载本窗体的固定报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport()
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "\\Tmp\\" + ModName + ".grf");
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         /// <summary>
         /// 查询后报表结果
         /// </summary>

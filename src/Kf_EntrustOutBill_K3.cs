@@ -1909,6 +1909,15 @@ namespace WarM
                 Report.PrintPreview(true);
             }
         }
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         //在表头输出之前调用该函数
         private void ReportBeforePostRecord()
         {

@@ -2350,6 +2350,15 @@ namespace WarM
             }
         }
 
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         /// <summary>
         /// 打印前事件
         /// </summary>

@@ -1568,6 +1568,15 @@ namespace WarM
             }
         }
 
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         /// <summary>
         /// Fills the report's header fields from the form as displayed, not from BillOld. The
         /// bookkeeper field is always blank.

@@ -1260,6 +1260,15 @@ namespace WarM
             Xt_BaseBillFun.SetSumGrid(this.oSumGrid);
             this.oSumGrid.DisplayCurRow();
         }
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new grproLib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         #region "套打"
         private void ReportBeforePostRecord()
         {

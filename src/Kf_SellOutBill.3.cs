@@ -285,6 +285,15 @@ namespace WarM
 			}
 		}
 
+		//加载报表模板，挂上本窗体的报表事件
+		private void Sub_SetReport(string sOpenTmp)
+		{
+			Report = new gregn6Lib.GridppReport();
+			Report.LoadFromFile(sOpenTmp);
+			Report.FetchRecord += ReportFetchRecordByDataTable;
+			Report.BeforePostRecord += ReportBeforePostRecord;
+		}
+
 		private void ReportBeforePostRecord()
 		{
 			// These field names must match the field names defined in the report template, or

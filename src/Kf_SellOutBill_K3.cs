@@ -1889,6 +1889,15 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
         Sub_SetReport();
         this.Report.Print(true);
     }
+    //加载本窗体的固定报表模板，挂上本窗体的报表事件
+    private void Sub_SetReport()
+    {
+        Report = new grproLib.GridppReport();
+        Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "\\Tmp\\" + ModName + ".grf");
+        Report.FetchRecord += ReportFetchRecordByDataTable;
+        Report.BeforePostRecord += ReportBeforePostRecord;
+    }
+
     private void ReportBeforePostRecord()
     {
         // Report fields are filled from the screen text, not from storage, so unsaved header edits

@@ -1683,6 +1683,15 @@ namespace WarM
             }
         } //预览打印
 
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         private void ReportBeforePostRecord()
         {
             // Fills the report header fields by name. The template must define fields with these

@@ -3049,6 +3049,15 @@ namespace WarM
         //具体报表格式打印设置
         //重新采取用Table数据填充报表。报表内部表格关键字要和Table一致
 
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         private void ReportBeforePostRecord()
         {
             Report.FieldByName("单据号").AsString = this.txtHBillNo.Text;

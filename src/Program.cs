@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Configuration;
 using System.Windows.Forms;
 
@@ -21,6 +21,10 @@ namespace WarM
         //当前用户、组织（外壳程序登录后设置的值，这里取自 App.config 的 appSettings）
         public static void Sub_SetCurUser()
         {
+            Pub_Class.ClsPub.CurUserName = ConfigurationManager.AppSettings["CurUserName"];
+            Pub_Class.ClsPub.HOrgID = Pub_Class.ClsPub.isLong(ConfigurationManager.AppSettings["HOrgID"]);
+            //当前会计期间：当天所在的年度、期间
+            Pub_Class.ClsPub.Sub_GetPeriodByDate(DateTime.Today, ref Pub_Class.ClsPub.CurYear, ref Pub_Class.ClsPub.CurPeriod);
         }
     }
 }

@@ -418,6 +418,15 @@ namespace WarM
             }
 
         }
+        //加载报表模板，挂上本窗体的报表事件
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(sOpenTmp);
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+            Report.BeforePostRecord += ReportBeforePostRecord;
+        }
+
         /// <summary>
         /// Copies one selected grid row into the label fields. Some grid columns feed two fields:
         /// 往来单位 fills both 客户名称 and 供应商名称, and 批号 fills both 成品批次 and 物料批次.

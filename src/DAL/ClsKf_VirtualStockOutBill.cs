@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+namespace DAL
+{
+    /// <summary>
+    /// 虚仓出库单（表头 Kf_VirtualStockOutBillMain，表体 Kf_VirtualStockOutBillSub）
+    /// </summary>
+    public class ClsKf_VirtualStockOutBill : DBUtility.ClsXt_BaseBill
+    {
+        public Model.ClsKf_VirtualStockOutBillMain omodel = new Model.ClsKf_VirtualStockOutBillMain();
+        public List<Model.ClsKf_VirtualStockOutBillSub> DetailColl = new List<Model.ClsKf_VirtualStockOutBillSub>();
+
+        public ClsKf_VirtualStockOutBill()
+        {
+            MvarItemKey = "Kf_VirtualStockOutBillMain";
+            MvarItemKeySub = "Kf_VirtualStockOutBillSub";
+            MvarReportTitle = "虚仓出库单";
+            BillType = "1236";
+        }
+    }
+}

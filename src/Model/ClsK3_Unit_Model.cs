@@ -1,0 +1,13 @@
+
+namespace Model
+{
+    /// <summary>
+    /// ERP基础资料：计量单位（h_v_K3_Unit 的一行）
+    /// </summary>
+    public class ClsK3_Unit_Model
+    {
+        public long HItemID;  //内码
+        public string HName;  //名称
+        public string HNumber;  //代码
+    }
+}

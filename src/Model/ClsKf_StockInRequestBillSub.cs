@@ -1,0 +1,41 @@
+using System;
+
+namespace Model
+{
+    /// <summary>
+    /// 入库申请单表体（字段与表 Kf_StockInRequestBillSub 的列同名）
+    /// </summary>
+    public class ClsKf_StockInRequestBillSub
+    {
+        public string HCloseMan;
+        public bool HCloseType;
+        public DateTime HEntryCloseDate;
+        public int HEntryID;
+        public string HICMOBillNo;
+        public long HICMOEntryID;
+        public long HICMOInterID;
+        public long HMaterID;
+        public double HMoney;
+        public string HPOOrderBillNo;
+        public long HPOOrderEntryID;
+        public long HPOOrderInterID;
+        public double HPrice;
+        public long HPropertyID;
+        public double HQty;
+        public double HQtyMust;
+        public double HRelationMoney;
+        public double HRelationQty;
+        public string HRemark;
+        public long HSecUnitID;
+        public double HSecUnitRate;
+        public string HSeOrderBillNo;
+        public long HSeOrderEntryID;
+        public long HSeOrderInterID;
+        public string HSourceBillNo;
+        public string HSourceBillType;
+        public long HSourceEntryID;
+        public long HSourceInterID;
+        public long HUnitID;
+        public long HWHID;
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace Model
+{
+    /// <summary>
+    /// 虚仓入库单表头（字段与表 Kf_VirtualStockInBillMain 的列同名）
+    /// </summary>
+    public class ClsKf_VirtualStockInBillMain : ClsXt_BaseBillMain
+    {
+        public long HCusID;
+        public long HDeptID;
+        public long HEmpID;
+        public long HKeeperID;
+        public long HManagerID;
+        public long HSecManagerID;
+        public long HSupID;
+        public long HVirtualStockClassID;
+        public long HWHID;
+    }
+}

@@ -1,0 +1,41 @@
+-- Stand-in for SQL Server over SQLite: the ERP (K3) database's script, only the tables, columns and procedures that the program touches through SQLHelper.ClsCNK3.
+-- ERP用户
+create table t_user (FUserID int primary key, FName varchar(255))
+go
+-- ERP出入库单表头（审核时改状态、审核人、审核日期）
+create table ICStockBill (FInterID int primary key, FStatus int default 0, FCheckerID int, FCheckDate datetime)
+go
+-- ERP投料单分录
+create table ppbomentry (FICMOInterID int, FItemID int, FAuxQtyScrap decimal(28,10))
+go
+-- 已导入的EDI文件（查重用文件名）
+create table EDI_NORDEVIK_EnvelopRec (HFileName varchar(255))
+go
+-- 内码计数器（GetICMaxNum）
+create table ICMaxNum (FTableName varchar(50) primary key, FMaxNum int)
+go
+-- 单据号计数器（HX_GetICBillNo）
+create table ICBillNo (FBillType varchar(50) primary key, FCurNo int)
+go
+-- 取表的下一个内码：计数器加 @Increment，新值由 @FInterID 带回
+create procedure GetICMaxNum @TableName varchar(50), @FInterID int output, @Increment int, @UserID int
+as begin
+  insert into ICMaxNum (FTableName, FMaxNum) select @TableName, 1000 where not exists (select 1 from ICMaxNum where FTableName = @TableName);
+  update ICMaxNum set FMaxNum = FMaxNum + @Increment where FTableName = @TableName;
+  set @FInterID = (select FMaxNum from ICMaxNum where FTableName = @TableName)
+end
+go
+-- 取单据类型的下一个单据号
+create procedure HX_GetICBillNo @IsSave int, @BillType varchar(50)
+as begin
+  insert into ICBillNo (FBillType, FCurNo) select @BillType, 0 where not exists (select 1 from ICBillNo where FBillType = @BillType);
+  update ICBillNo set FCurNo = FCurNo + 1 where FBillType = @BillType;
+  select ltrim(FCurNo) FBillNo from ICBillNo where FBillType = @BillType
+end
+go
+-- 审核领料单前的检查：单据须存在且未审核
+create procedure h_p_k3_MateOutBillCheck @FInterID int
+as begin
+  select FInterID from ICStockBill where FInterID = @FInterID and FStatus = 0
+end
+go
