@@ -77,12 +77,13 @@ namespace Pub_Class
             cen_Mod = 2
         }
 
-        //安全日志的操作类型（Security_Log 的第二个参数，写入日志）：执行 1
+        //安全日志的操作类型（Security_Log 的第二个参数，写入日志的 HLogType）：以下四个是各界面的叫法，执行、读、修改都取 1
         public enum Enum_SecurityLog
         {
             Execute = 1
         }
 
+        //Cg_POInStockBillQuery_K3 的两种检查：1、2
         public enum SecurityLog
         {
             过程逻辑码错检查 = 1,
