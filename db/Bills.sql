@@ -1234,6 +1234,51 @@ create table Kf_OtherInBillScheme (
   HWhID bigint
 )
 go
+-- 虚仓入库单条码明细
+create table Kf_VirtualStockInBillScheme (
+  HInterID bigint,
+  HEntryID int,
+  HItemID bigint identity(1,1) primary key,
+  HBarCode nvarchar(255),
+  HMaterID bigint,
+  HQty decimal(18,8),
+  HSourceBillNo nvarchar(255),
+  HSourceBillType nvarchar(255),
+  HSourceEntryID bigint,
+  HSourceInterID bigint,
+  HWhID bigint
+)
+go
+-- 虚仓出库单条码明细
+create table Kf_VirtualStockOutBillScheme (
+  HInterID bigint,
+  HEntryID int,
+  HItemID bigint identity(1,1) primary key,
+  HBarCode nvarchar(255),
+  HMaterID bigint,
+  HQty decimal(18,8),
+  HSourceBillNo nvarchar(255),
+  HSourceBillType nvarchar(255),
+  HSourceEntryID bigint,
+  HSourceInterID bigint,
+  HWhID bigint
+)
+go
+-- 虚仓调拨单条码明细
+create table Kf_VirtualStockMoveBillScheme (
+  HInterID bigint,
+  HEntryID int,
+  HItemID bigint identity(1,1) primary key,
+  HBarCode nvarchar(255),
+  HMaterID bigint,
+  HQty decimal(18,8),
+  HSourceBillNo nvarchar(255),
+  HSourceBillType nvarchar(255),
+  HSourceEntryID bigint,
+  HSourceInterID bigint,
+  HWhID bigint
+)
+go
 -- 其他入库单表头
 create table Kf_OtherInBillMain_K3 (
   HInterID bigint not null primary key,

@@ -31,6 +31,201 @@ namespace WarM
             txtHUpDateDate.Text = "";
             initGrid();
         }
+
+        //显示单据
+        public void Sub_ShowBill()
+        {
+            DAL.ClsGy_Warehouse_View oWh = new DAL.ClsGy_Warehouse_View();
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            DAL.ClsGy_Department_View oDept = new DAL.ClsGy_Department_View();
+            DAL.ClsGy_Material_View oMater = new DAL.ClsGy_Material_View();
+            DAL.ClsGy_Property_View oPro = new DAL.ClsGy_Property_View();
+            DAL.ClsGy_Unit_View oUnit = new DAL.ClsGy_Unit_View();
+            DAL.ClsGy_StockPlace_View oSP = new DAL.ClsGy_StockPlace_View();
+            DAL.ClsGy_StockPlaceGroup_View oSPGroup = new DAL.ClsGy_StockPlaceGroup_View();
+            if (BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == false)
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            //红蓝字先定，清空时表格按它重建
+            redblue.Checked = BillOld.omodel.HRedBlueFlag;
+            Sub_ClearBill();
+            //表头
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            if (oWh.GetInfoByID(BillOld.omodel.HWHID) == true)
+            {
+                txtHWHID.Text = oWh.omodel.HName;
+                txtHWHID.Tag = oWh.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHWHID.Text = "";
+            }
+            if (oEmp.GetInfoByID(BillOld.omodel.HSecManagerID) == true)
+            {
+                txtHSecManagerID.Text = oEmp.omodel.HName;
+                txtHSecManagerID.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHSecManagerID.Text = "";
+            }
+            if (oEmp.GetInfoByID(BillOld.omodel.HKeeperID) == true)
+            {
+                txtHKeeperID.Text = oEmp.omodel.HName;
+                txtHKeeperID.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHKeeperID.Text = "";
+            }
+            if (oDept.GetInfoByID(BillOld.omodel.HDeptID) == true)
+            {
+                txtHDeptID.Text = oDept.omodel.HName;
+                txtHDeptID.Tag = oDept.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHDeptID.Text = "";
+            }
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            //表体
+            int i = 0;
+            foreach (Model.ClsKf_InceptEntInBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                    grdMain.Rows.Add();
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID) == true)
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HPropertyIDCol].Value = oSub.HPropertyID.ToString();
+                if (oPro.GetInfoByID(oSub.HPropertyID) == true)
+                {
+                    grdMain.Rows[i].Cells[HPropertyNumberCol].Value = oPro.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HPropertyNameCol].Value = oPro.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HPropertyNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HPropertyNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSecUnitIDCol].Value = oSub.HSecUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HSecUnitID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSecUnitRateCol].Value = oSub.HSecUnitRate.ToString();
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HUnitID) == true)
+                {
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HQtyMustCol].Value = oSub.HQtyMust.ToString();
+                //红字存盘时数量、金额取了负数，显示时还原
+                if (BillOld.omodel.HRedBlueFlag == true)
+                {
+                    grdMain.Rows[i].Cells[HQtyCol].Value = (-oSub.HQty).ToString();
+                    grdMain.Rows[i].Cells[HMoneyCol].Value = (-oSub.HMoney).ToString();
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HQtyCol].Value = oSub.HQty.ToString();
+                    grdMain.Rows[i].Cells[HMoneyCol].Value = oSub.HMoney.ToString();
+                }
+                grdMain.Rows[i].Cells[HPriceCol].Value = oSub.HPrice.ToString();
+                grdMain.Rows[i].Cells[HWHIDCol].Value = oSub.HWHID.ToString();
+                if (oWh.GetInfoByID(oSub.HWHID) == true)
+                {
+                    grdMain.Rows[i].Cells[HWHNumberCol].Value = oWh.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HWHNameCol].Value = oWh.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HWHNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HWHNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSPIDCol].Value = oSub.HSPID.ToString();
+                if (oSP.GetInfoByID(oSub.HSPID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSPNumberCol].Value = oSP.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSPNameCol].Value = oSP.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSPNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSPNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSPGroupIDCol].Value = oSub.HSPGroupID.ToString();
+                if (oSPGroup.GetInfoByID(oSub.HSPGroupID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSPGroupNumberCol].Value = oSPGroup.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSPGroupNameCol].Value = oSPGroup.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSPGroupNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSPGroupNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HBatchNoCol].Value = oSub.HBatchNo;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value = oSub.HPOOrderInterID.ToString();
+                grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value = oSub.HPOOrderEntryID.ToString();
+                grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value = oSub.HPOOrderBillNo;
+                grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID.ToString();
+                grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID.ToString();
+                grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty.ToString();
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney.ToString();
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oSub.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToString();
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oSub.HCloseType.ToString();
+                i++;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
         #region 基础方法
 
         //编辑

@@ -143,6 +143,218 @@ namespace WarM
 
         }
 
+        //显示单据
+        public void Sub_ShowBill()
+        {
+            ClsIF_Warehouse_View oWh = new ClsIF_Warehouse_View();
+            ClsIF_Employee_View oEmp = new ClsIF_Employee_View();
+            ClsIF_Department_View oDept = new ClsIF_Department_View();
+            ClsIF_Supplier_View oSup = new ClsIF_Supplier_View();
+            ClsIF_Material_View oMater = new ClsIF_Material_View();
+            ClsIF_Property_View oPro = new ClsIF_Property_View();
+            ClsIF_Unit_View oUnit = new ClsIF_Unit_View();
+            if (BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == false)
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            //表头
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            if (oSup.GetInfoByID(BillOld.omodel.HSupID) == true)
+            {
+                txtHSupID.Text = oSup.omodel.HName;
+                txtHSupID.Tag = oSup.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHSupID.Text = "";
+            }
+            if (oEmp.GetInfoByID(BillOld.omodel.HEmpID) == true)
+            {
+                txtHEmpID.Text = oEmp.omodel.HName;
+                txtHEmpID.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHEmpID.Text = "";
+            }
+            if (oWh.GetInfoByID(BillOld.omodel.HWHID) == true)
+            {
+                txtHWHID.Text = oWh.omodel.HName;
+                txtHWHID.Tag = oWh.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHWHID.Text = "";
+            }
+            if (oWh.GetInfoByID(BillOld.omodel.HSCWHID) == true)
+            {
+                txtHSCWHID.Text = oWh.omodel.HName;
+                txtHSCWHID.Tag = oWh.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHSCWHID.Text = "";
+            }
+            if (oEmp.GetInfoByID(BillOld.omodel.HMangerID) == true)
+            {
+                txtHMangerID.Text = oEmp.omodel.HName;
+                txtHMangerID.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHMangerID.Text = "";
+            }
+            if (oEmp.GetInfoByID(BillOld.omodel.HSecManagerID) == true)
+            {
+                txtHSecManagerID.Text = oEmp.omodel.HName;
+                txtHSecManagerID.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHSecManagerID.Text = "";
+            }
+            if (oEmp.GetInfoByID(BillOld.omodel.HKeeperID) == true)
+            {
+                txtHKeeperID.Text = oEmp.omodel.HName;
+                txtHKeeperID.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHKeeperID.Text = "";
+            }
+            if (oDept.GetInfoByID(BillOld.omodel.HDeptID) == true)
+            {
+                txtHDeptID.Text = oDept.omodel.HName;
+                txtHDeptID.Tag = oDept.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHDeptID.Text = "";
+            }
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            //表体
+            int i = 0;
+            foreach (ClsKf_MoveStockRequestBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                    grdMain.Rows.Add();
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID) == true)
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HPropertyIDCol].Value = oSub.HPropertyID.ToString();
+                if (oPro.GetInfoByID(oSub.HPropertyID) == true)
+                {
+                    grdMain.Rows[i].Cells[HPropertyNumberCol].Value = oPro.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HPropertyNameCol].Value = oPro.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HPropertyNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HPropertyNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSecUnitIDCol].Value = oSub.HSecUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HSecUnitID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSecUnitRateCol].Value = oSub.HSecUnitRate.ToString();
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HUnitID) == true)
+                {
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HQtyMustCol].Value = oSub.HQtyMust.ToString();
+                grdMain.Rows[i].Cells[HQtyCol].Value = oSub.HQty.ToString();
+                grdMain.Rows[i].Cells[HPriceCol].Value = oSub.HPrice.ToString();
+                grdMain.Rows[i].Cells[HMoneyCol].Value = oSub.HMoney.ToString();
+                grdMain.Rows[i].Cells[HOutPriceCol].Value = oSub.HOutPrice.ToString();
+                grdMain.Rows[i].Cells[HOutMoneyCol].Value = oSub.HOutMoney.ToString();
+                grdMain.Rows[i].Cells[HWHIDCol].Value = oSub.HWHID.ToString();
+                if (oWh.GetInfoByID(oSub.HWHID) == true)
+                {
+                    grdMain.Rows[i].Cells[HWHNumberCol].Value = oWh.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HWHNameCol].Value = oWh.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HWHNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HWHNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSCWHIDCol].Value = oSub.HSCWHID.ToString();
+                if (oWh.GetInfoByID(oSub.HSCWHID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSCWHNumberCol].Value = oWh.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSCWHNameCol].Value = oWh.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSCWHNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSCWHNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value = oSub.HPOOrderInterID.ToString();
+                grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value = oSub.HPOOrderEntryID.ToString();
+                grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value = oSub.HPOOrderBillNo;
+                grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oSub.HSeOrderInterID.ToString();
+                grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oSub.HSeOrderEntryID.ToString();
+                grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oSub.HSeOrderBillNo;
+                grdMain.Rows[i].Cells[HICMOInterIDCol].Value = oSub.HICMOInterID.ToString();
+                grdMain.Rows[i].Cells[HICMOEntryIDCol].Value = oSub.HICMOEntryID.ToString();
+                grdMain.Rows[i].Cells[HICMOBillNoCol].Value = oSub.HICMOBillNo;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty.ToString();
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney.ToString();
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oSub.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToString();
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oSub.HCloseType.ToString();
+                i++;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
         private void Sub_EditBill()
         {
 

@@ -137,6 +137,282 @@ namespace WarM
             initGrid_Sub();
         }
 
+        //显示单据
+        public void Sub_ShowBill()
+        {
+            //虚仓、供应商、虚仓类别与选择框取自同一 h_v_Gy_ 视图
+            DAL.ClsXt_BaseView<Model.ClsGy_Warehouse_Model> oWh = new DAL.ClsXt_BaseView<Model.ClsGy_Warehouse_Model>("h_v_Gy_VirtualWarehouse");
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            DAL.ClsGy_Department_View oDept = new DAL.ClsGy_Department_View();
+            DAL.ClsGy_Customer_View oCus = new DAL.ClsGy_Customer_View();
+            DAL.ClsXt_BaseView<Model.ClsIF_Supplier_Model> oSup = new DAL.ClsXt_BaseView<Model.ClsIF_Supplier_Model>("h_v_Gy_Supplier");
+            DAL.ClsXt_BaseView<Model.ClsGy_Group_Model> oClass = new DAL.ClsXt_BaseView<Model.ClsGy_Group_Model>("h_v_Gy_VirtualStockClass");
+            DAL.ClsGy_Material_View oMater = new DAL.ClsGy_Material_View();
+            DAL.ClsGy_Unit_View oUnit = new DAL.ClsGy_Unit_View();
+            DAL.ClsGy_StockPlace_View oSP = new DAL.ClsGy_StockPlace_View();
+            DAL.ClsGy_StockPlaceGroup_View oSPGroup = new DAL.ClsGy_StockPlaceGroup_View();
+            if (BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == false)
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            //表头
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            if (oSup.GetInfoByID(BillOld.omodel.HSupID) == true)
+            {
+                txtHSupID.Text = oSup.omodel.HName;
+                txtHSupID.Tag = oSup.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHSupID.Text = "";
+            }
+            if (oWh.GetInfoByID(BillOld.omodel.HWHID) == true)
+            {
+                txtHWHID.Text = oWh.omodel.HName;
+                txtHWHID.Tag = oWh.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHWHID.Text = "";
+            }
+            if (oWh.GetInfoByID(BillOld.omodel.HSCWHID) == true)
+            {
+                txtHSCWHID.Text = oWh.omodel.HName;
+                txtHSCWHID.Tag = oWh.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHSCWHID.Text = "";
+            }
+            if (oEmp.GetInfoByID(BillOld.omodel.HSecManagerID) == true)
+            {
+                txtHSecManagerID.Text = oEmp.omodel.HName;
+                txtHSecManagerID.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHSecManagerID.Text = "";
+            }
+            if (oEmp.GetInfoByID(BillOld.omodel.HKeeperID) == true)
+            {
+                txtHKeeperID.Text = oEmp.omodel.HName;
+                txtHKeeperID.Tag = oEmp.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHKeeperID.Text = "";
+            }
+            if (oDept.GetInfoByID(BillOld.omodel.HDeptID) == true)
+            {
+                txtHDeptID.Text = oDept.omodel.HName;
+                txtHDeptID.Tag = oDept.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHDeptID.Text = "";
+            }
+            if (oClass.GetInfoByID(BillOld.omodel.HVirtualStockClassID) == true)
+            {
+                txtHVirtualStockClassID.Text = oClass.omodel.HName;
+                txtHVirtualStockClassID.Tag = oClass.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHVirtualStockClassID.Text = "";
+            }
+            if (oCus.GetInfoByID(BillOld.omodel.HCusID) == true)
+            {
+                txtHCusID.Text = oCus.omodel.HName;
+                txtHCusID.Tag = oCus.omodel.HItemID.ToString();
+            }
+            else
+            {
+                txtHCusID.Text = "";
+            }
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            //表体
+            int i = 0;
+            foreach (Model.ClsKf_VirtualStockMoveBillSub oSub in BillOld.DetailColl)
+            {
+                if (i >= grdMain.RowCount - 1)
+                    grdMain.Rows.Add();
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oSub.HEntryID.ToString();
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oSub.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSub.HMaterID) == true)
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oSub.HUnitID.ToString();
+                if (oUnit.GetInfoByID(oSub.HUnitID) == true)
+                {
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HQtyMustCol].Value = oSub.HQtyMust.ToString();
+                grdMain.Rows[i].Cells[HQtyCol].Value = oSub.HQty.ToString();
+                grdMain.Rows[i].Cells[HWHIDCol].Value = oSub.HWHID.ToString();
+                if (oWh.GetInfoByID(oSub.HWHID) == true)
+                {
+                    grdMain.Rows[i].Cells[HWHNumberCol].Value = oWh.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HWHNameCol].Value = oWh.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HWHNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HWHNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSCWHIDCol].Value = oSub.HSCWHID.ToString();
+                if (oWh.GetInfoByID(oSub.HSCWHID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSCWHNumberCol].Value = oWh.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSCWHNameCol].Value = oWh.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSCWHNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSCWHNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSPIDCol].Value = oSub.HSPID.ToString();
+                if (oSP.GetInfoByID(oSub.HSPID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSPNumberCol].Value = oSP.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSPNameCol].Value = oSP.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSPNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSPNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSCSPIDCol].Value = oSub.HSCSPID.ToString();
+                if (oSP.GetInfoByID(oSub.HSCSPID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSCSPNumberCol].Value = oSP.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSCSPNameCol].Value = oSP.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSCSPNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSCSPNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSPGroupIDCol].Value = oSub.HSPGroupID.ToString();
+                if (oSPGroup.GetInfoByID(oSub.HSPGroupID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSPGroupNumberCol].Value = oSPGroup.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSPGroupNameCol].Value = oSPGroup.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSPGroupNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSPGroupNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HSCSPGroupIDCol].Value = oSub.HSCSPGroupID.ToString();
+                if (oSPGroup.GetInfoByID(oSub.HSCSPGroupID) == true)
+                {
+                    grdMain.Rows[i].Cells[HSCSPGroupNumberCol].Value = oSPGroup.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSCSPGroupNameCol].Value = oSPGroup.omodel.HName;
+                }
+                else
+                {
+                    grdMain.Rows[i].Cells[HSCSPGroupNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSCSPGroupNameCol].Value = "";
+                }
+                grdMain.Rows[i].Cells[HBatchNoCol].Value = oSub.HBatchNo;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HDateCol].Value = oSub.HDate.ToString();
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID.ToString();
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID.ToString();
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty.ToString();
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney.ToString();
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oSub.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate.ToString();
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oSub.HCloseType.ToString();
+                i++;
+            }
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        //显示条码明细
+        public void Sub_ShowBill_Sub()
+        {
+            DAL.ClsXt_BaseView<Model.ClsGy_Warehouse_Model> oWh = new DAL.ClsXt_BaseView<Model.ClsGy_Warehouse_Model>("h_v_Gy_VirtualWarehouse");
+            DAL.ClsGy_Material_View oMater = new DAL.ClsGy_Material_View();
+            if (BillOld.ShowBill_Scheme(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == false)
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            initGrid_Sub();
+            int i = 0;
+            foreach (Model.ClsKf_VirtualStockMoveBillScheme oSubModel in BillOld.DetailSubColl)
+            {
+                if (i >= grdSub.RowCount - 1)
+                    grdSub.Rows.Add();
+                grdSub.Rows[i].Cells[SecHTagCol].Value = "*";
+                grdSub.Rows[i].Cells[SecHSourceBillNoCol].Value = oSubModel.HSourceBillNo;
+                grdSub.Rows[i].Cells[SecHSourceInterIDCol].Value = oSubModel.HSourceInterID.ToString();
+                grdSub.Rows[i].Cells[SecHSourceEntryIDCol].Value = oSubModel.HSourceEntryID.ToString();
+                grdSub.Rows[i].Cells[SecHSourceBillTypeCol].Value = oSubModel.HSourceBillType;
+                grdSub.Rows[i].Cells[SecHMaterIDCol].Value = oSubModel.HMaterID.ToString();
+                if (oMater.GetInfoByID(oSubModel.HMaterID) == true)
+                {
+                    grdSub.Rows[i].Cells[SecHMaterNumberCol].Value = oMater.omodel.HNumber;
+                    grdSub.Rows[i].Cells[SecHMaterNameCol].Value = oMater.omodel.HName;
+                    grdSub.Rows[i].Cells[SecHMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                else
+                {
+                    grdSub.Rows[i].Cells[SecHMaterNumberCol].Value = "";
+                    grdSub.Rows[i].Cells[SecHMaterNameCol].Value = "";
+                    grdSub.Rows[i].Cells[SecHMaterModelCol].Value = "";
+                }
+                grdSub.Rows[i].Cells[SecHWhIDCol].Value = oSubModel.HWhID.ToString();
+                if (oWh.GetInfoByID(oSubModel.HWhID) == true)
+                {
+                    grdSub.Rows[i].Cells[SecHWhNumberCol].Value = oWh.omodel.HNumber;
+                    grdSub.Rows[i].Cells[SecHWhNameCol].Value = oWh.omodel.HName;
+                }
+                else
+                {
+                    grdSub.Rows[i].Cells[SecHWhNumberCol].Value = "";
+                    grdSub.Rows[i].Cells[SecHWhNameCol].Value = "";
+                }
+                grdSub.Rows[i].Cells[SecHBarCodeCol].Value = oSubModel.HBarCode;
+                grdSub.Rows[i].Cells[SecHQtyCol].Value = oSubModel.HQty.ToString();
+                i++;
+            }
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid_Sub);
+        }
+
         private void Sub_EditBill()
         {
             string sError = "";

@@ -16,26 +16,29 @@ namespace DBUtility
     {
         //单据表格的界面名（initGridFst 记下，initGridLast 按它取列设置）
         static readonly ConditionalWeakTable<DataGridView, string> oGridNames = new ConditionalWeakTable<DataGridView, string>();
+        //新单据表格的空行数
+        const int BlankRows = 20;
 
         #region 表格初始化
-        //单据表格初始化（列数已定，列标题随后由界面设置）
+        //单据表格初始化（列数已定，列标题随后由界面设置）：可录入，清空后给出空行
         public static void initGridFst(DataGridView grdMain, string sModName)
         {
+            grdMain.ReadOnly = false;
             grdMain.AllowUserToAddRows = false;
             grdMain.AllowUserToDeleteRows = false;
             grdMain.AllowUserToOrderColumns = true;
             grdMain.AllowUserToResizeRows = false;
             grdMain.SelectionMode = DataGridViewSelectionMode.CellSelect;
-            grdMain.EditMode = DataGridViewEditMode.EditOnEnter;
-            grdMain.RowHeadersWidth = 25;
             grdMain.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             foreach (DataGridViewColumn oCol in grdMain.Columns)
                 oCol.SortMode = DataGridViewColumnSortMode.NotSortable;
+            grdMain.RowCount = 0;
+            grdMain.RowCount = BlankRows;
             oGridNames.Remove(grdMain);
             oGridNames.Add(grdMain, sModName);
         }
 
-        //单据表格初始化结束：可编辑列、合计列（小数显示），取用户保存的列设置，合计栏对齐
+        //单据表格初始化结束：可编辑列、合计列（小数显示）、行号，取用户保存的列设置，合计栏对齐
         public static void initGridLast(string sTxtCols, string sDotCols, ClsGridViewSum oSumGrid)
         {
             oSumGrid.EditCols.Clear();
@@ -47,6 +50,8 @@ namespace DBUtility
                 oSumGrid.ogrdMain.Columns[iCol].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 oSumGrid.ogrdMain.Columns[iCol].DefaultCellStyle.Format = "0.00";
             }
+            for (int i = 0; i < oSumGrid.ogrdMain.RowCount; i++)
+                oSumGrid.ogrdMain.Rows[i].Cells[oSumGrid.NoCol].Value = i + 1;
             string sModName;
             if (oGridNames.TryGetValue(oSumGrid.ogrdMain, out sModName))
                 GetGrid(oSumGrid.ogrdMain, sModName);

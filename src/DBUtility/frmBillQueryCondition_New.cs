@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -23,7 +22,6 @@ namespace DBUtility
 
         DataGridView grdCondition;
         DataGridViewComboBoxColumn colField;
-        Dictionary<string, Type> oColTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
 
         public frmBillQueryCondition_New()
         {
@@ -119,12 +117,8 @@ namespace DBUtility
                 return;
             }
             colField.Items.Clear();
-            oColTypes.Clear();
             foreach (DataColumn oCol in ds.Tables[0].Columns)
-            {
                 colField.Items.Add(oCol.ColumnName);
-                oColTypes[oCol.ColumnName] = oCol.DataType;
-            }
         }
 
         //确定：按条件行生成查询语句
@@ -142,7 +136,7 @@ namespace DBUtility
                 if (sOper == "包含" || sOper == "不包含")
                     sCond = "[" + sField + "]" + (sOper == "包含" ? " like " : " not like ") + Literal("%" + sValue + "%");
                 else
-                    sCond = "[" + sField + "]" + sOper + (IsNumber(sField, sValue) ? sValue : Literal(sValue));
+                    sCond = "[" + sField + "]" + sOper + Literal(sValue);
                 if (sWhere != "")
                     sWhere += ClsPub.isStrNull(oRow.Cells["colLogic"].Value) == "或者" ? " or " : " and ";
                 sWhere += sCond;
@@ -152,19 +146,10 @@ namespace DBUtility
             Close();
         }
 
-        //字符串常量：单引号加倍
+        //值一律写成字符串常量（数值列由数据库转换），单引号加倍
         static string Literal(string sValue)
         {
             return "'" + sValue.Replace("'", "''") + "'";
-        }
-
-        //数值列且值是数字时不加引号
-        bool IsNumber(string sField, string sValue)
-        {
-            Type t;
-            double d;
-            return oColTypes.TryGetValue(sField, out t) && (t.IsPrimitive && t != typeof(bool) || t == typeof(decimal))
-                && double.TryParse(sValue, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d);
         }
     }
 }

@@ -39,3 +39,30 @@ as begin
   select FInterID from ICStockBill where FInterID = @FInterID and FStatus = 0
 end
 go
+-- 已导入的EDI文件：内码和文件信息（WMS库里有同样一份，供文件列表用）
+alter table EDI_NORDEVIK_EnvelopRec add HInterID bigint;
+alter table EDI_NORDEVIK_EnvelopRec add HFilePath nvarchar(255);
+alter table EDI_NORDEVIK_EnvelopRec add HMessageTypeCode nvarchar(50);
+alter table EDI_NORDEVIK_EnvelopRec add HMessageType nvarchar(100);
+alter table EDI_NORDEVIK_EnvelopRec add HSender nvarchar(100);
+alter table EDI_NORDEVIK_EnvelopRec add HReceiver nvarchar(100);
+alter table EDI_NORDEVIK_EnvelopRec add HRelationInterID bigint default 0;
+alter table EDI_NORDEVIK_EnvelopRec add HMaker nvarchar(50);
+alter table EDI_NORDEVIK_EnvelopRec add HMakeDate datetime
+go
+-- EDI文件明细
+create table EDI_NORDEVIK_EnvelopRecEntry (HInterID bigint, HEntryID int, HSUPPLIERNO nvarchar(100), HNAME nvarchar(255), HPARTNO nvarchar(100),
+  HDESCRIPTION nvarchar(255), HPONO nvarchar(100), HPOLINE int, HRELEASENO nvarchar(100), HPERIOD nvarchar(50), HDATEFROM nvarchar(50),
+  HDATETO nvarchar(50), HQTY decimal(28,10), HCUMRELEASE decimal(28,10), HCUMRECEIPT decimal(28,10), HLASTDELDATE nvarchar(50),
+  HLASTDELQTY decimal(28,10), HLASTDELNOTE nvarchar(100), HCREATIONDATE nvarchar(50), HPLANNER nvarchar(100), HBBA_CUSTOMER nvarchar(100),
+  HBBAPLANT nvarchar(100), HSLOC nvarchar(100), HRelationInterID bigint default 0)
+go
+-- ERP销售订单表头（由EDI文件生成）
+create table SEOrder (FInterID int primary key, FBillNo varchar(255), FTranType int, FDate datetime, FCustID int, FCurrencyID int,
+  FFetchAdd varchar(255), FMangerID int, FDeptID int, FEmpID int, FSettleID int, FExchangeRate decimal(28,10), FExplanation varchar(255), FStatus int default 0)
+go
+-- ERP销售订单表体
+create table SEOrderEntry (FInterID int, FEntryID int, FItemID int, FUnitID int, FQty decimal(28,10), FPrice decimal(28,10), FTaxPrice decimal(28,10),
+  FAmount decimal(28,10), FTaxRate decimal(28,10), FTaxAmount decimal(28,10), FAllAmount decimal(28,10), FDate datetime, FNote varchar(255),
+  FSourceBillNo varchar(255), FSourceTranType varchar(50), FSourceInterId int, FSourceEntryID int)
+go
