@@ -22,7 +22,7 @@ namespace DBUtility
         public string MvarReportTitle = "";        //单据名称
         public string BillType = "";               //单据类型
 
-        //制单时写入、修改时不覆盖的列（由下面的操作写入）
+        //由本类写入、不取自模型的列：内码，制单、审核、关闭、作废、修改的人和时间，单据状态
         static readonly string[] StateCols = { "HInterID", "HMaker", "HMakeDate", "HChecker", "HCheckDate", "HCloseMan", "HCloseDate",
                                                "HDeleteMan", "HDeleteDate", "HUpDater", "HUpDateDate", "HBillStatus" };
 
@@ -112,7 +112,7 @@ namespace DBUtility
             try
             {
                 List<string> lCols = Columns(oCn, MvarItemKey);
-                Dictionary<string, object> oValues = Values(oMain, lCols, true);
+                Dictionary<string, object> oValues = Values(oMain, lCols);
                 Stamp(oValues, lCols, "HInterID", lInterID);
                 Stamp(oValues, lCols, "HMaker", ClsPub.CurUserName);
                 Stamp(oValues, lCols, "HMakeDate", Now());
@@ -144,19 +144,11 @@ namespace DBUtility
             try
             {
                 List<string> lCols = Columns(oCn, MvarItemKey);
-                Dictionary<string, object> oValues = Values(oMain, lCols, false);
+                Dictionary<string, object> oValues = Values(oMain, lCols);
                 Stamp(oValues, lCols, "HUpDater", ClsPub.CurUserName);
                 Stamp(oValues, lCols, "HUpDateDate", Now());
-                List<string> lSet = new List<string>();
-                List<object> lPara = new List<object>();
-                foreach (KeyValuePair<string, object> kv in oValues)
-                {
-                    lSet.Add(kv.Key + "=@p" + lPara.Count);
-                    lPara.Add(kv.Value);
-                }
-                lPara.Add(lInterID);
                 oCn.BeginTran();
-                Exec(oCn, "update " + MvarItemKey + " set " + string.Join(",", lSet.ToArray()) + " where HInterID=@p" + (lPara.Count - 1), lPara.ToArray());
+                Update(oCn, MvarItemKey, oValues, lInterID);
                 if (MvarItemKeySub != "")
                     Exec(oCn, "delete from " + MvarItemKeySub + " where HInterID=@p0", lInterID);
                 InsertLines(oCn, lInterID);
@@ -202,7 +194,7 @@ namespace DBUtility
             List<string> lCols = Columns(oCn, MvarItemKeySub);
             foreach (object oLine in (IList)fList.GetValue(this))
             {
-                Dictionary<string, object> oValues = Values(oLine, lCols, true);
+                Dictionary<string, object> oValues = Values(oLine, lCols);
                 Stamp(oValues, lCols, "HInterID", lInterID);
                 Insert(oCn, MvarItemKeySub, oValues);
             }
@@ -218,6 +210,19 @@ namespace DBUtility
                 lPara.Add(kv.Value);
             }
             Exec(oCn, "insert into " + sTable + " (" + string.Join(",", new List<string>(oValues.Keys).ToArray()) + ") values (" + string.Join(",", lNames.ToArray()) + ")", lPara.ToArray());
+        }
+
+        static void Update(ClsCN oCn, string sTable, Dictionary<string, object> oValues, long lInterID)
+        {
+            List<string> lSet = new List<string>();
+            List<object> lPara = new List<object>();
+            foreach (KeyValuePair<string, object> kv in oValues)
+            {
+                lSet.Add(kv.Key + "=@p" + lPara.Count);
+                lPara.Add(kv.Value);
+            }
+            lPara.Add(lInterID);
+            Exec(oCn, "update " + sTable + " set " + string.Join(",", lSet.ToArray()) + " where HInterID=@p" + (lPara.Count - 1), lPara.ToArray());
         }
 
         //执行，失败抛出（由调用处回滚）
@@ -238,8 +243,8 @@ namespace DBUtility
             return lCols;
         }
 
-        //模型 → 列值（表里有的列；bAll=false 时不含制单、审核等状态列）
-        static Dictionary<string, object> Values(object oModel, List<string> lCols, bool bAll)
+        //模型 → 列值（表里有的列，不含内码和制单、审核等状态列）
+        static Dictionary<string, object> Values(object oModel, List<string> lCols)
         {
             Dictionary<string, object> oValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             foreach (FieldInfo f in oModel.GetType().GetFields())
@@ -311,30 +316,20 @@ namespace DBUtility
         bool SetState(long lInterID, ref string sExeReturnInfo, int iStatus, string sManCol, string sMan, string sDateCol, string sDate)
         {
             ClsCN oCn = new ClsCN();
-            List<string> lCols;
             try
             {
-                lCols = Columns(oCn, MvarItemKey);
+                List<string> lCols = Columns(oCn, MvarItemKey);
+                Dictionary<string, object> oValues = new Dictionary<string, object>();
+                Stamp(oValues, lCols, sManCol, sMan);
+                Stamp(oValues, lCols, sDateCol, sDate);
+                Stamp(oValues, lCols, "HBillStatus", iStatus);
+                Update(oCn, MvarItemKey, oValues, lInterID);
             }
             catch (Exception e)
             {
                 sExeReturnInfo = e.Message;
                 return false;
             }
-            Dictionary<string, object> oValues = new Dictionary<string, object>();
-            Stamp(oValues, lCols, sManCol, sMan);
-            Stamp(oValues, lCols, sDateCol, sDate);
-            Stamp(oValues, lCols, "HBillStatus", iStatus);
-            List<string> lSet = new List<string>();
-            List<object> lPara = new List<object>();
-            foreach (KeyValuePair<string, object> kv in oValues)
-            {
-                lSet.Add(kv.Key + "=@p" + lPara.Count);
-                lPara.Add(kv.Value);
-            }
-            lPara.Add(lInterID);
-            if (!oCn.RunProc("update " + MvarItemKey + " set " + string.Join(",", lSet.ToArray()) + " where HInterID=@p" + (lPara.Count - 1), ref sExeReturnInfo, lPara.ToArray()))
-                return false;
             return ShowBill(lInterID, ref sExeReturnInfo);
         }
         #endregion

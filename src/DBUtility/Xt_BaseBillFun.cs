@@ -249,7 +249,7 @@ namespace DBUtility
         #endregion
 
         #region 单据操作的控制
-        //传入单据对象时按单据状态判断；传入字符串（制单人、审核人）时判断是否当前操作员
+        //传入单据对象时按单据状态判断；传入字符串（制单人、审核人，可为空）时判断是否当前操作员
         static Model.ClsXt_BaseBillMain Fun_Model(object oBill)
         {
             return (Model.ClsXt_BaseBillMain)oBill.GetType().GetField("omodel").GetValue(oBill);
@@ -285,7 +285,7 @@ namespace DBUtility
         //修改
         public static bool Fun_AllowEditBill(object oBill, ref string sError)
         {
-            if (oBill is string) return Fun_IsCurUser((string)oBill, "制单人", ref sError);
+            if (oBill == null || oBill is string) return Fun_IsCurUser((string)oBill, "制单人", ref sError);
             Model.ClsXt_BaseBillMain m = Fun_Model(oBill);
             return Fun_Allow(ref sError, m.HInterID == 0, "单据不存在", !Empty(m.HDeleteMan), "单据已作废",
                 !Empty(m.HCloseMan), "单据已关闭", !Empty(m.HChecker), "单据已审核");
@@ -294,14 +294,14 @@ namespace DBUtility
         //删除
         public static bool Fun_AllowDeleteBill(object oBill, ref string sError)
         {
-            if (oBill is string) return Fun_IsCurUser((string)oBill, "制单人", ref sError);
+            if (oBill == null || oBill is string) return Fun_IsCurUser((string)oBill, "制单人", ref sError);
             return Fun_AllowEditBill(oBill, ref sError);
         }
 
         //审核
         public static bool Fun_AllowCheckBill(object oBill, ref string sError)
         {
-            if (oBill is string) return Fun_IsCurUser((string)oBill, "制单人", ref sError);
+            if (oBill == null || oBill is string) return Fun_IsCurUser((string)oBill, "制单人", ref sError);
             Model.ClsXt_BaseBillMain m = Fun_Model(oBill);
             return Fun_Allow(ref sError, m.HInterID == 0, "单据不存在", !Empty(m.HDeleteMan), "单据已作废",
                 !Empty(m.HCloseMan), "单据已关闭", !Empty(m.HChecker), "单据已审核");
@@ -310,7 +310,7 @@ namespace DBUtility
         //反审核
         public static bool Fun_AllowAbandonCheckBill(object oBill, ref string sError)
         {
-            if (oBill is string) return Fun_IsCurUser((string)oBill, "审核人", ref sError);
+            if (oBill == null || oBill is string) return Fun_IsCurUser((string)oBill, "审核人", ref sError);
             Model.ClsXt_BaseBillMain m = Fun_Model(oBill);
             return Fun_Allow(ref sError, m.HInterID == 0, "单据不存在", !Empty(m.HDeleteMan), "单据已作废",
                 !Empty(m.HCloseMan), "单据已关闭", Empty(m.HChecker), "单据未审核");
@@ -319,7 +319,7 @@ namespace DBUtility
         //关闭
         public static bool Fun_AllowCloseBill(object oBill, ref string sError)
         {
-            if (oBill is string) return Fun_IsCurUser((string)oBill, "审核人", ref sError);
+            if (oBill == null || oBill is string) return Fun_IsCurUser((string)oBill, "审核人", ref sError);
             Model.ClsXt_BaseBillMain m = Fun_Model(oBill);
             return Fun_Allow(ref sError, m.HInterID == 0, "单据不存在", !Empty(m.HDeleteMan), "单据已作废",
                 Empty(m.HChecker), "单据未审核", !Empty(m.HCloseMan), "单据已关闭");
@@ -328,7 +328,7 @@ namespace DBUtility
         //反关闭
         public static bool Fun_AllowCancelBill(object oBill, ref string sError)
         {
-            if (oBill is string) return Fun_IsCurUser((string)oBill, "关闭人", ref sError);
+            if (oBill == null || oBill is string) return Fun_IsCurUser((string)oBill, "关闭人", ref sError);
             Model.ClsXt_BaseBillMain m = Fun_Model(oBill);
             return Fun_Allow(ref sError, m.HInterID == 0, "单据不存在", !Empty(m.HDeleteMan), "单据已作废",
                 Empty(m.HCloseMan), "单据未关闭");
@@ -337,7 +337,7 @@ namespace DBUtility
         //作废：审核过的须先反审核
         public static bool Fun_AllowCancelltionBill(object oBill, ref string sError)
         {
-            if (oBill is string) return Fun_IsCurUser((string)oBill, "制单人", ref sError);
+            if (oBill == null || oBill is string) return Fun_IsCurUser((string)oBill, "制单人", ref sError);
             Model.ClsXt_BaseBillMain m = Fun_Model(oBill);
             return Fun_Allow(ref sError, m.HInterID == 0, "单据不存在", !Empty(m.HDeleteMan), "单据已作废",
                 !Empty(m.HChecker), "单据已审核");
@@ -346,7 +346,7 @@ namespace DBUtility
         //反作废
         public static bool Fun_AllowAbandonCancelltionBill(object oBill, ref string sError)
         {
-            if (oBill is string) return Fun_IsCurUser((string)oBill, "作废人", ref sError);
+            if (oBill == null || oBill is string) return Fun_IsCurUser((string)oBill, "作废人", ref sError);
             Model.ClsXt_BaseBillMain m = Fun_Model(oBill);
             return Fun_Allow(ref sError, m.HInterID == 0, "单据不存在", Empty(m.HDeleteMan), "单据未作废");
         }

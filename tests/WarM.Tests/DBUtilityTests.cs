@@ -63,6 +63,22 @@ namespace WarM.Tests
         }
 
         [Fact]
+        public void FailedLinesLeaveNoHeaderBehind()
+        {
+            TestDb.Fresh();
+            string sReturnInfo = "";
+            ClsKf_OtherInBill oBill = new ClsKf_OtherInBill();
+            oBill.MvarItemKeySub = "Kf_NoSuchBillSub";
+            oBill.omodel.HBillNo = "QTRK001";
+            oBill.DetailColl.Add(new ClsKf_OtherInBillSub { HEntryID = 1, HMaterID = 11 });
+
+            Assert.False(oBill.AddBill(ref sReturnInfo));
+
+            Assert.NotEqual("", sReturnInfo);
+            Assert.Equal(0, Count("Kf_OtherInBillMain"));
+        }
+
+        [Fact]
         public void ModifyBillUpdatesHeaderAndReplacesLinesKeepingTheMaker()
         {
             TestDb.Fresh();
@@ -199,18 +215,52 @@ namespace WarM.Tests
             Assert.False(oBill.IsExistBillNo(ref sReturnInfo, "QTRK002", ClsPub.Enum_BillStatus.BillNew, 0));
         }
 
+        //条码明细（扫描写入）
+        static void AddScheme(long lInterID, int iEntryID, string sBarCode)
+        {
+            string sReturnInfo = "";
+            Assert.True(new ClsCN().RunProc("insert into Kf_OtherInBillScheme (HInterID, HEntryID, HBarCode, HQty) values (@p0, @p1, @p2, 1)", ref sReturnInfo, lInterID, iEntryID, sBarCode), sReturnInfo);
+        }
+
+        [Fact]
+        public void SchemeLinesAreShownForTheirBill()
+        {
+            TestDb.Fresh();
+            string sReturnInfo = "";
+            long lInterID = AddOtherInBill("QTRK001", ref sReturnInfo);
+            AddScheme(lInterID, 2, "TM2");
+            AddScheme(lInterID, 1, "TM1");
+            AddScheme(lInterID + 100, 1, "TMX");
+            ClsKf_OtherInBill oBill = new ClsKf_OtherInBill();
+
+            Assert.True(oBill.ShowBill_Scheme(lInterID, ref sReturnInfo), sReturnInfo);
+
+            Assert.Equal(2, oBill.DetailSubColl.Count);
+            Assert.Equal("TM1", oBill.DetailSubColl[0].HBarCode);
+            Assert.Equal("TM2", oBill.DetailSubColl[1].HBarCode);
+        }
+
+        static int Count(string sTable)
+        {
+            return Convert.ToInt32(new ClsCN().RunProcReturn("select count(*) from " + sTable, sTable).Tables[0].Rows[0][0]);
+        }
+
         [Fact]
         public void DeletedBillIsGoneWithItsLines()
         {
             TestDb.Fresh();
             string sReturnInfo = "";
             long lInterID = AddOtherInBill("QTRK001", ref sReturnInfo);
+            AddScheme(lInterID, 1, "TM1");
+            AddOtherInBill("QTRK002", ref sReturnInfo);
             ClsKf_OtherInBill oBill = new ClsKf_OtherInBill();
 
             Assert.True(oBill.DeleteBill(lInterID, ref sReturnInfo), sReturnInfo);
 
             Assert.False(oBill.ShowBill(lInterID, ref sReturnInfo));
-            Assert.Equal(0, Convert.ToInt32(new ClsCN().RunProcReturn("select count(*) from Kf_OtherInBillSub", "Kf_OtherInBillSub").Tables[0].Rows[0][0]));
+            Assert.Equal(2, Count("Kf_OtherInBillSub"));
+            Assert.Equal(0, Count("Kf_OtherInBillScheme"));
+            Assert.Equal(1, Count("Kf_OtherInBillMain"));
         }
 
         [Fact]
