@@ -1,10 +1,12 @@
 ﻿using System;
 using System.Configuration;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace WarM
 {
-    static class Program
+    public static class Program
     {
         /// <summary>
         /// 应用程序的主入口点：从配置文件取当前用户和组织，打开模块主窗口。
@@ -25,6 +27,11 @@ namespace WarM
             Pub_Class.ClsPub.HOrgID = Pub_Class.ClsPub.isLong(ConfigurationManager.AppSettings["HOrgID"]);
             //当前会计期间：当天所在的年度、期间
             Pub_Class.ClsPub.Sub_GetPeriodByDate(DateTime.Today, ref Pub_Class.ClsPub.CurYear, ref Pub_Class.ClsPub.CurPeriod);
+            //短日期格式：界面把 ToShortDateString() 的日期拼进SQL，按 yyyy-MM-dd 与库中日期比较
+            CultureInfo oCulture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+            oCulture.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
+            CultureInfo.DefaultThreadCurrentCulture = oCulture;
+            Thread.CurrentThread.CurrentCulture = oCulture;
         }
     }
 }

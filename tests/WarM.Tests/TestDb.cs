@@ -18,7 +18,7 @@ namespace WarM.Tests
             string sBase = AppDomain.CurrentDomain.BaseDirectory;
             ClsCN.sConnectionString = "Data Source=" + Path.Combine(sDir, "WMS.db") + ";Scripts=" + Path.Combine(sBase, "db");
             ClsCNK3.sConnectionString = "Data Source=" + Path.Combine(sDir, "K3.db") + ";Scripts=" + Path.Combine(sBase, "K3");
-            Pub_Class.ClsPub.CurUserName = System.Configuration.ConfigurationManager.AppSettings["CurUserName"];   // ClsPub: current user
+            Program.Sub_SetCurUser();   //当前用户、组织、日期格式：与程序启动时相同
         }
     }
 }
