@@ -19,7 +19,7 @@ namespace BLL
         /// <summary>
         /// 执行查询并弹出列表选择一行；x、y 小于0时居中显示。取消返回null。
         /// </summary>
-        public static DataRow Fun_Select(string sSQL, string sCaption, int x, int y, params object[] oPara)
+        protected static DataRow Fun_Select(string sSQL, string sCaption, int x, int y, params object[] oPara)
         {
             string sReturnInfo = "";
             DataTable oTable = Fun_GetTable(sSQL, ref sReturnInfo, oPara);
@@ -41,9 +41,11 @@ namespace BLL
         //弹出列表选择一行
         protected static DataRow Fun_Choose(DataTable oTable, string sCaption, int x, int y)
         {
-            Gy_BaseSelectDlg oDlg = new Gy_BaseSelectDlg();
-            oDlg.oTable = oTable;
-            return oDlg.ShowSelect(sCaption, x, y) ? oDlg.oSelectRows[0] : null;
+            using (Gy_BaseSelectDlg oDlg = new Gy_BaseSelectDlg())
+            {
+                oDlg.oTable = oTable;
+                return oDlg.ShowSelect(sCaption, x, y) ? oDlg.oSelectRows[0] : null;
+            }
         }
 
         //整张视图

@@ -32,7 +32,9 @@ namespace BLL
             Gy_BaseSelectDlg oDlg = new Gy_BaseSelectDlg();
             oDlg.oTable = oTable;
             oDlg.bMultiSelect = true;
-            if (!oDlg.ShowSelect("即时库存", -1, -1))
+            bool bOK = oDlg.ShowSelect("即时库存", -1, -1);
+            oDlg.Dispose();
+            if (!bOK)
             {
                 return false;
             }

@@ -56,7 +56,7 @@ namespace BLL
             {
                 oGrd.Columns[i].Visible = !lstCol.GetItemChecked(i);
             }
-
+            ClsPub.SaveGridView(oGrd, KeyItem, ClsPub.AppPath);
             DialogResult = DialogResult.OK;
         }
     }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace BLL
 {
     /// <summary>
-    /// 查询弹窗（单据界面 F1/F2/F3/F12）：执行 sSQL，把结果列在表格中。Esc 关闭。
+    /// 查询弹窗（单据界面 F1/F2/F3/F12）：执行 sSQL + sDlgWhere，把结果列在表格中。Esc 关闭。
     /// </summary>
     public class Gy_ReportQuery : Form
     {
@@ -40,7 +40,7 @@ namespace BLL
         private void Display()
         {
             string sReturnInfo = "";
-            DataSet ds = new SQLHelper.ClsCN().RunProcReturn(sSQL, "Gy_ReportQuery", ref sReturnInfo);
+            DataSet ds = new SQLHelper.ClsCN().RunProcReturn(sSQL + sDlgWhere, "Gy_ReportQuery", ref sReturnInfo);
             if (ds == null)
             {
                 MessageBox.Show("查询失败！原因:" + sReturnInfo, "提示");

@@ -138,6 +138,28 @@ namespace WarM.Tests
         }
 
         [Fact]
+        public void StockPickerReturnsTheChosenStockLinesAsJSKC_EscReturnsNothing()
+        {
+            TestDb.Fresh();
+            Sql("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HBatchNo,HQty) values (5,7,11,'B1',10)");
+            Sql("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HBatchNo,HQty) values (6,7,0,'',3)");
+            Sql("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HBatchNo,HQty) values (8,9,0,'',1)");
+            Gy_BaseSelectDlg.AutoSelect = oTable => oTable.Select("HMaterID<>6").Select(r => oTable.Rows.IndexOf(r)).ToArray();
+
+            Cls_S_KF_ICInventoryList oSelect = new Cls_S_KF_ICInventoryList();
+            Assert.True(oSelect.Refresh());
+            Assert.Equal(new long[] { 5, 8 }, oSelect.oBillSelectColl.Select(b => b.BillMainID).OrderBy(l => l).ToArray());
+            DBUtility.BillSelect oLine = oSelect.oBillSelectColl.Single(b => b.BillMainID == 5);
+            Assert.Equal("JSKC", oLine.BillType);
+            Assert.Equal(7, oLine.BillSubID);
+            Assert.Equal(11, ClsPub.isLong(oLine.SPID));
+            Assert.Equal("B1", oLine.BatchNo);
+
+            Gy_BaseSelectDlg.AutoSelect = oTable => null;
+            Assert.False(oSelect.Refresh());
+        }
+
+        [Fact]
         public void HeaderWarehouseGoesIntoTheRowsThatHaveAMaterial()
         {
             TestDb.Fresh();
