@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace WarM.Tests
+{
+    /// <summary>
+    /// Drives a screen as a user would: opens it as the start's main window does, pumps its messages
+    /// (timers, Load), calls its handlers, and answers the message boxes and dialogs it opens.
+    /// </summary>
+    public static class Ui
+    {
+        //message boxes seen since Open, in order
+        public static List<string> Messages = new List<string>();
+        //the answer given to a message box (Yes/OK by default)
+        public static DialogResult Answer = DialogResult.Yes;
+        //what to do with any other dialog the screen opens modally; null closes it with Cancel
+        public static Action<Form> Dialog;
+
+        static System.Windows.Forms.Timer oTimer;
+        static List<Form> oSeen = new List<Form>();
+
+        //a fresh database, the start's settings, and the screen opened as FrmMain opens it
+        public static T Open<T>() where T : Form
+        {
+            TestDb.Fresh();
+            Messages.Clear();
+            Answer = DialogResult.Yes;
+            Dialog = null;
+            oSeen.Clear();
+            if (oTimer == null)
+            {
+                oTimer = new System.Windows.Forms.Timer { Interval = 20 };
+                oTimer.Tick += delegate { Sub_AnswerDialogs(); };
+                oTimer.Start();
+            }
+            var oList = new FrmMain();
+            int i = oList.ModTypes.IndexOf(typeof(T));
+            oList.lstMod.SelectedIndex = i;
+            T oFrm = (T)oList.Sub_OpenMod();
+            Pump();
+            oSeen.AddRange(Application.OpenForms.Cast<Form>());
+            return oFrm;
+        }
+
+        static void Sub_AnswerDialogs()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Modal || oSeen.Contains(f) || f.IsDisposed)
+                    continue;
+                oSeen.Add(f);
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.DialogResult = Answer;
+                    f.Close();
+                }
+                else if (Dialog != null)
+                    Dialog(f);
+                else
+                {
+                    f.DialogResult = DialogResult.Cancel;
+                    f.Close();
+                }
+            }
+        }
+
+        //let the screen run its queued messages (timers, Load) for a while
+        public static void Pump(int iMilliseconds = 300)
+        {
+            DateTime dEnd = DateTime.Now.AddMilliseconds(iMilliseconds);
+            while (DateTime.Now < dEnd)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        //call a member of the screen by name (handlers and Sub_* are private), then pump
+        public static object Call(object o, string sName, params object[] oArgs)
+        {
+            MethodInfo m = o.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                .First(x => x.Name == sName && x.GetParameters().Length == oArgs.Length);
+            object r = m.Invoke(o, oArgs);
+            Pump(100);
+            return r;
+        }
+
+        //click a handler that takes (sender, EventArgs)
+        public static void Click(object o, string sHandler)
+        {
+            Call(o, sHandler, null, EventArgs.Empty);
+        }
+
+        //a field of the screen (controls, BillOld, BillStatus, ...)
+        public static T Get<T>(object o, string sName)
+        {
+            return (T)o.GetType().GetField(sName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
+        }
+
+        public static void Set(object o, string sName, object oValue)
+        {
+            o.GetType().GetField(sName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).SetValue(o, oValue);
+        }
+    }
+}
