@@ -1250,7 +1250,7 @@ namespace WarM
             hMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (hMainID == 0) return;
 
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeDownStockBill oBill = new ClsXs_SeDownStockBill();
             if (oBill.CloseBill(hMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -1271,7 +1271,7 @@ namespace WarM
             hMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (hMainID == 0) return;
 
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeDownStockBill oBill = new ClsXs_SeDownStockBill();
             if (oBill.CancelClose(hMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -1294,7 +1294,7 @@ namespace WarM
             hMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (hMainID == 0) return;
 
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeDownStockBill oBill = new ClsXs_SeDownStockBill();
             if (oBill.Cancelltion(hMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -1315,7 +1315,7 @@ namespace WarM
             hMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (hMainID == 0) return;
 
-            ClsKf_InceptEntOutBill oBill = new ClsKf_InceptEntOutBill();
+            ClsXs_SeDownStockBill oBill = new ClsXs_SeDownStockBill();
             if (oBill.AbandonCancelltion(hMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");

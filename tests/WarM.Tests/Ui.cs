@@ -26,6 +26,19 @@ namespace WarM.Tests
         //a fresh database, the start's settings, and the screen opened as FrmMain opens it
         public static T Open<T>() where T : Form
         {
+            Start();
+            var oList = new FrmMain();
+            int i = oList.ModTypes.IndexOf(typeof(T));
+            oList.lstMod.SelectedIndex = i;
+            T oFrm = (T)oList.Sub_OpenMod();
+            Pump();
+            oSeen.AddRange(Application.OpenForms.Cast<Form>());
+            return oFrm;
+        }
+
+        //a fresh database, the start's settings, message boxes answered from now on
+        public static void Start()
+        {
             TestDb.Fresh();
             Messages.Clear();
             Answer = DialogResult.Yes;
@@ -37,13 +50,6 @@ namespace WarM.Tests
                 oTimer.Tick += delegate { Sub_AnswerDialogs(); };
                 oTimer.Start();
             }
-            var oList = new FrmMain();
-            int i = oList.ModTypes.IndexOf(typeof(T));
-            oList.lstMod.SelectedIndex = i;
-            T oFrm = (T)oList.Sub_OpenMod();
-            Pump();
-            oSeen.AddRange(Application.OpenForms.Cast<Form>());
-            return oFrm;
         }
 
         static void Sub_AnswerDialogs()
