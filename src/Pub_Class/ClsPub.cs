@@ -105,7 +105,7 @@ namespace Pub_Class
         public static long HOrgID;                                  //当前组织
         public static int CurYear;                                  //当前会计年度
         public static int CurPeriod;                                //当前会计期间
-        public static string AppPath = Application.StartupPath;     //程序目录
+        public static string AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');     //程序目录
         public static string VersionNum = "";                       //系统版本号
         public static Color EditColor = Color.White;                //表格编辑状态底色
         public static Color ViewColor = Color.FromArgb(235, 235, 235); //表格浏览状态底色

@@ -182,5 +182,38 @@ namespace WarM.Tests
             Ui.Click(oFrm, "yl_Click");
             Assert.Single(Printed("3302"));
         }
+
+        //条码管理：销售出库单（ERP）点“条码”打开条码管理（状态 Add），扫入条码即存入，回到单据后表体为扫入的条码；作废的条码无效
+        [Fact]
+        public void BarCodesScannedForAnErpBillComeBackAsItsLines()
+        {
+            var oFrm = Ui.Open<Kf_SellOutBill_K3>();
+            NewBarCode("A001", 1);
+            NewBarCode("A002", 1);
+            Sql("update Gy_BarCodeBill set HStopFlag=1 where HBarCode='A002'");
+            Ui.Get<TextBox>(oFrm, "txtFDCStockID").Tag = "4";
+            Ui.Get<TextBox>(oFrm, "txtFBillNo").Text = "XOUT001";
+            int iRows = -1;
+            Ui.Dialog = f =>
+            {
+                var txt = Ui.Get<TextBox>(f, "txtHBarCode");
+                foreach (string sCode in new[] { "A001", "A002" })
+                {
+                    txt.Text = sCode;
+                    Ui.Call(f, "txtHBarCode_KeyDown", txt, new KeyEventArgs(Keys.Return));
+                }
+                iRows = Ui.Get<DataGridView>(f, "grdMain").Rows.Count;
+                f.Close();
+            };
+            Ui.Click(oFrm, "tm_Click");
+            Ui.Pump();
+            Assert.Equal(1, iRows);
+            Assert.Contains("无效的条码！", Ui.Messages);
+            DataTable dt = Select("select HBarCode, HWhID, HQty from Gy_BarCodeEdit where HBillType='XOUT001'");
+            Assert.Single(dt.Rows);
+            Assert.Equal(4L, ClsPub.isLong(dt.Rows[0]["HWhID"]));
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(7L, ClsPub.isLong(grd.Rows[0].Cells[Kf_SellOutBill_K3.FItemIDCol].Value));
+        }
     }
 }

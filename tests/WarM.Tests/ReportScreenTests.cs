@@ -51,15 +51,17 @@ namespace WarM.Tests
         {
             return f =>
             {
-                FieldInfo fOwner = f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault(x => typeof(FileDialog).IsAssignableFrom(x.FieldType));
-                FileDialog oDlg = fOwner == null ? null : (FileDialog)fOwner.GetValue(f);
+                FileDialog oDlg = null;
+                for (Type t = f.GetType(); t != null && oDlg == null; t = t.BaseType)
+                    foreach (FieldInfo x in t.GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                        if (typeof(CommonDialog).IsAssignableFrom(x.FieldType))
+                            oDlg = x.GetValue(f) as FileDialog;
                 if (oDlg == null)
                 {
                     f.DialogResult = DialogResult.Cancel;
                     f.Close();
                     return;
                 }
-                typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDlg).GetType();
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDlg)).Text = sFile;
                 typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oDlg, new object[] { null, EventArgs.Empty });
             };
@@ -162,6 +164,7 @@ namespace WarM.Tests
             Assert.Equal("", Rows("select HDeleteMan from Xs_SeDownStockBillMain where HInterID=1").Rows[0][0]);
 
             SelectBill(oFrm, "XD002");
+            Ui.Answer = DialogResult.OK;
             Ui.Click(oFrm, "sc_Click");
             Assert.Equal(0, Rows("select * from Xs_SeDownStockBillSub where HInterID=2").Rows.Count);
             Assert.Equal(new List<string> { "XD001", "XD001" }, Column(Ui.Get<DataGridView>(oFrm, "grdMain"), "单据号"));
@@ -171,6 +174,7 @@ namespace WarM.Tests
         public void DownStockListPrintsTheChosenBillAndExports()
         {
             var oFrm = DownStockList();
+            ClsPub.AppPath = AppDomain.CurrentDomain.BaseDirectory;   //模板在测试输出目录的 Tmp/
             SelectBill(oFrm, "XD002");
             File.Delete(Path.Combine(ClsPub.AppPath, "Tmp", "1234.grf.txt"));
             Ui.Dialog = FirstTemplate;
@@ -181,6 +185,7 @@ namespace WarM.Tests
             string sFile = TempFile("下架通知单.csv");
             Ui.Dialog = FileAnswer(sFile);
             Ui.Click(oFrm, "dc_Click");
+            Assert.Equal("", string.Join("|", Ui.Messages));
             Assert.Contains("XD002", File.ReadAllText(sFile));
         }
         #endregion

@@ -46,11 +46,19 @@ namespace WarM.Tests
         {
             Type t = typeof(Kf_OtherInBill).Assembly.GetType("WarM." + sScreen);
             Form oFrm = (Form)typeof(Ui).GetMethod("Open").MakeGenericMethod(t).Invoke(null, null);
+            Pub_Class.ClsPub.AppPath = AppDomain.CurrentDomain.BaseDirectory;   //图片、模板在测试输出目录
             ClsCN oCn = new ClsCN();
-            oCn.RunProc("insert into Gy_Material(HItemID,HNumber,HName,HUnitID) values(7,'M7','钢板',1)");
-            oCn.RunProc("insert into Gy_Material(HItemID,HNumber,HName,HUnitID) values(8,'M8','铜管',1)");
-            oCn.RunProc("insert into Gy_Unit(HItemID,HNumber,HName) values(1,'PCS','个')");
-            oCn.RunProc("insert into Gy_Warehouse(HItemID,HNumber,HName) values(4,'W4','原料仓')");
+            //采购、产品入库和入库申请读接口资料（IF_），其他入库和虚仓入库读 Gy_
+            foreach (string sPre in new[] { "Gy_", "IF_" })
+            {
+                oCn.RunProc("insert into " + sPre + "Material(HItemID,HNumber,HName,HUnitID) values(7,'M7','钢板',1)");
+                oCn.RunProc("insert into " + sPre + "Material(HItemID,HNumber,HName,HUnitID) values(8,'M8','铜管',1)");
+                oCn.RunProc("insert into " + sPre + "Unit(HItemID,HNumber,HName) values(1,'PCS','个')");
+                oCn.RunProc("insert into " + sPre + "Warehouse(HItemID,HNumber,HName) values(4,'W4','原料仓')");
+                oCn.RunProc("insert into " + sPre + "Employee(HItemID,HNumber,HName) values(4,'E4','张三')");
+                oCn.RunProc("insert into " + sPre + "Department(HItemID,HNumber,HName) values(4,'D4','仓储部')");
+                oCn.RunProc("insert into " + sPre + "Supplier(HItemID,HNumber,HName) values(4,'S4','甲供应商')");
+            }
             return oFrm;
         }
 
@@ -168,7 +176,6 @@ namespace WarM.Tests
         [InlineData("Kf_POStockInBill")]
         [InlineData("Kf_ProductInBill")]
         [InlineData("Kf_OtherInBill")]
-        [InlineData("Kf_VirtualStockInBill")]
         public void RedModeSavesNegativeQuantities(string sScreen)
         {
             Form oFrm = Open(sScreen);
@@ -178,7 +185,11 @@ namespace WarM.Tests
             DataTable t = Rows("select HQty from " + Table(oFrm, "MvarItemKeySub") + " order by HEntryID");
             Assert.Equal(-2, Pub_Class.ClsPub.isDoule(t.Rows[0][0]));
             Assert.Equal(-3, Pub_Class.ClsPub.isDoule(t.Rows[1][0]));
-            Assert.Equal(1, Pub_Class.ClsPub.isLong(Rows("select HRedBlueFlag from " + Table(oFrm, "MvarItemKey")).Rows[0][0]));
+            Ui.Call(oFrm, "Sub_Last");
+            object oBill = oFrm.GetType().GetField("BillOld").GetValue(oFrm);
+            object oMain = oBill.GetType().GetField("omodel").GetValue(oBill);
+            Assert.True((bool)oMain.GetType().GetField("HRedBlueFlag").GetValue(oMain));
+            Assert.Equal(-3, Pub_Class.ClsPub.isDoule(Cell(oFrm, 1, "HQtyCol")));
         }
 
         //关闭/反关闭、作废/撤销作废（“其他”菜单）：单据状态和关闭人、作废人

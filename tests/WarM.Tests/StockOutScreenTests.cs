@@ -63,40 +63,184 @@ namespace WarM.Tests
             Assert.Equal("4", Cell(oFrm, 1, "HWHIDCol"));
         }
 
-        [Fact]
-        public void OtherOutBillWithTwoLinesIsShownAgainAfterSaving()
+        //各窗体表头的必录项
+        static string[] Heads(Type t)
         {
-            SaveAndShowAgain(NewBill<Kf_OtherOutBill>("txtHDeptID", "txtHKeeperID", "txtHSecManagerID"));
+            switch (t.Name)
+            {
+                case "Kf_SellOutBill": return new[] { "txtHDeptID", "txtHSupID", "txtHKeeperID", "txtHSecManagerID" };
+                case "Kf_StockOutRequestBill": return new[] { "txtHDeptID", "txtHWHID", "txtHKeeperID", "txtHSecManagerID" };
+                case "Kf_MateOutRequestBill": return new[] { "txtHEmpID" };
+                default: return new[] { "txtHDeptID", "txtHKeeperID", "txtHSecManagerID" };
+            }
         }
 
-        [Fact]
-        public void SellOutBillWithTwoLinesIsShownAgainAfterSaving()
+        static Form Open(Type t)
         {
-            SaveAndShowAgain(NewBill<Kf_SellOutBill>("txtHDeptID", "txtHSupID", "txtHKeeperID", "txtHSecManagerID"));
+            return (Form)typeof(StockOutScreenTests).GetMethod("NewBill", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .MakeGenericMethod(t).Invoke(null, new object[] { Heads(t) });
         }
 
-        [Fact]
-        public void MateOutBillWithTwoLinesIsShownAgainAfterSaving()
+        //单据对象（BillOld）的表头模型
+        static Model.ClsXt_BaseBillMain Head(Form oFrm)
         {
-            SaveAndShowAgain(NewBill<Kf_MateOutBill>("txtHDeptID", "txtHKeeperID", "txtHSecManagerID"));
+            object oBill = Ui.Get<object>(oFrm, "BillOld");
+            return (Model.ClsXt_BaseBillMain)oBill.GetType().GetField("omodel").GetValue(oBill);
         }
 
-        [Fact]
-        public void StockOutRequestBillWithTwoLinesIsShownAgainAfterSaving()
+        static string Table(Form oFrm)
         {
-            SaveAndShowAgain(NewBill<Kf_StockOutRequestBill>("txtHDeptID", "txtHWHID", "txtHKeeperID", "txtHSecManagerID"));
+            return ((DBUtility.ClsXt_BaseBill)Ui.Get<object>(oFrm, "BillOld")).MvarItemKey;
         }
 
-        [Fact]
-        public void MateOutRequestBillWithTwoLinesIsShownAgainAfterSaving()
+        static System.Data.DataTable Rows(string sSQL)
         {
-            SaveAndShowAgain(NewBill<Kf_MateOutRequestBill>("txtHEmpID"));
+            string s = "";
+            var ds = new ClsCN().RunProcReturn(sSQL, "t", ref s);
+            Assert.True(ds != null, s);
+            return ds.Tables[0];
         }
 
-        [Fact]
-        public void VirtualStockOutBillWithTwoLinesIsShownAgainAfterSaving()
+        static double Stock()
         {
-            SaveAndShowAgain(NewBill<Kf_VirtualStockOutBill>("txtHDeptID", "txtHKeeperID", "txtHSecManagerID"));
+            return ClsPub.isDoule(Rows("select HQty from Kf_ICInventory where HMaterID=7 and HWHID=4").Rows[0][0]);
+        }
+
+        static void Save(Form oFrm)
+        {
+            Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"), string.Join("|", Ui.Messages));
+        }
+
+        public static readonly object[][] Screens =
+        {
+            new object[] { typeof(Kf_OtherOutBill) }, new object[] { typeof(Kf_SellOutBill) }, new object[] { typeof(Kf_MateOutBill) },
+            new object[] { typeof(Kf_StockOutRequestBill) }, new object[] { typeof(Kf_MateOutRequestBill) }, new object[] { typeof(Kf_VirtualStockOutBill) },
+        };
+
+        public static readonly object[][] RedScreens =
+        {
+            new object[] { typeof(Kf_OtherOutBill) }, new object[] { typeof(Kf_SellOutBill) }, new object[] { typeof(Kf_MateOutBill) },
+            new object[] { typeof(Kf_VirtualStockOutBill) },
+        };
+
+        [Theory, MemberData(nameof(Screens))]
+        public void BillWithTwoLinesIsShownAgainAfterSaving(Type t)
+        {
+            SaveAndShowAgain(Open(t));
+        }
+
+        //审核（出库单记减库存）后不许修改、删除；反审核；关闭、恢复；作废、恢复正常
+        [Theory, MemberData(nameof(Screens))]
+        public void CheckCloseAndVoidFollowTheButtons(Type t)
+        {
+            var oFrm = Open(t);
+            bool bKF = t.GetMethod("Sub_CheckBill", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) != null
+                && ((DBUtility.ClsXt_BaseBill)Ui.Get<object>(oFrm, "BillOld")).GetType().GetMethod("CheckKF") != null;
+            Save(oFrm);
+            Ui.Call(oFrm, "Sub_CheckBill");
+            Assert.Equal(2, Head(oFrm).HBillStatus);
+            Assert.Equal("admin", Head(oFrm).HChecker);
+            if (bKF) Assert.Equal(95, Stock());
+            Ui.Call(oFrm, "Sub_EditBill");
+            Ui.Call(oFrm, "Sub_DeleteBill");
+            Assert.Contains("此单据已经被审核，不允许修改", Ui.Messages);
+            Assert.Contains("此单据已经被审核，不允许删除", Ui.Messages);
+            Assert.Equal(1, Rows("select * from " + Table(oFrm)).Rows.Count);
+            Ui.Call(oFrm, "Sub_AbandonCheck");
+            Assert.Equal(1, Head(oFrm).HBillStatus);
+            Assert.Equal("", Head(oFrm).HChecker);
+            if (bKF) Assert.Equal(100, Stock());
+            Ui.Call(oFrm, "Sub_CheckBill");
+            Ui.Call(oFrm, "Sub_CloseBill");
+            Assert.Equal(3, Head(oFrm).HBillStatus);
+            Ui.Call(oFrm, "Sub_Cancel");
+            Assert.Equal(2, Head(oFrm).HBillStatus);
+            Ui.Call(oFrm, "Sub_AbandonCheck");
+            Ui.Call(oFrm, "Sub_Cancelltion");
+            Assert.Equal(4, Head(oFrm).HBillStatus);
+            Ui.Call(oFrm, "Sub_AbandonCancelltion");
+            Assert.Equal(1, Head(oFrm).HBillStatus);
+        }
+
+        //两张单据翻首张、下张、末张、上张；修改后保存；删除后显示另一张
+        [Theory, MemberData(nameof(Screens))]
+        public void EditDeleteAndNavigate(Type t)
+        {
+            var oFrm = Open(t);
+            string sFirst = Ui.Get<TextBox>(oFrm, "txtHBillNo").Text;
+            Save(oFrm);
+            Ui.Call(oFrm, "Sub_CopyBill");
+            string sSecond = Ui.Get<TextBox>(oFrm, "txtHBillNo").Text;
+            Assert.NotEqual(sFirst, sSecond);
+            Save(oFrm);
+            Assert.Equal(2, Rows("select * from " + Table(oFrm)).Rows.Count);
+            TextBox txtNo = Ui.Get<TextBox>(oFrm, "txtHBillNo");
+            Ui.Call(oFrm, "Sub_First");
+            Assert.Equal(sFirst, txtNo.Text);
+            Ui.Call(oFrm, "Sub_Next");
+            Assert.Equal(sSecond, txtNo.Text);
+            Ui.Call(oFrm, "Sub_Prev");
+            Assert.Equal(sFirst, txtNo.Text);
+            Ui.Call(oFrm, "Sub_Last");
+            Assert.Equal(sSecond, txtNo.Text);
+            Assert.Equal(3, ClsPub.isDoule(Cell(oFrm, 1, "HQtyCol")));
+
+            Ui.Call(oFrm, "Sub_EditBill");
+            Grid(oFrm).Rows[1].Cells[Col(oFrm, "HQtyCol")].Value = "9";
+            Save(oFrm);
+            Ui.Call(oFrm, "Sub_First");
+            Ui.Call(oFrm, "Sub_Last");
+            Assert.Equal(9, ClsPub.isDoule(Cell(oFrm, 1, "HQtyCol")));
+
+            Ui.Answer = DialogResult.OK;
+            Ui.Call(oFrm, "Sub_DeleteBill");
+            Assert.Contains("删除成功", Ui.Messages);
+            Assert.Equal(sFirst, txtNo.Text);
+            Assert.Equal(1, Rows("select * from " + Table(oFrm)).Rows.Count);
+        }
+
+        //放弃未保存的新单：表体清空
+        [Theory, MemberData(nameof(Screens))]
+        public void AbandonClearsTheUnsavedBill(Type t)
+        {
+            var oFrm = Open(t);
+            Ui.Answer = DialogResult.OK;
+            Ui.Call(oFrm, "Sub_AbandonBill");
+            Assert.Equal("", Cell(oFrm, 0, "HMaterIDCol"));
+            Assert.Equal(0, Rows("select * from " + Table(oFrm)).Rows.Count);
+        }
+
+        //红字：数量存为负数，显示时仍为正数
+        [Theory, MemberData(nameof(RedScreens))]
+        public void RedModeSavesNegativeQuantities(Type t)
+        {
+            var oFrm = Open(t);
+            Ui.Answer = DialogResult.OK;
+            Ui.Click(oFrm, "redblue_Click");
+            var grd = Grid(oFrm);
+            grd.Rows[0].Cells[Col(oFrm, "HMaterIDCol")].Value = "7";
+            grd.Rows[0].Cells[Col(oFrm, "HUnitIDCol")].Value = "1";
+            grd.Rows[0].Cells[Col(oFrm, "HQtyCol")].Value = "2";
+            grd.Rows[0].Cells[Col(oFrm, "HWHIDCol")].Value = "4";
+            Save(oFrm);
+            string sSub = ((DBUtility.ClsXt_BaseBill)Ui.Get<object>(oFrm, "BillOld")).MvarItemKeySub;
+            Assert.Equal(-2, ClsPub.isDoule(Rows("select HQty from " + sSub).Rows[0][0]));
+            Assert.Equal(2, ClsPub.isDoule(Cell(oFrm, 0, "HQtyCol")));
+        }
+
+        //行规则：数量为 0 的行不许保存；已结账期间不许保存
+        [Theory, MemberData(nameof(Screens))]
+        public void ZeroQuantityAndClosedPeriodAreRefused(Type t)
+        {
+            var oFrm = Open(t);
+            Grid(oFrm).Rows[1].Cells[Col(oFrm, "HQtyCol")].Value = "0";
+            Assert.False((bool)Ui.Call(oFrm, "Sub_SaveBill"));
+            Assert.Contains("第2行，实收数量不能为0或者小于0", Ui.Messages);
+            Grid(oFrm).Rows[1].Cells[Col(oFrm, "HQtyCol")].Value = "3";
+            new ClsCN().RunProc("insert into Xt_PeriodClose(HYear,HPeriod) values(" + DateTime.Today.Year + "," + DateTime.Today.Month + ")");
+            Assert.False((bool)Ui.Call(oFrm, "Sub_SaveBill"));
+            Assert.Contains("您选择的日期的会计期间已结账！请与管理员联系", Ui.Messages);
+            Assert.Equal(0, Rows("select * from " + Table(oFrm)).Rows.Count);
         }
     }
 }
