@@ -25,8 +25,10 @@ namespace WarM
         {
             Pub_Class.ClsPub.CurUserName = ConfigurationManager.AppSettings["CurUserName"];
             Pub_Class.ClsPub.HOrgID = Pub_Class.ClsPub.isLong(ConfigurationManager.AppSettings["HOrgID"]);
-            //当前会计期间：当天所在的年度、期间
-            Pub_Class.ClsPub.Sub_GetPeriodByDate(DateTime.Today, ref Pub_Class.ClsPub.CurYear, ref Pub_Class.ClsPub.CurPeriod);
+            //当前会计期间：服务器日期所在的年度、期间（首次运行时 WMS 库由脚本建成）
+            Pub_Class.ClsPub.Sub_GetPeriodByDate(Pub_Class.ClsPub.isDate(Pub_Class.ClsPub.GetServerDate(0)), ref Pub_Class.ClsPub.CurYear, ref Pub_Class.ClsPub.CurPeriod);
+            //连接ERP库（首次运行时由脚本建成）
+            new SQLHelper.ClsCNK3().RunProcReturn("select getdate()", "getdate");
             //短日期格式：界面把 ToShortDateString() 的日期拼进SQL，按 yyyy-MM-dd 与库中日期比较
             CultureInfo oCulture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
             oCulture.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
