@@ -368,7 +368,9 @@ namespace WarM
 					this.FillSelectData(cls_S_IF_SeOrderBill.oBillSelectColl);
 				}
 			}
-			if (this.cmbSourceBillType.Text.Trim() == "发货通知单")
+			// FillSelectData rebuilds the grid and resets the source type to its first entry, so
+			// the branches are exclusive: a later branch must not open a second picker.
+			else if (this.cmbSourceBillType.Text.Trim() == "发货通知单")
 			{
 				DAL.Cls_S_IF_SeOutStockBill cls_S_IF_SeOutStockBill = new DAL.Cls_S_IF_SeOutStockBill();
 				string sWhere = " ";
@@ -377,7 +379,7 @@ namespace WarM
 					this.FillSelectData(cls_S_IF_SeOutStockBill.oBillSelectColl);
 				}
 			}
-			if (this.cmbSourceBillType.Text.Trim() == "退货通知单")
+			else if (this.cmbSourceBillType.Text.Trim() == "退货通知单")
 			{
 				DAL.Cls_S_IF_SeOutStockBackBill cls_S_IF_SeOutStockBackBill = new DAL.Cls_S_IF_SeOutStockBackBill();
 				string sWhere = "   ";

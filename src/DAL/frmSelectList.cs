@@ -27,7 +27,7 @@ namespace DAL
         public static List<DataRow> SelectRows(string sCaption, DataTable oTable, bool bMulti)
         {
             if (!oTable.Columns.Contains("选择"))
-                oTable.Columns.Add("选择", typeof(bool));
+                oTable.Columns.Add("选择", typeof(bool)).SetOrdinal(0);
             foreach (DataRow oRow in oTable.Rows)
                 oRow["选择"] = false;
             bool bOK;

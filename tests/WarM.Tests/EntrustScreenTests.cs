@@ -228,5 +228,307 @@ namespace WarM.Tests
             Ui.Click(oFrm, "xg_Click");
             Assert.Empty(Ui.Messages);
         }
+
+        //关闭后不许修改、不许反审核；反关闭、反审核后才能修改
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void ClosedBillRefusesEditUntilReopened(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            SaveOne(oFrm, 2);
+            Ui.Call(oFrm, "Sub_CheckBill");
+            Ui.Call(oFrm, "Sub_CloseBill");
+            Assert.Equal("admin", Ui.Get<Label>(oFrm, "txtHCloseMan").Text);
+            Ui.Click(oFrm, "xg_Click");
+            Ui.Call(oFrm, "Sub_AbandonCheck");
+            Assert.Contains("此单据已经被审核，不允许修改", Ui.Messages);
+            Assert.Contains("单据已关闭，不允许反审核", Ui.Messages);
+            Ui.Call(oFrm, "Sub_Cancel");
+            Assert.Equal("", Ui.Get<Label>(oFrm, "txtHCloseMan").Text);
+            Ui.Call(oFrm, "Sub_AbandonCheck");
+            Ui.Messages.Clear();
+            Ui.Click(oFrm, "xg_Click");
+            Assert.Empty(Ui.Messages);
+        }
+
+        //作废后不许修改，恢复后可以
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void VoidedBillRefusesEditUntilRestored(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            SaveOne(oFrm, 2);
+            Ui.Call(oFrm, "Sub_Cancelltion");
+            Assert.Equal("admin", Ui.Get<Label>(oFrm, "txtHDeleteMan").Text);
+            Ui.Click(oFrm, "xg_Click");
+            Assert.Contains("此单据处于不可编辑状态，不允许修改", Ui.Messages);
+            Ui.Call(oFrm, "Sub_AbandonCancelltion");
+            Assert.Equal("", Ui.Get<Label>(oFrm, "txtHDeleteMan").Text);
+            Ui.Messages.Clear();
+            Ui.Click(oFrm, "xg_Click");
+            Assert.Empty(Ui.Messages);
+        }
+
+        //翻单：第一张、下一张、最后一张、上一张
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void NavigationReachesTheOtherBill(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            string s1 = SaveOne(oFrm, 2);
+            string s2 = SaveOne(oFrm, 3);
+            Ui.Click(oFrm, "sz_Click");
+            Assert.Equal(s1, BillNo(oFrm));
+            Ui.Click(oFrm, "xyz_Click");
+            Assert.Equal(s2, BillNo(oFrm));
+            Assert.Equal(3, ClsPub.isDoule(Cell(oFrm, 0, "HQtyCol")));
+            Ui.Click(oFrm, "syz_Click");
+            Assert.Equal(s1, BillNo(oFrm));
+            Ui.Click(oFrm, "mz_Click");
+            Assert.Equal(s2, BillNo(oFrm));
+        }
+
+        //删除：删后显示另一张；审核过的不许删
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void DeleteShowsTheOtherBillAndRefusesACheckedOne(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            string s1 = SaveOne(oFrm, 2);
+            SaveOne(oFrm, 3);
+            Ui.Call(oFrm, "Sub_CheckBill");
+            Ui.Click(oFrm, "sc_Click");
+            Assert.Contains("此单据已经被审核，不允许删除", Ui.Messages);
+            Ui.Call(oFrm, "Sub_AbandonCheck");
+            Ui.Answer = DialogResult.OK;
+            Ui.Click(oFrm, "sc_Click");
+            Assert.Contains("删除成功", Ui.Messages);
+            Assert.Equal(s1, BillNo(oFrm));
+            Ui.Click(oFrm, "mz_Click");
+            Assert.Equal(s1, BillNo(oFrm));
+        }
+
+        //预览、打印：选模板，表头和各行写到模板旁的 .txt
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void PreviewAndPrintWriteTheBill(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            string sBillNo = SaveOne(oFrm, 2);
+            string sModName = (string)oFrm.GetType().GetField("ModName").GetValue(null);
+            string sFile = Path.Combine(ClsPub.AppPath, "Tmp", sModName + ".grf.txt");
+            foreach (string sHandler in new[] { "yl_Click", "dy_Click" })
+            {
+                File.Delete(sFile);
+                Ui.Dialog = f => { if (f is BLL.Gy_OpenTmp) Ui.Call(f, "Sub_OK"); };
+                Ui.Click(oFrm, sHandler);
+                string sText = File.ReadAllText(sFile);
+                Assert.Contains("单据号=" + sBillNo, sText);
+                Assert.Contains("钢板", sText);
+            }
+        }
+
+        //同一数据库上再开一次屏幕（用户重新打开）
+        static Form Reopen(Form oFrm)
+        {
+            oFrm.Close();
+            var oNew = (Form)Activator.CreateInstance(oFrm.GetType());
+            oNew.Show();
+            Ui.Pump();
+            return oNew;
+        }
+
+        //存盘的规则：表头必录、至少一行、数量大于0、单据号不重复、会计期间未结账
+        [Theory]
+        [InlineData("Kf_EntrustInBill", "加工单位没有选择！")]
+        [InlineData("Kf_EntrustOutBill", "加工单位没有选择！")]
+        [InlineData("Kf_InceptEntInBill", "验收没有选择！")]
+        [InlineData("Kf_InceptEntOutBill", "验收没有选择！")]
+        [InlineData("Kf_EntrustProcInBill", "加工单位没有选择！")]
+        [InlineData("Kf_EntrustProcOutBill", "加工单位没有选择！")]
+        public void SaveRefusesWhatTheRulesForbid(string sScreen, string sHeadMessage)
+        {
+            var oFrm = Open(sScreen);
+            string sUsedNo = SaveOne(oFrm, 2);
+            Ui.Click(oFrm, "xz_Click");
+            Ui.Messages.Clear();
+            FillLine(oFrm, 0, "7", 2);
+            Assert.False((bool)Ui.Call(oFrm, "Sub_SaveBill"));
+            FillHead(oFrm);
+            FillLine(oFrm, 0, "", 2);
+            Assert.False((bool)Ui.Call(oFrm, "Sub_SaveBill"));
+            FillLine(oFrm, 0, "7", 0);
+            Assert.False((bool)Ui.Call(oFrm, "Sub_SaveBill"));
+            FillLine(oFrm, 0, "7", 2);
+            string sNewNo = BillNo(oFrm);
+            Ui.Get<TextBox>(oFrm, "txtHBillNo").Text = sUsedNo;
+            Assert.False((bool)Ui.Call(oFrm, "Sub_SaveBill"));
+            Ui.Get<TextBox>(oFrm, "txtHBillNo").Text = sNewNo;
+            DateTime d = Ui.Get<DateTimePicker>(oFrm, "dtpHDate").Value;
+            Sql("insert into Xt_PeriodClose(HYear,HPeriod) values(" + d.Year + "," + d.Month + ")");
+            Assert.False((bool)Ui.Call(oFrm, "Sub_SaveBill"));
+            Assert.Equal(new[] { sHeadMessage, "表体明细行不存在！请录入！", "第1行，实收数量不能为0或者小于0", "单据号重复！不允许保存！",
+                "您选择的日期的会计期间已结账！请与管理员联系" }, Ui.Messages);
+            Sql("delete from Xt_PeriodClose");
+            Save(oFrm);
+        }
+
+        //放弃：未存的行不存盘；委外加工两张开一张空白单，其余回到第一张
+        [Theory]
+        [InlineData("Kf_EntrustInBill", "")]
+        [InlineData("Kf_EntrustOutBill", "")]
+        [InlineData("Kf_InceptEntInBill", "7")]
+        [InlineData("Kf_InceptEntOutBill", "7")]
+        [InlineData("Kf_EntrustProcInBill", "7")]
+        [InlineData("Kf_EntrustProcOutBill", "7")]
+        public void AbandonDropsTheUnsavedBill(string sScreen, string sMaterAfter)
+        {
+            var oFrm = Open(sScreen);
+            SaveOne(oFrm, 2);
+            Ui.Click(oFrm, "xz_Click");
+            FillHead(oFrm);
+            FillLine(oFrm, 0, "8", 5);
+            Ui.Answer = DialogResult.OK;
+            Ui.Click(oFrm, "fq_Click");
+            Assert.Contains("单据尚未保存,是否放弃？", Ui.Messages);
+            Assert.Equal(sMaterAfter, Cell(oFrm, 0, "HMaterIDCol"));
+            Assert.Equal(1, new ClsCN().RunProcReturn("select * from Kf_" + sScreen.Substring(3) + "Main", "t").Tables[0].Rows.Count);
+        }
+
+        //增行、删行：删掉的行不存盘
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void AddedAndDeletedLinesAreSavedAsShown(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            FillHead(oFrm);
+            int iRows = grd.RowCount;
+            Ui.Click(oFrm, "AddRow_Click");
+            Assert.Equal(iRows + 1, grd.RowCount);
+            FillLine(oFrm, 0, "7", 2);
+            FillLine(oFrm, 1, "8", 5);
+            grd.CurrentCell = grd.Rows[0].Cells[Col(oFrm, "HMaterNumberCol")];
+            Ui.Click(oFrm, "DelRow_Click");
+            Assert.Equal(iRows, grd.RowCount);
+            Save(oFrm);
+            Ui.Click(oFrm, "sz_Click");
+            Assert.Equal("M8", Cell(oFrm, 0, "HMaterNumberCol"));
+            Assert.Equal("", Cell(oFrm, 1, "HMaterIDCol"));
+        }
+
+        //列宽：保存后重新打开仍是保存的宽度；恢复默认后回到默认
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void SavedColumnWidthComesBackUntilDefaultIsRestored(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            int iCol = Col(oFrm, "HMaterNumberCol");
+            Ui.Get<DataGridView>(oFrm, "grdMain").Columns[iCol].Width = 150;
+            Ui.Click(oFrm, "bclk_Click");
+            oFrm = Reopen(oFrm);
+            Assert.Equal(150, Ui.Get<DataGridView>(oFrm, "grdMain").Columns[iCol].Width);
+            Ui.Click(oFrm, "mrlk_Click");
+            Assert.Equal(100, Ui.Get<DataGridView>(oFrm, "grdMain").Columns[iCol].Width);
+            oFrm = Reopen(oFrm);
+            Assert.Equal(100, Ui.Get<DataGridView>(oFrm, "grdMain").Columns[iCol].Width);
+        }
+
+        //隐藏列设置：勾选的列隐藏，重新打开仍隐藏
+        [Theory]
+        [InlineData("Kf_EntrustInBill")]
+        [InlineData("Kf_EntrustOutBill")]
+        public void HiddenColumnStaysHidden(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            int iCol = Col(oFrm, "HMaterNameCol");
+            Ui.Dialog = f =>
+            {
+                if (!(f is BLL.Gy_GridView_Hide)) return;
+                Ui.Get<CheckedListBox>(f, "lstCol").SetItemChecked(iCol, true);
+                Ui.Call(f, "Sub_Save");
+            };
+            Ui.Click(oFrm, "隐藏列设置ToolStripMenuItem_Click");
+            Assert.False(Ui.Get<DataGridView>(oFrm, "grdMain").Columns[iCol].Visible);
+            oFrm = Reopen(oFrm);
+            Assert.False(Ui.Get<DataGridView>(oFrm, "grdMain").Columns[iCol].Visible);
+            Assert.True(Ui.Get<DataGridView>(oFrm, "grdMain").Columns[Col(oFrm, "HMaterNumberCol")].Visible);
+        }
+
+        //表体 F1/F2/F3/F12：当前行物料的采购入库、销售出库、出入库记录和即时库存
+        [Theory]
+        [InlineData("Kf_EntrustInBill")]
+        [InlineData("Kf_EntrustOutBill")]
+        public void FunctionKeysShowTheLineMaterialRecords(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            Sql("insert into Kf_ICInventory(HMaterID,HWHID,HSPID,HBatchNo,HQty) values(7,4,0,'',12)");
+            FillHead(oFrm);
+            FillLine(oFrm, 0, "7", 2);
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            grd.CurrentCell = grd.Rows[0].Cells[Col(oFrm, "HMaterNumberCol")];
+            var oCaptions = new System.Collections.Generic.List<string>();
+            int iStockRows = -1;
+            Ui.Dialog = f =>
+            {
+                if (!(f is BLL.Gy_ReportQuery)) return;
+                oCaptions.Add(f.Text);
+                if (f.Text == "及时库存") iStockRows = Ui.Get<DataGridView>(f, "grdMain").RowCount;
+                f.Close();
+            };
+            foreach (Keys k in new[] { Keys.F1, Keys.F2, Keys.F3, Keys.F12 })
+                Ui.Call(oFrm, "grdMain_KeyDown", grd, new KeyEventArgs(k));
+            Assert.Equal(new[] { "采购入库记录", "销售出库记录", "出入库记录", "及时库存" }, oCaptions);
+            Assert.Empty(Ui.Messages);
+            Assert.Equal(1, iStockRows);
+        }
+
+        //表体物料代码列 F7：从物料列表选 M8，行上写物料和计量单位
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void F7OnTheMaterialColumnPicksAMaterial(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            Func<DataTable, int> fM8 = t => { for (int i = 0; i < t.Rows.Count; i++) foreach (object o in t.Rows[i].ItemArray) if ("M8".Equals(o)) return i; return -1; };
+            BLL.Gy_BaseSelectDlg.AutoSelect = t => new[] { fM8(t) };
+            frmSelectList.AutoSelect = t => { t.Rows[fM8(t)]["选择"] = true; return true; };
+            try
+            {
+                //编辑中的单元格（EditingControlShowing 记下的编辑框）
+                var oEdit = new DataGridViewTextBoxEditingControl();
+                if (oFrm.GetType().GetField("EditingControl", BindingFlags.NonPublic | BindingFlags.Instance) != null)
+                    Ui.Set(oFrm, "EditingControl", oEdit);
+                Ui.Call(oFrm, "Sub_GridKey", (int)Keys.F7, 0, Col(oFrm, "HMaterNumberCol"), oEdit);
+            }
+            finally
+            {
+                BLL.Gy_BaseSelectDlg.AutoSelect = null;
+                frmSelectList.AutoSelect = null;
+            }
+            Assert.Equal("8", Cell(oFrm, 0, "HMaterIDCol"));
+            Assert.Equal("M8", Cell(oFrm, 0, "HMaterNumberCol"));
+            Assert.Equal("1", Cell(oFrm, 0, "HUnitIDCol"));
+        }
+
+        //红字：数量存为负数，显示仍为正数，红字标志随单据
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void RedBillStoresNegativeQuantity(string sScreen)
+        {
+            var oFrm = Open(sScreen);
+            Ui.Click(oFrm, "redblue_Click");
+            Assert.True(Ui.Get<ToolStripButton>(oFrm, "redblue").Checked);
+            FillHead(oFrm);
+            FillLine(oFrm, 0, "7", 2);
+            string sBillNo = BillNo(oFrm);
+            Save(oFrm);
+            string sTable = ((DBUtility.ClsXt_BaseBill)oFrm.GetType().GetField("BillOld").GetValue(oFrm)).MvarItemKeySub;
+            Assert.Equal(-2, ClsPub.isDoule(new ClsCN().RunProcReturn("select HQty from " + sTable, sTable).Tables[0].Rows[0][0]));
+            Ui.Click(oFrm, "xz_Click");
+            Assert.False(Ui.Get<ToolStripButton>(oFrm, "redblue").Checked);
+            Ui.Click(oFrm, "sz_Click");
+            Assert.True(Ui.Get<ToolStripButton>(oFrm, "redblue").Checked);
+            Assert.Equal(2, ClsPub.isDoule(Cell(oFrm, 0, "HQtyCol")));
+        }
     }
 }

@@ -22,6 +22,7 @@ namespace WarM.Tests
 
         static System.Windows.Forms.Timer oTimer;
         static List<Form> oSeen = new List<Form>();
+        static Dictionary<Form, DateTime> oSince = new Dictionary<Form, DateTime>();
 
         //a fresh database, the start's settings, and the screen opened as FrmMain opens it
         public static T Open<T>() where T : Form
@@ -54,10 +55,20 @@ namespace WarM.Tests
 
         static void Sub_AnswerDialogs()
         {
+            oSeen.RemoveAll(x => !x.Visible);   //a hidden dialog shown again (reused file dialog, filter dialog) is answered again
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
+                DateTime dSince;
+                if (f.Modal && f.Visible && oSince.TryGetValue(f, out dSince) && (DateTime.Now - dSince).TotalSeconds > 5)
+                {
+                    //a dialog the test's answer did not close: record it and close it, so the test fails instead of hanging
+                    Messages.Add("对话框未关闭：" + f.Text);
+                    f.DialogResult = DialogResult.Cancel;
+                    f.Close();
+                }
                 if (!f.Modal || oSeen.Contains(f) || f.IsDisposed)
                     continue;
+                oSince[f] = DateTime.Now;
                 oSeen.Add(f);
                 if (f.GetType().Name == "MessageBoxForm")
                 {
@@ -66,7 +77,10 @@ namespace WarM.Tests
                     f.Close();
                 }
                 else if (Dialog != null)
-                    Dialog(f);
+                {
+                    try { Dialog(f); }
+                    catch (Exception e) { Messages.Add(e.Message); f.Close(); }
+                }
                 else
                 {
                     f.DialogResult = DialogResult.Cancel;
