@@ -498,7 +498,8 @@ go
 create table K3_StockPlace (
     HItemID int,
     HNumber varchar(50),
-    HName nvarchar(100)
+    HName nvarchar(100),
+    HWhID int
 )
 go
 

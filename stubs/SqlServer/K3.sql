@@ -33,10 +33,10 @@ as begin
   select ltrim(FCurNo) FBillNo from ICBillNo where FBillType = @BillType
 end
 go
--- 审核领料单前的检查：单据须存在且未审核
+-- 审核领料单：把本程序的领料单（内码 @FInterID）写入ERP出入库单（未审核），随后由审核语句 update ICStockBill ... where finterid=@FInterID 记为已审核
 create procedure h_p_k3_MateOutBillCheck @FInterID int
 as begin
-  select FInterID from ICStockBill where FInterID = @FInterID and FStatus = 0
+  insert into ICStockBill (FInterID, FStatus) select @FInterID, 0 where not exists (select 1 from ICStockBill where FInterID = @FInterID)
 end
 go
 -- 已导入的EDI文件：内码和文件信息（WMS库里有同样一份，供文件列表用）

@@ -1,6 +1,8 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SQLHelper;
 using Xunit;
@@ -19,14 +21,22 @@ namespace WarM.Tests
             oCn.RunProc("insert into IF_Warehouse(HItemID,HNumber,HName) values(4,'W4','原料仓')");
             oCn.RunProc("insert into IF_Unit(HItemID,HNumber,HName) values(1,'PCS','个')");
             oCn.RunProc("insert into IF_Material(HItemID,HNumber,HName,HModel,HUnitID) values(7,'M7','钢板','1mm',1)");
+            //同样的ERP基础资料（K3_*）
+            oCn.RunProc("insert into K3_Department(HItemID,HNumber,HName) values(1,'D1','车间')");
+            oCn.RunProc("insert into K3_Employee(HItemID,HNumber,HName) values(2,'E2','张三')");
+            oCn.RunProc("insert into K3_Employee(HItemID,HNumber,HName) values(3,'E3','李四')");
+            oCn.RunProc("insert into K3_Warehouse(HItemID,HNumber,HName) values(4,'W4','原料仓')");
+            oCn.RunProc("insert into K3_Unit(HItemID,HNumber,HName) values(1,'PCS','个')");
+            oCn.RunProc("insert into K3_Material(HItemID,HNumber,HName,HModel,HUnitID) values(7,'M7','钢板','1mm',1)");
         }
 
-        //读卡器替身读到的卡号（appSetting "CardNo"，在内存中改）
+        //读卡器替身读到的卡号：appSetting "CardNo"，改在内存里的配置上（Mono 每次读 AppSettings 都由这份配置新建）
         static void SetCardNo(string sCardNo)
         {
-            var oSettings = ConfigurationManager.AppSettings;
-            typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(oSettings, false);
-            oSettings["CardNo"] = sCardNo;
+            object oSys = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var oCfg = (Configuration)oSys.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oSys);
+            oCfg.AppSettings.Settings.Remove("CardNo");
+            oCfg.AppSettings.Settings.Add("CardNo", sCardNo);
         }
 
         //生产领料单：表头和一行（数量 dQty），保存
@@ -78,6 +88,38 @@ namespace WarM.Tests
             Assert.Contains("修改单据请到金蝶软件中操作！", Ui.Messages);
         }
 
+        //生产领料单：增行、删行；复制得ERP的下一个单据号并另存一张；关闭、作废写回单据；删除
+        [Fact]
+        public void MateOutSlipRowsCopyCloseVoidAndDelete()
+        {
+            var oFrm = Ui.Open<Kf_MateOutBill_K3>();
+            BaseData();
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            int iRows = grd.Rows.Count;
+            Ui.Click(oFrm, "AddRow_Click");
+            Assert.Equal(iRows + 1, grd.Rows.Count);
+            Ui.Click(oFrm, "DelRow_Click");
+            Assert.Equal(iRows, grd.Rows.Count);
+            Assert.True(SaveMateOutSlip(oFrm, 5));
+            Ui.Click(oFrm, "fz_Click");
+            Assert.Equal("2", Ui.Get<TextBox>(oFrm, "txtHBillNo").Text);
+            Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"));
+            Assert.Contains("单据存盘完毕!单据号:2", Ui.Messages);
+            Func<string, string> Col = c => Pub_Class.ClsPub.isStrNull(new ClsCN().RunProcReturn("select " + c + " from Kf_MateOutBillMain_K3 where HBillNo='2'", "x").Tables[0].Rows[0][0]);
+            Ui.Click(oFrm, "gb_Click");
+            Assert.Equal("admin", Col("HCloseMan"));
+            Ui.Click(oFrm, "hf_Click");
+            Assert.Equal("", Col("HCloseMan"));
+            Ui.Click(oFrm, "zf_Click");
+            Assert.Equal("4", Col("HBillStatus"));
+            Ui.Click(oFrm, "zc_Click");
+            Assert.Equal("1", Col("HBillStatus"));
+            Ui.Answer = DialogResult.OK;
+            Ui.Click(oFrm, "sc_Click");
+            Assert.Contains("删除成功", Ui.Messages);
+            Assert.Equal(1, new ClsCN().RunProcReturn("select * from Kf_MateOutBillMain_K3", "x").Tables[0].Rows.Count);
+        }
+
         //生产领料单审核：未注册的卡被拒，审核卡通过，ERP的出库单记为已审核
         [Fact]
         public void MateOutCheckNeedsAnApprovalCard()
@@ -94,11 +136,11 @@ namespace WarM.Tests
                 SetCardNo("L001");
                 Ui.Call(oFrm, "Sub_CheckBill");
                 Assert.Contains("卡片未注册,或者不是审核卡！", Ui.Messages);
-                Assert.Equal("", Ui.Get<TextBox>(oFrm, "txtHChecker").Text);
+                Assert.Equal("", Ui.Get<Control>(oFrm, "txtHChecker").Text);
 
                 SetCardNo("A001");
                 Ui.Call(oFrm, "Sub_CheckBill");
-                Assert.Equal("王审核", Ui.Get<TextBox>(oFrm, "txtHChecker").Text);
+                Assert.True("王审核" == Ui.Get<Control>(oFrm, "txtHChecker").Text, string.Join("|", Ui.Messages));
                 DataSet ds = new ClsCNK3().RunProcReturn("select FStatus,FCheckerID from ICStockBill where FInterID=" + lInterID, "ICStockBill");
                 Assert.Equal(1, Pub_Class.ClsPub.isInt(ds.Tables[0].Rows[0]["FStatus"]));
                 Assert.Equal(16394, Pub_Class.ClsPub.isInt(ds.Tables[0].Rows[0]["FCheckerID"]));
@@ -107,6 +149,535 @@ namespace WarM.Tests
             {
                 SetCardNo("");
             }
+        }
+        //生产任务单 lICMO 上的一张蓝字领料单（物料7，数量 dQty），返回内码
+        static long AddTaskSlip(string sBillNo, long lICMO, double dQty)
+        {
+            var oBill = new DAL.ClsKf_MateOutBill_K3();
+            oBill.omodel.HBillNo = sBillNo;
+            oBill.omodel.HDate = DateTime.Today;
+            oBill.omodel.HDeptID = 1;
+            oBill.omodel.HKeeperID = 2;
+            oBill.omodel.HSecManagerID = 3;
+            oBill.omodel.HSCWHID = 4;
+            oBill.omodel.HRedBlueFlag = 1;
+            oBill.DetailColl.Add(new Model.ClsKf_MateOutBillSub_K3 { HEntryID = 1, HMaterID = 7, HUnitID = 1, HSCWHID = 4, HWHID = 4, HQty = dQty, HQtyMust = dQty,
+                HSourceInterID = lICMO, HSourceEntryID = 1, HSourceBillType = "85", HSourceBillNo = "MO" + lICMO, HRemark = "" });
+            string sErr = "";
+            Assert.True(oBill.AddBill(ref sErr), sErr);
+            return oBill.omodel.HInterID;
+        }
+
+        //IC领料转单列表：选生产任务单列出它的领料单，双击打开的是那一张
+        [Fact]
+        public void SlipListShowsTheTaskSlipsAndOpensTheDoubleClickedOne()
+        {
+            var oFrm = Ui.Open<IC_MateOutBillList_K3>();
+            BaseData();
+            new ClsCN().RunProc("insert into K3_ICMOBill(HItemID,HNumber,HName) values(100,'MO100','任务100')");
+            AddTaskSlip("11", 100, 5);
+            AddTaskSlip("12", 100, 6);
+            AddTaskSlip("13", 200, 7);
+            BLL.Gy_BaseSelectDlg.AutoSelect = t => new[] { 0 };
+            try
+            {
+                Ui.Click(oFrm, "cmdHMateOutBill_Click");
+            }
+            finally
+            {
+                BLL.Gy_BaseSelectDlg.AutoSelect = null;
+            }
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(2, grd.Rows.Count);
+            grd.CurrentCell = grd.Rows[1].Cells[grd.Columns["单据号"].Index];
+            string sShown = null;
+            Ui.Dialog = f =>
+            {
+                Ui.Pump(300);
+                sShown = Ui.Get<TextBox>(f, "txtHBillNo").Text;
+                f.Close();
+            };
+            Ui.Click(oFrm, "grdMain_DblClick");
+            Assert.Equal("11", sShown);
+        }
+
+        //IC领料转单：原任务单上留红字单，目标任务单上出同数量的蓝字单
+        [Fact]
+        public void TransferLeavesARedSlipOnTheOldTaskAndABlueOneOnTheNew()
+        {
+            var oFrm = Ui.Open<IC_MateOutBillList_K3>();
+            BaseData();
+            new ClsCN().RunProc("insert into K3_ICMOBill(HItemID,HNumber,HName) values(200,'MO200','任务200')");
+            new ClsCN().RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HQty,HICMOInterID,HICMOEntryID) values(9,1,7,10,200,3)");
+            AddTaskSlip("11", 100, 5);
+            Ui.Get<TextBox>(oFrm, "txtHMateOutBill").Tag = "100";
+            Ui.Set(oFrm, "sWhere", 100);
+            Ui.Call(oFrm, "Display");
+            Ui.Get<TextBox>(oFrm, "txtMateOutRequestBill").Tag = "200";
+            Ui.Click(oFrm, "xz_Click");
+            Assert.Contains("转单成功！", Ui.Messages);
+            DataTable t = new ClsCN().RunProcReturn("select a.HRedBlueFlag,s.HQty,s.HSourceInterID,s.HSourceEntryID,s.HSourceBillNo from Kf_MateOutBillMain_K3 a join Kf_MateOutBillSub_K3 s on s.HInterID=a.HInterID where a.HBillNo<>'11' order by a.HRedBlueFlag", "x").Tables[0];
+            Assert.Equal(2, t.Rows.Count);
+            Assert.Equal(-1, Pub_Class.ClsPub.isInt(t.Rows[0]["HRedBlueFlag"]));
+            Assert.Equal(-5, Pub_Class.ClsPub.isDoule(t.Rows[0]["HQty"]));
+            Assert.Equal(100, Pub_Class.ClsPub.isInt(t.Rows[0]["HSourceInterID"]));
+            Assert.Equal(1, Pub_Class.ClsPub.isInt(t.Rows[1]["HRedBlueFlag"]));
+            Assert.Equal(5, Pub_Class.ClsPub.isDoule(t.Rows[1]["HQty"]));
+            Assert.Equal(200, Pub_Class.ClsPub.isInt(t.Rows[1]["HSourceInterID"]));
+            Assert.Equal(3, Pub_Class.ClsPub.isInt(t.Rows[1]["HSourceEntryID"]));
+            Assert.Equal("MO200", Pub_Class.ClsPub.isStrNull(t.Rows[1]["HSourceBillNo"]));
+        }
+
+        //IC领料转单：目标任务单申请的数量不够时不转
+        [Fact]
+        public void TransferIsRefusedWhenTheNewTaskAsksForLess()
+        {
+            var oFrm = Ui.Open<IC_MateOutBillList_K3>();
+            BaseData();
+            new ClsCN().RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HQty,HICMOInterID,HICMOEntryID) values(9,1,7,4,200,3)");
+            AddTaskSlip("11", 100, 5);
+            Ui.Get<TextBox>(oFrm, "txtHMateOutBill").Tag = "100";
+            Ui.Set(oFrm, "sWhere", 100);
+            Ui.Call(oFrm, "Display");
+            Ui.Get<TextBox>(oFrm, "txtMateOutRequestBill").Tag = "200";
+            Ui.Click(oFrm, "xz_Click");
+            Assert.Contains("数量不匹配", Ui.Messages);
+            Assert.Equal(1, new ClsCN().RunProcReturn("select * from Kf_MateOutBillMain_K3", "x").Tables[0].Rows.Count);
+        }
+        //领料申请单9（卡 C001 绑定）：物料7申请10，已领 dRelation
+        static void AddCardRequest(double dRelation)
+        {
+            ClsCN oCn = new ClsCN();
+            oCn.RunProc("insert into Kf_MateOutRequestBillMain(HInterID,HBillNo,HDeptID,HEmpID,HDeleteMan) values(9,'R9',1,2,'')");
+            oCn.RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HUnitID,HWHID,HQty,HRelationQty,HICMOInterID,HICMOEntryID,HICMOBillNo) values(9,1,7,1,4,10," + dRelation + ",100,3,'MO100')");
+            oCn.RunProc("insert into Kf_MateOutRequestCardNo(HInterID,HCardNo,HStopFlag) values(9,'C001',0)");
+        }
+
+        //IC卡读取领料列表：读卡列出未领完的申请行，选行打开生产领料单领余下的数量，保存后列表重读
+        [Fact]
+        public void RequestListReadsTheCardAndIssuesTheChosenLines()
+        {
+            var oFrm = Ui.Open<WorkM.IC_MateOutRequestBillList>();
+            BaseData();
+            AddCardRequest(4);
+            try
+            {
+                SetCardNo("C001");
+                Ui.Click(oFrm, "cmbDK_Click");
+                var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+                Assert.Equal(1, grd.Rows.Count);
+                grd.Rows[0].Selected = true;
+                //领料单是模态的：保存放到它自己的消息循环里做（保存的提示框由 Ui 应答）
+                bool bDone = false;
+                Ui.Dialog = f =>
+                {
+                    if (!(f is Kf_MateOutBill_K3)) return;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        if (bDone) return;
+                        bDone = true;
+                        Ui.Pump(300);
+                        Ui.Get<TextBox>(f, "txtHSecManagerID").Tag = "3";
+                        Ui.Call(f, "Sub_SaveBill");
+                        f.Close();
+                    }));
+                };
+                Ui.Click(oFrm, "fh_Click");
+            }
+            finally
+            {
+                SetCardNo("");
+            }
+            Assert.Contains("单据存盘完毕!单据号:1", Ui.Messages);
+            DataTable t = new ClsCN().RunProcReturn("select a.HRedBlueFlag,a.HDeptID,s.HQty,s.HRequestInterID,s.HRequestEntryID,s.HSourceInterID from Kf_MateOutBillMain_K3 a join Kf_MateOutBillSub_K3 s on s.HInterID=a.HInterID", "x").Tables[0];
+            Assert.Equal(1, Pub_Class.ClsPub.isInt(t.Rows[0]["HRedBlueFlag"]));
+            Assert.Equal(6, Pub_Class.ClsPub.isDoule(t.Rows[0]["HQty"]));
+            Assert.Equal(9, Pub_Class.ClsPub.isInt(t.Rows[0]["HRequestInterID"]));
+            Assert.Equal(100, Pub_Class.ClsPub.isInt(t.Rows[0]["HSourceInterID"]));
+        }
+
+        //IC卡读取退料列表：读卡列出已领的申请行，选行打开红字生产领料单退已领的数量；未绑定的卡不列
+        [Fact]
+        public void ReturnListReadsTheCardAndOpensARedSlipForTheIssuedQty()
+        {
+            var oFrm = Ui.Open<WorkM.IC_MateOutRequestBillRList>();
+            BaseData();
+            AddCardRequest(4);
+            Kf_MateOutBill_K3 oBill = null;
+            try
+            {
+                SetCardNo("X999");
+                Ui.Click(oFrm, "cmbDK_Click");
+                Assert.Contains("请检查是否放入卡片或者卡片是否没有登记！", Ui.Messages);
+                SetCardNo("C001");
+                Ui.Click(oFrm, "cmbDK_Click");
+                var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+                Assert.Equal(1, grd.Rows.Count);
+                grd.Rows[0].Selected = true;
+                Ui.Click(oFrm, "fh_Click");
+                Ui.Pump(300);
+                oBill = Application.OpenForms.OfType<Kf_MateOutBill_K3>().Last();
+                Assert.True(Ui.Get<RadioButton>(oBill, "rbRed").Checked);
+                Assert.Equal(4, Pub_Class.ClsPub.isDoule(Ui.Get<DataGridView>(oBill, "grdMain").Rows[0].Cells[Kf_MateOutBill_K3.HQtyCol].Value));
+                Assert.Equal("1", Ui.Get<TextBox>(oBill, "txtHBillNo").Text);
+            }
+            finally
+            {
+                SetCardNo("");
+                if (oBill != null) oBill.Close();
+            }
+        }
+        //一张单据：表头的选择框（txtH*ID / txtF*ID）都选上（部门1、仓库4、人员2），一行物料7，保存
+        static bool SaveBill(Form oFrm, int iMatCol, int iUnitCol, int iWhCol, int iQtyCol, double dQty)
+        {
+            foreach (FieldInfo f in oFrm.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (f.FieldType != typeof(TextBox) || !f.Name.StartsWith("txt") || !f.Name.EndsWith("ID")) continue;
+                ((TextBox)f.GetValue(oFrm)).Tag = f.Name.Contains("Dept") ? "1" : (f.Name.Contains("WH") || f.Name.Contains("Stock")) ? "4" : "2";
+            }
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            grd.Rows[0].Cells[iMatCol].Value = "7";
+            grd.Rows[0].Cells[iUnitCol].Value = "1";
+            grd.Rows[0].Cells[iWhCol].Value = "4";
+            grd.Rows[0].Cells[iQtyCol].Value = dQty.ToString();
+            if (oFrm is Kf_MoveStockBill_K3)
+            {
+                grd.Rows[0].Cells[Kf_MoveStockBill_K3.HSPIDCol].Value = "5";    //调入仓位
+                grd.Rows[0].Cells[Kf_MoveStockBill_K3.HSCWHIDCol].Value = "4";  //调出仓库
+            }
+            return (bool)Ui.Call(oFrm, "Sub_SaveBill");
+        }
+
+        //新单取ERP单据号1，保存后再显示出物料代码和数量；审核、反审核
+        static void SavedBillIsShownAgain<T>(int iMatCol, int iNumberCol, int iUnitCol, int iWhCol, int iQtyCol) where T : Form
+        {
+            var oFrm = Ui.Open<T>();
+            BaseData();
+            Assert.Equal("1", Ui.Get<TextBox>(oFrm, typeof(T) == typeof(Kf_SellOutBill_K3) ? "txtFBillNo" : "txtHBillNo").Text);
+            Assert.True(SaveBill(oFrm, iMatCol, iUnitCol, iWhCol, iQtyCol, 5), string.Join("|", Ui.Messages));
+            Assert.Contains("单据存盘完毕!单据号:1", Ui.Messages);
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells[iNumberCol].Value));
+            Assert.Equal(5, Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells[iQtyCol].Value));
+
+            //审核、反审核写回单据
+            string sTable = Ui.Get<DBUtility.ClsXt_BaseBill>(oFrm, "BillOld").MvarItemKey;
+            Func<string> Checker = () => Pub_Class.ClsPub.isStrNull(new ClsCN().RunProcReturn("select HChecker from " + sTable, "x").Tables[0].Rows[0][0]);
+            Ui.Call(oFrm, "Sub_CheckBill");
+            Assert.True("admin" == Checker(), string.Join("|", Ui.Messages));
+            Ui.Call(oFrm, "Sub_AbandonCheck");
+            Assert.Equal("", Checker());
+        }
+
+        [Fact]
+        public void OtherInBillIsSavedWithTheErpNumberAndShownAgain()
+        {
+            SavedBillIsShownAgain<Kf_OtherInBill_K3>(Kf_OtherInBill_K3.HMaterIDCol, Kf_OtherInBill_K3.HMaterNumberCol, Kf_OtherInBill_K3.HUnitIDCol, Kf_OtherInBill_K3.HDCStockIDCol, Kf_OtherInBill_K3.HQtyCol);
+        }
+
+        //KD调拨单：保存后再显示；预览、打印写出单据号和行
+        [Fact]
+        public void MoveStockBillIsSavedWithTheErpNumberAndShownAgain()
+        {
+            SavedBillIsShownAgain<Kf_MoveStockBill_K3>(Kf_MoveStockBill_K3.HMaterIDCol, Kf_MoveStockBill_K3.HMaterNumberCol, Kf_MoveStockBill_K3.HUnitIDCol, Kf_MoveStockBill_K3.HWHIDCol, Kf_MoveStockBill_K3.HQtyCol);
+            var oFrm = Application.OpenForms.OfType<Kf_MoveStockBill_K3>().Last();
+            string sFile = System.IO.Path.Combine(Pub_Class.ClsPub.AppPath, "Tmp", "41.grf.txt");
+            foreach (string sHandler in new[] { "yl_Click", "dy_Click" })
+            {
+                System.IO.File.Delete(sFile);
+                Ui.Dialog = f => { if (f is BLL.Gy_OpenTmp) Ui.Call(f, "Sub_OK"); };
+                Ui.Click(oFrm, sHandler);
+                string sText = System.IO.File.ReadAllText(sFile);
+                Assert.Contains("单据号=1", sText);
+                Assert.Contains("钢板", sText);
+            }
+        }
+
+        [Fact]
+        public void SellOutBillIsSavedWithTheErpNumberAndShownAgain()
+        {
+            SavedBillIsShownAgain<Kf_SellOutBill_K3>(Kf_SellOutBill_K3.FItemIDCol, Kf_SellOutBill_K3.FItemNumberCol, Kf_SellOutBill_K3.FUnitIDCol, Kf_SellOutBill_K3.FDCStockIDCol, Kf_SellOutBill_K3.FAuxQtyCol);
+        }
+
+        //委外出库单：保存；审核同样要审核卡，ERP的出库单记为已审核
+        [Fact]
+        public void EntrustOutSlipIsSavedAndCheckedWithAnApprovalCard()
+        {
+            var oFrm = Ui.Open<Kf_EntrustOutBill_K3>();
+            BaseData();
+            new ClsCN().RunProc("insert into Gy_ICCard(HCardNo,HCardType,HK3UserID) values('A001','审核卡',16394)");
+            new ClsCNK3().RunProc("insert into t_user(FUserID,FName) values(16394,'王审核')");
+            Assert.Equal("1", Ui.Get<TextBox>(oFrm, "txtHBillNo").Text);
+            Assert.True(SaveBill(oFrm, Kf_EntrustOutBill_K3.HMaterIDCol, Kf_EntrustOutBill_K3.HUnitIDCol, Kf_EntrustOutBill_K3.HWhIDCol, Kf_EntrustOutBill_K3.HQtyCol, 5), string.Join("|", Ui.Messages));
+            Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(Ui.Get<DataGridView>(oFrm, "grdMain").Rows[0].Cells[Kf_EntrustOutBill_K3.HMaterNumberCol].Value));
+            long lInterID = Ui.Get<DAL.ClsKf_EntrustOutBill_K3>(oFrm, "BillOld").omodel.HInterID;
+            try
+            {
+                SetCardNo("X999");
+                Ui.Call(oFrm, "Sub_CheckBill");
+                Assert.Contains("卡片未注册,或者不是审核卡！", Ui.Messages);
+                SetCardNo("A001");
+                Ui.Call(oFrm, "Sub_CheckBill");
+            }
+            finally
+            {
+                SetCardNo("");
+            }
+            Assert.Equal("王审核", Ui.Get<Control>(oFrm, "txtHChecker").Text);
+            Assert.Equal(1, Pub_Class.ClsPub.isInt(new ClsCNK3().RunProcReturn("select FStatus from ICStockBill where FInterID=" + lInterID, "ICStockBill").Tables[0].Rows[0][0]));
+        }
+        //委外入库单：选KD生产任务单行，数量对话框改成8，批号自动取，放到有空位的仓位上；保存后再显示
+        [Fact]
+        public void EntrustInPicksATaskLineWithTheQtyDialogAndABatchNo()
+        {
+            var oFrm = Ui.Open<Kf_EntrustInBill_K3>();
+            BaseData();
+            ClsCN oCn = new ClsCN();
+            oCn.RunProc("insert into K3_ICMOBillList_Source(hmainid,hsubid,hbilltype,单据号,HDeptID,部门,HMaterID,物料代码,物料名称,产品代码,产品名称,HUnitID,单位代码,单位名称,单价,计划生产数量) values(100,1,'85','MO100',1,'车间',7,'M7','钢板','M7','钢板',1,'PCS','个',2,10)");
+            oCn.RunProc("insert into K3_StockPlace(HItemID,HNumber,HName) values(5,'SP5','一号位')");
+            oCn.RunProc("insert into K3_StockPlaceCapacity(HSPID,HWHID,HMaxQty) values(5,4,100)");
+            Ui.Get<TextBox>(oFrm, "txtHWHID").Tag = "4";
+            Ui.Get<ComboBox>(oFrm, "cmbSourceBillType").Text = "KD生产任务单";
+            DAL.frmSelectList.AutoSelect = t => { t.Rows[0]["选择"] = true; return true; };
+            Ui.Dialog = f =>
+            {
+                var oQty = (Kf_EditQty)f;
+                Assert.Equal("10", oQty.txtHNeedQty.Text);
+                oQty.txtHQty.Text = "8";
+                Ui.Click(oQty, "cmdOK_Click");
+            };
+            try
+            {
+                Ui.Click(oFrm, "cmdSourceBillNo_Click");
+            }
+            finally
+            {
+                DAL.frmSelectList.AutoSelect = null;
+            }
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(8, Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HQtyCol].Value));
+            Assert.Equal(DateTime.Today.ToString("yyyyMMdd") + "001", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HBatchNoCol].Value));
+            Assert.Equal(5, Pub_Class.ClsPub.isInt(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HSPIDCol].Value));
+            foreach (string sBox in new[] { "txtHKeeperID", "txtHSecManagerID", "txtHSupID", "txtHEmpID", "txtHManagerID" })
+            {
+                var fBox = oFrm.GetType().GetField(sBox, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (fBox != null) ((Control)fBox.GetValue(oFrm)).Tag = "2";
+            }
+            Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"), string.Join("|", Ui.Messages));
+            Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HMaterNumberCol].Value));
+            Assert.Equal(8, Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HQtyCol].Value));
+        }
+        //收料通知单列表：快速查询按单据号，点中的通知单列出它的行；审核、反审核；预览写出点中的单据
+        [Fact]
+        public void NoticeListQueriesShowsLinesChecksAndPrints()
+        {
+            //此屏幕类不是 public：按名字打开
+            var oFrm = (Form)typeof(Ui).GetMethod("Open").MakeGenericMethod(typeof(FrmMain).Assembly.GetType("WarM.Cg_POInStockBillQuery_K3")).Invoke(null, null);
+            BaseData();
+            ClsCN oCn = new ClsCN();
+            string sToday = DateTime.Today.ToString("yyyy-MM-dd");
+            oCn.RunProc("insert into Cg_POInStockBillMain_K3(HInterID,HBillNo,HDate,HMaker,HChecker,HBillStatus,HRemark) values(1,'PO1','" + sToday + "','admin','',1,'')");
+            oCn.RunProc("insert into Cg_POInStockBillMain_K3(HInterID,HBillNo,HDate,HMaker,HChecker,HBillStatus,HRemark) values(2,'PO2','" + sToday + "','admin','',1,'')");
+            oCn.RunProc("insert into Cg_POInStockBillSub_K3(HInterID,HEntryID,HMaterID,HUnitID,HQty,HRemark) values(1,1,7,1,12,'')");
+            Ui.Get<TextBox>(oFrm, "txtHBillNo").Text = "PO1";
+            Ui.Click(oFrm, "btnOK_Click");
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(1, grd.Rows.Count);
+            grd.CurrentCell = grd.Rows[0].Cells[grd.Columns["单据号"].Index];
+            Ui.Call(oFrm, "grdMain_CellMouseUp", null, null);
+            var grdSub = Ui.Get<DataGridView>(oFrm, "grdSub");
+            Assert.Equal("钢板", Pub_Class.ClsPub.isStrNull(grdSub.Rows[0].Cells["物料名称"].Value));
+
+            Ui.Click(oFrm, "sh_Click_1");
+            Assert.Contains("审核成功!", Ui.Messages);
+            Assert.Equal("admin", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells["审核"].Value));
+            Ui.Click(oFrm, "sh_Click_1");
+            Assert.Contains("单据已审核!不能再次审核", Ui.Messages);
+            Ui.Click(oFrm, "fsh_Click_1");
+            Assert.Contains("反审核成功!", Ui.Messages);
+            Assert.Equal("", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells["审核"].Value));
+
+            string sFile = System.IO.Path.Combine(Pub_Class.ClsPub.AppPath, "Tmp", "72.grf.txt");
+            System.IO.File.Delete(sFile);
+            Ui.Dialog = f => { if (f is BLL.Gy_OpenTmp) Ui.Call(f, "Sub_OK"); };
+            Ui.Click(oFrm, "yl_Click");
+            string sText = System.IO.File.ReadAllText(sFile);
+            Assert.Contains("单据号=PO1", sText);
+            Assert.Contains("钢板", sText);
+        }
+        //条码：在条码管理里扫两次条码，回来后表体按扫入的条码汇总成行（屏幕、表头仓库框、物料代码列、数量列）
+        public static object[][] ScanScreens = {
+            new object[] { typeof(Kf_MateOutBill_K3), "txtHWHID", (int)Kf_MateOutBill_K3.HMaterNumberCol, (int)Kf_MateOutBill_K3.HQtyCol },
+            new object[] { typeof(Kf_EntrustOutBill_K3), "txtHWHID", (int)Kf_EntrustOutBill_K3.HMaterNumberCol, (int)Kf_EntrustOutBill_K3.HQtyCol },
+            new object[] { typeof(Kf_EntrustInBill_K3), "txtHWHID", (int)Kf_EntrustInBill_K3.HMaterNumberCol, (int)Kf_EntrustInBill_K3.HQtyCol },
+            new object[] { typeof(Kf_SellOutBill_K3), "txtFDCStockID", (int)Kf_SellOutBill_K3.FItemNumberCol, (int)Kf_SellOutBill_K3.FAuxQtyCol },
+        };
+
+        [Theory]
+        [MemberData(nameof(ScanScreens))]
+        public void BillLinesAreReloadedFromTheScannedBarcodes(Type tScreen, string sWhBox, int iNumberCol, int iQtyCol)
+        {
+            var oFrm = (Form)typeof(Ui).GetMethod("Open").MakeGenericMethod(tScreen).Invoke(null, null);
+            BaseData();
+            new ClsCN().RunProc("insert into Gy_BarCodeBill(HInterID,HEntryID,HBarCode,HBarCodeType,HMaterID,HQty) values(1,1,'B001','物料条码',7,3)");
+            new ClsCN().RunProc("insert into Gy_BarCodeBill(HInterID,HEntryID,HBarCode,HBarCodeType,HMaterID,HQty) values(1,2,'B002','物料条码',7,4)");
+            Ui.Get<TextBox>(oFrm, sWhBox).Tag = "4";
+            //扫码放到条码管理自己的消息循环里做（只做一次：Mono 在 DoEvents 里可能再次执行已投递的调用）
+            bool bDone = false;
+            Ui.Dialog = f =>
+            {
+                if (!(f is Gy_BarCodeEdit)) return;
+                f.BeginInvoke(new Action(() =>
+                {
+                    if (bDone) return;
+                    bDone = true;
+                    foreach (string sCode in new[] { "B001", "B002" })
+                    {
+                        Ui.Get<TextBox>(f, "txtHBarCode").Text = sCode;
+                        Ui.Call(f, "set_BarCode");
+                    }
+                    Ui.Click(f, "back_Click");
+                }));
+            };
+            Ui.Click(oFrm, "tm_Click");
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells[iNumberCol].Value));
+            Assert.Equal(7, Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells[iQtyCol].Value));
+        }
+        //KD调拨单库存选单：选ERP库存行，数量对话框改成3，放到调入仓库有空位的仓位上
+        [Fact]
+        public void MoveStockPicksErpStockWithTheQtyDialog()
+        {
+            var oFrm = Ui.Open<Kf_MoveStockBill_K3>();
+            BaseData();
+            ClsCN oCn = new ClsCN();
+            oCn.RunProc("insert into KF_ICInventoryList_K3(HMaterID,物料代码,物料名称,规格型号,HUnitID,计量单位代码,计量单位名称,HWHID,仓库代码,仓库名称,HSPID,仓位代码,仓位名称,批次,即时库存) values(7,'M7','钢板','1mm',1,'PCS','个',8,'W8','成品仓',0,'','','P1',10)");
+            oCn.RunProc("insert into K3_StockPlace(HItemID,HNumber,HName,HWhID) values(5,'SP5','一号位',4)");
+            oCn.RunProc("insert into K3_StockPlaceCapacity(HSPID,HWHID,HMaxQty) values(5,4,100)");
+            Ui.Get<TextBox>(oFrm, "txtHWHID").Tag = "4";
+            DAL.frmSelectList.AutoSelect = t => { t.Rows[0]["选择"] = true; return true; };
+            Ui.Dialog = f =>
+            {
+                var oQty = (Kf_EditQty)f;
+                Assert.Equal("10", oQty.txtHNeedQty.Text);
+                oQty.txtHQty.Text = "3";
+                Ui.Click(oQty, "cmdOK_Click");
+            };
+            try
+            {
+                Ui.Click(oFrm, "kc_Click");
+            }
+            finally
+            {
+                DAL.frmSelectList.AutoSelect = null;
+            }
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.True(3 == Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells[Kf_MoveStockBill_K3.HQtyCol].Value), string.Join("|", Ui.Messages));
+            Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells[Kf_MoveStockBill_K3.HMaterNumberCol].Value));
+            Assert.Equal(5, Pub_Class.ClsPub.isInt(grd.Rows[0].Cells[Kf_MoveStockBill_K3.HSPIDCol].Value));
+            Assert.Equal(8, Pub_Class.ClsPub.isInt(grd.Rows[0].Cells[Kf_MoveStockBill_K3.HSCWHIDCol].Value));
+        }
+
+        //其他出库单（ERP）：保存、再显示、审核反审核；审核后不许删；关闭、作废写回单据；复制得新的ERP单据号；未审核的删除
+        [Fact]
+        public void OtherOutBillChecksClosesVoidsCopiesAndDeletes()
+        {
+            SavedBillIsShownAgain<Kf_OtherOutBill_K3>(Kf_OtherOutBill_K3.HMaterIDCol, Kf_OtherOutBill_K3.HMaterNumberCol, Kf_OtherOutBill_K3.HUnitIDCol, Kf_OtherOutBill_K3.HDCStockIDCol, Kf_OtherOutBill_K3.HQtyCol);
+            var oFrm = Application.OpenForms.OfType<Kf_OtherOutBill_K3>().Last();
+            Func<string, string> Col = c => Pub_Class.ClsPub.isStrNull(new ClsCN().RunProcReturn("select " + c + " from Kf_OtherOutBillMain_K3", "x").Tables[0].Rows[0][0]);
+            Ui.Call(oFrm, "Sub_CheckBill");
+            Ui.Call(oFrm, "Sub_DeleteBill");
+            Assert.Contains("此单据已经被审核，不允许审核", Ui.Messages);
+            Ui.Call(oFrm, "Sub_CloseBill");
+            Assert.Equal("admin", Col("HCloseMan"));
+            Ui.Call(oFrm, "Sub_Cancel");
+            Assert.Equal("", Col("HCloseMan"));
+            Ui.Call(oFrm, "Sub_AbandonCheck");
+            Ui.Call(oFrm, "Sub_Cancelltion");
+            Assert.Equal("4", Col("HBillStatus"));
+            Ui.Call(oFrm, "Sub_AbandonCancelltion");
+            Assert.Equal("1", Col("HBillStatus"));
+
+            Ui.Call(oFrm, "Sub_CopyBill");
+            Assert.Equal("2", Ui.Get<TextBox>(oFrm, "txtHBillNo").Text);
+            Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"), string.Join("|", Ui.Messages));
+            Assert.Equal(2, new ClsCN().RunProcReturn("select * from Kf_OtherOutBillMain_K3", "x").Tables[0].Rows.Count);
+            Ui.Answer = DialogResult.OK;
+            Ui.Call(oFrm, "Sub_DeleteBill");
+            Assert.Contains("删除成功", Ui.Messages);
+            Assert.Equal(1, new ClsCN().RunProcReturn("select * from Kf_OtherOutBillMain_K3", "x").Tables[0].Rows.Count);
+        }
+        //生产领料单库存：当前行物料的即时库存弹窗
+        [Fact]
+        public void MateOutSlipShowsTheOnHandStockOfTheLineMaterial()
+        {
+            var oFrm = Ui.Open<Kf_MateOutBill_K3>();
+            BaseData();
+            new ClsCN().RunProc("insert into Kf_ICInventory(HMaterID,HWHID,HSPID,HBatchNo,HQty) values(7,4,0,'P1',9)");
+            new ClsCN().RunProc("insert into Kf_ICInventory(HMaterID,HWHID,HSPID,HBatchNo,HQty) values(8,4,0,'P2',6)");
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            grd.Rows[0].Cells[Kf_MateOutBill_K3.HMaterIDCol].Value = "7";
+            grd.CurrentCell = grd.Rows[0].Cells[Kf_MateOutBill_K3.HMaterNumberCol];
+            DataView oShown = null;
+            Ui.Dialog = f =>
+            {
+                var grdStock = (DataGridView)typeof(BLL.Gy_ReportQuery).GetField("grdMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                oShown = (DataView)grdStock.DataSource;
+                f.Close();
+            };
+            Ui.Click(oFrm, "kc_Click");
+            Assert.Equal(1, oShown.Count);
+            Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(oShown[0]["物料代码"]));
+            Assert.Equal(9, Pub_Class.ClsPub.isDoule(oShown[0]["即时库存"]));
+        }
+        //IC领料转单列表：审核、反审核、审核后不许删、删除；预览写出列出的行；引出写文件
+        [Fact]
+        public void SlipListChecksDeletesPrintsAndExports()
+        {
+            var oFrm = Ui.Open<IC_MateOutBillList_K3>();
+            BaseData();
+            long lID = AddTaskSlip("11", 100, 5);
+            Ui.Set(oFrm, "sWhere", 100);
+            Ui.Call(oFrm, "Display");
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            grd.CurrentCell = grd.Rows[0].Cells[grd.Columns["单据号"].Index];
+            Func<string> Checker = () => Pub_Class.ClsPub.isStrNull(new ClsCN().RunProcReturn("select HChecker from Kf_MateOutBillMain_K3 where HInterID=" + lID, "x").Tables[0].Rows[0][0]);
+
+            Ui.Click(oFrm, "sh_Click");
+            Assert.Contains("审核成功!", Ui.Messages);
+            Assert.Equal("admin", Checker());
+            Ui.Answer = DialogResult.OK;
+            Ui.Click(oFrm, "sc_Click");
+            Assert.Contains("单据已经审核,不能删除！", Ui.Messages);
+            Ui.Click(oFrm, "qsh_Click");
+            Assert.Contains("反审核成功!", Ui.Messages);
+            Assert.Equal("", Checker());
+
+            string sFile = System.IO.Path.Combine(Pub_Class.ClsPub.AppPath, "Tmp", "24.grf.txt");
+            System.IO.File.Delete(sFile);
+            Ui.Dialog = f => { if (f is BLL.Gy_OpenTmp) Ui.Call(f, "Sub_OK"); };
+            Ui.Click(oFrm, "yl_Click");
+            Assert.Contains("钢板", System.IO.File.ReadAllText(sFile));
+
+            string sXls = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ErpScreenTests.csv");
+            System.IO.File.Delete(sXls);
+            Ui.Dialog = f =>
+            {
+                FileDialog oDlg = null;
+                for (Type t = f.GetType(); t != null && oDlg == null; t = t.BaseType)
+                    foreach (FieldInfo x in t.GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                        if (typeof(CommonDialog).IsAssignableFrom(x.FieldType))
+                            oDlg = x.GetValue(f) as FileDialog;
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDlg)).Text = sXls;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oDlg, new object[] { null, EventArgs.Empty });
+            };
+            Ui.Click(oFrm, "dc_Click");
+            Assert.Contains("钢板", System.IO.File.ReadAllText(sXls));
+
+            Ui.Dialog = null;
+            Ui.Click(oFrm, "sc_Click");
+            Assert.Equal(0, new ClsCN().RunProcReturn("select * from Kf_MateOutBillMain_K3", "x").Tables[0].Rows.Count);
+            Assert.Equal(0, grd.Rows.Count);
         }
     }
 }

@@ -40,6 +40,10 @@ namespace WarM.Tests
         //a fresh database, the start's settings, message boxes answered from now on
         public static void Start()
         {
+            //the previous test's windows go first (Mono runs out of them otherwise)
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Dispose();
+            oSince.Clear();
             TestDb.Fresh();
             Messages.Clear();
             Answer = DialogResult.Yes;
