@@ -146,6 +146,7 @@ namespace WarM
                 // Children load only when the node has none yet. A node whose query returns
                 // nothing stays empty and is queried again on each click.
                 if (CurNode.Nodes.Count == 0) LoadAllNodes(CurNode);
+                HWHID = System.Convert.ToInt32(CurNode.Name.Substring(1, CurNode.Name.Length - 1));
                 FindRow(CurNode.Text);
             }
         }

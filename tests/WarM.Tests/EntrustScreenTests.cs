@@ -30,7 +30,6 @@ namespace WarM.Tests
             Sql("insert into Gy_Material(HItemID,HNumber,HName,HUnitID) values(7,'M7','钢板',1),(8,'M8','铝板',1)");
             //工序委外两张读接口物料
             Sql("insert into IF_Material(HItemID,HNumber,HName,HUnitID) values(7,'M7','钢板',1),(8,'M8','铝板',1)");
-            ClsPub.AppPath = AppDomain.CurrentDomain.BaseDirectory;   //图片、模板在测试输出目录
             return oFrm;
         }
 
