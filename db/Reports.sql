@@ -73,7 +73,10 @@ create table EDI_NORDEVIK_EnvelopRec (
   HReceiver nvarchar(100),
   HRelationInterID bigint default 0,
   HMaker nvarchar(50),
-  HMakeDate datetime
+  HMakeDate datetime,
+  HBillStatus int default 1,
+  HChecker nvarchar(50),
+  HCheckDate nvarchar(50)
 )
 go
 -- EDI文件明细
@@ -549,16 +552,17 @@ begin
 end
 go
 
--- IC领料转单：源单（@HInterID）的领料行与目标申请单（@HInterID2）同物料的申请行对照，行序同 h_v_Kf_MateOutBillList_K3 的列表
+-- IC领料转单：原生产任务单（@HInterID）的领料行与目标生产任务单（@HInterID2，两者都由任务单选择得来）的同物料申请行对照，行序同 h_v_Kf_MateOutBillList_K3 的列表；
+-- 蓝字单的源单即目标任务单（与从申请单领料时相同：源单类型 85，源单子ID 为任务单行）
 create procedure h_p_IC_MateOutBillList @HInterID bigint, @HInterID2 bigint
 as
 begin
   select a.实发数量 as 领料数量,
-    isnull((select sum(r.HQty) from Kf_MateOutRequestBillSub r where r.HInterID = @HInterID2 and r.HMaterID = a.HMaterID), 0) as 申请数量,
+    isnull((select sum(r.HQty) from Kf_MateOutRequestBillSub r where r.HICMOInterID = @HInterID2 and r.HMaterID = a.HMaterID), 0) as 申请数量,
     @HInterID2 as 申请主ID,
-    isnull((select min(r.HEntryID) from Kf_MateOutRequestBillSub r where r.HInterID = @HInterID2 and r.HMaterID = a.HMaterID), 0) as 申请子ID,
-    '1214' as 申请类型,
-    (select q.HBillNo from Kf_MateOutRequestBillMain q where q.HInterID = @HInterID2) as 申请单据号
+    isnull((select min(r.HICMOEntryID) from Kf_MateOutRequestBillSub r where r.HICMOInterID = @HInterID2 and r.HMaterID = a.HMaterID), 0) as 申请子ID,
+    '85' as 申请类型,
+    (select t.HNumber from K3_ICMOBill t where t.HItemID = @HInterID2) as 申请单据号
   from h_v_Kf_MateOutBillList_K3 a
   where a.源单主ID = @HInterID
   order by a.单据号 desc, a.hsubid

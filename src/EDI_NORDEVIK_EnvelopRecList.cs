@@ -861,7 +861,7 @@ namespace WarM
             lngID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
 
-            DAL.ClsKf_EntrustInBill_K3 obill = new DAL.ClsKf_EntrustInBill_K3();
+            DAL.ClsEDI_NORDEVIK_EnvelopRec obill = new DAL.ClsEDI_NORDEVIK_EnvelopRec();
             if (obill.ShowBill(lngID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
@@ -955,7 +955,7 @@ namespace WarM
             if (lngID == 0) return;
 
             //检查是否已经审核
-            DAL.ClsKf_EntrustInBill_K3 otest = new DAL.ClsKf_EntrustInBill_K3();
+            DAL.ClsEDI_NORDEVIK_EnvelopRec otest = new DAL.ClsEDI_NORDEVIK_EnvelopRec();
             // The bill's current state is read from the database, not from the grid, before
             // auditing. A bill that cannot be loaded is reported and left unchanged.
             if (otest.ShowBill(lngID, ref Pub_Class.ClsPub.sExeReturnInfo))
@@ -995,7 +995,7 @@ namespace WarM
             lngID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
 
-            DAL.ClsKf_EntrustInBill_K3 otest = new DAL.ClsKf_EntrustInBill_K3();
+            DAL.ClsEDI_NORDEVIK_EnvelopRec otest = new DAL.ClsEDI_NORDEVIK_EnvelopRec();
             if (otest.ShowBill(lngID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 // A blank or whitespace-only checker means the bill has not been audited, so there

@@ -3,9 +3,9 @@ using System;
 namespace Model
 {
     /// <summary>
-    /// EDI文件表头（字段与表 EDI_NORDEVIK_EnvelopRec 的列同名）
+    /// EDI文件表头（字段与表 EDI_NORDEVIK_EnvelopRec 的列同名；内码、审核人等见基类）
     /// </summary>
-    public class ClsEDI_NORDEVIK_EnvelopRecMain
+    public class ClsEDI_NORDEVIK_EnvelopRecMain : ClsXt_BaseBillMain
     {
         public string HFileName;        //文件名
         public string HFilePath;        //文件路径

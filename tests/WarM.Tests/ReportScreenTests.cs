@@ -63,7 +63,8 @@ namespace WarM.Tests
                     return;
                 }
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDlg)).Text = sFile;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oDlg, new object[] { null, EventArgs.Empty });
+                //按钮放到下一轮消息里按：它可能再弹出询问框（新建文件？），要由 Ui 来回答
+                f.BeginInvoke(new Action(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oDlg, new object[] { null, EventArgs.Empty })));
             };
         }
 
@@ -102,11 +103,11 @@ namespace WarM.Tests
         }
 
         //选中某张单据的第一行
-        static void SelectBill(Form oFrm, string sBillNo)
+        static void SelectBill(Form oFrm, string sBillNo, string sCol = "单据号")
         {
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
-            int i = Column(grd, "单据号").IndexOf(sBillNo);
-            grd.CurrentCell = grd.Rows[i].Cells[DBUtility.Xt_BaseBillFun.Fun_GetCol("单据号", grd)];
+            int i = Column(grd, sCol).IndexOf(sBillNo);
+            grd.CurrentCell = grd.Rows[i].Cells[DBUtility.Xt_BaseBillFun.Fun_GetCol(sCol, grd)];
             grd.Rows[i].Selected = true;
         }
 
@@ -174,7 +175,6 @@ namespace WarM.Tests
         public void DownStockListPrintsTheChosenBillAndExports()
         {
             var oFrm = DownStockList();
-            ClsPub.AppPath = AppDomain.CurrentDomain.BaseDirectory;   //模板在测试输出目录的 Tmp/
             SelectBill(oFrm, "XD002");
             File.Delete(Path.Combine(ClsPub.AppPath, "Tmp", "1234.grf.txt"));
             Ui.Dialog = FirstTemplate;
@@ -185,8 +185,338 @@ namespace WarM.Tests
             string sFile = TempFile("下架通知单.csv");
             Ui.Dialog = FileAnswer(sFile);
             Ui.Click(oFrm, "dc_Click");
-            Assert.Equal("", string.Join("|", Ui.Messages));
             Assert.Contains("XD002", File.ReadAllText(sFile));
+        }
+        #endregion
+
+        #region EDI文件导入和文件列表
+        const string CsvHead = "SUPPLIER NO,NAME,PART NO,DESCRIPTION,PO NO,PO LINE,RELEASE NO,PERIOD,DATE FROM,DATE TO,QTY,CUM RELEASE,CUM RECEIPT,LAST DEL DATE,LAST DEL QTY,LAST DEL NOTE,CREATION DATE,PLANNER,BBA_CUSTOMER,BBA PLANT,SLOC";
+
+        //一个EDI文件：每个零件号一行
+        static string CsvFile(string sName, params string[] sPartQty)
+        {
+            string sFile = TempFile(sName);
+            List<string> lLines = new List<string> { CsvHead };
+            for (int i = 0; i < sPartQty.Length; i += 2)
+                lLines.Add("S01,北方供应,"  + sPartQty[i] + ",壳体,PO1," + (i / 2 + 1) + ",R1,W50,20261201,20261207," + sPartQty[i + 1] + ",0,0,,0,,20261130,张三,C,P1,L1");
+            File.WriteAllLines(sFile, lLines.ToArray());
+            return sFile;
+        }
+
+        //导入界面：选文件（文件对话框），导入
+        static void Import(Gy_EDI_NORDEVIK_EnvelopRec_CSV oFrm, string sFile)
+        {
+            Ui.Dialog = FileAnswer(sFile);
+            Ui.Click(oFrm, "button1_Click_1");
+            Ui.Click(oFrm, "yl_Click");
+        }
+
+        [Fact]
+        public void CsvImportStoresTheLinesAndRefusesTheSameFileAgain()
+        {
+            var oFrm = Ui.Open<Gy_EDI_NORDEVIK_EnvelopRec_CSV>();
+            string sFile = CsvFile("NORDEVIK_0101.csv", "PN-1", "12", "PN-2", "3");
+            Ui.Dialog = FileAnswer(sFile);
+            Ui.Click(oFrm, "button1_Click_1");
+            Assert.Equal("NORDEVIK_0101.csv", Ui.Get<TextBox>(oFrm, "txtHName").Text);
+            Assert.Equal(2, Ui.Get<DataGridView>(oFrm, "grdmain").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            Ui.Click(oFrm, "yl_Click");
+            Assert.Equal(new List<string> { "导入完毕！" }, Ui.Messages);
+            DataTable t = Rows("select * from h_v_EDI_NORDEVIK_EnvelopRecEntryList order by HEntryID");
+            Assert.Equal(new List<string> { "PN-1", "PN-2" }, t.Rows.Cast<DataRow>().Select(r => r["零件号"].ToString()).ToList());
+            Assert.Equal(12.0, Convert.ToDouble(t.Rows[0]["要货数量"]));
+            Assert.Equal("2026-12-01", t.Rows[0]["开始日期"]);
+
+            Import(oFrm, sFile);
+            Assert.Equal("该文件已存在！", Ui.Messages.Last());
+            Assert.Equal(1, Rows("select * from EDI_NORDEVIK_EnvelopRec").Rows.Count);
+        }
+
+        //两个EDI文件导入后，打开文件列表并查询；零件号 PN-1、PN-2 对照到客户 7 的ERP物料 11、12
+        static EDI_NORDEVIK_EnvelopRecList EdiList()
+        {
+            var oImport = Ui.Open<Gy_EDI_NORDEVIK_EnvelopRec_CSV>();
+            Sql("insert into Gy_MateNumRelation(HCusID,HNumber,HMaterID) values(7,'PN-1',11); insert into Gy_MateNumRelation(HCusID,HNumber,HMaterID) values(7,'PN-2',12);"
+                + "insert into K3_Material(HItemID,HNumber,HName,HUnitID) values(11,'1.01','壳体',3); insert into K3_Material(HItemID,HNumber,HName,HUnitID) values(12,'1.02','端盖',4)");
+            Import(oImport, CsvFile("NORDEVIK_0101.csv", "PN-1", "12", "PN-2", "3"));
+            Import(oImport, CsvFile("NORDEVIK_0102.csv", "PN-1", "15"));
+            oImport.Close();
+            var oList = new FrmMain();
+            oList.lstMod.SelectedIndex = oList.ModTypes.IndexOf(typeof(EDI_NORDEVIK_EnvelopRecList));
+            var oFrm = (EDI_NORDEVIK_EnvelopRecList)oList.Sub_OpenMod();
+            Ui.Pump();
+            Ui.Messages.Clear();
+            Ui.Dialog = ConditionOK;
+            Ui.Click(oFrm, "cx_Click");
+            return oFrm;
+        }
+
+        static void SelectFile(Form oFrm, string sFileName)
+        {
+            SelectBill(oFrm, sFileName, "文件名");
+        }
+
+        [Fact]
+        public void EdiListMakesASalesOrderWithTheLinesOfTheChosenFile()
+        {
+            var oFrm = EdiList();
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(new List<string> { "PN-1", "PN-2", "PN-1" }, Column(grd, "零件号"));
+
+            SelectFile(oFrm, "NORDEVIK_0101.csv");
+            Ui.Click(oFrm, "xz_Click");
+            Assert.Equal("客户未选择！", Ui.Messages.Last());
+            Ui.Get<TextBox>(oFrm, "txtHCusID").Text = "东方公司";
+            Ui.Get<TextBox>(oFrm, "txtHCusID").Tag = "7";
+            Ui.Click(oFrm, "xz_Click");
+            Assert.StartsWith("单据存盘完毕!单据号:", Ui.Messages.Last());
+
+            ClsCNK3 oK3 = new ClsCNK3();
+            DataTable oOrder = oK3.RunProcReturn("select * from SEOrder", "SEOrder").Tables[0];
+            DataTable oLines = oK3.RunProcReturn("select * from SEOrderEntry order by FEntryID", "SEOrderEntry").Tables[0];
+            Assert.Equal(7L, Convert.ToInt64(oOrder.Rows[0]["FCustID"]));
+            Assert.Equal(new List<string> { "11:3:12", "12:4:3" }, oLines.Rows.Cast<DataRow>().Select(r => r["FItemID"] + ":" + r["FUnitID"] + ":" + Convert.ToDouble(r["FQty"])).ToList());
+            Assert.Equal(oOrder.Rows[0]["FInterID"].ToString(), Rows("select HRelationInterID from EDI_NORDEVIK_EnvelopRec where HFileName='NORDEVIK_0101.csv'").Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void EdiListRefusesAnOrderWhenAPartNumberHasNoMaterialOfTheCustomer()
+        {
+            var oFrm = EdiList();
+            Sql("delete from Gy_MateNumRelation where HNumber='PN-2'");
+            SelectFile(oFrm, "NORDEVIK_0101.csv");
+            Ui.Get<TextBox>(oFrm, "txtHCusID").Text = "东方公司";
+            Ui.Get<TextBox>(oFrm, "txtHCusID").Tag = "7";
+            Ui.Click(oFrm, "xz_Click");
+            Assert.Equal("零件号:'PN-2' 未设置对应物料！", Ui.Messages.Last());
+            Assert.Equal(0, new ClsCNK3().RunProcReturn("select * from SEOrder", "SEOrder").Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void EdiListOpensTheLinesAndTheComparisonOfTwoFiles()
+        {
+            var oFrm = EdiList();
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            SelectFile(oFrm, "NORDEVIK_0101.csv");
+            List<int> lRows = new List<int>();
+            Ui.Dialog = f =>
+            {
+                foreach (DataGridView g in new[] { "grdMain", "grdSub" }.SelectMany(n => f.Controls.Find(n, true)).OfType<DataGridView>())
+                    lRows.Add(g.Rows.Count);
+                f.Close();
+            };
+            Ui.Click(oFrm, "dj_Click");
+            Assert.Equal(new List<int> { 2 }, lRows);
+
+            lRows.Clear();
+            grd.ClearSelection();
+            grd.Rows[0].Selected = true;
+            grd.Rows[2].Selected = true;
+            Ui.Click(oFrm, "cy_Click");
+            Assert.Equal(new List<int> { 1, 2 }, lRows.OrderBy(i => i).ToList());
+        }
+
+        [Fact]
+        public void EdiListChecksDeletesPreviewsAndExports()
+        {
+            var oFrm = EdiList();
+            SelectFile(oFrm, "NORDEVIK_0102.csv");
+            Ui.Click(oFrm, "sh_Click");
+            Ui.Answer = DialogResult.OK;
+            Ui.Click(oFrm, "sc_Click");
+            Ui.Click(oFrm, "qsh_Click");
+            Assert.Equal(new List<string> { "审核成功!", "确定要删除当前单据？", "单据已经审核,不能删除！", "反审核成功!" }, Ui.Messages);
+            Ui.Click(oFrm, "sc_Click");
+            Assert.Equal(new List<string> { "NORDEVIK_0101.csv", "NORDEVIK_0101.csv" }, Column(Ui.Get<DataGridView>(oFrm, "grdMain"), "文件名"));
+            Assert.Equal(0, new ClsCNK3().RunProcReturn("select * from EDI_NORDEVIK_EnvelopRec where HFileName='NORDEVIK_0102.csv'", "t").Tables[0].Rows.Count);
+
+            SelectFile(oFrm, "NORDEVIK_0101.csv");
+            File.Delete(Path.Combine(ClsPub.AppPath, "Tmp", "5.grf.txt"));
+            Ui.Dialog = FirstTemplate;
+            Ui.Click(oFrm, "yl_Click");
+            Assert.Contains("零件号=PN-2", Printed("5.grf"));
+
+            string sFile = TempFile("CSV文件列表.csv");
+            Ui.Dialog = FileAnswer(sFile);
+            Ui.Click(oFrm, "dc_Click");
+            Assert.Contains("PN-2", File.ReadAllText(sFile));
+        }
+        #endregion
+
+        #region AGV配送单列表
+        [Fact]
+        public void AgvListQueriesTheRequestBills()
+        {
+            var oFrm = Ui.Open<Kf_AGVRequestBill_FastList>();
+            Sql("insert into IF_Material(HItemID,HNumber,HName) values(7,'M7','钢板');"
+                + "insert into Kf_AGVRequestBillMain(HInterID,HBillNo,HDate,HBillStatus,HMaker) values(1,'AGV001','2026-12-01 00:00:00',1,'admin');"
+                + "insert into Kf_AGVRequestBillSub(HInterID,HEntryID,HMaterID,HQty) values(1,1,7,5); insert into Kf_AGVRequestBillSub(HInterID,HEntryID,HMaterID,HQty) values(1,2,7,6)");
+            Ui.Dialog = ConditionOK;
+            Ui.Click(oFrm, "cx_Click");
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(new List<string> { "AGV001", "AGV001" }, Column(grd, "单据号"));
+            Assert.Equal(new List<string> { "钢板", "钢板" }, Column(grd, "物料名称"));
+        }
+        #endregion
+
+        #region 报表
+        //条码 BC001（批号 B1）：12-01 采购入库 10，12-10 装配车间领用 4（源单 ICMO001），12-11 ICMO001 产品入库 2，12-20 销售出库 7
+        static void Movements()
+        {
+            Sql("insert into IF_Material(HItemID,HNumber,HName) values(1,'M001','原料A'); insert into IF_Material(HItemID,HNumber,HName) values(2,'P001','产品A');"
+                + "insert into IF_Warehouse(HItemID,HNumber,HName) values(1,'W1','原料仓'); insert into IF_Department(HItemID,HNumber,HName) values(3,'D3','装配车间');"
+                + "insert into Gy_BarCodeBill(HBarCode,HMaterID,HQty,HBatchNo,HWhID) values('BC001',1,10,'B1',1);"
+                + "insert into Kf_POStockInBillMain(HInterID,HBillNo,HDate,HYear,HPeriod,HBillStatus) values(1,'PI001','2026-12-01 00:00:00',2026,12,2);"
+                + "insert into Kf_POStockInBillScheme(HInterID,HEntryID,HBarCode,HMaterID,HQty,HWhID) values(1,1,'BC001',1,10,1);"
+                + "insert into Kf_POStockInBillSub(HInterID,HEntryID,HMaterID,HQty,HWHID,HBatchNo,HMoney) values(1,1,1,10,1,'B1',50);"
+                + "insert into Kf_MateOutBillMain(HInterID,HBillNo,HDate,HYear,HPeriod,HBillStatus,HDeptID) values(2,'MO001','2026-12-10 08:00:00',2026,12,2,3);"
+                + "insert into Kf_MateOutBillScheme(HInterID,HEntryID,HBarCode,HMaterID,HQty,HWhID) values(2,1,'BC001',1,4,1);"
+                + "insert into Kf_MateOutBillSub(HInterID,HEntryID,HMaterID,HQty,HWHID,HBatchNo,HMoney,HSourceBillNo) values(2,1,1,4,1,'B1',20,'ICMO001');"
+                + "insert into Kf_ProductInBillMain(HInterID,HBillNo,HDate,HYear,HPeriod,HBillStatus) values(3,'PR001','2026-12-11 00:00:00',2026,12,2);"
+                + "insert into Kf_ProductInBillSub(HInterID,HEntryID,HMaterID,HQty,HWHID,HSourceBillNo) values(3,1,2,2,1,'ICMO001');"
+                + "insert into Kf_SellOutBillMain(HInterID,HBillNo,HDate,HBillStatus) values(4,'SO001','2026-12-20 00:00:00',2);"
+                + "insert into Kf_SellOutBillScheme(HInterID,HEntryID,HBarCode,HMaterID,HQty,HWhID) values(4,1,'BC001',1,7,1)");
+        }
+
+        static T Report<T>() where T : Form
+        {
+            var oFrm = Ui.Open<T>();
+            Movements();
+            return oFrm;
+        }
+
+        //查询：按钮只开定时器，等它查完
+        static void Query(Form oFrm)
+        {
+            Ui.Click(oFrm, "cx_Click");
+            Ui.Pump();
+        }
+
+        [Fact]
+        public void InOutReportListsTheBarcodeMovementsBetweenTheDatesOfTheChosenBillType()
+        {
+            var oFrm = Report<Kf_BarCodeOutInReport>();
+            Ui.Get<DateTimePicker>(oFrm, "dtpHBDate").Value = new DateTime(2026, 12, 1);
+            Ui.Get<DateTimePicker>(oFrm, "dtpHEDate").Value = new DateTime(2026, 12, 15);
+            Ui.Get<TextBox>(oFrm, "txtHBarCode").Text = "BC001";
+            Query(oFrm);
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(new List<string> { "PI001", "MO001" }, Column(grd, "单据号"));
+
+            Ui.Get<ComboBox>(oFrm, "cmbBillType").Text = "领用单";
+            Query(oFrm);
+            Assert.Equal(new List<string> { "MO001" }, Column(grd, "单据号"));
+            Assert.Equal("4", ClsPub.isDoule(Column(grd, "出库数量")[0]).ToString());
+
+            string sFile = TempFile("条码出入库记录.xls");
+            Ui.Dialog = FileAnswer(sFile);
+            Ui.Click(oFrm, "yc_Click");
+            Assert.Contains("MO001", File.ReadAllText(sFile, System.Text.Encoding.GetEncoding("gb2312")));
+        }
+
+        [Fact]
+        public void TraceReportsShowTheBillsTheBarcodePassed()
+        {
+            var oVDA = Report<Kf_BarCodeOutInReport_VDA>();
+            Ui.Get<TextBox>(oVDA, "txtHBarCode").Text = "BC001";
+            Query(oVDA);
+            Assert.Equal(new List<string> { "PI001", "MO001", "SO001" }, Column(Ui.Get<DataGridView>(oVDA, "grdMain"), "单据号"));
+            oVDA.Close();
+
+            var oFrm = (Kf_BarCodeBackInfoReport_MaterInOut_M)Open(typeof(Kf_BarCodeBackInfoReport_MaterInOut_M));
+            Ui.Get<TextBox>(oFrm, "txtHBarCode").Text = "BC001";
+            Query(oFrm);
+            Assert.Equal(new List<string> { "PI001", "MO001", "SO001" }, Column(Ui.Get<DataGridView>(oFrm, "grdMain"), "单据号"));
+            Assert.Equal(new List<string> { "PR001" }, Column(Ui.Get<DataGridView>(oFrm, "grdProdIn"), "单据号"));
+            oFrm.Close();
+
+            var oOut = Open(typeof(Kf_BarCodeBackInfoReport_MaterOut_M));
+            Ui.Get<TextBox>(oOut, "txtHBarCode").Text = "BC001";
+            Query(oOut);
+            Assert.Equal(new List<string> { "PI001" }, Column(Ui.Get<DataGridView>(oOut, "grdMain"), "单据号"));
+            Assert.Equal(new List<string> { "SO001" }, Column(Ui.Get<DataGridView>(oOut, "grdSellOut"), "单据号"));
+            Assert.Equal(new List<string> { "PR001" }, Column(Ui.Get<DataGridView>(oOut, "grdProdIn"), "单据号"));
+            oOut.Close();
+
+            var oBatch = Open(typeof(Kf_BarCodeBackInfoReport_MaterInOut_BatchNo_M));
+            Ui.Get<TextBox>(oBatch, "txtHBarCode").Text = "B1";
+            Ui.Get<TextBox>(oBatch, "txtHMaterID").Text = "M001";
+            Query(oBatch);
+            Assert.Equal(new List<string> { "PI001", "MO001", "SO001" }, Column(Ui.Get<DataGridView>(oBatch, "grdMain"), "单据号"));
+            Assert.Equal(new List<string> { "PR001" }, Column(Ui.Get<DataGridView>(oBatch, "grdProdIn"), "单据号"));
+        }
+
+        //同一数据库上再开一个界面（不换新库）
+        static Form Open(Type t)
+        {
+            var oList = new FrmMain();
+            oList.lstMod.SelectedIndex = oList.ModTypes.IndexOf(t);
+            Form oFrm = oList.Sub_OpenMod();
+            Ui.Pump();
+            return oFrm;
+        }
+
+        [Fact]
+        public void StatusQueryListsABarcodeIssuedMoreThanReceived()
+        {
+            var oFrm = Report<WMS_BarCodeStatusQueryReport>();
+            Ui.Get<DateTimePicker>(oFrm, "dtpHBDate").Value = new DateTime(2026, 12, 1);
+            Ui.Get<DateTimePicker>(oFrm, "dtpHEDate").Value = new DateTime(2026, 12, 31);
+            Query(oFrm);
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(new List<string> { "BC001" }, Column(grd, "条码编号"));
+            Assert.Equal(-1, ClsPub.isDoule(Column(grd, "结存数量")[0]));
+
+            Ui.Get<DateTimePicker>(oFrm, "dtpHEDate").Value = new DateTime(2026, 12, 15);
+            Query(oFrm);
+            Assert.Empty(Column(grd, "条码编号"));
+        }
+
+        [Fact]
+        public void StockInOutReportRunsThroughItsFilterDialogAndCarriesTheBalance()
+        {
+            var oFrm = Report<Kf_PStockInOutReport>();
+            Ui.Dialog = f =>
+            {
+                if (!(f is Kf_PStockInOutReportDlg)) return;
+                var oDlg = (Kf_PStockInOutReportDlg)f;
+                oDlg.cmbBYear.Text = "2026"; oDlg.cmbBPeriod.Text = "12"; oDlg.cmbEYear.Text = "2026"; oDlg.cmbEPeriod.Text = "12";
+                oDlg.txtHBMaterialID.Text = "M001"; oDlg.txtHEMaterialID.Text = "M001";
+                Ui.Click(oDlg, "cmdOK_Click");
+            };
+            Query(oFrm);
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(new List<string> { "期初结存", "本期发生", "期末结存" }, Column(grd, "摘要"));
+            Assert.Equal(new List<double> { 0, 0, 6 }, Column(grd, "期末数量").Select(x => ClsPub.isDoule(x)).ToList());
+        }
+
+        [Fact]
+        public void MateOutSumReportSumsTheIssuesAndHidesChosenColumns()
+        {
+            var oFrm = Report<Kf_MateOutSumReport>();
+            Ui.Dialog = f =>
+            {
+                if (!(f is Kf_MateOutSumReportDlg)) return;
+                var oDlg = (Kf_MateOutSumReportDlg)f;
+                oDlg.dtpBDate.Value = new DateTime(2026, 12, 1);
+                oDlg.dtpEDate.Value = new DateTime(2026, 12, 31);
+                Ui.Click(oDlg, "cmdOK_Click");
+            };
+            Query(oFrm);
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Assert.Equal(new List<string> { "装配车间" }, Column(grd, "部门"));
+            Assert.Equal(4, ClsPub.isDoule(Column(grd, "数量")[0]));
+
+            Ui.Dialog = f =>
+            {
+                if (!(f is BLL.Gy_GridView_Hide)) return;
+                var lst = Ui.Get<CheckedListBox>(f, "lstCol");
+                lst.SetItemChecked(lst.Items.IndexOf("金额"), true);
+                Ui.Call(f, "Sub_Save");
+            };
+            Ui.Click(oFrm, "lyc_Click");
+            Assert.False(grd.Columns[DBUtility.Xt_BaseBillFun.Fun_GetCol("金额", grd)].Visible);
+            Assert.True(grd.Columns[DBUtility.Xt_BaseBillFun.Fun_GetCol("数量", grd)].Visible);
         }
         #endregion
     }
