@@ -11,9 +11,14 @@ namespace WarM.Tests
     /// </summary>
     public static class TestDb
     {
+        static string sLastDir;
+
         public static void Fresh()
         {
-            string sDir = Path.Combine(Path.GetTempPath(), "WarM.Tests", Guid.NewGuid().ToString("N"));
+            //the previous test's databases go
+            if (sLastDir != null)
+                Directory.Delete(sLastDir, true);
+            string sDir = sLastDir = Path.Combine(Path.GetTempPath(), "WarM.Tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sDir);
             string sBase = AppDomain.CurrentDomain.BaseDirectory;
             ClsCN.sConnectionString = "Data Source=" + Path.Combine(sDir, "WMS.db") + ";Scripts=" + Path.Combine(sBase, "db");
