@@ -49,12 +49,12 @@ namespace WarM.Tests
             Answer = DialogResult.Yes;
             Dialog = null;
             oSeen.Clear();
-            if (oTimer == null)
-            {
-                oTimer = new System.Windows.Forms.Timer { Interval = 20 };
-                oTimer.Tick += delegate { Sub_AnswerDialogs(); };
-                oTimer.Start();
-            }
+            //a timer ticks only on the thread that started it (Mono), and xunit may run the next test on another thread
+            if (oTimer != null)
+                oTimer.Dispose();
+            oTimer = new System.Windows.Forms.Timer { Interval = 20 };
+            oTimer.Tick += delegate { Sub_AnswerDialogs(); };
+            oTimer.Start();
         }
 
         static void Sub_AnswerDialogs()
