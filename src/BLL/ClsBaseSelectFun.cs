@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Pub_Class;
@@ -41,11 +42,8 @@ namespace BLL
         //弹出列表选择一行
         protected static DataRow Fun_Choose(DataTable oTable, string sCaption, int x, int y)
         {
-            using (Gy_BaseSelectDlg oDlg = new Gy_BaseSelectDlg())
-            {
-                oDlg.oTable = oTable;
-                return oDlg.ShowSelect(sCaption, x, y) ? oDlg.oSelectRows[0] : null;
-            }
+            List<DataRow> oRows = DAL.frmSelectList.SelectRows(sCaption, oTable, false, x, y);
+            return oRows.Count > 0 ? oRows[0] : null;
         }
 
         //整张视图

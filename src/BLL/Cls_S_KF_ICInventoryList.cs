@@ -29,16 +29,12 @@ namespace BLL
                 System.Windows.Forms.MessageBox.Show("读取库存失败！原因:" + sReturnInfo, "提示");
                 return false;
             }
-            Gy_BaseSelectDlg oDlg = new Gy_BaseSelectDlg();
-            oDlg.oTable = oTable;
-            oDlg.bMultiSelect = true;
-            bool bOK = oDlg.ShowSelect("即时库存", -1, -1);
-            oDlg.Dispose();
-            if (!bOK)
+            List<DataRow> oRows = DAL.frmSelectList.SelectRows("即时库存", oTable, true);
+            if (oRows.Count == 0)
             {
                 return false;
             }
-            foreach (DataRow oRow in oDlg.oSelectRows)
+            foreach (DataRow oRow in oRows)
             {
                 DBUtility.BillSelect oSelect = new DBUtility.BillSelect();
                 oSelect.BillType = "JSKC";

@@ -8,7 +8,7 @@ using Pub_Class;
 namespace DAL
 {
     /// <summary>
-    /// 选择列表（选单与基础资料共用）：多选在“选择”列打勾，确定返回勾选的行；
+    /// 选择列表（选单与基础资料共用，BLL的选择类也用它）：多选在“选择”列打勾，确定返回勾选的行；
     /// 单选取当前行，双击或回车即确定，Esc取消。内码列（列名以ID结尾）不显示。
     /// </summary>
     public class frmSelectList : Form
@@ -23,8 +23,8 @@ namespace DAL
         private TextBox txtFind = new TextBox();
         private DataGridView grdMain = new DataGridView();
 
-        //显示列表，返回勾选的行（取消或没选为空）
-        public static List<DataRow> SelectRows(string sCaption, DataTable oTable, bool bMulti)
+        //显示列表，返回勾选的行（取消或没选为空）；x、y 不小于0时在该屏幕坐标下拉，否则居中
+        public static List<DataRow> SelectRows(string sCaption, DataTable oTable, bool bMulti, int x = -1, int y = -1)
         {
             if (!oTable.Columns.Contains("选择"))
                 oTable.Columns.Add("选择", typeof(bool)).SetOrdinal(0);
@@ -39,6 +39,11 @@ namespace DAL
             {
                 using (frmSelectList oFrm = new frmSelectList(sCaption, oTable, bMulti))
                 {
+                    if (x >= 0 && y >= 0)
+                    {
+                        oFrm.StartPosition = FormStartPosition.Manual;
+                        oFrm.Location = new Point(x, y);
+                    }
                     bOK = oFrm.ShowDialog() == DialogResult.OK;
                 }
             }
@@ -88,13 +93,16 @@ namespace DAL
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
-        //只有“选择”列可改（单选不显示）；内码列不显示
+        //只有“选择”列可改（单选不显示）；内码列不显示，代码/名称/规格用中文列名
         private void Sub_SetColumns()
         {
             foreach (DataGridViewColumn oCol in grdMain.Columns)
             {
                 oCol.ReadOnly = oCol.Name != "选择";
                 oCol.Visible = oCol.Name == "选择" ? bMulti : !oCol.Name.EndsWith("ID", StringComparison.OrdinalIgnoreCase);
+                if (string.Equals(oCol.Name, "HNumber", StringComparison.OrdinalIgnoreCase)) oCol.HeaderText = "代码";
+                if (string.Equals(oCol.Name, "HName", StringComparison.OrdinalIgnoreCase)) oCol.HeaderText = "名称";
+                if (string.Equals(oCol.Name, "HModel", StringComparison.OrdinalIgnoreCase)) oCol.HeaderText = "规格型号";
             }
         }
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BLL;
+using DAL;
 using Pub_Class;
 using SQLHelper;
 using Xunit;
@@ -12,13 +13,13 @@ namespace WarM.Tests
 {
     /// <summary>
     /// BLL：基础资料选择、ERP保存检查、查询弹窗、隐藏列、打印模板、批号、行计算、源单类型。
-    /// 选择列表由 Gy_BaseSelectDlg.AutoSelect 代替用户（返回选中行号，null 即按了Esc）。
+    /// 选择列表由 frmSelectList.AutoSelect 代替用户（在“选择”列打勾，返回 false 即按了Esc）。
     /// </summary>
     public class BLLTests : IDisposable
     {
         public void Dispose()
         {
-            Gy_BaseSelectDlg.AutoSelect = null;
+            frmSelectList.AutoSelect = null;
         }
 
         static void Sql(string sSQL)
@@ -30,7 +31,7 @@ namespace WarM.Tests
         //选代码为 sNumber 的行
         static void Choose(string sNumber)
         {
-            Gy_BaseSelectDlg.AutoSelect = oTable => new[] { oTable.Rows.IndexOf(oTable.Select("HNumber='" + sNumber + "'")[0]) };
+            frmSelectList.AutoSelect = oTable => { oTable.Select("HNumber='" + sNumber + "'")[0]["选择"] = true; return true; };
         }
 
         static T Find<T>(Form oFrm) where T : Control
@@ -57,7 +58,7 @@ namespace WarM.Tests
             Assert.Equal("原料仓", txt.Text);
             Assert.Equal("8", txt.Tag);
 
-            Gy_BaseSelectDlg.AutoSelect = oTable => null;
+            frmSelectList.AutoSelect = oTable => false;
             ClsBaseSelect.SetTextByWarehouse(txt);
             Assert.Equal("原料仓", txt.Text);
             Assert.Equal("8", txt.Tag);
@@ -86,7 +87,7 @@ namespace WarM.Tests
             Assert.Null(oCells[6].Value);
 
             oCells[3].Value = "typed";
-            Gy_BaseSelectDlg.AutoSelect = oTable => null;
+            frmSelectList.AutoSelect = oTable => false;
             ClsBaseSelect_InterFace.SetGridByMater(grd, 0, 2, 3, 4, 5, 9, 10, 11);
             Assert.Equal("typed", ClsPub.isStrNull(oCells[3].Value));
             Assert.Equal(5, ClsPub.isLong(oCells[2].Value));
@@ -101,7 +102,7 @@ namespace WarM.Tests
             TextBox txt = new TextBox();
             txt.Text = "李";
             int iOffered = -1;
-            Gy_BaseSelectDlg.AutoSelect = oTable => { iOffered = oTable.Rows.Count; return new[] { 0 }; };
+            frmSelectList.AutoSelect = oTable => { iOffered = oTable.Rows.Count; oTable.Rows[0]["选择"] = true; return true; };
 
             ClsBaseDownSelect.SetTextByEmployee(txt, 10, 10);
             Assert.Equal(1, iOffered);
@@ -121,7 +122,7 @@ namespace WarM.Tests
             grd.Rows.Add();
             string sReturnInfo = "";
             int iOffered = -1;
-            Gy_BaseSelectDlg.AutoSelect = oTable => { iOffered = oTable.Rows.Count; return new[] { 0 }; };
+            frmSelectList.AutoSelect = oTable => { iOffered = oTable.Rows.Count; oTable.Rows[0]["选择"] = true; return true; };
 
             ClsBaseSelect.SetGridByStockPlaceByWh(grd, 0, 1, 2, 3, 4, 5, 6, ref sReturnInfo);
             Assert.NotEqual("", sReturnInfo);
@@ -144,7 +145,7 @@ namespace WarM.Tests
             Sql("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HBatchNo,HQty) values (5,7,11,'B1',10)");
             Sql("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HBatchNo,HQty) values (6,7,0,'',3)");
             Sql("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HBatchNo,HQty) values (8,9,0,'',1)");
-            Gy_BaseSelectDlg.AutoSelect = oTable => oTable.Select("HMaterID<>6").Select(r => oTable.Rows.IndexOf(r)).ToArray();
+            frmSelectList.AutoSelect = oTable => { foreach (DataRow r in oTable.Select("HMaterID<>6")) r["选择"] = true; return true; };
 
             Cls_S_KF_ICInventoryList oSelect = new Cls_S_KF_ICInventoryList();
             Assert.True(oSelect.Refresh());
@@ -155,7 +156,7 @@ namespace WarM.Tests
             Assert.Equal(11, ClsPub.isLong(oLine.SPID));
             Assert.Equal("B1", oLine.BatchNo);
 
-            Gy_BaseSelectDlg.AutoSelect = oTable => null;
+            frmSelectList.AutoSelect = oTable => false;
             Assert.False(oSelect.Refresh());
         }
 

@@ -185,12 +185,12 @@ namespace WarM.Tests
             Ui.Get<ComboBox>(oFrm, "cmbHBarCodeType").Text = "唯一条码";
             try
             {
-                BLL.Gy_BaseSelectDlg.AutoSelect = t => new[] { 0 };
+                DAL.frmSelectList.AutoSelect = t => { t.Rows[0]["选择"] = true; return true; };
                 Ui.Click(oFrm, "kc_Click");
             }
             finally
             {
-                BLL.Gy_BaseSelectDlg.AutoSelect = null;
+                DAL.frmSelectList.AutoSelect = null;
             }
             Assert.Equal(25, ClsPub.isDoule(Ui.Get<DataGridView>(oFrm, "grdMain").Rows[0].Cells[Gy_BarCodeBill.HQtyCol].Value));
             //库存行没有最小包装数，由用户录入（录入后重算箱数）

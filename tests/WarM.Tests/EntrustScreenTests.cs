@@ -489,7 +489,6 @@ namespace WarM.Tests
         {
             var oFrm = Open(sScreen);
             Func<DataTable, int> fM8 = t => { for (int i = 0; i < t.Rows.Count; i++) foreach (object o in t.Rows[i].ItemArray) if ("M8".Equals(o)) return i; return -1; };
-            BLL.Gy_BaseSelectDlg.AutoSelect = t => new[] { fM8(t) };
             frmSelectList.AutoSelect = t => { t.Rows[fM8(t)]["选择"] = true; return true; };
             try
             {
@@ -501,7 +500,6 @@ namespace WarM.Tests
             }
             finally
             {
-                BLL.Gy_BaseSelectDlg.AutoSelect = null;
                 frmSelectList.AutoSelect = null;
             }
             Assert.Equal("8", Cell(oFrm, 0, "HMaterIDCol"));

@@ -178,14 +178,14 @@ namespace WarM.Tests
             AddTaskSlip("11", 100, 5);
             AddTaskSlip("12", 100, 6);
             AddTaskSlip("13", 200, 7);
-            BLL.Gy_BaseSelectDlg.AutoSelect = t => new[] { 0 };
+            DAL.frmSelectList.AutoSelect = t => { t.Rows[0]["选择"] = true; return true; };
             try
             {
                 Ui.Click(oFrm, "cmdHMateOutBill_Click");
             }
             finally
             {
-                BLL.Gy_BaseSelectDlg.AutoSelect = null;
+                DAL.frmSelectList.AutoSelect = null;
             }
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(2, grd.Rows.Count);

@@ -602,11 +602,11 @@ namespace WarM.Tests
         {
             Form oFrm = Open("Kf_VirtualStockInBill");
             Cn().RunProc("insert into Gy_Warehouse(HItemID,HNumber,HName) values(6,'W6','成品仓')");
-            BLL.Gy_BaseSelectDlg.AutoSelect = t =>
+            DAL.frmSelectList.AutoSelect = t =>
             {
-                for (int i = 0; i < t.Rows.Count; i++)
-                    if (Pub_Class.ClsPub.isLong(t.Rows[i]["HItemID"]) == 6) return new[] { i };
-                return null;
+                foreach (DataRow r in t.Select("HItemID=6"))
+                    r["选择"] = true;
+                return true;
             };
             try
             {
@@ -614,7 +614,7 @@ namespace WarM.Tests
             }
             finally
             {
-                BLL.Gy_BaseSelectDlg.AutoSelect = null;
+                DAL.frmSelectList.AutoSelect = null;
             }
             TextBox txtWH = Ui.Get<TextBox>(oFrm, "txtHWHID");
             Assert.Equal("6", Pub_Class.ClsPub.isStrNull(txtWH.Tag));

@@ -487,14 +487,14 @@ namespace WarM.Tests
         public void VirtualStockOutBillShowsTheWarehouseItsPickerChose()
         {
             var oFrm = Open(typeof(Kf_VirtualStockOutBill));
-            BLL.Gy_BaseSelectDlg.AutoSelect = oTable => new[] { oTable.Rows.IndexOf(oTable.Select("HNumber='W4'")[0]) };
+            DAL.frmSelectList.AutoSelect = oTable => { oTable.Select("HNumber='W4'")[0]["选择"] = true; return true; };
             try
             {
                 Ui.Click(oFrm, "cmdHWHID_Click");
             }
             finally
             {
-                BLL.Gy_BaseSelectDlg.AutoSelect = null;
+                DAL.frmSelectList.AutoSelect = null;
             }
             Assert.Equal("成品仓", Cell(oFrm, 1, "HWHNameCol"));
             Save(oFrm);

@@ -326,9 +326,9 @@ namespace WarM.Tests
         public void StockPickFillsLinesFromOnHandStock()
         {
             Form oFrm = Open(typeof(Kf_MoveStockBill));
-            BLL.Gy_BaseSelectDlg.AutoSelect = tb => new[] { 0, 1 };
+            frmSelectList.AutoSelect = tb => { tb.Rows[0]["选择"] = true; tb.Rows[1]["选择"] = true; return true; };
             try { Ui.Click(oFrm, "kc_Click"); }
-            finally { BLL.Gy_BaseSelectDlg.AutoSelect = null; }
+            finally { frmSelectList.AutoSelect = null; }
             Assert.Equal(new[] { "7", "8" }, new[] { Cell(oFrm, 0, "HMaterIDCol"), Cell(oFrm, 1, "HMaterIDCol") });
             Assert.Equal("M8", Cell(oFrm, 1, "HMaterNumberCol"));
             Assert.Equal("5", Cell(oFrm, 1, "HSCWHIDCol"));
@@ -347,9 +347,9 @@ namespace WarM.Tests
         {
             Form oFrm = Open(typeof(Kf_CheckStockBill));
             Ui.Get<TextBox>(oFrm, "txtHWHID").Tag = "5";
-            BLL.Gy_BaseSelectDlg.AutoSelect = tb => { for (int i = 0; i < tb.Rows.Count; i++) if ("M8".Equals(tb.Rows[i]["HNumber"])) return new[] { i }; return null; };
+            frmSelectList.AutoSelect = tb => { foreach (DataRow r in tb.Select("HNumber='M8'")) r["选择"] = true; return true; };
             try { Ui.Call(oFrm, "Sub_GridKey", (int)Keys.F7, 0, Col(oFrm, "HMaterNumberCol"), new DataGridViewTextBoxEditingControl()); }
-            finally { BLL.Gy_BaseSelectDlg.AutoSelect = null; }
+            finally { frmSelectList.AutoSelect = null; }
             Assert.Equal("8", Cell(oFrm, 0, "HMaterIDCol"));
             Assert.Equal("5", Cell(oFrm, 0, "HWHIDCol"));
             Assert.Equal(100, ClsPub.isDoule(Cell(oFrm, 0, "HQtyMustCol")));
