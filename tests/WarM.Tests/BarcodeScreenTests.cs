@@ -606,6 +606,16 @@ namespace WarM.Tests
             Ui.Click(oFrm, "dy2_Click");
             Assert.Contains("所选条码已经打印，您没有权限，不能重复打印！", Ui.Messages);
             Assert.Empty(Printed("3302"));
+
+            //引出：列表写成 GB2312 的制表符文本，以H开头的列不写
+            string sFile = ReportScreenTests.TempFile("条码库存查询.xls");
+            Ui.Dialog = ReportScreenTests.FileAnswer(sFile);
+            Ui.Click(oFrm, "yc_Click");
+            string[] sLines = File.ReadAllLines(sFile, System.Text.Encoding.GetEncoding("gb2312"));
+            Assert.Equal(oFrm.Text, sLines[0]);
+            Assert.Contains("条码编号", sLines[1].Split('\t'));
+            Assert.DoesNotContain(sLines[1].Split('\t'), x => x.StartsWith("H"));
+            Assert.Contains(sLines, x => x.Split('\t').Contains(sBarCode));
         }
     }
 }

@@ -47,7 +47,7 @@ namespace WarM.Tests
         }
 
         //文件对话框：填入文件名，按打开/保存
-        static Action<Form> FileAnswer(string sFile)
+        internal static Action<Form> FileAnswer(string sFile)
         {
             return f =>
             {
@@ -68,7 +68,7 @@ namespace WarM.Tests
             };
         }
 
-        static string TempFile(string sName)
+        internal static string TempFile(string sName)
         {
             string s = Path.Combine(Path.GetTempPath(), "ReportScreenTests", sName);
             Directory.CreateDirectory(Path.GetDirectoryName(s));
