@@ -555,6 +555,14 @@ namespace WarM.Tests
 
             Ui.Click(oFrm, "bc_Click");
             Assert.Equal(1, Select("select * from Gy_BarCodeBill where HBarCode=@p0", "08" + sYM + "000006").Rows.Count);
+
+            //预览：选模板，每个有物料的源单行一条记录，表头日期随每条记录
+            AnswerDialogs();
+            Printed("85");
+            Ui.Click(oFrm, "yl_Click");
+            string[] sPrinted = Printed("85");
+            Assert.Equal(new[] { "WORK10", "WORK11" }, sPrinted.Select(x => x.Split('\t').First(f => f.StartsWith("收料通知单号=")).Substring(7)).ToArray());
+            Assert.All(sPrinted, x => Assert.Contains("日期=" + DateTime.Today.ToString("yyyy-MM-dd"), x));
         }
 
         //KD外购件条码：选收料通知单一行（2个），每件一个条码：物料代码去点 + 4位日流水号
