@@ -43,6 +43,10 @@ namespace WarM.Tests
             //the previous test's windows go first (Mono runs out of them otherwise)
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
+            //and what they leave is finalized now, while nothing draws: libgdiplus lays text out with pango,
+            //which is not safe against the finalizer thread freeing fonts and graphics at the same time
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             oSince.Clear();
             TestDb.Fresh();
             Messages.Clear();
