@@ -314,17 +314,7 @@ namespace WarM.Tests
         {
             var oFrm = Open(sScreen);
             string sBillNo = SaveOne(oFrm, 2);
-            string sModName = (string)oFrm.GetType().GetField("ModName").GetValue(null);
-            string sFile = Path.Combine(ClsPub.AppPath, "Tmp", sModName + ".grf.txt");
-            foreach (string sHandler in new[] { "yl_Click", "dy_Click" })
-            {
-                File.Delete(sFile);
-                Ui.Dialog = f => { if (f is BLL.Gy_OpenTmp) Ui.Call(f, "Sub_OK"); };
-                Ui.Click(oFrm, sHandler);
-                string sText = File.ReadAllText(sFile);
-                Assert.Contains("单据号=" + sBillNo, sText);
-                Assert.Contains("钢板", sText);
-            }
+            TransferScreenTests.AssertPreviewAndPrint(oFrm, sBillNo, "钢板");
         }
 
         //同一数据库上再开一次屏幕（用户重新打开）
@@ -466,20 +456,7 @@ namespace WarM.Tests
             FillLine(oFrm, 0, "7", 2);
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             grd.CurrentCell = grd.Rows[0].Cells[Col(oFrm, "HMaterNumberCol")];
-            var oCaptions = new System.Collections.Generic.List<string>();
-            int iStockRows = -1;
-            Ui.Dialog = f =>
-            {
-                if (!(f is BLL.Gy_ReportQuery)) return;
-                oCaptions.Add(f.Text);
-                if (f.Text == "及时库存") iStockRows = Ui.Get<DataGridView>(f, "grdMain").RowCount;
-                f.Close();
-            };
-            foreach (Keys k in new[] { Keys.F1, Keys.F2, Keys.F3, Keys.F12 })
-                Ui.Call(oFrm, "grdMain_KeyDown", grd, new KeyEventArgs(k));
-            Assert.Equal(new[] { "采购入库记录", "销售出库记录", "出入库记录", "及时库存" }, oCaptions);
-            Assert.Empty(Ui.Messages);
-            Assert.Equal(1, iStockRows);
+            TransferScreenTests.AssertFunctionKeyRecords(oFrm, grd);
         }
 
         //表体物料代码列 F7：从物料列表选 M8，行上写物料和计量单位

@@ -438,6 +438,12 @@ namespace WarM.Tests
             Sql("insert into IF_ICInventoryList(HMaterID,物料代码,HWhID,HSPID,批次,即时库存) values(7,'M7',5,0,'',100)");
             var grd = Grid(oFrm);
             grd.CurrentCell = grd.Rows[0].Cells[Col(oFrm, "HMaterNumberCol")];
+            AssertFunctionKeyRecords(oFrm, grd);
+        }
+
+        //表体当前行按 F1、F2、F3、F12：依次弹出采购入库、销售出库、出入库记录和及时库存（一行），不出消息
+        internal static void AssertFunctionKeyRecords(Form oFrm, DataGridView grd)
+        {
             var oCaptions = new System.Collections.Generic.List<string>();
             int iStockRows = -1;
             Ui.Dialog = f =>
@@ -465,7 +471,13 @@ namespace WarM.Tests
             Form oFrm = NewBill(t);
             string sBillNo = BillNo(oFrm);
             Save(oFrm);
-            string sFile = Path.Combine(ClsPub.AppPath, "Tmp", t.GetField("ModName").GetValue(null) + ".grf.txt");
+            AssertPreviewAndPrint(oFrm, sBillNo, "铝板");
+        }
+
+        //预览和打印各写一次模板（ModName.grf）旁的 .txt：有单据号和物料
+        internal static void AssertPreviewAndPrint(Form oFrm, string sBillNo, string sMater)
+        {
+            string sFile = Path.Combine(ClsPub.AppPath, "Tmp", oFrm.GetType().GetField("ModName").GetValue(null) + ".grf.txt");
             foreach (string sHandler in new[] { "yl_Click", "dy_Click" })
             {
                 File.Delete(sFile);
@@ -473,7 +485,7 @@ namespace WarM.Tests
                 Ui.Click(oFrm, sHandler);
                 string sText = File.ReadAllText(sFile);
                 Assert.Contains("单据号=" + sBillNo, sText);
-                Assert.Contains("铝板", sText);
+                Assert.Contains(sMater, sText);
             }
         }
 
