@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -95,6 +96,32 @@ namespace WarM.Tests
                     f.Close();
                 }
             }
+        }
+
+        //the pick list (DAL.frmSelectList) answered as a user would: fTick ticks rows in the 选择 column of the list
+        //(false: Esc), then 确定; in a single pick the ticked row becomes the current row. Other dialogs go on to Dialog.
+        public static void Pick(Func<DataTable, bool> fTick)
+        {
+            Action<Form> oOther = Dialog;
+            Dialog = f =>
+            {
+                if (!(f is DAL.frmSelectList))
+                {
+                    if (oOther != null) oOther(f); else { f.DialogResult = DialogResult.Cancel; f.Close(); }
+                    return;
+                }
+                DataTable oTable = Get<DataTable>(f, "oTable");
+                if (!fTick(oTable))
+                {
+                    f.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+                DataGridView grd = Get<DataGridView>(f, "grdMain");
+                DataGridViewRow oTicked = grd.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.DataBoundItem != null && true.Equals(((DataRowView)r.DataBoundItem).Row["选择"]));
+                if (!Get<bool>(f, "bMulti") && oTicked != null)
+                    grd.CurrentCell = oTicked.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                f.GetType().GetMethod("Sub_OK", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+            };
         }
 
         //let the screen run its queued messages (timers, Load) for a while
