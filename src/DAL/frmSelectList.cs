@@ -13,11 +13,6 @@ namespace DAL
     /// </summary>
     public class frmSelectList : Form
     {
-        /// <summary>
-        /// 不弹窗（无人值守/测试）：给出列表，由它在“选择”列打勾，返回 false 即取消。
-        /// </summary>
-        public static Func<DataTable, bool> AutoSelect;
-
         private DataTable oTable;
         private bool bMulti;
         private TextBox txtFind = new TextBox();
@@ -31,21 +26,14 @@ namespace DAL
             foreach (DataRow oRow in oTable.Rows)
                 oRow["选择"] = false;
             bool bOK;
-            if (AutoSelect != null)
+            using (frmSelectList oFrm = new frmSelectList(sCaption, oTable, bMulti))
             {
-                bOK = AutoSelect(oTable);
-            }
-            else
-            {
-                using (frmSelectList oFrm = new frmSelectList(sCaption, oTable, bMulti))
+                if (x >= 0 && y >= 0)
                 {
-                    if (x >= 0 && y >= 0)
-                    {
-                        oFrm.StartPosition = FormStartPosition.Manual;
-                        oFrm.Location = new Point(x, y);
-                    }
-                    bOK = oFrm.ShowDialog() == DialogResult.OK;
+                    oFrm.StartPosition = FormStartPosition.Manual;
+                    oFrm.Location = new Point(x, y);
                 }
+                bOK = oFrm.ShowDialog() == DialogResult.OK;
             }
             List<DataRow> oRows = new List<DataRow>();
             if (!bOK)

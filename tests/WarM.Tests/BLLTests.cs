@@ -13,15 +13,10 @@ namespace WarM.Tests
 {
     /// <summary>
     /// BLL：基础资料选择、ERP保存检查、查询弹窗、隐藏列、打印模板、批号、行计算、源单类型。
-    /// 选择列表由 frmSelectList.AutoSelect 代替用户（在“选择”列打勾，返回 false 即按了Esc）。
+    /// 选择列表由 Ui.Pick 代替用户（在“选择”列打勾后确定，返回 false 即按了Esc）。
     /// </summary>
-    public class BLLTests : IDisposable
+    public class BLLTests
     {
-        public void Dispose()
-        {
-            frmSelectList.AutoSelect = null;
-        }
-
         static void Sql(string sSQL)
         {
             string sReturnInfo = "";
@@ -31,7 +26,7 @@ namespace WarM.Tests
         //选代码为 sNumber 的行
         static void Choose(string sNumber)
         {
-            frmSelectList.AutoSelect = oTable => { oTable.Select("HNumber='" + sNumber + "'")[0]["选择"] = true; return true; };
+            Ui.Pick(oTable => { oTable.Select("HNumber='" + sNumber + "'")[0]["选择"] = true; return true; });
         }
 
         static T Find<T>(Form oFrm) where T : Control
@@ -47,7 +42,7 @@ namespace WarM.Tests
         [Fact]
         public void TextBoxPickerPutsIdInTagAndNameInText_EscChangesNothing()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Sql("insert into Gy_Warehouse (HItemID,HNumber,HName) values (7,'W07','成品仓')");
             Sql("insert into Gy_Warehouse (HItemID,HNumber,HName) values (8,'W08','原料仓')");
             TextBox txt = new TextBox();
@@ -58,7 +53,7 @@ namespace WarM.Tests
             Assert.Equal("原料仓", txt.Text);
             Assert.Equal("8", txt.Tag);
 
-            frmSelectList.AutoSelect = oTable => false;
+            Ui.Pick(oTable => false);
             ClsBaseSelect.SetTextByWarehouse(txt);
             Assert.Equal("原料仓", txt.Text);
             Assert.Equal("8", txt.Tag);
@@ -67,7 +62,7 @@ namespace WarM.Tests
         [Fact]
         public void GridPickerFillsTheNamedColumnsOfTheRow_EscChangesNothing()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Sql("insert into IF_Unit (HItemID,HNumber,HName) values (3,'PCS','个')");
             Sql("insert into IF_Material (HItemID,HNumber,HName,HModel,HUnitID) values (5,'M05','螺丝','M6',3)");
             DataGridView grd = new DataGridView();
@@ -87,7 +82,7 @@ namespace WarM.Tests
             Assert.Null(oCells[6].Value);
 
             oCells[3].Value = "typed";
-            frmSelectList.AutoSelect = oTable => false;
+            Ui.Pick(oTable => false);
             ClsBaseSelect_InterFace.SetGridByMater(grd, 0, 2, 3, 4, 5, 9, 10, 11);
             Assert.Equal("typed", ClsPub.isStrNull(oCells[3].Value));
             Assert.Equal(5, ClsPub.isLong(oCells[2].Value));
@@ -96,13 +91,13 @@ namespace WarM.Tests
         [Fact]
         public void DropDownPickerListsOnlyWhatMatchesTheTypedText()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Sql("insert into Gy_Employee (HItemID,HNumber,HName) values (1,'E01','张三')");
             Sql("insert into Gy_Employee (HItemID,HNumber,HName) values (2,'E02','李四')");
             TextBox txt = new TextBox();
             txt.Text = "李";
             int iOffered = -1;
-            frmSelectList.AutoSelect = oTable => { iOffered = oTable.Rows.Count; oTable.Rows[0]["选择"] = true; return true; };
+            Ui.Pick(oTable => { iOffered = oTable.Rows.Count; oTable.Rows[0]["选择"] = true; return true; });
 
             ClsBaseDownSelect.SetTextByEmployee(txt, 10, 10);
             Assert.Equal(1, iOffered);
@@ -113,7 +108,7 @@ namespace WarM.Tests
         [Fact]
         public void StockPlacePickerNeedsTheRowWarehouseAndOffersOnlyItsPlaces()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Sql("insert into Gy_StockPlaceGroup (HItemID,HNumber,HName) values (4,'G1','A区')");
             Sql("insert into Gy_StockPlace (HItemID,HNumber,HName,HWhID,HSPGroupID) values (11,'A-01','A架1层',7,4)");
             Sql("insert into Gy_StockPlace (HItemID,HNumber,HName,HWhID,HSPGroupID) values (12,'B-01','B架1层',8,4)");
@@ -122,7 +117,7 @@ namespace WarM.Tests
             grd.Rows.Add();
             string sReturnInfo = "";
             int iOffered = -1;
-            frmSelectList.AutoSelect = oTable => { iOffered = oTable.Rows.Count; oTable.Rows[0]["选择"] = true; return true; };
+            Ui.Pick(oTable => { iOffered = oTable.Rows.Count; oTable.Rows[0]["选择"] = true; return true; });
 
             ClsBaseSelect.SetGridByStockPlaceByWh(grd, 0, 1, 2, 3, 4, 5, 6, ref sReturnInfo);
             Assert.NotEqual("", sReturnInfo);
@@ -141,11 +136,11 @@ namespace WarM.Tests
         [Fact]
         public void StockPickerReturnsTheChosenStockLinesAsJSKC_EscReturnsNothing()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Sql("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HBatchNo,HQty) values (5,7,11,'B1',10)");
             Sql("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HBatchNo,HQty) values (6,7,0,'',3)");
             Sql("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HBatchNo,HQty) values (8,9,0,'',1)");
-            frmSelectList.AutoSelect = oTable => { foreach (DataRow r in oTable.Select("HMaterID<>6")) r["选择"] = true; return true; };
+            Ui.Pick(oTable => { foreach (DataRow r in oTable.Select("HMaterID<>6")) r["选择"] = true; return true; });
 
             Cls_S_KF_ICInventoryList oSelect = new Cls_S_KF_ICInventoryList();
             Assert.True(oSelect.Refresh());
@@ -156,14 +151,14 @@ namespace WarM.Tests
             Assert.Equal(11, ClsPub.isLong(oLine.SPID));
             Assert.Equal("B1", oLine.BatchNo);
 
-            frmSelectList.AutoSelect = oTable => false;
+            Ui.Pick(oTable => false);
             Assert.False(oSelect.Refresh());
         }
 
         [Fact]
         public void HeaderWarehouseGoesIntoTheRowsThatHaveAMaterial()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Sql("insert into Gy_Warehouse (HItemID,HNumber,HName) values (7,'W07','成品仓')");
             DataGridView grd = new DataGridView();
             grd.ColumnCount = 6;
@@ -201,7 +196,7 @@ namespace WarM.Tests
         [Fact]
         public void ReportQueryShowsTheRowsOfItsSql()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Sql("insert into Gy_Warehouse (HItemID,HNumber,HName) values (7,'W07','成品仓')");
             Sql("insert into Gy_Warehouse (HItemID,HNumber,HName) values (8,'W08','原料仓')");
             Sql("insert into Gy_Warehouse (HItemID,HNumber,HName) values (9,'W09','废品仓')");
@@ -222,7 +217,7 @@ namespace WarM.Tests
         [Fact]
         public void HiddenColumnsStayHiddenAfterReopening()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Func<DataGridView> NewGrid = () =>
             {
                 DataGridView g = new DataGridView();
@@ -262,7 +257,7 @@ namespace WarM.Tests
         [Fact]
         public void OpenTmpListsTheModuleTemplatesAndReturnsTheChosenPath()
         {
-            TestDb.Fresh();
+            Ui.Start();
             using (Gy_OpenTmp oFrm = new Gy_OpenTmp())
             {
                 oFrm.sBillName = "1203";
@@ -278,7 +273,7 @@ namespace WarM.Tests
         [Fact]
         public void BatchNumberCountsUpPerMaterialAndDay()
         {
-            TestDb.Fresh();
+            Ui.Start();
             string sToday = DateTime.Today.ToString("yyyyMMdd");
             Assert.Equal(sToday + "001", ClsK3Pub_BLL.Fun_GetBatchNo_K3(5, ClsPub.VersionNum));
             Assert.Equal(sToday + "002", ClsK3Pub_BLL.Fun_GetBatchNo_K3(5, ClsPub.VersionNum));

@@ -31,15 +31,8 @@ namespace WarM.Tests
         //选单：源单列表全部勾选后确定
         static void PickAll(Form oFrm)
         {
-            try
-            {
-                DAL.frmSelectList.AutoSelect = t => { foreach (DataRow r in t.Rows) r["选择"] = true; return true; };
-                Ui.Click(oFrm, "cmdSourceBillNo_Click");
-            }
-            finally
-            {
-                DAL.frmSelectList.AutoSelect = null;
-            }
+            Ui.Pick(t => { foreach (DataRow r in t.Rows) r["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdSourceBillNo_Click");
         }
 
         //条码生成界面：选两行收料通知单（25、20，最小包装10）后生成
@@ -183,15 +176,8 @@ namespace WarM.Tests
             var oFrm = Ui.Open<Gy_BarCodeBill>();
             Sql("insert into KF_ICInventoryList_IF (HOrgID,HMaterID,物料代码,HAuxPropID,批次,计划跟踪号,HUnitID,HWhID,HSPID,数量) values (1,7,'M7',0,'L9','',1,4,0,25)");
             Ui.Get<ComboBox>(oFrm, "cmbHBarCodeType").Text = "唯一条码";
-            try
-            {
-                DAL.frmSelectList.AutoSelect = t => { t.Rows[0]["选择"] = true; return true; };
-                Ui.Click(oFrm, "kc_Click");
-            }
-            finally
-            {
-                DAL.frmSelectList.AutoSelect = null;
-            }
+            Ui.Pick(t => { t.Rows[0]["选择"] = true; return true; });
+            Ui.Click(oFrm, "kc_Click");
             Assert.Equal(25, ClsPub.isDoule(Ui.Get<DataGridView>(oFrm, "grdMain").Rows[0].Cells[Gy_BarCodeBill.HQtyCol].Value));
             //库存行没有最小包装数，由用户录入（录入后重算箱数）
             Ui.Get<DataGridView>(oFrm, "grdMain").Rows[0].Cells[Gy_BarCodeBill.HMinQtyCol].Value = 10;

@@ -8,15 +8,10 @@ using Xunit;
 namespace WarM.Tests
 {
     /// <summary>
-    /// 基础资料视图类（Cls*_View）与选单类（Cls_S_*）：选择列表由 frmSelectList.AutoSelect 代替用户勾选
+    /// 基础资料视图类（Cls*_View）与选单类（Cls_S_*）：选择列表由 Ui.Pick 代替用户勾选
     /// </summary>
-    public class DALBaseTests : IDisposable
+    public class DALBaseTests
     {
-        public void Dispose()
-        {
-            frmSelectList.AutoSelect = null;
-        }
-
         static void Sql(string sSQL)
         {
             string sReturnInfo = "";
@@ -27,7 +22,7 @@ namespace WarM.Tests
         static List<DataRow> Tick(Func<DataRow, bool> bTick)
         {
             List<DataRow> oOffered = new List<DataRow>();
-            frmSelectList.AutoSelect = oTable =>
+            Ui.Pick(oTable =>
             {
                 foreach (DataRow oRow in oTable.Rows)
                 {
@@ -35,7 +30,7 @@ namespace WarM.Tests
                     oRow["选择"] = bTick(oRow);
                 }
                 return true;
-            };
+            });
             return oOffered;
         }
 
@@ -48,7 +43,7 @@ namespace WarM.Tests
         [Fact]
         public void GetInfoByIDFillsTheModelFromTheViewAndReportsAMissingID()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Sql("insert into IF_Unit (HItemID,HNumber,HName) values (3,'PCS','个')");
             Sql("insert into IF_Material (HItemID,HNumber,HName,HModel,HUnitID,HQtyMin) values (7,'M01','螺栓','M8',3,50)");
 
@@ -66,7 +61,7 @@ namespace WarM.Tests
         [Fact]
         public void RefreshViewListsTheRowsMatchingWherePartAndReturnsThePickedOne()
         {
-            TestDb.Fresh();
+            Ui.Start();
             Sql("insert into Gy_Unit (HItemID,HNumber,HName) values (1,'PCS','个')");
             Sql("insert into Gy_Unit (HItemID,HNumber,HName) values (2,'KG','千克')");
             Sql("insert into Gy_Group (HItemID,HNumber,HName) values (5,'G1','一班')");
@@ -88,7 +83,7 @@ namespace WarM.Tests
         [Fact]
         public void PickerReturnsTheTickedLinesAndNothingOnCancel()
         {
-            TestDb.Fresh();
+            Ui.Start();
             InsertPOLine(10, 1, 0, 5);
             InsertPOLine(10, 2, 0, 5);
             InsertPOLine(11, 1, 0, 5);
@@ -102,11 +97,11 @@ namespace WarM.Tests
             Assert.Equal("1102", oLine.BillType);
             Assert.Equal("PO11", oLine.BillNo);
 
-            frmSelectList.AutoSelect = oTable =>
+            Ui.Pick(oTable =>
             {
                 oTable.Rows[0]["选择"] = true;
                 return false;
-            };
+            });
             Assert.False(oSelect.Refresh(""));
             Assert.Empty(oSelect.oBillSelectColl);
         }
@@ -114,7 +109,7 @@ namespace WarM.Tests
         [Fact]
         public void PickerDoesNotOfferALineFullyUsedByAnEarlierBill()
         {
-            TestDb.Fresh();
+            Ui.Start();
             InsertPOLine(10, 1, 5, 0);
             InsertPOLine(10, 2, 2, 3);
             List<DataRow> oOffered = Tick(oRow => true);

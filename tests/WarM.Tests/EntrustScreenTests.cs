@@ -98,9 +98,8 @@ namespace WarM.Tests
         static void PickAll(object oFrm, string sSourceType)
         {
             Ui.Get<ComboBox>(oFrm, "cmbSourceBillType").Text = sSourceType;
-            frmSelectList.AutoSelect = t => { foreach (DataRow r in t.Rows) r["选择"] = true; return true; };
-            try { Ui.Click(oFrm, "cmdSourceBillNo_Click"); }
-            finally { frmSelectList.AutoSelect = null; }
+            Ui.Pick(t => { foreach (DataRow r in t.Rows) r["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdSourceBillNo_Click");
         }
 
         //存盘后新单，再翻到第一张
@@ -466,19 +465,12 @@ namespace WarM.Tests
         {
             var oFrm = Open(sScreen);
             Func<DataTable, int> fM8 = t => { for (int i = 0; i < t.Rows.Count; i++) foreach (object o in t.Rows[i].ItemArray) if ("M8".Equals(o)) return i; return -1; };
-            frmSelectList.AutoSelect = t => { t.Rows[fM8(t)]["选择"] = true; return true; };
-            try
-            {
-                //编辑中的单元格（EditingControlShowing 记下的编辑框）
-                var oEdit = new DataGridViewTextBoxEditingControl();
-                if (oFrm.GetType().GetField("EditingControl", BindingFlags.NonPublic | BindingFlags.Instance) != null)
-                    Ui.Set(oFrm, "EditingControl", oEdit);
-                Ui.Call(oFrm, "Sub_GridKey", (int)Keys.F7, 0, Col(oFrm, "HMaterNumberCol"), oEdit);
-            }
-            finally
-            {
-                frmSelectList.AutoSelect = null;
-            }
+            Ui.Pick(t => { t.Rows[fM8(t)]["选择"] = true; return true; });
+            //编辑中的单元格（EditingControlShowing 记下的编辑框）
+            var oEdit = new DataGridViewTextBoxEditingControl();
+            if (oFrm.GetType().GetField("EditingControl", BindingFlags.NonPublic | BindingFlags.Instance) != null)
+                Ui.Set(oFrm, "EditingControl", oEdit);
+            Ui.Call(oFrm, "Sub_GridKey", (int)Keys.F7, 0, Col(oFrm, "HMaterNumberCol"), oEdit);
             Assert.Equal("8", Cell(oFrm, 0, "HMaterIDCol"));
             Assert.Equal("M8", Cell(oFrm, 0, "HMaterNumberCol"));
             Assert.Equal("1", Cell(oFrm, 0, "HUnitIDCol"));

@@ -178,15 +178,8 @@ namespace WarM.Tests
             AddTaskSlip("11", 100, 5);
             AddTaskSlip("12", 100, 6);
             AddTaskSlip("13", 200, 7);
-            DAL.frmSelectList.AutoSelect = t => { t.Rows[0]["选择"] = true; return true; };
-            try
-            {
-                Ui.Click(oFrm, "cmdHMateOutBill_Click");
-            }
-            finally
-            {
-                DAL.frmSelectList.AutoSelect = null;
-            }
+            Ui.Pick(t => { t.Rows[0]["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdHMateOutBill_Click");
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(2, grd.Rows.Count);
             grd.CurrentCell = grd.Rows[1].Cells[grd.Columns["单据号"].Index];
@@ -438,7 +431,6 @@ namespace WarM.Tests
             oCn.RunProc("insert into K3_StockPlaceCapacity(HSPID,HWHID,HMaxQty) values(5,4,100)");
             Ui.Get<TextBox>(oFrm, "txtHWHID").Tag = "4";
             Ui.Get<ComboBox>(oFrm, "cmbSourceBillType").Text = "KD生产任务单";
-            DAL.frmSelectList.AutoSelect = t => { t.Rows[0]["选择"] = true; return true; };
             Ui.Dialog = f =>
             {
                 var oQty = (Kf_EditQty)f;
@@ -446,14 +438,8 @@ namespace WarM.Tests
                 oQty.txtHQty.Text = "8";
                 Ui.Click(oQty, "cmdOK_Click");
             };
-            try
-            {
-                Ui.Click(oFrm, "cmdSourceBillNo_Click");
-            }
-            finally
-            {
-                DAL.frmSelectList.AutoSelect = null;
-            }
+            Ui.Pick(t => { t.Rows[0]["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdSourceBillNo_Click");
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(8, Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HQtyCol].Value));
             Assert.Equal(DateTime.Today.ToString("yyyyMMdd") + "001", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HBatchNoCol].Value));
@@ -555,7 +541,6 @@ namespace WarM.Tests
             oCn.RunProc("insert into K3_StockPlace(HItemID,HNumber,HName,HWhID) values(5,'SP5','一号位',4)");
             oCn.RunProc("insert into K3_StockPlaceCapacity(HSPID,HWHID,HMaxQty) values(5,4,100)");
             Ui.Get<TextBox>(oFrm, "txtHWHID").Tag = "4";
-            DAL.frmSelectList.AutoSelect = t => { t.Rows[0]["选择"] = true; return true; };
             Ui.Dialog = f =>
             {
                 var oQty = (Kf_EditQty)f;
@@ -563,14 +548,8 @@ namespace WarM.Tests
                 oQty.txtHQty.Text = "3";
                 Ui.Click(oQty, "cmdOK_Click");
             };
-            try
-            {
-                Ui.Click(oFrm, "kc_Click");
-            }
-            finally
-            {
-                DAL.frmSelectList.AutoSelect = null;
-            }
+            Ui.Pick(t => { t.Rows[0]["选择"] = true; return true; });
+            Ui.Click(oFrm, "kc_Click");
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.True(3 == Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells[Kf_MoveStockBill_K3.HQtyCol].Value), string.Join("|", Ui.Messages));
             Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells[Kf_MoveStockBill_K3.HMaterNumberCol].Value));

@@ -408,15 +408,8 @@ namespace WarM.Tests
                 Ui.Click(oFrm, "redblue_Click");
             }
             Source(oFrm, sType);
-            DAL.frmSelectList.AutoSelect = t => { foreach (DataRow r in t.Rows) r["选择"] = true; return true; };
-            try
-            {
-                Ui.Click(oFrm, "cmdSourceBillNo_Click");
-            }
-            finally
-            {
-                DAL.frmSelectList.AutoSelect = null;
-            }
+            Ui.Pick(t => { foreach (DataRow r in t.Rows) r["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdSourceBillNo_Click");
             Assert.Equal("7", Pub_Class.ClsPub.isStrNull(Cell(oFrm, 0, "HMaterIDCol")));
             Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(Cell(oFrm, 0, "HMaterNumberCol")));
             Assert.Equal(sSourceID, Pub_Class.ClsPub.isStrNull(Cell(oFrm, 0, "HSourceInterIDCol")));   //生产任务单的行不带源单内码（原样）
@@ -602,20 +595,13 @@ namespace WarM.Tests
         {
             Form oFrm = Open("Kf_VirtualStockInBill");
             Cn().RunProc("insert into Gy_Warehouse(HItemID,HNumber,HName) values(6,'W6','成品仓')");
-            DAL.frmSelectList.AutoSelect = t =>
+            Ui.Pick(t =>
             {
                 foreach (DataRow r in t.Select("HItemID=6"))
                     r["选择"] = true;
                 return true;
-            };
-            try
-            {
-                Ui.Click(oFrm, "cmdHWHID_Click");
-            }
-            finally
-            {
-                DAL.frmSelectList.AutoSelect = null;
-            }
+            });
+            Ui.Click(oFrm, "cmdHWHID_Click");
             TextBox txtWH = Ui.Get<TextBox>(oFrm, "txtHWHID");
             Assert.Equal("6", Pub_Class.ClsPub.isStrNull(txtWH.Tag));
             Fill(oFrm);

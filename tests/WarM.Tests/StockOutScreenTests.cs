@@ -387,21 +387,14 @@ namespace WarM.Tests
         //选源单：勾选第一行，表体第一行取源单的物料、数量、源单号
         static void Pick(Form oFrm, string sSourceType)
         {
-            DAL.frmSelectList.AutoSelect = oTable =>
+            Ui.Pick(oTable =>
             {
                 oTable.Rows[0]["选择"] = true;
                 return true;
-            };
-            try
-            {
-                var cmb = Ui.Get<ComboBox>(oFrm, "cmbSourceBillType");
-                cmb.SelectedIndex = cmb.Items.IndexOf(sSourceType);
-                Ui.Click(oFrm, "cmdSourceBillNo_Click");
-            }
-            finally
-            {
-                DAL.frmSelectList.AutoSelect = null;
-            }
+            });
+            var cmb = Ui.Get<ComboBox>(oFrm, "cmbSourceBillType");
+            cmb.SelectedIndex = cmb.Items.IndexOf(sSourceType);
+            Ui.Click(oFrm, "cmdSourceBillNo_Click");
         }
 
         //销售出库单：发货通知单、销售订单（蓝字），退货通知单（红字）
@@ -487,15 +480,8 @@ namespace WarM.Tests
         public void VirtualStockOutBillShowsTheWarehouseItsPickerChose()
         {
             var oFrm = Open(typeof(Kf_VirtualStockOutBill));
-            DAL.frmSelectList.AutoSelect = oTable => { oTable.Select("HNumber='W4'")[0]["选择"] = true; return true; };
-            try
-            {
-                Ui.Click(oFrm, "cmdHWHID_Click");
-            }
-            finally
-            {
-                DAL.frmSelectList.AutoSelect = null;
-            }
+            Ui.Pick(oTable => { oTable.Select("HNumber='W4'")[0]["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdHWHID_Click");
             Assert.Equal("成品仓", Cell(oFrm, 1, "HWHNameCol"));
             Save(oFrm);
             Ui.Call(oFrm, "Sub_AddBill");

@@ -326,9 +326,8 @@ namespace WarM.Tests
         public void StockPickFillsLinesFromOnHandStock()
         {
             Form oFrm = Open(typeof(Kf_MoveStockBill));
-            frmSelectList.AutoSelect = tb => { tb.Rows[0]["选择"] = true; tb.Rows[1]["选择"] = true; return true; };
-            try { Ui.Click(oFrm, "kc_Click"); }
-            finally { frmSelectList.AutoSelect = null; }
+            Ui.Pick(tb => { tb.Rows[0]["选择"] = true; tb.Rows[1]["选择"] = true; return true; });
+            Ui.Click(oFrm, "kc_Click");
             Assert.Equal(new[] { "7", "8" }, new[] { Cell(oFrm, 0, "HMaterIDCol"), Cell(oFrm, 1, "HMaterIDCol") });
             Assert.Equal("M8", Cell(oFrm, 1, "HMaterNumberCol"));
             Assert.Equal("5", Cell(oFrm, 1, "HSCWHIDCol"));
@@ -347,9 +346,8 @@ namespace WarM.Tests
         {
             Form oFrm = Open(typeof(Kf_CheckStockBill));
             Ui.Get<TextBox>(oFrm, "txtHWHID").Tag = "5";
-            frmSelectList.AutoSelect = tb => { foreach (DataRow r in tb.Select("HNumber='M8'")) r["选择"] = true; return true; };
-            try { Ui.Call(oFrm, "Sub_GridKey", (int)Keys.F7, 0, Col(oFrm, "HMaterNumberCol"), new DataGridViewTextBoxEditingControl()); }
-            finally { frmSelectList.AutoSelect = null; }
+            Ui.Pick(tb => { foreach (DataRow r in tb.Select("HNumber='M8'")) r["选择"] = true; return true; });
+            Ui.Call(oFrm, "Sub_GridKey", (int)Keys.F7, 0, Col(oFrm, "HMaterNumberCol"), new DataGridViewTextBoxEditingControl());
             Assert.Equal("8", Cell(oFrm, 0, "HMaterIDCol"));
             Assert.Equal("5", Cell(oFrm, 0, "HWHIDCol"));
             Assert.Equal(100, ClsPub.isDoule(Cell(oFrm, 0, "HQtyMustCol")));
@@ -365,9 +363,8 @@ namespace WarM.Tests
             Ui.Click(oFrm, "redblue_Click");
             Ui.Click(oFrm, "redblue_Click");
             Assert.Equal("产品入库单", Ui.Get<ComboBox>(oFrm, "cmbSourceBillType1").Text);
-            frmSelectList.AutoSelect = tb => { foreach (DataRow r in tb.Rows) r["选择"] = true; return true; };
-            try { Ui.Click(oFrm, "cmdSourceBillNo_Click"); }
-            finally { frmSelectList.AutoSelect = null; }
+            Ui.Pick(tb => { foreach (DataRow r in tb.Rows) r["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdSourceBillNo_Click");
             Assert.Equal("8", Cell(oFrm, 0, "HMaterIDCol"));
             Assert.Equal("PI03", Cell(oFrm, 0, "HSourceBillNoCol"));
             Assert.Equal("", Cell(oFrm, 1, "HMaterIDCol"));
@@ -390,9 +387,8 @@ namespace WarM.Tests
             Ui.Get<ComboBox>(oFrm, "cmbSourceBillType").Text = sType;
             Assert.Equal(sType, Ui.Get<ComboBox>(oFrm, "cmbSourceBillType").Text);
             Ui.Messages.Clear();
-            frmSelectList.AutoSelect = tb => { foreach (DataRow r in tb.Rows) r["选择"] = true; return true; };
-            try { Ui.Click(oFrm, "cmdSourceBillNo_Click"); }
-            finally { frmSelectList.AutoSelect = null; }
+            Ui.Pick(tb => { foreach (DataRow r in tb.Rows) r["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdSourceBillNo_Click");
             Assert.Empty(Ui.Messages);
             Assert.Equal("8", Cell(oFrm, 0, "HMaterIDCol"));
             Assert.Equal("3", Cell(oFrm, 0, "HSourceInterIDCol"));
