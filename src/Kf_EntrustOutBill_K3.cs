@@ -1932,6 +1932,7 @@ namespace WarM
         }
         private void ReportFetchRecordByDataTable()
         {
+            BLL.Utility.FillRecordToReport(Report, this.grdMain, this.grdPrint, true, HTagCol);
         }
 
         private void tm_Click(object sender, EventArgs e)

@@ -2377,6 +2377,7 @@ namespace WarM
         /// </summary>
         private void ReportFetchRecordByDataTable()
         {
+            BLL.Utility.FillRecordToReport(Report, this.grdMain, this.grdPrint, true, HTagCol);
         }
 
         /// <summary>

@@ -1734,6 +1734,7 @@ namespace WarM
 
         private void ReportFetchRecordByDataTable()
         {
+            BLL.Utility.FillRecordToReport(Report, this.grdMain, this.grdPrint, true, HTagCol);
         }
 
         private void cmdHKeeperID_Click(object sender, EventArgs e)

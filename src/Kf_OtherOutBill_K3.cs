@@ -1281,6 +1281,7 @@ namespace WarM
         }
         private void ReportFetchRecordByDataTable()
         {
+            BLL.Utility.FillRecordToReport(Report, this.grdMain, this.grdPrint, true, HTagCol);
         }
         #endregion
         private void yl_Click(object sender, EventArgs e)

@@ -1911,7 +1911,7 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
 
     private void ReportFetchRecordByDataTable()
     {
-
+        BLL.Utility.FillRecordToReport(Report, this.grdMain, this.grdPrint, true, HTagCol);
     }
 
     private void cmdFManagerID_Click(object sender, EventArgs e)

@@ -327,8 +327,8 @@ namespace WarM.Tests
                 if (oBill != null) oBill.Close();
             }
         }
-        //一张单据：表头的选择框（txtH*ID / txtF*ID）都选上（部门1、仓库4、人员2），一行物料7，保存
-        static bool SaveBill(Form oFrm, int iMatCol, int iUnitCol, int iWhCol, int iQtyCol, double dQty)
+        //一张单据：表头的选择框（txtH*ID / txtF*ID）都选上（部门1、仓库4、人员2），iRows 行物料7（数量 dQty、dQty+1…），保存
+        static bool SaveBill(Form oFrm, int iMatCol, int iUnitCol, int iWhCol, int iQtyCol, double dQty, int iRows = 1)
         {
             foreach (FieldInfo f in oFrm.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))
             {
@@ -336,10 +336,13 @@ namespace WarM.Tests
                 ((TextBox)f.GetValue(oFrm)).Tag = f.Name.Contains("Dept") ? "1" : (f.Name.Contains("WH") || f.Name.Contains("Stock")) ? "4" : "2";
             }
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
-            grd.Rows[0].Cells[iMatCol].Value = "7";
-            grd.Rows[0].Cells[iUnitCol].Value = "1";
-            grd.Rows[0].Cells[iWhCol].Value = "4";
-            grd.Rows[0].Cells[iQtyCol].Value = dQty.ToString();
+            for (int i = 0; i < iRows; i++)
+            {
+                grd.Rows[i].Cells[iMatCol].Value = "7";
+                grd.Rows[i].Cells[iUnitCol].Value = "1";
+                grd.Rows[i].Cells[iWhCol].Value = "4";
+                grd.Rows[i].Cells[iQtyCol].Value = (dQty + i).ToString();
+            }
             if (oFrm is Kf_MoveStockBill_K3)
             {
                 grd.Rows[0].Cells[Kf_MoveStockBill_K3.HSPIDCol].Value = "5";    //调入仓位
@@ -397,6 +400,33 @@ namespace WarM.Tests
         public void SellOutBillIsSavedWithTheErpNumberAndShownAgain()
         {
             SavedBillIsShownAgain<Kf_SellOutBill_K3>(Kf_SellOutBill_K3.FItemIDCol, Kf_SellOutBill_K3.FItemNumberCol, Kf_SellOutBill_K3.FUnitIDCol, Kf_SellOutBill_K3.FDCStockIDCol, Kf_SellOutBill_K3.FAuxQtyCol);
+        }
+
+        //ERP单据预览：保存两行（数量5、6）的单据，预览写出两条记录（屏幕、物料ID列、单位ID列、仓库列、数量列）
+        public static object[][] PreviewScreens = {
+            new object[] { typeof(Kf_MateOutBill_K3), (int)Kf_MateOutBill_K3.HMaterIDCol, (int)Kf_MateOutBill_K3.HUnitIDCol, (int)Kf_MateOutBill_K3.HWHIDCol, (int)Kf_MateOutBill_K3.HQtyCol },
+            new object[] { typeof(Kf_EntrustOutBill_K3), (int)Kf_EntrustOutBill_K3.HMaterIDCol, (int)Kf_EntrustOutBill_K3.HUnitIDCol, (int)Kf_EntrustOutBill_K3.HWhIDCol, (int)Kf_EntrustOutBill_K3.HQtyCol },
+            new object[] { typeof(Kf_OtherInBill_K3), (int)Kf_OtherInBill_K3.HMaterIDCol, (int)Kf_OtherInBill_K3.HUnitIDCol, (int)Kf_OtherInBill_K3.HDCStockIDCol, (int)Kf_OtherInBill_K3.HQtyCol },
+            new object[] { typeof(Kf_OtherOutBill_K3), (int)Kf_OtherOutBill_K3.HMaterIDCol, (int)Kf_OtherOutBill_K3.HUnitIDCol, (int)Kf_OtherOutBill_K3.HDCStockIDCol, (int)Kf_OtherOutBill_K3.HQtyCol },
+            new object[] { typeof(Kf_SellOutBill_K3), (int)Kf_SellOutBill_K3.FItemIDCol, (int)Kf_SellOutBill_K3.FUnitIDCol, (int)Kf_SellOutBill_K3.FDCStockIDCol, (int)Kf_SellOutBill_K3.FAuxQtyCol },
+        };
+
+        [Theory]
+        [MemberData(nameof(PreviewScreens))]
+        public void BillPreviewWritesBothLines(Type tScreen, int iMatCol, int iUnitCol, int iWhCol, int iQtyCol)
+        {
+            var oFrm = (Form)typeof(Ui).GetMethod("Open").MakeGenericMethod(tScreen).Invoke(null, null);
+            BaseData();
+            Assert.True(SaveBill(oFrm, iMatCol, iUnitCol, iWhCol, iQtyCol, 5, 2), string.Join("|", Ui.Messages));
+            string sFile = System.IO.Path.Combine(Pub_Class.ClsPub.AppPath, "Tmp", tScreen.GetField("ModName").GetValue(null) + ".grf.txt");
+            System.IO.File.Delete(sFile);
+            Ui.Dialog = f => { if (f is BLL.Gy_OpenTmp) Ui.Call(f, "Sub_OK"); };
+            Ui.Click(oFrm, "yl_Click");
+            string sQty = "\t" + Ui.Get<DataGridView>(oFrm, "grdMain").Columns[iQtyCol].HeaderText + "=";
+            string[] sLines = System.IO.File.ReadAllLines(sFile);
+            Assert.Equal(2, sLines.Length);
+            Assert.Contains(sQty + "5", sLines[0]);
+            Assert.Contains(sQty + "6", sLines[1]);
         }
 
         //委外出库单：保存；审核同样要审核卡，ERP的出库单记为已审核
