@@ -683,6 +683,7 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
     }
     private void fz_Click(object sender, EventArgs e)
     {
+        Sub_CopyBill();
     }
 
     /// <summary>

@@ -402,6 +402,20 @@ namespace WarM.Tests
             SavedBillIsShownAgain<Kf_SellOutBill_K3>(Kf_SellOutBill_K3.FItemIDCol, Kf_SellOutBill_K3.FItemNumberCol, Kf_SellOutBill_K3.FUnitIDCol, Kf_SellOutBill_K3.FDCStockIDCol, Kf_SellOutBill_K3.FAuxQtyCol);
         }
 
+        //销售出库单（ERP）：复制得新的ERP单据号，另存一张同样的单据
+        [Fact]
+        public void SellOutBillIsCopiedToANewBill()
+        {
+            var oFrm = Ui.Open<Kf_SellOutBill_K3>();
+            BaseData();
+            Assert.True(SaveBill(oFrm, Kf_SellOutBill_K3.FItemIDCol, Kf_SellOutBill_K3.FUnitIDCol, Kf_SellOutBill_K3.FDCStockIDCol, Kf_SellOutBill_K3.FAuxQtyCol, 5), string.Join("|", Ui.Messages));
+            Ui.Click(oFrm, "fz_Click");
+            Assert.Equal("2", Ui.Get<TextBox>(oFrm, "txtFBillNo").Text);
+            Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"), string.Join("|", Ui.Messages));
+            DataTable t = new ClsCN().RunProcReturn("select a.HBillNo,s.HMaterID,s.HAuxQty from Kf_SellOutBillMain_K3 a join Kf_SellOutBillSub_K3 s on s.HInterID=a.HInterID order by a.HBillNo", "x").Tables[0];
+            Assert.Equal(new[] { "1/7/5", "2/7/5" }, t.Rows.Cast<DataRow>().Select(r => r[0] + "/" + r[1] + "/" + Pub_Class.ClsPub.isDoule(r[2])).ToArray());
+        }
+
         //ERP单据预览：保存两行（数量5、6）的单据，预览写出两条记录（屏幕、物料ID列、单位ID列、仓库列、数量列）
         public static object[][] PreviewScreens = {
             new object[] { typeof(Kf_MateOutBill_K3), (int)Kf_MateOutBill_K3.HMaterIDCol, (int)Kf_MateOutBill_K3.HUnitIDCol, (int)Kf_MateOutBill_K3.HWHIDCol, (int)Kf_MateOutBill_K3.HQtyCol },
