@@ -1105,6 +1105,16 @@ namespace WarM
         //加载报表模板，挂上本窗体的报表事件
         private void Sub_SetReport(string sOpenTmp)
         {
+            //没有指定模板：取本模块登记的模板（Xt_PrintTmp）
+            if (sOpenTmp == "")
+            {
+                string sReturnInfo = "";
+                DataSet ds = new ClsCN().RunProcReturn("select HFileName from Xt_PrintTmp where HBillName=@p0 order by HItemID", "Xt_PrintTmp", ref sReturnInfo, ModName);
+                if (ds != null && ds.Tables[0].Rows.Count > 0)
+                {
+                    sOpenTmp = System.IO.Path.Combine(ClsPub.AppPath, ClsPub.isStrNull(ds.Tables[0].Rows[0]["HFileName"]));
+                }
+            }
             Report = new GridppReport();
             Report.LoadFromFile(sOpenTmp);
             Report.FetchRecord += ReportFetchRecordByDataTable;

@@ -579,6 +579,15 @@ namespace WarM.Tests
             Assert.Contains("条码生成完毕！", Ui.Messages);
             DataTable dt = Select("select HBarCode, HSupID, HSourceBillNo from Gy_BarCodeBill order by HItemID");
             Assert.Equal(new[] { "10170001/3/RK20", "10170002/3/RK20" }, dt.Rows.Cast<DataRow>().Select(r => r[0] + "/" + r[1] + "/" + r[2]).ToArray());
+
+            //预览：点中第二个条码，不选模板，用本模块登记的模板（72）；源单行一条记录，带点中的条码
+            var grdSub = Ui.Get<DataGridView>(oFrm, "grdSub");
+            grdSub.CurrentCell = grdSub.Rows[1].Cells[oFrm.HTMCol];
+            Printed("72");
+            Ui.Click(oFrm, "yl_Click");
+            string[] sPrinted = Printed("72");
+            Assert.Equal(1, sPrinted.Length);
+            Assert.Contains("条码=10170002", sPrinted[0]);
         }
 
         //条码库存查询：只列已审核单据入库且未作废的条码；快速查询按条码；打印所选条码，打印次数加1；无重打权限不能连打已打印的
