@@ -59,7 +59,8 @@ namespace WarM
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-
+            timer1.Enabled = false;
+            Display();
         }
 
         private void timer2_Tick(object sender, EventArgs e)
@@ -154,7 +155,6 @@ namespace WarM
             }
             else
             {
-                 GraphLine();//画页次和行次及总页数
 
                  grdMain.DataSource = sDs.Tables[0].DefaultView;
                  
@@ -163,6 +163,7 @@ namespace WarM
                  int iProduct = Pub_Class.ClsPub.isInt(frmCondition.txtFrozenCol.Text);//冻结列数
                  string cHComplete = frmCondition.cmbHComplete.Text;
                  DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, cHComplete, iProduct);
+                 GraphLine();//画页次和行次及总页数
             }
         }
 
