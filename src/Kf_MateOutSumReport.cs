@@ -222,7 +222,7 @@ namespace WarM
 
         void yc_Click(object sender, EventArgs e)
         {
-
+            Gy_BaseFun.DataToExcel(this.Text, grdMain);
         }
 
         /// <summary>

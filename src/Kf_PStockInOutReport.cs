@@ -262,6 +262,7 @@ namespace WarM
 
 		private void yc_Click(object sender, System.EventArgs e)
 		{
+			Gy_BaseFun.DataToExcel(this.Text, grdMain);
 		}
 
 		/// <summary>

@@ -166,6 +166,7 @@ namespace WarM
 
         private void yc_Click(object sender, EventArgs e)
         {
+            DBUtility.Gy_BaseFun.DataToExcel(this.Text, grdMain);
         }
 
         /// <summary>
