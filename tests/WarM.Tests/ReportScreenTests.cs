@@ -344,18 +344,32 @@ namespace WarM.Tests
         #endregion
 
         #region AGV配送单列表
+        //一张两行的AGV配送单
+        static void AgvBill(int iInterID, string sBillNo)
+        {
+            Sql("insert into Kf_AGVRequestBillMain(HInterID,HBillNo,HDate,HBillStatus,HMaker) values(" + iInterID + ",'" + sBillNo + "','2026-12-01 00:00:00',1,'admin');"
+                + "insert into Kf_AGVRequestBillSub(HInterID,HEntryID,HMaterID,HQty) values(" + iInterID + ",1,7,5); insert into Kf_AGVRequestBillSub(HInterID,HEntryID,HMaterID,HQty) values(" + iInterID + ",2,7,6)");
+        }
+
         [Fact]
-        public void AgvListQueriesTheRequestBills()
+        public void AgvListQueriesTheRequestBillsAndRefreshShowsANewOne()
         {
             var oFrm = Ui.Open<Kf_AGVRequestBill_FastList>();
-            Sql("insert into IF_Material(HItemID,HNumber,HName) values(7,'M7','钢板');"
-                + "insert into Kf_AGVRequestBillMain(HInterID,HBillNo,HDate,HBillStatus,HMaker) values(1,'AGV001','2026-12-01 00:00:00',1,'admin');"
-                + "insert into Kf_AGVRequestBillSub(HInterID,HEntryID,HMaterID,HQty) values(1,1,7,5); insert into Kf_AGVRequestBillSub(HInterID,HEntryID,HMaterID,HQty) values(1,2,7,6)");
+            Sql("insert into IF_Material(HItemID,HNumber,HName) values(7,'M7','钢板')");
+            AgvBill(1, "AGV001");
             Ui.Dialog = ConditionOK;
             Ui.Click(oFrm, "cx_Click");
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(new List<string> { "AGV001", "AGV001" }, Column(grd, "单据号"));
             Assert.Equal(new List<string> { "钢板", "钢板" }, Column(grd, "物料名称"));
+            Assert.Equal("查询出 1 张单据/共有 2 条记录", Ui.Get<Label>(oFrm, "lbldj").Text + "/" + Ui.Get<Label>(oFrm, "lbljl").Text);
+
+            //刷新：新来的配送单列出，张数、行数是这次的
+            AgvBill(2, "AGV002");
+            Ui.Click(oFrm, "sx_Click");
+            Ui.Pump();
+            Assert.Equal(new List<string> { "AGV002", "AGV002", "AGV001", "AGV001" }, Column(grd, "单据号"));
+            Assert.Equal("查询出 2 张单据/共有 4 条记录", Ui.Get<Label>(oFrm, "lbldj").Text + "/" + Ui.Get<Label>(oFrm, "lbljl").Text);
         }
         #endregion
 
@@ -472,18 +486,30 @@ namespace WarM.Tests
             Assert.Empty(Column(grd, "条码编号"));
         }
 
-        [Fact]
-        public void StockInOutReportRunsThroughItsFilterDialogAndCarriesTheBalance()
+        //报表的过滤框：物料收发明细 2026年12期 M001；领用汇总 12月
+        static void ReportCondition(Form f)
         {
-            var oFrm = Report<Kf_PStockInOutReport>();
-            Ui.Dialog = f =>
+            if (f is Kf_PStockInOutReportDlg)
             {
-                if (!(f is Kf_PStockInOutReportDlg)) return;
                 var oDlg = (Kf_PStockInOutReportDlg)f;
                 oDlg.cmbBYear.Text = "2026"; oDlg.cmbBPeriod.Text = "12"; oDlg.cmbEYear.Text = "2026"; oDlg.cmbEPeriod.Text = "12";
                 oDlg.txtHBMaterialID.Text = "M001"; oDlg.txtHEMaterialID.Text = "M001";
                 Ui.Click(oDlg, "cmdOK_Click");
-            };
+            }
+            if (f is Kf_MateOutSumReportDlg)
+            {
+                var oDlg = (Kf_MateOutSumReportDlg)f;
+                oDlg.dtpBDate.Value = new DateTime(2026, 12, 1);
+                oDlg.dtpEDate.Value = new DateTime(2026, 12, 31);
+                Ui.Click(oDlg, "cmdOK_Click");
+            }
+        }
+
+        [Fact]
+        public void StockInOutReportRunsThroughItsFilterDialogAndCarriesTheBalance()
+        {
+            var oFrm = Report<Kf_PStockInOutReport>();
+            Ui.Dialog = ReportCondition;
             Query(oFrm);
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(new List<string> { "期初结存", "本期发生", "期末结存" }, Column(grd, "摘要"));
@@ -494,14 +520,7 @@ namespace WarM.Tests
         public void MateOutSumReportSumsTheIssuesAndHidesChosenColumns()
         {
             var oFrm = Report<Kf_MateOutSumReport>();
-            Ui.Dialog = f =>
-            {
-                if (!(f is Kf_MateOutSumReportDlg)) return;
-                var oDlg = (Kf_MateOutSumReportDlg)f;
-                oDlg.dtpBDate.Value = new DateTime(2026, 12, 1);
-                oDlg.dtpEDate.Value = new DateTime(2026, 12, 31);
-                Ui.Click(oDlg, "cmdOK_Click");
-            };
+            Ui.Dialog = ReportCondition;
             Query(oFrm);
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(new List<string> { "装配车间" }, Column(grd, "部门"));
@@ -517,6 +536,29 @@ namespace WarM.Tests
             Ui.Click(oFrm, "lyc_Click");
             Assert.False(grd.Columns[DBUtility.Xt_BaseBillFun.Fun_GetCol("金额", grd)].Visible);
             Assert.True(grd.Columns[DBUtility.Xt_BaseBillFun.Fun_GetCol("数量", grd)].Visible);
+        }
+
+        //引出：查询出的表格存成 Excel 文件，读回来是标题行和查询出的行
+        [Theory]
+        [InlineData(typeof(Kf_PStockInOutReport), "期末结存")]
+        [InlineData(typeof(Kf_MateOutSumReport), "装配车间")]
+        [InlineData(typeof(Kf_UnCheckMoveStockBill_TB), "产品A")]
+        public void ReportExportsItsGridToAnExcelFile(Type tScreen, string sValue)
+        {
+            var oFrm = (Form)typeof(Ui).GetMethod("Open").MakeGenericMethod(tScreen).Invoke(null, null);
+            Movements();
+            Sql("insert into K3_Kf_MoveStockBill_Tmp(HMaterID,HWHID,HQty,HDate) values(1,1,5,'2026-12-01'),(2,1,6,'2026-12-02')");
+            Ui.Dialog = ReportCondition;
+            Query(oFrm);
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            string sFile = TempFile(oFrm.Text + ".xls");
+            Ui.Dialog = FileAnswer(sFile);
+            Ui.Click(oFrm, "yc_Click");
+            NPOI.SS.UserModel.ISheet oSheet;
+            using (FileStream fs = File.OpenRead(sFile))
+                oSheet = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+            Assert.Equal(grd.RowCount, oSheet.LastRowNum);
+            Assert.Contains(sValue, Enumerable.Range(1, oSheet.LastRowNum).SelectMany(i => oSheet.GetRow(i).Cells.Select(c => c.ToString())));
         }
         #endregion
     }
