@@ -511,6 +511,7 @@ namespace WarM.Tests
             var oFrm = Report<Kf_PStockInOutReport>();
             Ui.Dialog = ReportCondition;
             Query(oFrm);
+            Assert.True(oFrm.Enabled);   //the dialog ends hidden: the screen can be used again (Mono)
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(new List<string> { "期初结存", "本期发生", "期末结存" }, Column(grd, "摘要"));
             Assert.Equal(new List<double> { 0, 0, 6 }, Column(grd, "期末数量").Select(x => ClsPub.isDoule(x)).ToList());

@@ -131,6 +131,7 @@ namespace WarM.Tests
             while (DateTime.Now < dEnd)
             {
                 Application.DoEvents();
+                Application.RaiseIdle(EventArgs.Empty);   //as Application.Run's loop does when the queue is empty
                 Thread.Sleep(10);
             }
         }
