@@ -646,7 +646,7 @@ namespace WarM
             // The copy keeps the header and grid contents and only issues a new bill number and
             // resets the audit fields. Saving it therefore creates a new bill.
             txtHBillNo.Text = ClsPub.CreateBillCode(
-                BillNew.MvarItemKey, ref ClsPub.sExeReturnInfo, true);
+                ModName, ref ClsPub.sExeReturnInfo, true);
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
 
