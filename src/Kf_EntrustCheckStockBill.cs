@@ -1637,7 +1637,7 @@ namespace WarM
         //部门
         private void cmdHDeptID_Click(object sender, EventArgs e)
         {
-            BLL.ClsBaseSelect.SetTextByEmp(this.txtHDeptID);
+            BLL.ClsBaseSelect.SetTextByDept(this.txtHDeptID);
         }
 
         private void txtHDeptID_TextChanged(object sender, EventArgs e)
