@@ -480,6 +480,7 @@ namespace WarM
             if (BillOld.CloseBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
+                txtHCloseMan.Text = ClsPub.CurUserName;
                 txtHCloseDate.Text = BillOld.omodel.HCloseDate;
                 Sub_OperStatus();
             }
