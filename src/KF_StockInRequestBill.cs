@@ -1536,15 +1536,14 @@ namespace WarM
         }
 
         /// <summary>
-        /// Fills the print header fields from the screen. The 业务员 field takes the partner box
-        /// (txtHSupID), not txtHEmpID.
+        /// Fills the print header fields from the screen.
         /// </summary>
         private void ReportBeforePostRecord()
         {
             this.Report.FieldByName("单据号").AsString = this.txtHBillNo.Text;
             this.Report.FieldByName("日期").AsString = this.dtpHDate.Value.ToString();
             this.Report.FieldByName("部门").AsString = this.txtHDeptID.Text;
-            this.Report.FieldByName("业务员").AsString = this.txtHSupID.Text;
+            this.Report.FieldByName("业务员").AsString = this.txtHEmpID.Text;
             this.Report.FieldByName("表头备注").AsString = this.txtHRemark.Text;
         }
 
