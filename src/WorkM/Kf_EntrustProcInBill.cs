@@ -1773,6 +1773,7 @@ namespace WorkM
             txtHDeptID.Tag = oTable.Rows[0]["HDeptID"].ToString();
             txtHDeptID.Text = oTable.Rows[0]["部门名称"].ToString();
 
+            txtHSupID.Tag = oTable.Rows[0]["HSupID"].ToString();
             txtHSupID.Text = oTable.Rows[0]["加工单位"].ToString();
 
             grdMain.Rows[i].Cells[HTagCol].Value = "*";
