@@ -122,14 +122,14 @@ left join Gy_Unit u on u.HItemID = s.HUnitID
 left join Gy_Warehouse w on w.HItemID = s.HWHID
 go
 
--- 工序委外发出单行（工序委外接收选单）：应收数量 = 发出数量 - 已接收（关联）数量
+-- 工序委外发出单行（工序委外接收选单）：应收数量 = 发出数量 - 已接收（关联）数量，已接收取选此行做的委外工序入库单行（源单内码）
 create view h_v_Kf_EntrustProcOutBillList_Source as
 select a.HInterID as hmainid, s.HEntryID as hsubid, '1233' as 类型, a.HBillNo as 单据号, a.HDate as 日期,
   a.HDeptID, d.HName as 部门名称, a.HSupID, c.HName as 加工单位,
   s.HMaterID, m.HNumber as 物料代码, m.HName as 物料名称, m.HModel as 规格型号,
   s.HUnitID, u.HNumber as 计量单位代码, u.HName as 计量单位名称,
   s.HProcID, p.HNumber as 工序代码, p.HName as 工序名称,
-  s.HQty - isnull(s.HRelationQty, 0) as 应收数量
+  s.HQty - isnull((select sum(r.HQty) from Kf_EntrustProcInBillSub r where r.HSourceBillType = '1233' and r.HSourceInterID = s.HInterID and r.HSourceEntryID = s.HEntryID), 0) as 应收数量
 from Kf_EntrustProcOutBillMain a
 join Kf_EntrustProcOutBillSub s on s.HInterID = a.HInterID
 left join IF_Department d on d.HItemID = a.HDeptID
@@ -157,13 +157,15 @@ left join IF_Unit u on u.HItemID = s.HUnitID
 left join IF_Warehouse w on w.HItemID = s.HWhID
 go
 
--- 领料申请单行：申请数量、已领（关联）数量，作废人为空的可用
+-- 领料申请单行：申请数量、已领（关联）数量，作废人为空的可用；已领取按此行领料的生产领料单行（申请单内码，红字单为负数）
 create view h_v_Kf_MateOutRequestBillList as
 select a.HInterID as hmainid, s.HEntryID as hsubid, '1214' as HBillType, a.HBillNo as 单据号, a.HDate as 日期,
   a.HDeptID, d.HName as 申请部门, a.HEmpID, e.HName as 申请人,
   s.HMaterID, m.HNumber as 物料代码, m.HName as 物料名称, m.HModel as 规格型号,
   s.HUnitID, u.HNumber as 计量单位代码, u.HName as 计量单位, s.HWHID, w.HNumber as 仓库代码, w.HName as 仓库,
-  s.HQty as 申请数量, s.HRelationQty as 关联数量, s.HPrice as 单价, s.HMoney as 金额, s.HRemark as 表体备注,
+  s.HQty as 申请数量,
+  isnull((select sum(r.HQty) from Kf_MateOutBillSub_K3 r where r.HRequestInterID = s.HInterID and r.HRequestEntryID = s.HEntryID), 0) as 关联数量,
+  s.HPrice as 单价, s.HMoney as 金额, s.HRemark as 表体备注,
   s.HICMOInterID as 生产订单ID, s.HICMOEntryID as 源单子内码, s.HICMOBillNo as 生产订单号,
   isnull(a.HDeleteMan, '') as 作废人
 from Kf_MateOutRequestBillMain a

@@ -6,7 +6,7 @@ namespace DAL
     public class Cls_S_Kf_EntrustProcOutBill : ClsXt_BaseSelect
     {
         public Cls_S_Kf_EntrustProcOutBill()
-            : base("h_v_Kf_EntrustProcOutBillList_Source", "1233", "")
+            : base("h_v_Kf_EntrustProcOutBillList_Source", "1233", " and 应收数量>0 ")
         {
         }
     }

@@ -163,7 +163,7 @@ namespace WarM.Tests
             Assert.Equal("GX001", Cell(oFrm, 0, "HSourceBillNoCol"));
         }
 
-        //委外工序入库单：选委外工序出库单的行（视图读出库单本身），应收为未收数量
+        //委外工序入库单：选委外工序出库单的行（视图读出库单本身），应收为未收数量；收完的行不再列出
         [Fact]
         public void EntrustProcInBillFromPickedIssueLineIsShownAgain()
         {
@@ -186,6 +186,11 @@ namespace WarM.Tests
             Assert.Equal("电镀", Cell(oFrm, 0, "HProcNameCol"));
             Assert.Equal(4, ClsPub.isDoule(Cell(oFrm, 0, "HQtyCol")));
             Assert.Equal(sOutNo, Cell(oFrm, 0, "HSourceBillNoCol"));
+            Ui.Click(oFrm, "xz_Click");
+            int iOffered = -1;
+            Ui.Pick(t => { iOffered = t.Rows.Count; return false; });
+            Ui.Click(oFrm, "cmdSourceBillNo_Click");
+            Assert.Equal(0, iOffered);
         }
 
         //受托加工入库、出库单：手工录入两行，保存后再显示

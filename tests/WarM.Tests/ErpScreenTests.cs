@@ -244,13 +244,35 @@ namespace WarM.Tests
             Assert.Contains("数量不匹配", Ui.Messages);
             Assert.Equal(1, new ClsCN().RunProcReturn("select * from Kf_MateOutBillMain_K3", "x").Tables[0].Rows.Count);
         }
-        //领料申请单9（卡 C001 绑定）：物料7申请10，已领 dRelation
+        //领料申请单9（卡 C001 绑定）：物料7申请10，已领 dRelation（按此行领料的生产领料单行）
         static void AddCardRequest(double dRelation)
         {
             ClsCN oCn = new ClsCN();
             oCn.RunProc("insert into Kf_MateOutRequestBillMain(HInterID,HBillNo,HDeptID,HEmpID,HDeleteMan) values(9,'R9',1,2,'')");
-            oCn.RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HUnitID,HWHID,HQty,HRelationQty,HICMOInterID,HICMOEntryID,HICMOBillNo) values(9,1,7,1,4,10," + dRelation + ",100,3,'MO100')");
+            oCn.RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HUnitID,HWHID,HQty,HICMOInterID,HICMOEntryID,HICMOBillNo) values(9,1,7,1,4,10,100,3,'MO100')");
+            oCn.RunProc("insert into Kf_MateOutBillSub_K3(HInterID,HEntryID,HMaterID,HQty,HRequestInterID,HRequestEntryID) values(99,1,7," + dRelation + ",9,1)");
             oCn.RunProc("insert into Kf_MateOutRequestCardNo(HInterID,HCardNo,HStopFlag) values(9,'C001',0)");
+        }
+
+        //领料列表：选中的行 返回 打开生产领料单（模态），在它自己的消息循环里改行（oEdit）、保存
+        static void IssueSelected(WorkM.IC_MateOutRequestBillList oFrm, Action<Form> oEdit)
+        {
+            bool bDone = false;
+            Ui.Dialog = f =>
+            {
+                if (!(f is Kf_MateOutBill_K3)) return;
+                f.BeginInvoke(new Action(() =>
+                {
+                    if (bDone) return;
+                    bDone = true;
+                    Ui.Pump(300);
+                    Ui.Get<TextBox>(f, "txtHSecManagerID").Tag = "3";
+                    oEdit(f);
+                    Ui.Call(f, "Sub_SaveBill");
+                    f.Close();
+                }));
+            };
+            Ui.Click(oFrm, "fh_Click");
         }
 
         //IC卡读取领料列表：读卡列出未领完的申请行，选行打开生产领料单领余下的数量，保存后列表重读
@@ -268,21 +290,7 @@ namespace WarM.Tests
                 Assert.Equal(1, grd.Rows.Count);
                 grd.Rows[0].Selected = true;
                 //领料单是模态的：保存放到它自己的消息循环里做（保存的提示框由 Ui 应答）
-                bool bDone = false;
-                Ui.Dialog = f =>
-                {
-                    if (!(f is Kf_MateOutBill_K3)) return;
-                    f.BeginInvoke(new Action(() =>
-                    {
-                        if (bDone) return;
-                        bDone = true;
-                        Ui.Pump(300);
-                        Ui.Get<TextBox>(f, "txtHSecManagerID").Tag = "3";
-                        Ui.Call(f, "Sub_SaveBill");
-                        f.Close();
-                    }));
-                };
-                Ui.Click(oFrm, "fh_Click");
+                IssueSelected(oFrm, f => { });
             }
             finally
             {
@@ -294,6 +302,47 @@ namespace WarM.Tests
             Assert.Equal(6, Pub_Class.ClsPub.isDoule(t.Rows[0]["HQty"]));
             Assert.Equal(9, Pub_Class.ClsPub.isInt(t.Rows[0]["HRequestInterID"]));
             Assert.Equal(100, Pub_Class.ClsPub.isInt(t.Rows[0]["HSourceInterID"]));
+        }
+
+        //IC卡读取领料列表：领过的行再读卡只列余下的数量，领完的不再列出
+        [Fact]
+        public void RequestListOffersOnlyWhatIsLeftAfterIssuing()
+        {
+            var oFrm = Ui.Open<WorkM.IC_MateOutRequestBillList>();
+            BaseData();
+            ClsCN oCn = new ClsCN();
+            oCn.RunProc("insert into IF_Material(HItemID,HNumber,HName,HModel,HUnitID) values(8,'M8','铝板','2mm',1)");
+            oCn.RunProc("insert into Kf_MateOutRequestBillMain(HInterID,HBillNo,HDeptID,HEmpID,HDeleteMan) values(19,'R19',1,2,'')");
+            oCn.RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HUnitID,HWHID,HQty,HICMOInterID,HICMOEntryID,HICMOBillNo) values(19,1,7,1,4,10,100,3,'MO100'),(19,2,8,1,4,20,100,4,'MO100')");
+            oCn.RunProc("insert into Kf_MateOutRequestCardNo(HInterID,HCardNo,HStopFlag) values(19,'C001',0)");
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            try
+            {
+                SetCardNo("C001");
+                Ui.Click(oFrm, "cmbDK_Click");
+                Assert.Equal(2, grd.Rows.Count);
+                //两行都领，M8 只领 15
+                foreach (DataGridViewRow r in grd.Rows) r.Selected = true;
+                IssueSelected(oFrm, f =>
+                {
+                    foreach (DataGridViewRow r in Ui.Get<DataGridView>(f, "grdMain").Rows)
+                        if (Pub_Class.ClsPub.isStrNull(r.Cells[Kf_MateOutBill_K3.HMaterIDCol].Value) == "8") r.Cells[Kf_MateOutBill_K3.HQtyCol].Value = "15";
+                });
+                Ui.Click(oFrm, "cmbDK_Click");
+                Assert.Equal(1, grd.Rows.Count);
+                Assert.Equal("M8", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells["物料代码"].Value));
+                Assert.Equal(15, Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells["关联数量"].Value));
+                //领余下的 5
+                grd.Rows[0].Selected = true;
+                IssueSelected(oFrm, f => { });
+                Ui.Click(oFrm, "cmbDK_Click");
+                Assert.Equal(0, grd.Rows.Count);
+            }
+            finally
+            {
+                SetCardNo("");
+            }
+            Assert.Equal(20, Pub_Class.ClsPub.isDoule(oCn.RunProcReturn("select sum(HQty) from Kf_MateOutBillSub_K3 where HMaterID=8", "x").Tables[0].Rows[0][0]));
         }
 
         //IC卡读取退料列表：读卡列出已领的申请行，选行打开红字生产领料单退已领的数量；未绑定的卡不列
