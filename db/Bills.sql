@@ -2106,3 +2106,15 @@ create table Kf_MateOutRequestCardNo (
   HStopFlag bit not null default 0
 )
 go
+-- 员工消息：单据上留的消息（OA_EmpMessageBill），关联单据的内码、分录、类型、单据号，留言人、时间、内容
+create table OA_EmpMessageBill (
+  HItemID bigint identity(1,1) primary key,
+  HRelationInterID bigint,
+  HRelationEntryID bigint,
+  HRelationBillType varchar(50),
+  HRelationBillNo nvarchar(255),
+  HMaker nvarchar(255),
+  HMakeDate datetime,
+  HMessage nvarchar(1000)
+)
+go

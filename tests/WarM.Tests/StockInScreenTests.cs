@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DAL;
@@ -424,22 +425,29 @@ namespace WarM.Tests
             Assert.Equal("4", Pub_Class.ClsPub.isStrNull(Ui.Get<TextBox>(oFrm, "txtHDeptID").Tag));
         }
 
-        //产品入库单的消息按钮：打开本单的员工消息
+        //产品入库单的消息：本单上留的消息，以后再打开消息还列着（谁、内容），别的单据上没有
         [Fact]
         public void ProductInBillMessageButtonOpensTheBillsMessages()
         {
             Form oFrm = Open("Kf_ProductInBill");
             string sBillNo = SaveNew(oFrm);
-            Ui.Call(oFrm, "Sub_Last");
-            Ui.Click(oFrm, "msg_Click");
-            OA_EmpMessageBill oMsg = null;
-            foreach (Form f in Application.OpenForms)
-                if (f is OA_EmpMessageBill) oMsg = (OA_EmpMessageBill)f;
-            Assert.NotNull(oMsg);
-            Assert.Equal(InterID(oFrm), oMsg.HRelationInterID);
-            Assert.Equal("1202", oMsg.HRelationBillType);
+            Ui.Call(oFrm, "Sub_AddBill");
+            SaveNew(oFrm);
+            Ui.Call(oFrm, "Sub_First");
+            Func<OA_EmpMessageBill> Msg = () => { Ui.Click(oFrm, "msg_Click"); return Application.OpenForms.OfType<OA_EmpMessageBill>().Last(); };
+            OA_EmpMessageBill oMsg = Msg();
             Assert.Equal(sBillNo, Ui.Get<TextBox>(oMsg, "txtHRelationBillNo").Text);
+            Ui.Get<TextBox>(oMsg, "txtHMessage").Text = "M7 少两个";
+            Ui.Click(oMsg, "cmdSend_Click");
             oMsg.Close();
+
+            DataGridView grd = Ui.Get<DataGridView>(Msg(), "grdMain");
+            Assert.Equal(1, grd.Rows.Count);
+            Assert.Equal("admin", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells["留言人"].Value));
+            Assert.Equal("M7 少两个", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells["内容"].Value));
+            Assert.Equal(InterID(oFrm), Pub_Class.ClsPub.isLong(Rows("select HRelationInterID from OA_EmpMessageBill where HRelationBillType='1202'").Rows[0][0]));
+            Ui.Call(oFrm, "Sub_Last");
+            Assert.Equal(0, Ui.Get<DataGridView>(Msg(), "grdMain").Rows.Count);
         }
 
         #region 期初录入
