@@ -19,6 +19,7 @@ namespace DAL
             MvarItemKeySubScheme = "Kf_EntrustOutBillScheme_K3";
             MvarReportTitle = "委外出库单";
             BillType = "28";
+            MvarK3TableName = "ICStockBill";
         }
     }
 }

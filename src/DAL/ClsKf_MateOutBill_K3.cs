@@ -17,6 +17,7 @@ namespace DAL
             MvarItemKeySub = "Kf_MateOutBillSub_K3";
             MvarReportTitle = "生产领料单";
             BillType = "24";
+            MvarK3TableName = "ICStockBill";
         }
     }
 }

@@ -21,6 +21,7 @@ namespace DBUtility
         public string MvarItemKeySubScheme = "";   //条码明细表
         public string MvarReportTitle = "";        //单据名称
         public string BillType = "";               //单据类型
+        public string MvarK3TableName = "";        //ERP按内码审核的单据：内码取ERP此表的内码（GetICMaxNum），与ERP的单据不会同号
 
         //由本类写入、不取自模型的列：内码，制单、审核、关闭、作废、修改的人和时间，单据状态
         static readonly string[] StateCols = { "HInterID", "HMaker", "HMakeDate", "HChecker", "HCheckDate", "HCloseMan", "HCloseDate",
@@ -101,7 +102,7 @@ namespace DBUtility
         public bool AddBill(ref string sExeReturnInfo)
         {
             Model.ClsXt_BaseBillMain oMain = Main();
-            long lInterID = ClsPub.CreateBillID(BillType, ref sExeReturnInfo);
+            long lInterID = MvarK3TableName == "" ? ClsPub.CreateBillID(BillType, ref sExeReturnInfo) : GetK3InterID(ref sExeReturnInfo);
             if (lInterID == 0)
             {
                 sExeReturnInfo = "取单据内码失败！" + sExeReturnInfo;
@@ -133,6 +134,13 @@ namespace DBUtility
                 sExeReturnInfo = e.Message;
                 return false;
             }
+        }
+
+        //ERP内码：MvarK3TableName 的下一个内码；失败返回 0
+        long GetK3InterID(ref string sExeReturnInfo)
+        {
+            DataSet ds = new ClsCNK3().RunProcReturn("declare @InterID int set @InterID=0 exec GetICMaxNum @p0, @InterID output, 1, 16394 select ltrim(@InterID)", "GetICMaxNum", ref sExeReturnInfo, MvarK3TableName);
+            return ds == null || ds.Tables[0].Rows.Count == 0 ? 0 : ClsPub.isLong(ds.Tables[0].Rows[0][0]);
         }
 
         //修改单据：更新表头（制单、审核等不动），表体删除后重写，一个事务

@@ -475,6 +475,33 @@ namespace WarM.Tests
             Assert.Equal("王审核", Ui.Get<Control>(oFrm, "txtHChecker").Text);
             Assert.Equal(1, Pub_Class.ClsPub.isInt(new ClsCNK3().RunProcReturn("select FStatus from ICStockBill where FInterID=" + lInterID, "ICStockBill").Tables[0].Rows[0][0]));
         }
+        //审核生产领料单1、再审核委外出库单1（两种单据各自编号）：ERP里是两张已审核的出入库单
+        [Fact]
+        public void MateOutAndEntrustOutSlipsCheckedOneAfterTheOtherAreTwoErpRows()
+        {
+            var oMate = Ui.Open<Kf_MateOutBill_K3>();
+            BaseData();
+            new ClsCN().RunProc("insert into Gy_ICCard(HCardNo,HCardType,HK3UserID) values('A001','审核卡',16394)");
+            new ClsCNK3().RunProc("insert into t_user(FUserID,FName) values(16394,'王审核')");
+            Assert.True(SaveMateOutSlip(oMate, 5));
+            var oOut = new Kf_EntrustOutBill_K3();
+            oOut.Show();
+            Ui.Pump();
+            Assert.True(SaveBill(oOut, Kf_EntrustOutBill_K3.HMaterIDCol, Kf_EntrustOutBill_K3.HUnitIDCol, Kf_EntrustOutBill_K3.HWhIDCol, Kf_EntrustOutBill_K3.HQtyCol, 5), string.Join("|", Ui.Messages));
+            Assert.Equal("1", Ui.Get<TextBox>(oMate, "txtHBillNo").Text);
+            Assert.Equal("1", Ui.Get<TextBox>(oOut, "txtHBillNo").Text);
+            try
+            {
+                SetCardNo("A001");
+                Ui.Call(oMate, "Sub_CheckBill");
+                Ui.Call(oOut, "Sub_CheckBill");
+            }
+            finally
+            {
+                SetCardNo("");
+            }
+            Assert.Equal(2, new ClsCNK3().RunProcReturn("select * from ICStockBill where FStatus=1", "ICStockBill").Tables[0].Rows.Count);
+        }
         //委外入库单：选KD生产任务单行，数量对话框改成8，批号自动取，放到有空位的仓位上；保存后再显示
         [Fact]
         public void EntrustInPicksATaskLineWithTheQtyDialogAndABatchNo()
