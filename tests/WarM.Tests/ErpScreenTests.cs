@@ -237,13 +237,35 @@ namespace WarM.Tests
             Assert.Contains("数量不匹配", Ui.Messages);
             Assert.Equal(1, new ClsCN().RunProcReturn("select * from Kf_MateOutBillMain_K3", "x").Tables[0].Rows.Count);
         }
-        //领料申请单9（卡 C001 绑定）：物料7申请10，已领 dRelation
+        //领料申请单9（卡 C001 绑定）：物料7申请10，已领 dRelation（按此行领料的生产领料单行）
         static void AddCardRequest(double dRelation)
         {
             ClsCN oCn = new ClsCN();
             oCn.RunProc("insert into Kf_MateOutRequestBillMain(HInterID,HBillNo,HDeptID,HEmpID,HDeleteMan) values(9,'R9',1,2,'')");
-            oCn.RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HUnitID,HWHID,HQty,HRelationQty,HICMOInterID,HICMOEntryID,HICMOBillNo) values(9,1,7,1,4,10," + dRelation + ",100,3,'MO100')");
+            oCn.RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HUnitID,HWHID,HQty,HICMOInterID,HICMOEntryID,HICMOBillNo) values(9,1,7,1,4,10,100,3,'MO100')");
+            oCn.RunProc("insert into Kf_MateOutBillSub_K3(HInterID,HEntryID,HMaterID,HQty,HRequestInterID,HRequestEntryID) values(99,1,7," + dRelation + ",9,1)");
             oCn.RunProc("insert into Kf_MateOutRequestCardNo(HInterID,HCardNo,HStopFlag) values(9,'C001',0)");
+        }
+
+        //领料列表：选中的行 返回 打开生产领料单（模态），在它自己的消息循环里改行（oEdit）、保存
+        static void IssueSelected(WorkM.IC_MateOutRequestBillList oFrm, Action<Form> oEdit)
+        {
+            bool bDone = false;
+            Ui.Dialog = f =>
+            {
+                if (!(f is Kf_MateOutBill_K3)) return;
+                f.BeginInvoke(new Action(() =>
+                {
+                    if (bDone) return;
+                    bDone = true;
+                    Ui.Pump(300);
+                    Ui.Get<TextBox>(f, "txtHSecManagerID").Tag = "3";
+                    oEdit(f);
+                    Ui.Call(f, "Sub_SaveBill");
+                    f.Close();
+                }));
+            };
+            Ui.Click(oFrm, "fh_Click");
         }
 
         //IC卡读取领料列表：读卡列出未领完的申请行，选行打开生产领料单领余下的数量，保存后列表重读
@@ -261,21 +283,7 @@ namespace WarM.Tests
                 Assert.Equal(1, grd.Rows.Count);
                 grd.Rows[0].Selected = true;
                 //领料单是模态的：保存放到它自己的消息循环里做（保存的提示框由 Ui 应答）
-                bool bDone = false;
-                Ui.Dialog = f =>
-                {
-                    if (!(f is Kf_MateOutBill_K3)) return;
-                    f.BeginInvoke(new Action(() =>
-                    {
-                        if (bDone) return;
-                        bDone = true;
-                        Ui.Pump(300);
-                        Ui.Get<TextBox>(f, "txtHSecManagerID").Tag = "3";
-                        Ui.Call(f, "Sub_SaveBill");
-                        f.Close();
-                    }));
-                };
-                Ui.Click(oFrm, "fh_Click");
+                IssueSelected(oFrm, f => { });
             }
             finally
             {
@@ -287,6 +295,47 @@ namespace WarM.Tests
             Assert.Equal(6, Pub_Class.ClsPub.isDoule(t.Rows[0]["HQty"]));
             Assert.Equal(9, Pub_Class.ClsPub.isInt(t.Rows[0]["HRequestInterID"]));
             Assert.Equal(100, Pub_Class.ClsPub.isInt(t.Rows[0]["HSourceInterID"]));
+        }
+
+        //IC卡读取领料列表：领过的行再读卡只列余下的数量，领完的不再列出
+        [Fact]
+        public void RequestListOffersOnlyWhatIsLeftAfterIssuing()
+        {
+            var oFrm = Ui.Open<WorkM.IC_MateOutRequestBillList>();
+            BaseData();
+            ClsCN oCn = new ClsCN();
+            oCn.RunProc("insert into IF_Material(HItemID,HNumber,HName,HModel,HUnitID) values(8,'M8','铝板','2mm',1)");
+            oCn.RunProc("insert into Kf_MateOutRequestBillMain(HInterID,HBillNo,HDeptID,HEmpID,HDeleteMan) values(19,'R19',1,2,'')");
+            oCn.RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HUnitID,HWHID,HQty,HICMOInterID,HICMOEntryID,HICMOBillNo) values(19,1,7,1,4,10,100,3,'MO100'),(19,2,8,1,4,20,100,4,'MO100')");
+            oCn.RunProc("insert into Kf_MateOutRequestCardNo(HInterID,HCardNo,HStopFlag) values(19,'C001',0)");
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            try
+            {
+                SetCardNo("C001");
+                Ui.Click(oFrm, "cmbDK_Click");
+                Assert.Equal(2, grd.Rows.Count);
+                //两行都领，M8 只领 15
+                foreach (DataGridViewRow r in grd.Rows) r.Selected = true;
+                IssueSelected(oFrm, f =>
+                {
+                    foreach (DataGridViewRow r in Ui.Get<DataGridView>(f, "grdMain").Rows)
+                        if (Pub_Class.ClsPub.isStrNull(r.Cells[Kf_MateOutBill_K3.HMaterIDCol].Value) == "8") r.Cells[Kf_MateOutBill_K3.HQtyCol].Value = "15";
+                });
+                Ui.Click(oFrm, "cmbDK_Click");
+                Assert.Equal(1, grd.Rows.Count);
+                Assert.Equal("M8", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells["物料代码"].Value));
+                Assert.Equal(15, Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells["关联数量"].Value));
+                //领余下的 5
+                grd.Rows[0].Selected = true;
+                IssueSelected(oFrm, f => { });
+                Ui.Click(oFrm, "cmbDK_Click");
+                Assert.Equal(0, grd.Rows.Count);
+            }
+            finally
+            {
+                SetCardNo("");
+            }
+            Assert.Equal(20, Pub_Class.ClsPub.isDoule(oCn.RunProcReturn("select sum(HQty) from Kf_MateOutBillSub_K3 where HMaterID=8", "x").Tables[0].Rows[0][0]));
         }
 
         //IC卡读取退料列表：读卡列出已领的申请行，选行打开红字生产领料单退已领的数量；未绑定的卡不列
@@ -462,6 +511,33 @@ namespace WarM.Tests
             }
             Assert.Equal("王审核", Ui.Get<Control>(oFrm, "txtHChecker").Text);
             Assert.Equal(1, Pub_Class.ClsPub.isInt(new ClsCNK3().RunProcReturn("select FStatus from ICStockBill where FInterID=" + lInterID, "ICStockBill").Tables[0].Rows[0][0]));
+        }
+        //审核生产领料单1、再审核委外出库单1（两种单据各自编号）：ERP里是两张已审核的出入库单
+        [Fact]
+        public void MateOutAndEntrustOutSlipsCheckedOneAfterTheOtherAreTwoErpRows()
+        {
+            var oMate = Ui.Open<Kf_MateOutBill_K3>();
+            BaseData();
+            new ClsCN().RunProc("insert into Gy_ICCard(HCardNo,HCardType,HK3UserID) values('A001','审核卡',16394)");
+            new ClsCNK3().RunProc("insert into t_user(FUserID,FName) values(16394,'王审核')");
+            Assert.True(SaveMateOutSlip(oMate, 5));
+            var oOut = new Kf_EntrustOutBill_K3();
+            oOut.Show();
+            Ui.Pump();
+            Assert.True(SaveBill(oOut, Kf_EntrustOutBill_K3.HMaterIDCol, Kf_EntrustOutBill_K3.HUnitIDCol, Kf_EntrustOutBill_K3.HWhIDCol, Kf_EntrustOutBill_K3.HQtyCol, 5), string.Join("|", Ui.Messages));
+            Assert.Equal("1", Ui.Get<TextBox>(oMate, "txtHBillNo").Text);
+            Assert.Equal("1", Ui.Get<TextBox>(oOut, "txtHBillNo").Text);
+            try
+            {
+                SetCardNo("A001");
+                Ui.Call(oMate, "Sub_CheckBill");
+                Ui.Call(oOut, "Sub_CheckBill");
+            }
+            finally
+            {
+                SetCardNo("");
+            }
+            Assert.Equal(2, new ClsCNK3().RunProcReturn("select * from ICStockBill where FStatus=1", "ICStockBill").Tables[0].Rows.Count);
         }
         //委外入库单：选KD生产任务单行，数量对话框改成8，批号自动取，放到有空位的仓位上；保存后再显示
         [Fact]
