@@ -12,7 +12,8 @@ namespace SqlServer
     /// <summary>
     /// 一批T-SQL：declare / set @变量 / exec 过程 / create procedure 在这里处理，
     /// 其余语句只做以下改写后交给SQLite：top N→limit N, isnull(→ifnull(, getdate()→当前本地时间,
-    /// with(nolock)去掉, delete X→delete from X, identity(1,1)→自增主键。执行不了的抛出异常并带上SQL。
+    /// with(nolock)去掉, delete X→delete from X, identity(1,1)→自增主键,
+    /// decimal/numeric/money→decimal real 等（按小数算，读出为decimal）。执行不了的抛出异常并带上SQL。
     /// 结果是最后一个select。
     /// </summary>
     internal class TSqlBatch
@@ -28,6 +29,7 @@ namespace SqlServer
         static readonly Regex rxNextAny = new Regex(@"\G(?:declare\s+@|set\s+@|exec(?:ute)?\b|select\b|insert\b|update\b|delete\b)", I);
         static readonly Regex rxNextPlain = new Regex(@"\G(?:declare\s+@|set\s+@|exec(?:ute)?\b)", I);
         static readonly Regex rxTop = new Regex(@"\b(select\s+(?:distinct\s+)?)top\s*\(?\s*(\d+)\s*\)?\s*", I);
+        static readonly Regex rxDecimal = new Regex(@"\b(decimal|numeric|money)\b", I);
         static readonly Regex rxMark = new Regex("\u0001(\\d+)\u0001");
 
         readonly SqliteConnection oCn;
@@ -196,6 +198,8 @@ namespace SqlServer
             s = Regex.Replace(s, @"\bisnull\s*\(", "ifnull(", I);
             s = Regex.Replace(s, @"\bgetdate\s*\(\s*\)", "(datetime('now','localtime'))", I);
             s = Regex.Replace(s, @"^\s*delete\s+(?!from\b)", "delete from ", I);
+            //decimal(18,8)→decimal real(18,8)：REAL亲和性，小数不丢（NUMERIC亲和性把44.00存成整数44，44/18成了整除）
+            s = rxDecimal.Replace(s, "$1 real");
             s = Regex.Replace(s, @"\b(?:int|bigint)\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)(?:\s+not\s+null|\s+primary\s+key)*", "INTEGER PRIMARY KEY AUTOINCREMENT", I);
             Match m;
             while ((m = rxTop.Match(s)).Success)
@@ -257,7 +261,7 @@ namespace SqlServer
             }
         }
 
-        //读成表：每列的类型取自它的值，类型不一的列改成数字(double)或文本
+        //读成表：每列的类型取自它的值，类型不一的列改成数字(double)或文本；声明为decimal的数字列是decimal
         static DataTable ReadTable(SqliteDataReader oReader)
         {
             int n = oReader.FieldCount;
@@ -285,6 +289,8 @@ namespace SqlServer
                     bNumeric &= t == typeof(int) || t == typeof(long) || t == typeof(double) || t == typeof(decimal);
                 }
                 if (bMixed) oType = bNumeric ? typeof(double) : typeof(string);
+                //声明为decimal/numeric/money的列是decimal，值全是整数时也是（SQL Server 也这样给）
+                if (bNumeric && rxDecimal.IsMatch(oReader.GetDataTypeName(i))) { oType = typeof(decimal); bMixed = true; }
                 if (oType == null)
                 {
                     try { oType = oReader.GetFieldType(i); } catch (Exception) { }
@@ -297,7 +303,7 @@ namespace SqlServer
                 foreach (object[] oRow in oRows)
                 {
                     if (oRow[i] is DBNull) continue;
-                    if (oType == typeof(double)) oRow[i] = Convert.ToDouble(oRow[i], CultureInfo.InvariantCulture);
+                    if (oType == typeof(double) || oType == typeof(decimal)) oRow[i] = Convert.ChangeType(oRow[i], oType, CultureInfo.InvariantCulture);
                     else if (oRow[i] is DateTime) oRow[i] = ((DateTime)oRow[i]).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                     else oRow[i] = Convert.ToString(oRow[i], CultureInfo.InvariantCulture);
                 }

@@ -81,6 +81,20 @@ namespace WarM.Tests
             Assert.Equal(2, Count(oCn));
         }
 
+        //decimal：整数值也读成decimal，除法、cast 不丢小数（同SQL Server）
+        [Fact]
+        public void DecimalKeepsFractions()
+        {
+            ClsCN oCn = NewTestTable();
+            oCn.RunProc("insert into T_SQLHelperTest (HName, HQty) values ('a', 44.00)");
+
+            DataTable t = oCn.RunProcReturn("select HQty, HQty / 18 as HPrice, cast(5 as decimal(18,8)) / 2 as HHalf from T_SQLHelperTest", "T_SQLHelperTest").Tables[0];
+
+            Assert.Equal(typeof(decimal), t.Columns["HQty"].DataType);
+            Assert.Equal(2.4444, Math.Round(Convert.ToDouble(t.Rows[0]["HPrice"]), 4));
+            Assert.Equal(2.5, Convert.ToDouble(t.Rows[0]["HHalf"]));
+        }
+
         [Fact]
         public void RolledBackTransactionLeavesNothing()
         {
