@@ -478,7 +478,7 @@ begin
     select 物料代码, 物料名称, 规格型号, 计量单位, 0 as 年度, 0 as 期间, 0 as 排序, '期初结存' as 摘要, 0 as 入库数量, 0 as 出库数量,
       sum(case when HYear * 100 + HPeriod < @HBYear then 入库数量 - 出库数量 else 0 end) as 期末数量,
       case when sum(入库数量) = 0 then 0 else sum(case when 入库数量 <> 0 then isnull(金额, 0) else 0 end) / sum(入库数量) end as 期末单价,
-      0 as 期末金额
+      cast(0 as decimal(18,8)) as 期末金额
     from h_v_Kf_ICStockBillList
     where HBillStatus in (2, 3) and HYear * 100 + HPeriod <= @HEYear
       and (@HBMater = '' or 物料代码 >= @HBMater) and (@HEMater = '' or 物料代码 <= @HEMater)

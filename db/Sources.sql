@@ -1268,7 +1268,7 @@ create procedure h_p_Kf_InitStockBill @HWHID bigint
 as
 begin
   select m.HItemID as hmaterid, m.HUnitID as hunitid, m.HNumber as 物料代码, m.HName as 物料名称, m.HModel as 规格型号, u.HName as 单位,
-    isnull(b.HBatchNo, '') as 批次, isnull(b.HBeginQty, 0) as 数量, 0 as 单价, isnull(b.HBeginBal, 0) as 金额, isnull(b.HRemark, '') as 备注
+    isnull(b.HBatchNo, '') as 批次, isnull(b.HBeginQty, cast(0 as decimal(18,8))) as 数量, cast(0 as decimal(18,8)) as 单价, isnull(b.HBeginBal, cast(0 as decimal(18,8))) as 金额, isnull(b.HRemark, '') as 备注
   from Gy_Material m
   left join Gy_Unit u on u.HItemID = m.HUnitID
   left join Kf_InitStockBill b on b.HMaterID = m.HItemID and b.HWHID = @HWHID and b.HBillType = '1299'
@@ -1281,7 +1281,7 @@ create procedure h_p_Kf_InitStockBill_WW @HSupID bigint
 as
 begin
   select m.HItemID as hmaterid, m.HUnitID as hunitid, m.HNumber as 物料代码, m.HName as 物料名称, m.HModel as 规格型号, u.HName as 单位,
-    isnull(b.HBatchNo, '') as 批次, isnull(b.HBeginQty, 0) as 数量, 0 as 单价, isnull(b.HBeginBal, 0) as 金额, isnull(b.HRemark, '') as 备注
+    isnull(b.HBatchNo, '') as 批次, isnull(b.HBeginQty, cast(0 as decimal(18,8))) as 数量, cast(0 as decimal(18,8)) as 单价, isnull(b.HBeginBal, cast(0 as decimal(18,8))) as 金额, isnull(b.HRemark, '') as 备注
   from Gy_Material m
   left join Gy_Unit u on u.HItemID = m.HUnitID
   left join Kf_InitStockBill b on b.HMaterID = m.HItemID and b.HSpID = @HSupID and b.HBillType = '120001'

@@ -476,6 +476,7 @@ namespace WarM.Tests
         public void StockInOutReportRunsThroughItsFilterDialogAndCarriesTheBalance()
         {
             var oFrm = Report<Kf_PStockInOutReport>();
+            Sql("insert into Kf_POStockInBillSub(HInterID,HEntryID,HMaterID,HQty,HWHID,HMoney) values(1,2,1,8,1,24)");   //10@5、8@3：单价 74/18
             Ui.Dialog = f =>
             {
                 if (!(f is Kf_PStockInOutReportDlg)) return;
@@ -487,7 +488,9 @@ namespace WarM.Tests
             Query(oFrm);
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(new List<string> { "期初结存", "本期发生", "期末结存" }, Column(grd, "摘要"));
-            Assert.Equal(new List<double> { 0, 0, 6 }, Column(grd, "期末数量").Select(x => ClsPub.isDoule(x)).ToList());
+            Assert.Equal(new List<double> { 0, 0, 14 }, Column(grd, "期末数量").Select(x => ClsPub.isDoule(x)).ToList());
+            Assert.Equal(4.1111, ClsPub.isDoule(Column(grd, "期末单价")[2], 4));
+            Assert.Equal(57.5556, ClsPub.isDoule(Column(grd, "期末金额")[2], 4));
         }
 
         [Fact]

@@ -461,7 +461,7 @@ namespace WarM.Tests
             throw new Exception("没有物料 " + sMater);
         }
 
-        //期初录入：选仓库（委外：供应商），录数量、金额，换节点时保存离开的那个；再回来显示录入的值
+        //期初录入：选仓库（委外：供应商），录数量、单价（算出金额），换节点时保存离开的那个；再回来显示录入的值
         [Theory]
         [InlineData("Kf_InitStockBill", "Gy_Warehouse", "HWHID", "1299")]
         [InlineData("Kf_InitStockBill_WW", "K3_Supplier", "HSpID", "120001")]
@@ -473,21 +473,23 @@ namespace WarM.Tests
             Cn().RunProc("insert into " + sTree + "(HItemID,HNumber,HName,HParentID) values(5,'A5','乙',0)");
             Ui.Call(oFrm, "LoadTree");
             ClickNode(oFrm, "T4");
-            InitCell(oFrm, "M7", "数量").Value = 5;
-            InitCell(oFrm, "M7", "金额").Value = 50;
+            InitCell(oFrm, "M7", "数量").Value = "2.5";
+            DataGridViewCell oPrice = InitCell(oFrm, "M7", "单价");
+            oPrice.Value = "3";
+            Ui.Call(oFrm, "grdMain_CellEndEdit", oPrice.DataGridView, new DataGridViewCellEventArgs(oPrice.ColumnIndex, oPrice.RowIndex));
             Ui.Answer = DialogResult.OK;
             ClickNode(oFrm, "T5");
             Assert.Contains("是否要保存记录？", Ui.Messages);
             DataTable t = Rows("select HBeginQty,HBeginBal,HBillType,HMaterID from Kf_InitStockBill where " + sKeyCol + "=4");
             Assert.Equal(1, t.Rows.Count);
-            Assert.Equal(5, Pub_Class.ClsPub.isDoule(t.Rows[0]["HBeginQty"]));
-            Assert.Equal(50, Pub_Class.ClsPub.isDoule(t.Rows[0]["HBeginBal"]));
+            Assert.Equal(2.5, Pub_Class.ClsPub.isDoule(t.Rows[0]["HBeginQty"]));
+            Assert.Equal(7.5, Pub_Class.ClsPub.isDoule(t.Rows[0]["HBeginBal"]));
             Assert.Equal(sBillType, t.Rows[0]["HBillType"]);
             Assert.Equal(0, Pub_Class.ClsPub.isDoule(InitCell(oFrm, "M7", "数量").Value));
 
             ClickNode(oFrm, "T4");
-            Assert.Equal(5, Pub_Class.ClsPub.isDoule(InitCell(oFrm, "M7", "数量").Value));
-            Assert.Equal(10, Pub_Class.ClsPub.isDoule(InitCell(oFrm, "M7", "单价").Value));
+            Assert.Equal(2.5, Pub_Class.ClsPub.isDoule(InitCell(oFrm, "M7", "数量").Value));
+            Assert.Equal(3, Pub_Class.ClsPub.isDoule(InitCell(oFrm, "M7", "单价").Value));
             Assert.Equal(0, Rows("select * from Kf_InitStockBill where " + sKeyCol + "=5").Rows.Count);
         }
         #endregion
