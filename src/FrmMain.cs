@@ -14,6 +14,12 @@ namespace WarM
         public ListBox lstMod = new ListBox();
         public List<Type> ModTypes = new List<Type>();
 
+        //本模块的对话框以 Visible = false 结束；Mono 此时不像 .NET 那样把其余窗体恢复可用，空闲时恢复
+        static FrmMain()
+        {
+            Application.Idle += delegate { if (!Application.OpenForms.Cast<Form>().Any(f => f.Modal)) foreach (Form f in Application.OpenForms) f.Enabled = true; };
+        }
+
         public FrmMain()
         {
             this.Text = "仓库管理";
@@ -22,8 +28,6 @@ namespace WarM
             lstMod.DoubleClick += delegate { Sub_OpenMod(); };
             lstMod.KeyDown += delegate (object s, KeyEventArgs e) { if (e.KeyCode == Keys.Enter) Sub_OpenMod(); };
             this.Controls.Add(lstMod);
-            //本模块的对话框以 Visible = false 结束；Mono 此时不像 .NET 那样把其余窗体恢复可用，空闲时恢复
-            Application.Idle += delegate { if (!Application.OpenForms.Cast<Form>().Any(f => f.Modal)) foreach (Form f in Application.OpenForms) f.Enabled = true; };
             foreach (Type t in typeof(FrmMain).Assembly.GetTypes()
                 .Where(t => t.IsSubclassOf(typeof(Form)) && t != typeof(FrmMain) && !t.IsAbstract && (t.Namespace == "WarM" || t.Namespace == "WorkM") && t.GetConstructor(Type.EmptyTypes) != null)
                 .OrderBy(t => t.Name))
