@@ -22,13 +22,12 @@ namespace DAL
         public bool AddBill_EDI(ref string sReturnInfo)
         {
             ClsCNK3 oCn = new ClsCNK3();
-            DataSet ds = oCn.RunProcReturn("declare @InterID int set @InterID=0 exec GetICMaxNum 'SEOrder', @InterID output, 1, 16394 select ltrim(@InterID)", "GetICMaxNum", ref sReturnInfo);
-            if (ds == null || ds.Tables[0].Rows.Count == 0)
+            long lInterID = DBUtility.ClsXt_BaseBill.GetK3InterID("SEOrder", ref sReturnInfo);
+            if (lInterID == 0)
             {
                 sReturnInfo = "取订单内码失败！" + sReturnInfo;
                 return false;
             }
-            long lInterID = ClsPub.isLong(ds.Tables[0].Rows[0][0]);
             try
             {
                 oCn.BeginTran();

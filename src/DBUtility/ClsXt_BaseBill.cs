@@ -102,7 +102,7 @@ namespace DBUtility
         public bool AddBill(ref string sExeReturnInfo)
         {
             Model.ClsXt_BaseBillMain oMain = Main();
-            long lInterID = MvarK3TableName == "" ? ClsPub.CreateBillID(BillType, ref sExeReturnInfo) : GetK3InterID(ref sExeReturnInfo);
+            long lInterID = MvarK3TableName == "" ? ClsPub.CreateBillID(BillType, ref sExeReturnInfo) : GetK3InterID(MvarK3TableName, ref sExeReturnInfo);
             if (lInterID == 0)
             {
                 sExeReturnInfo = "取单据内码失败！" + sExeReturnInfo;
@@ -136,10 +136,10 @@ namespace DBUtility
             }
         }
 
-        //ERP内码：MvarK3TableName 的下一个内码；失败返回 0
-        long GetK3InterID(ref string sExeReturnInfo)
+        //ERP内码：ERP表 sTableName 的下一个内码（GetICMaxNum）；失败返回 0
+        public static long GetK3InterID(string sTableName, ref string sExeReturnInfo)
         {
-            DataSet ds = new ClsCNK3().RunProcReturn("declare @InterID int set @InterID=0 exec GetICMaxNum @p0, @InterID output, 1, 16394 select ltrim(@InterID)", "GetICMaxNum", ref sExeReturnInfo, MvarK3TableName);
+            DataSet ds = new ClsCNK3().RunProcReturn("declare @InterID int set @InterID=0 exec GetICMaxNum @p0, @InterID output, 1, 16394 select ltrim(@InterID)", "GetICMaxNum", ref sExeReturnInfo, sTableName);
             return ds == null || ds.Tables[0].Rows.Count == 0 ? 0 : ClsPub.isLong(ds.Tables[0].Rows[0][0]);
         }
 
