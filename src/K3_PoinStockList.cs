@@ -1109,10 +1109,10 @@ namespace WarM
             if (sOpenTmp == "")
             {
                 string sReturnInfo = "";
-                DataSet ds = new ClsCN().RunProcReturn("select HFileName from Xt_PrintTmp where HBillName=@p0 order by HItemID", "Xt_PrintTmp", ref sReturnInfo, ModName);
+                DataSet ds = Gy_OpenTmp.Fun_GetTmp(ModName, ref sReturnInfo);
                 if (ds != null && ds.Tables[0].Rows.Count > 0)
                 {
-                    sOpenTmp = System.IO.Path.Combine(ClsPub.AppPath, ClsPub.isStrNull(ds.Tables[0].Rows[0]["HFileName"]));
+                    sOpenTmp = Gy_OpenTmp.Fun_TmpPath(ds.Tables[0].Rows[0]);
                 }
             }
             Report = new GridppReport();

@@ -53,11 +53,23 @@ namespace BLL
             Sub_Display();
         }
 
+        //模块 sBillName 登记的模板，按登记先后
+        public static DataSet Fun_GetTmp(string sBillName, ref string sReturnInfo)
+        {
+            return new SQLHelper.ClsCN().RunProcReturn("select HItemID,HTmpName,HFileName from Xt_PrintTmp where HBillName=@p0 order by HItemID", "Xt_PrintTmp", ref sReturnInfo, ClsPub.isStrNull(sBillName));
+        }
+
+        //模板的完整路径：登记的相对路径接在 ClsPub.AppPath 下
+        public static string Fun_TmpPath(DataRow oRow)
+        {
+            return Path.Combine(ClsPub.isStrNull(ClsPub.AppPath), ClsPub.isStrNull(oRow["HFileName"]));
+        }
+
         //列出本模块登记的模板
         private void Sub_Display()
         {
             string sReturnInfo = "";
-            DataSet ds = new SQLHelper.ClsCN().RunProcReturn("select HItemID,HTmpName,HFileName from Xt_PrintTmp where HBillName=@p0 order by HItemID", "Xt_PrintTmp", ref sReturnInfo, ClsPub.isStrNull(sBillName));
+            DataSet ds = Fun_GetTmp(sBillName, ref sReturnInfo);
             if (ds == null)
             {
                 MessageBox.Show("读取打印模板失败！原因:" + sReturnInfo, "提示");
@@ -75,7 +87,7 @@ namespace BLL
                 MessageBox.Show("请先选择模板！", "提示");
                 return;
             }
-            sOpenTmp = Path.Combine(ClsPub.isStrNull(ClsPub.AppPath), ClsPub.isStrNull(oRow["HFileName"]));
+            sOpenTmp = Fun_TmpPath(oRow.Row);
             OKTag = ClsPub.Enum_OKTag.OK;
             DialogResult = DialogResult.OK;
         }
