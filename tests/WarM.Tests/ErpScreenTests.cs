@@ -247,24 +247,33 @@ namespace WarM.Tests
             oCn.RunProc("insert into Kf_MateOutRequestCardNo(HInterID,HCardNo,HStopFlag) values(9,'C001',0)");
         }
 
-        //领料列表：选中的行 返回 打开生产领料单（模态），在它自己的消息循环里改行（oEdit）、保存
-        static void IssueSelected(WorkM.IC_MateOutRequestBillList oFrm, Action<Form> oEdit)
+        //模态窗体 T 打开后，在它自己的消息循环里做 oWork（只做一次：Mono 在 DoEvents 里可能再次执行已投递的调用）
+        static void OnceIn<T>(Action<Form> oWork) where T : Form
         {
             bool bDone = false;
             Ui.Dialog = f =>
             {
-                if (!(f is Kf_MateOutBill_K3)) return;
+                if (!(f is T)) return;
                 f.BeginInvoke(new Action(() =>
                 {
                     if (bDone) return;
                     bDone = true;
-                    Ui.Pump(300);
-                    Ui.Get<TextBox>(f, "txtHSecManagerID").Tag = "3";
-                    oEdit(f);
-                    Ui.Call(f, "Sub_SaveBill");
-                    f.Close();
+                    oWork(f);
                 }));
             };
+        }
+
+        //领料列表：选中的行 返回 打开生产领料单（模态），在它自己的消息循环里改行（oEdit）、保存
+        static void IssueSelected(WorkM.IC_MateOutRequestBillList oFrm, Action<Form> oEdit)
+        {
+            OnceIn<Kf_MateOutBill_K3>(f =>
+            {
+                Ui.Pump(300);
+                Ui.Get<TextBox>(f, "txtHSecManagerID").Tag = "3";
+                oEdit(f);
+                Ui.Call(f, "Sub_SaveBill");
+                f.Close();
+            });
             Ui.Click(oFrm, "fh_Click");
         }
 
@@ -628,23 +637,16 @@ namespace WarM.Tests
             new ClsCN().RunProc("insert into Gy_BarCodeBill(HInterID,HEntryID,HBarCode,HBarCodeType,HMaterID,HQty) values(1,1,'B001','物料条码',7,3)");
             new ClsCN().RunProc("insert into Gy_BarCodeBill(HInterID,HEntryID,HBarCode,HBarCodeType,HMaterID,HQty) values(1,2,'B002','物料条码',7,4)");
             Ui.Get<TextBox>(oFrm, sWhBox).Tag = "4";
-            //扫码放到条码管理自己的消息循环里做（只做一次：Mono 在 DoEvents 里可能再次执行已投递的调用）
-            bool bDone = false;
-            Ui.Dialog = f =>
+            //扫码放到条码管理自己的消息循环里做
+            OnceIn<Gy_BarCodeEdit>(f =>
             {
-                if (!(f is Gy_BarCodeEdit)) return;
-                f.BeginInvoke(new Action(() =>
+                foreach (string sCode in new[] { "B001", "B002" })
                 {
-                    if (bDone) return;
-                    bDone = true;
-                    foreach (string sCode in new[] { "B001", "B002" })
-                    {
-                        Ui.Get<TextBox>(f, "txtHBarCode").Text = sCode;
-                        Ui.Call(f, "set_BarCode");
-                    }
-                    Ui.Click(f, "back_Click");
-                }));
-            };
+                    Ui.Get<TextBox>(f, "txtHBarCode").Text = sCode;
+                    Ui.Call(f, "set_BarCode");
+                }
+                Ui.Click(f, "back_Click");
+            });
             Ui.Click(oFrm, "tm_Click");
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells[iNumberCol].Value));
