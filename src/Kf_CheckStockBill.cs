@@ -990,7 +990,7 @@ namespace WarM
                 grdMain.Rows[i].Cells[24].Value = oModel.HRemark;
                 grdMain.Rows[i].Cells[19].Value = oModel.HPrice.ToString();
                 grdMain.Rows[i].Cells[18].Value = oModel.HQty.ToString();
-                grdMain.Rows[i].Cells[17].Value = oModel.HQty.ToString();
+                grdMain.Rows[i].Cells[17].Value = (oModel.HQtyMust + oModel.HQty).ToString();
                 grdMain.Rows[i].Cells[16].Value = oModel.HQtyMust.ToString();
                 grdMain.Rows[i].Cells[20].Value = oModel.HMoney.ToString();
                 i++;

@@ -316,9 +316,9 @@ namespace WarM
             oCn.RunProc("delete Kf_InitStockBill where hwhid=" + HWHID.ToString());
             for (int i = 0; i <= grdMain.RowCount - 1; i++)
             {
-                // Only rows whose quantity reads as nonzero through isLong are written. Rows with
-                // a zero or blank quantity are dropped.
-                if (Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[col数量].Value) != 0)
+                // Only rows with a nonzero quantity are written. Rows with a zero or blank
+                // quantity are dropped.
+                if (Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[col数量].Value) != 0)
                 {
                     HMaterID = Pub_Class.ClsPub.isInt(grdMain.Rows[i].Cells[col物料].Value);
                     hunitid = Pub_Class.ClsPub.isInt(grdMain.Rows[i].Cells[col单位].Value);

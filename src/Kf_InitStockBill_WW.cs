@@ -378,12 +378,12 @@ namespace WarM
             {
 
 
-                if (ClsPub.isLong(grdMain.Rows[i].Cells[iQty].Value)!=0)
+                if (ClsPub.isDoule(grdMain.Rows[i].Cells[iQty].Value)!=0)
                 {
                     iMaterID1 = ClsPub.isInt(grdMain.Rows[i].Cells[iMaterID].Value);
                     iUnitID1 = ClsPub.isInt(grdMain.Rows[i].Cells[iUnitID].Value);
-                    // Rows whose quantity converts to a long of 0 are not written, so after the
-                    // delete above they are gone from the table.
+                    // Rows whose quantity is 0 are not written, so after the delete above they
+                    // are gone from the table.
                     dQty = ClsPub.isDoule(grdMain.Rows[i].Cells[iQty].Value);
                    
                     dBal = ClsPub.isDoule(grdMain.Rows[i].Cells[iBal].Value);
