@@ -77,7 +77,7 @@ namespace WarM.Tests
             //Kf_MateOutBill_K3 设 Normal、Kf_EntrustOutBill_K3 设 Adding 打开 Gy_BarCodeEdit，它按 eAdd 保存
             Assert.Equal(Enum_BillStatus.eAdd, Enum_BillStatus.Normal);
             Assert.Equal(Enum_BillStatus.eAdd, Enum_BillStatus.Adding);
-            //Kf_SellOutBill.cs 的 Sub_EditBill 设 Edit，Kf_SellOutBill.2.cs 的 Sub_OperStatus 读 Bill_Edit
+            //Kf_SellOutBill.cs 的 Sub_EditBill 设 Edit，Kf_SellOutBill.SaveAndGrid.cs 的 Sub_OperStatus 读 Bill_Edit
             Assert.Equal(Enum_BillStatus.Bill_Edit, Enum_BillStatus.Edit);
             //KF_ChangeBoxBillList 的“新增”不设状态就打开 KF_ChangeBoxBill，它按 Bill_Add 开新单
             Assert.Equal(Enum_BillStatus.Bill_Add, default(Enum_BillStatus));
