@@ -325,7 +325,7 @@ namespace WarM
         private bool IsNullRow(int Row)
         {
             // A row counts as empty by looking only at column 6, the material ID column.
-            return Xt_BaseBillFun.IsNullRow(Row, 6, grdMain);
+            return Xt_BaseBillFun.IsNullRow(Row, CMaterIDCol, grdMain);
         }
         private bool CheckGridRow(int Row)
         {

@@ -225,10 +225,10 @@ namespace WarM
 
             long nHOrgID = -1;
             string sCondition = "";
-            DAL.ClsGy_ORGANIZATIONS_View oBillType = new ClsGy_ORGANIZATIONS_View();
-            if (oBillType.GetInfoByName(this.cmbHOrgID.Text) == true)
+            DAL.ClsGy_ORGANIZATIONS_View oView = new ClsGy_ORGANIZATIONS_View();
+            if (oView.GetInfoByName(this.cmbHOrgID.Text) == true)
             {
-                nHOrgID = oBillType.omodel.HItemID;
+                nHOrgID = oView.omodel.HItemID;
             }
             // -1 remains when the name in cmbHOrgID matches no organization.
             if (nHOrgID == -1)
@@ -443,8 +443,8 @@ namespace WarM
             // Rows with no material in column 6 are skipped.
             for (i = 0; i < this.grdMain.RowCount; i++)
             {
-                HMateriaID = ClsPub.isLong(this.grdMain.Rows[i].Cells[6].Value);
-                HRemark = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[20].Value);
+                HMateriaID = ClsPub.isLong(this.grdMain.Rows[i].Cells[CMaterIDCol].Value);
+                HRemark = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HBatchNoCol].Value);
 
                 if (HMateriaID != 0)
                 {
@@ -462,7 +462,7 @@ namespace WarM
                     // written to earlier rows stay.
                     if (ClsPub.isStrNull(oDataSet.Tables[0].Rows[0][0]) == "1")
                     {
-                        this.grdMain.Rows[i].Cells[20].Value = ClsPub.isStrNull(oDataSet.Tables[0].Rows[0]["HBatchNo"]);
+                        this.grdMain.Rows[i].Cells[HBatchNoCol].Value = ClsPub.isStrNull(oDataSet.Tables[0].Rows[0]["HBatchNo"]);
                         isFlag = true;
                     }
                 }
@@ -482,10 +482,10 @@ namespace WarM
             if (e.KeyChar == 13)
             {
                 long nHOrgID = -1;
-                DAL.ClsGy_ORGANIZATIONS_View oBillType = new ClsGy_ORGANIZATIONS_View();
-                if (oBillType.GetInfoByName(this.cmbHOrgID.Text) == true)
+                DAL.ClsGy_ORGANIZATIONS_View oView = new ClsGy_ORGANIZATIONS_View();
+                if (oView.GetInfoByName(this.cmbHOrgID.Text) == true)
                 {
-                    nHOrgID = oBillType.omodel.HItemID;
+                    nHOrgID = oView.omodel.HItemID;
                 }
 
                 if (txtHSourceBillNo.Text.Length < 4) { System.Windows.Forms.MessageBox.Show("请输入4位以上数据！"); return; }

@@ -246,11 +246,11 @@ namespace WarM
 
 		private void kc_Click(object sender, System.EventArgs e)
 		{
-			BLL.Cls_S_KF_ICInventoryList ofrm=new BLL.Cls_S_KF_ICInventoryList();
+			BLL.Cls_S_KF_ICInventoryList oSelect=new BLL.Cls_S_KF_ICInventoryList();
 
-			if(ofrm.Refresh())
+			if(oSelect.Refresh())
 			{
-				this.FillSelectData(ofrm.oBillSelectColl);
+				this.FillSelectData(oSelect.oBillSelectColl);
 			}
 		}
 
