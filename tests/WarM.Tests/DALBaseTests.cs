@@ -19,7 +19,7 @@ namespace WarM.Tests
         }
 
         //在列表中勾选满足条件的行并确定，记下列出的行
-        static List<DataRow> Tick(Func<DataRow, bool> bTick)
+        static List<DataRow> Tick(Func<DataRow, bool> fTick)
         {
             List<DataRow> oOffered = new List<DataRow>();
             Ui.Pick(oTable =>
@@ -27,7 +27,7 @@ namespace WarM.Tests
                 foreach (DataRow oRow in oTable.Rows)
                 {
                     oOffered.Add(oRow);
-                    oRow["选择"] = bTick(oRow);
+                    oRow["选择"] = fTick(oRow);
                 }
                 return true;
             });

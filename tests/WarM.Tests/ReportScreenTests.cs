@@ -241,9 +241,9 @@ namespace WarM.Tests
             Import(oImport, CsvFile("NORDEVIK_0101.csv", "PN-1", "12", "PN-2", "3"));
             Import(oImport, CsvFile("NORDEVIK_0102.csv", "PN-1", "15"));
             oImport.Close();
-            var oList = new FrmMain();
-            oList.lstMod.SelectedIndex = oList.ModTypes.IndexOf(typeof(EDI_NORDEVIK_EnvelopRecList));
-            var oFrm = (EDI_NORDEVIK_EnvelopRecList)oList.Sub_OpenMod();
+            var oMain = new FrmMain();
+            oMain.lstMod.SelectedIndex = oMain.ModTypes.IndexOf(typeof(EDI_NORDEVIK_EnvelopRecList));
+            var oFrm = (EDI_NORDEVIK_EnvelopRecList)oMain.Sub_OpenMod();
             Ui.Pump();
             Ui.Messages.Clear();
             Ui.Dialog = ConditionOK;
@@ -463,9 +463,9 @@ namespace WarM.Tests
         //同一数据库上再开一个界面（不换新库）
         static Form Open(Type t)
         {
-            var oList = new FrmMain();
-            oList.lstMod.SelectedIndex = oList.ModTypes.IndexOf(t);
-            Form oFrm = oList.Sub_OpenMod();
+            var oMain = new FrmMain();
+            oMain.lstMod.SelectedIndex = oMain.ModTypes.IndexOf(t);
+            Form oFrm = oMain.Sub_OpenMod();
             Ui.Pump();
             return oFrm;
         }

@@ -29,10 +29,10 @@ namespace WarM.Tests
         public static T Open<T>() where T : Form
         {
             Start();
-            var oList = new FrmMain();
-            int i = oList.ModTypes.IndexOf(typeof(T));
-            oList.lstMod.SelectedIndex = i;
-            T oFrm = (T)oList.Sub_OpenMod();
+            var oMain = new FrmMain();
+            int i = oMain.ModTypes.IndexOf(typeof(T));
+            oMain.lstMod.SelectedIndex = i;
+            T oFrm = (T)oMain.Sub_OpenMod();
             Pump();
             oSeen.AddRange(Application.OpenForms.Cast<Form>());
             return oFrm;
