@@ -78,8 +78,7 @@ namespace DAL
         /// </summary>
         public static double GetQty(long HMaterID, long HWHID, ref string sReturnInfo)
         {
-            ClsCN oCn = new ClsCN();
-            DataSet DS = oCn.RunProcReturn("select sum(HQty) HQty from Kf_ICInventory where HMaterID=@p0 and HWHID=@p1", "Kf_ICInventory", ref sReturnInfo, HMaterID, HWHID);
+            DataSet DS = new ClsCN().RunProcReturn("select sum(HQty) HQty from Kf_ICInventory where HMaterID=@p0 and HWHID=@p1", "Kf_ICInventory", ref sReturnInfo, HMaterID, HWHID);
             if (DS == null || DS.Tables[0].Rows.Count == 0)
                 return 0;
             return ClsPub.isDoule(DS.Tables[0].Rows[0]["HQty"]);

@@ -49,8 +49,7 @@ namespace DAL
         /// </summary>
         public bool AddCardNo(int HInterID, string sCardNo, ref string sMsg)
         {
-            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
-            if (!oCn.RunProc("insert into Kf_MateOutRequestCardNo (HInterID,HCardNo,HStopFlag) values (@p0,@p1,0)", ref sMsg, HInterID, sCardNo))
+            if (!new SQLHelper.ClsCN().RunProc("insert into Kf_MateOutRequestCardNo (HInterID,HCardNo,HStopFlag) values (@p0,@p1,0)", ref sMsg, HInterID, sCardNo))
                 return false;
             sMsg = "写卡成功！卡号:" + sCardNo;
             return true;

@@ -34,8 +34,7 @@ namespace DAL
         /// </summary>
         public bool Sub_DelBarCode(long HItemID, ref string sExeReturnInfo)
         {
-            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
-            return oCn.RunProc("delete from " + MvarItemKeySubScheme + " where HItemID=@p0", ref sExeReturnInfo, HItemID);
+            return new SQLHelper.ClsCN().RunProc("delete from " + MvarItemKeySubScheme + " where HItemID=@p0", ref sExeReturnInfo, HItemID);
         }
     }
 }

@@ -34,8 +34,7 @@ namespace DAL
         /// </summary>
         public bool Sub_DelBarCode(long HItemID, ref string sExeReturnInfo)
         {
-            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
-            return oCn.RunProc("delete from " + MvarItemKeySubScheme + " where HItemID=@p0", ref sExeReturnInfo, HItemID);
+            return new SQLHelper.ClsCN().RunProc("delete from " + MvarItemKeySubScheme + " where HItemID=@p0", ref sExeReturnInfo, HItemID);
         }
 
         /// <summary>
@@ -44,8 +43,7 @@ namespace DAL
         public long Get_CusBySeOutStockBackBillNo(string sBillNo)
         {
             string sReturnInfo = "";
-            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
-            System.Data.DataSet DS = oCn.RunProcReturn("select top 1 HCusID from h_v_IF_SeOutStockBackBillList where 单据号=@p0", "h_v_IF_SeOutStockBackBillList", ref sReturnInfo, sBillNo);
+            System.Data.DataSet DS = new SQLHelper.ClsCN().RunProcReturn("select top 1 HCusID from h_v_IF_SeOutStockBackBillList where 单据号=@p0", "h_v_IF_SeOutStockBackBillList", ref sReturnInfo, sBillNo);
             if (DS == null || DS.Tables[0].Rows.Count == 0)
                 return 0;
             return Pub_Class.ClsPub.isLong(DS.Tables[0].Rows[0]["HCusID"]);

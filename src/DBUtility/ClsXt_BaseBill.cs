@@ -31,8 +31,7 @@ namespace DBUtility
         //显示单据（表头、表体）
         public bool ShowBill(long lInterID, ref string sExeReturnInfo)
         {
-            ClsCN oCn = new ClsCN();
-            DataSet ds = oCn.RunProcReturn("select * from " + MvarItemKey + " where HInterID=@p0", MvarItemKey, ref sExeReturnInfo, lInterID);
+            DataSet ds = new ClsCN().RunProcReturn("select * from " + MvarItemKey + " where HInterID=@p0", MvarItemKey, ref sExeReturnInfo, lInterID);
             if (ds == null) return false;
             if (ds.Tables[0].Rows.Count == 0)
             {
@@ -57,8 +56,7 @@ namespace DBUtility
         //读出明细到 List 字段
         bool FillList(string sField, string sSQL, string sTable, long lInterID, ref string sExeReturnInfo)
         {
-            ClsCN oCn = new ClsCN();
-            DataSet ds = oCn.RunProcReturn(sSQL, sTable, ref sExeReturnInfo, lInterID);
+            DataSet ds = new ClsCN().RunProcReturn(sSQL, sTable, ref sExeReturnInfo, lInterID);
             if (ds == null) return false;
             FieldInfo fList = GetType().GetField(sField);
             IList oList = (IList)Activator.CreateInstance(fList.FieldType);
@@ -369,8 +367,7 @@ namespace DBUtility
 
         bool ShowBillBy(string sSQL, string sNone, ref string sExeReturnInfo, params object[] oPara)
         {
-            ClsCN oCn = new ClsCN();
-            DataSet ds = oCn.RunProcReturn(sSQL, MvarItemKey, ref sExeReturnInfo, oPara);
+            DataSet ds = new ClsCN().RunProcReturn(sSQL, MvarItemKey, ref sExeReturnInfo, oPara);
             if (ds == null) return false;
             if (ds.Tables[0].Rows.Count == 0)
             {
@@ -384,8 +381,7 @@ namespace DBUtility
         public bool IsExistBillNo(ref string sExeReturnInfo, string sBillNo, ClsPub.Enum_BillStatus oBillStatus, long lInterID)
         {
             if (oBillStatus == ClsPub.Enum_BillStatus.BillNew || oBillStatus == ClsPub.Enum_BillStatus.BillCopy) lInterID = 0;
-            ClsCN oCn = new ClsCN();
-            DataSet ds = oCn.RunProcReturn("select HInterID from " + MvarItemKey + " where HBillNo=@p0 and HInterID<>@p1", MvarItemKey, ref sExeReturnInfo, sBillNo, lInterID);
+            DataSet ds = new ClsCN().RunProcReturn("select HInterID from " + MvarItemKey + " where HBillNo=@p0 and HInterID<>@p1", MvarItemKey, ref sExeReturnInfo, sBillNo, lInterID);
             if (ds == null) return true;
             if (ds.Tables[0].Rows.Count > 0)
             {
