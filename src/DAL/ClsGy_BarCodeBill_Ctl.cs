@@ -43,10 +43,10 @@ namespace DAL
         }
 
         //已被单据扫入的条码不能删除
-        bool Delete(string sWhere, object[] sBarCodes, List<object> lPara, ref string sExeReturnInfo)
+        bool Delete(string sWhere, object[] oBarCodes, List<object> lPara, ref string sExeReturnInfo)
         {
             List<object> lUsedPara = new List<object>();
-            string sIn = InList(sBarCodes, lUsedPara);
+            string sIn = InList(oBarCodes, lUsedPara);
             DataSet ds = new ClsCN().RunProcReturn("select HBarCode from h_v_Kf_BarCodeInOut where HBarCode in (" + sIn + ") " +
                 "union all select HBarCode from Gy_BarCodeEdit where HBarCode in (" + sIn + ")", "Gy_BarCodeBill", ref sExeReturnInfo, lUsedPara.ToArray());
             if (ds == null)
