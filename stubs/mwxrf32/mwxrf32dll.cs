@@ -1,4 +1,4 @@
-// 普通替身：代替 IC 卡读写器的设备 DLL（无设备）。总是答作读写器已连接、卡已放上，卡号取自 appSetting "CardNo"。
+// 替身：代替 IC 卡读写器的设备 DLL（无设备）。总是答作读写器已连接、卡已放上，卡号取自 appSetting "CardNo"。
 using System;
 using System.Configuration;
 using System.Text;

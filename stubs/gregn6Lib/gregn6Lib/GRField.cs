@@ -1,4 +1,4 @@
-// 普通替身：代替 Grid++Report 的 COM 报表引擎，本文件为报表字段（只存文本值）。
+// 替身：代替 Grid++Report 的 COM 报表引擎，本文件为报表字段（只存文本值）。
 namespace gregn6Lib
 {
     /// <summary>

@@ -1,4 +1,4 @@
-// 普通替身：代替 Grid++Report 的 COM 报表引擎。不画、不打印：打印/预览时触发窗体的报表事件，把收到的记录写成文本文件（模板路径 + ".txt"）。
+// 替身：代替 Grid++Report 的 COM 报表引擎。不画、不打印：打印/预览时触发窗体的报表事件，把收到的记录写成文本文件（模板路径 + ".txt"）。
 using System.Collections.Generic;
 using System.IO;
 using System.Text;

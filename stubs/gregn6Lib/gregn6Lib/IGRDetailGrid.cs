@@ -1,4 +1,4 @@
-// 普通替身：代替 Grid++Report 的 COM 报表引擎，本文件为明细网格接口。
+// 替身：代替 Grid++Report 的 COM 报表引擎，本文件为明细网格接口。
 namespace gregn6Lib
 {
     /// <summary>

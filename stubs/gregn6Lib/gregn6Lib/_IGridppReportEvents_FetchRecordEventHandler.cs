@@ -1,4 +1,4 @@
-// 普通替身：代替 Grid++Report 的 COM 报表引擎，本文件为取明细记录事件的委托。
+// 替身：代替 Grid++Report 的 COM 报表引擎，本文件为取明细记录事件的委托。
 namespace gregn6Lib
 {
     /// <summary>

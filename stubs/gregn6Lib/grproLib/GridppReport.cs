@@ -1,4 +1,4 @@
-// 普通替身：代替 Grid++Report 的旧版 COM 报表引擎（grproLib），与 gregn6Lib 的替身做法相同。
+// 替身：代替 Grid++Report 的旧版 COM 报表引擎（grproLib），与 gregn6Lib 的替身做法相同。
 namespace grproLib
 {
     /// <summary>
