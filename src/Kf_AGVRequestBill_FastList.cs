@@ -160,9 +160,9 @@ namespace WarM
                  
                  //给列表头及字段赋值
 
-                 int iProduct = Pub_Class.ClsPub.isInt(frmCondition.txtFrozenCol.Text);//冻结列数
+                 int iFrozenCol = Pub_Class.ClsPub.isInt(frmCondition.txtFrozenCol.Text);//冻结列数
                  string cHComplete = frmCondition.cmbHComplete.Text;
-                 DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, cHComplete, iProduct);
+                 DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, cHComplete, iFrozenCol);
                  GraphLine();//画页次和行次及总页数
             }
         }

@@ -63,9 +63,9 @@ namespace WorkM
             string[] VarTotalStr = SumColStr.Split(new char[] { Convert.ToChar(",") });
             this.oSumGrid.BuildTotalCols(VarTotalStr);   
 
-            int Span = 0;
+            int iFrozenCol = 0;
             string isGraphLine = "是";
-            DBUtility.Xt_BaseBillFun.DisplayGrid(this.grdMain, this.Name, isGraphLine, Span);
+            DBUtility.Xt_BaseBillFun.DisplayGrid(this.grdMain, this.Name, isGraphLine, iFrozenCol);
 
             this.GraphLine();
             this.Total();
@@ -289,17 +289,17 @@ namespace WorkM
                 this.rf_exis();
                 return;
             }
-            string type = System.Text.Encoding.ASCII.GetString(snr);
+            string sCardNo = System.Text.Encoding.ASCII.GetString(snr);
             // The reader is released here, before the database lookup, so it is not held open
             // during a slow query.
             this.rf_exis();
             // The card block is read into a 20-byte buffer padded with NUL bytes; only the text
             // before the first NUL is the card number used for the lookup.
-            type=type.Substring(0, type.IndexOf('\0'));
+            sCardNo=sCardNo.Substring(0, sCardNo.IndexOf('\0'));
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             // Single quotes in the card text are doubled so that the value stays inside its SQL
             // string literal. Only cards with hstopflag=0 count as registered.
-            System.Data.DataSet dss = oCn.RunProcReturn("select * from Kf_MateOutRequestCardNo where hstopflag=0 and hcardno='" + type.Replace("'", "''") + "'", "Kf_MateOutRequestCardNo");
+            System.Data.DataSet dss = oCn.RunProcReturn("select * from Kf_MateOutRequestCardNo where hstopflag=0 and hcardno='" + sCardNo.Replace("'", "''") + "'", "Kf_MateOutRequestCardNo");
             if (dss.Tables[0].Rows.Count > 0)
             {
                 HInterID = "";

@@ -60,12 +60,11 @@ namespace WorkM
             
              TotalCols = DBUtility.Gy_BaseFun.GetTotalCols(oDataSet);
              string[] sTotalArray = TotalCols.Split(System.Convert.ToChar(","));
-             string[] oTotalArray = sTotalArray;
   
-            oSumGrid.BuildTotalCols( oTotalArray);
-            int iCol = 0;
-            string x4 = "是";
-            DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, x4, iCol);
+            oSumGrid.BuildTotalCols( sTotalArray);
+            int iFrozenCol = 0;
+            string sComplete = "是";
+            DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, sComplete, iFrozenCol);
             GraphLine();
             Total();
         }
@@ -118,25 +117,25 @@ namespace WorkM
         {
             int iMainIDCol = Fun_GetCol("hmainid");
             int iSubIDCol = Fun_GetCol("hsubid");
-            string sLinkGridylys = "是";
+            string sComplete = "是";
             long iBillCount = 0;
-            DBUtility.Xt_BaseBillFun.GraphLine(grdMain, iMainIDCol, iSubIDCol, sLinkGridylys, ref iBillCount);
+            DBUtility.Xt_BaseBillFun.GraphLine(grdMain, iMainIDCol, iSubIDCol, sComplete, ref iBillCount);
             this.lbldj.Text = "查询出 " + iBillCount.ToString() + " 张单据";
             this.lbljl.Text = "共有 " + grdMain.RowCount.ToString() + " 条记录";
         }
         //返回值是否符合要求
         private bool AllowBack()
         {
-            string sst1 = "";
+            string sKey = "";
             
             if (sPrimaryCol.Trim() != "")
             {
-                int iHinterid = Fun_GetCol(sPrimaryCol);
-                if (iHinterid == 0) { return true; }
+                int iPrimaryCol = Fun_GetCol(sPrimaryCol);
+                if (iPrimaryCol == 0) { return true; }
                 for (int i = 0; i < this.grdMain.SelectedRows.Count; i++)
                 {
-                    if (sst1 == "") { sst1 = Pub_Class.ClsPub.isStrNull(grdMain.Rows[grdMain.SelectedRows[i].Index].Cells[iHinterid].Value); }
-                    if (sst1 != Pub_Class.ClsPub.isStrNull(grdMain.Rows[grdMain.SelectedRows[i].Index].Cells[iHinterid].Value))
+                    if (sKey == "") { sKey = Pub_Class.ClsPub.isStrNull(grdMain.Rows[grdMain.SelectedRows[i].Index].Cells[iPrimaryCol].Value); }
+                    if (sKey != Pub_Class.ClsPub.isStrNull(grdMain.Rows[grdMain.SelectedRows[i].Index].Cells[iPrimaryCol].Value))
                     {
                         return false;
                     }
@@ -169,7 +168,7 @@ namespace WorkM
         private void Sub_DataBack()
         {
             OKTag = Pub_Class.ClsPub.Enum_OKTag.Ok;
-            WarM.Kf_MateOutBill_K3  fB = new WarM.Kf_MateOutBill_K3();
+            WarM.Kf_MateOutBill_K3  oFrm = new WarM.Kf_MateOutBill_K3();
             int iMainIDCol = Fun_GetCol("hmainid");
             int iSubIDCol = Fun_GetCol("hsubid");
             for (int i = 0; i < this.grdMain.SelectedRows.Count; i++)
@@ -178,13 +177,13 @@ namespace WorkM
                 oBillSelect.BillMainID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.SelectedRows[i].Index].Cells[iMainIDCol].Value);
                 oBillSelect.BillSubID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.SelectedRows[i].Index].Cells[iSubIDCol].Value);
                 
-                fB.list.Add(oBillSelect);
+                oFrm.list.Add(oBillSelect);
             }
-            fB.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_AddNew;
-            fB.ROB = false;
-            fB.Sub_OperStatus();
-            fB.Show();
-            if (fB.BillChange)
+            oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_AddNew;
+            oFrm.ROB = false;
+            oFrm.Sub_OperStatus();
+            oFrm.Show();
+            if (oFrm.BillChange)
             {
                 Display();
             }
