@@ -1012,11 +1012,11 @@ namespace WarM
         {
             // These are column indexes of hmainid and hsubid, passed on for grouping the rows of
             // each notice.
-            int hMainID = Fun_GetCol("hmainid");
-            int hSubID = Fun_GetCol("hsubid");
+            int iMainIDCol = Fun_GetCol("hmainid");
+            int iSubIDCol = Fun_GetCol("hsubid");
             string hCheck = frmCondition.cmbHComplete.Text;
             long lBillCount = 0;//单据数量
-            Xt_BaseBillFun.GraphLine(grdMain, hMainID, hSubID, hCheck, ref lBillCount);
+            Xt_BaseBillFun.GraphLine(grdMain, iMainIDCol, iSubIDCol, hCheck, ref lBillCount);
             // The first label counts notices, as reported back through lBillCount. The second
             // counts grid rows, i.e. detail lines.
             lbldj.Text = "查询出 " + lBillCount.ToString() + " 张单据";

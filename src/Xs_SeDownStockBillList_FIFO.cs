@@ -84,9 +84,9 @@ namespace WarM
                 // The number of frozen columns comes from the condition dialog's text. isInt turns
                 // that text into a number.
                 FrozenCol = Pub_Class.ClsPub.isInt(frmCondition.txtFrozenCol.Text);
-                string cmbHComplete;
-                cmbHComplete = frmCondition.cmbHComplete.Text;
-                DBUtility.Xt_BaseBillFun.DisplayGrid(this.grdMain, Name, cmbHComplete, FrozenCol);
+                string sHComplete;
+                sHComplete = frmCondition.cmbHComplete.Text;
+                DBUtility.Xt_BaseBillFun.DisplayGrid(this.grdMain, Name, sHComplete, FrozenCol);
                 GraphLine();
             }
         }
@@ -242,12 +242,12 @@ namespace WarM
         private void GraphLine()
         {
 
-            int columindex = Fun_GetCol("hmainid");
-            int columsubid = Fun_GetCol("hsubid");
+            int iMainIDCol = Fun_GetCol("hmainid");
+            int iSubIDCol = Fun_GetCol("hsubid");
             string sHComplete = frmCondition.cmbHComplete.Text;
-            Int64 ilct = 0;
-            DBUtility.Xt_BaseBillFun.GraphLine(this.grdMain, columindex, columsubid, sHComplete, ref ilct);
-            this.lbldj.Text = "查询出 " + ilct.ToString() + " 张单据";
+            Int64 lBillCount = 0;
+            DBUtility.Xt_BaseBillFun.GraphLine(this.grdMain, iMainIDCol, iSubIDCol, sHComplete, ref lBillCount);
+            this.lbldj.Text = "查询出 " + lBillCount.ToString() + " 张单据";
             this.lbljl.Text = "共有 " + this.grdMain.RowCount.ToString() + " 条记录";
         }
         #endregion
