@@ -458,19 +458,19 @@ namespace WorkM
         {
             // Draws a gray underline beneath each audit label in the footer panel on every
             // repaint.
-            Graphics ofrm = this.panel2.CreateGraphics();
-            Pen open = new Pen(Color.Gray);
-            open.Width = 1;
-            ofrm.DrawLine(open, new Point(this.txtHMaker.Left, this.txtHMaker.Top + this.txtHMaker.Height), new Point(this.txtHMaker.Left + this.txtHMaker.Width, this.txtHMaker.Top + this.txtHMaker.Height));
-            ofrm.DrawLine(open, new Point(this.txtHMakeDate.Left, this.txtHMakeDate.Top + this.txtHMakeDate.Height), new Point(this.txtHMakeDate.Left + this.txtHMakeDate.Width, this.txtHMakeDate.Top + this.txtHMakeDate.Height));
-            ofrm.DrawLine(open, new Point(this.txtHChecker.Left, this.txtHChecker.Top + this.txtHChecker.Height), new Point(this.txtHChecker.Left + this.txtHChecker.Width, this.txtHChecker.Top + this.txtHChecker.Height));
-            ofrm.DrawLine(open, new Point(this.txtHCheckDate.Left, this.txtHCheckDate.Top + this.txtHCheckDate.Height), new Point(this.txtHCheckDate.Left + this.txtHCheckDate.Width, this.txtHCheckDate.Top + this.txtHCheckDate.Height));
-            ofrm.DrawLine(open, new Point(this.txtHCloseMan.Left, this.txtHCloseMan.Top + this.txtHCloseMan.Height), new Point(this.txtHCloseMan.Left + this.txtHCloseMan.Width, this.txtHCloseMan.Top + this.txtHCloseMan.Height));
-            ofrm.DrawLine(open, new Point(this.txtHCloseDate.Left, this.txtHCloseDate.Top + this.txtHCloseDate.Height), new Point(this.txtHCloseDate.Left + this.txtHCloseDate.Width, this.txtHCloseDate.Top + this.txtHCloseDate.Height));
-            ofrm.DrawLine(open, new Point(this.txtHDeleteMan.Left, this.txtHDeleteMan.Top + this.txtHDeleteMan.Height), new Point(this.txtHDeleteMan.Left + this.txtHDeleteMan.Width, this.txtHDeleteMan.Top + this.txtHDeleteMan.Height));
-            ofrm.DrawLine(open, new Point(this.txtHDeleteDate.Left, this.txtHDeleteDate.Top + this.txtHDeleteDate.Height), new Point(this.txtHDeleteDate.Left + this.txtHDeleteDate.Width, this.txtHDeleteDate.Top + this.txtHDeleteDate.Height));
-            ofrm.DrawLine(open, new Point(this.txtHUpDater.Left, this.txtHUpDater.Top + this.txtHUpDater.Height), new Point(this.txtHUpDater.Left + this.txtHUpDater.Width, this.txtHUpDater.Top + this.txtHUpDater.Height));
-            ofrm.DrawLine(open, new Point(this.txtHUpDateDate.Left, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height), new Point(this.txtHUpDateDate.Left + this.txtHUpDateDate.Width, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height));
+            Graphics oGraphics = this.panel2.CreateGraphics();
+            Pen oPen = new Pen(Color.Gray);
+            oPen.Width = 1;
+            oGraphics.DrawLine(oPen, new Point(this.txtHMaker.Left, this.txtHMaker.Top + this.txtHMaker.Height), new Point(this.txtHMaker.Left + this.txtHMaker.Width, this.txtHMaker.Top + this.txtHMaker.Height));
+            oGraphics.DrawLine(oPen, new Point(this.txtHMakeDate.Left, this.txtHMakeDate.Top + this.txtHMakeDate.Height), new Point(this.txtHMakeDate.Left + this.txtHMakeDate.Width, this.txtHMakeDate.Top + this.txtHMakeDate.Height));
+            oGraphics.DrawLine(oPen, new Point(this.txtHChecker.Left, this.txtHChecker.Top + this.txtHChecker.Height), new Point(this.txtHChecker.Left + this.txtHChecker.Width, this.txtHChecker.Top + this.txtHChecker.Height));
+            oGraphics.DrawLine(oPen, new Point(this.txtHCheckDate.Left, this.txtHCheckDate.Top + this.txtHCheckDate.Height), new Point(this.txtHCheckDate.Left + this.txtHCheckDate.Width, this.txtHCheckDate.Top + this.txtHCheckDate.Height));
+            oGraphics.DrawLine(oPen, new Point(this.txtHCloseMan.Left, this.txtHCloseMan.Top + this.txtHCloseMan.Height), new Point(this.txtHCloseMan.Left + this.txtHCloseMan.Width, this.txtHCloseMan.Top + this.txtHCloseMan.Height));
+            oGraphics.DrawLine(oPen, new Point(this.txtHCloseDate.Left, this.txtHCloseDate.Top + this.txtHCloseDate.Height), new Point(this.txtHCloseDate.Left + this.txtHCloseDate.Width, this.txtHCloseDate.Top + this.txtHCloseDate.Height));
+            oGraphics.DrawLine(oPen, new Point(this.txtHDeleteMan.Left, this.txtHDeleteMan.Top + this.txtHDeleteMan.Height), new Point(this.txtHDeleteMan.Left + this.txtHDeleteMan.Width, this.txtHDeleteMan.Top + this.txtHDeleteMan.Height));
+            oGraphics.DrawLine(oPen, new Point(this.txtHDeleteDate.Left, this.txtHDeleteDate.Top + this.txtHDeleteDate.Height), new Point(this.txtHDeleteDate.Left + this.txtHDeleteDate.Width, this.txtHDeleteDate.Top + this.txtHDeleteDate.Height));
+            oGraphics.DrawLine(oPen, new Point(this.txtHUpDater.Left, this.txtHUpDater.Top + this.txtHUpDater.Height), new Point(this.txtHUpDater.Left + this.txtHUpDater.Width, this.txtHUpDater.Top + this.txtHUpDater.Height));
+            oGraphics.DrawLine(oPen, new Point(this.txtHUpDateDate.Left, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height), new Point(this.txtHUpDateDate.Left + this.txtHUpDateDate.Width, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height));
         }
         private void Sub_ControlLocation()
         {
@@ -480,7 +480,7 @@ namespace WorkM
         {
             // oSumGrid must be bound to both grids before any grid helper runs. Load happens
             // before the timer tick that first shows a document.
-            this.oSumGrid.NoCol = 1;
+            this.oSumGrid.NoCol = Kf_EntrustProcOutBill.HSnoCol;
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
             this.Text = ModCaption;
@@ -1017,14 +1017,13 @@ namespace WorkM
                     {
                         sModel.HMoney = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HMoneyCol].Value);
                     }
-                    // Column 22 is HPriceCol, 24 is HWHIDCol and 6 (below) is HBatchNoCol.
-                    sModel.HPrice = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[Row].Cells[22].Value);
-                    sModel.HWHID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[Row].Cells[24].Value);
+                    sModel.HPrice = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HPriceCol].Value);
+                    sModel.HWHID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HWHIDCol].Value);
 			        sModel.HSCWHID = 0;
                     sModel.HSPID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HSPIDCol].Value);
                     sModel.HSCSPID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HSCSPIDCol].Value);
                     sModel.HSPGroupID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HSPGroupIDCol].Value);
-                    sModel.HBatchNo = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[Row].Cells[6].Value);
+                    sModel.HBatchNo = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HBatchNoCol].Value);
                     sModel.HPOOrderInterID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HPOOrderInterIDCol].Value); 
                     sModel.HPOOrderEntryID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HPOOrderEntryIDCol].Value); 
                     sModel.HPOOrderBillNo = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[Row].Cells[Kf_EntrustProcOutBill.HPOOrderBillNoCol].Value); 
@@ -1520,35 +1519,35 @@ namespace WorkM
             if(this.cmbSourceBillType.Text.Trim ()=="工序汇报单")
             {
                 string sStr="";
-                DAL.Cls_S_Sc_ProcessReport o1 = new DAL.Cls_S_Sc_ProcessReport();
-                if (o1.Refresh(sStr))
+                DAL.Cls_S_Sc_ProcessReport oBill = new DAL.Cls_S_Sc_ProcessReport();
+                if (oBill.Refresh(sStr))
                 {
-                    FillSelectData(o1.oBillSelectColl);
+                    FillSelectData(oBill.oBillSelectColl);
                 }
             }
         }
         private void FillSelectData(List<DBUtility.BillSelect> oList)
         {
-            DataSet set;
-            SQLHelper.ClsCN sql = new SQLHelper.ClsCN();
+            DataSet ds;
+            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             // Summing is locked during the bulk fill. initGrid first discards all existing lines,
             // so an import replaces the grid rather than adding to it.
             this.oSumGrid.Changelock = true;
             this.initGrid();
             int i = -1;
-            foreach (DBUtility.BillSelect ofrm in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 i++;
                 // Only entries of type "3714" produce a grid row. i is the index of the row that
                 // Sub_WriteInForm fills.
-                if (ofrm.BillType == "3714")
+                if (oSelect.BillType == "3714")
                 {
                     this.grdMain.Rows.Add();
                     // Lets the form repaint between rows while each source line is queried one at
                     // a time.
                     Application.DoEvents();
-                    set = sql.RunProcReturn("select * from h_v_Sc_ProcessReportList_Source where hmainid=" + ofrm.BillMainID.ToString() + " and hsubid=" + ofrm.BillSubID.ToString(), "h_v_Sc_ProcessReportList_Source");
-                    Sub_WriteInForm(set.Tables[0], i);
+                    ds = oCn.RunProcReturn("select * from h_v_Sc_ProcessReportList_Source where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_Sc_ProcessReportList_Source");
+                    Sub_WriteInForm(ds.Tables[0], i);
                     Application.DoEvents();
                 }
             }
@@ -1564,27 +1563,27 @@ namespace WorkM
             txtHDeptID.Tag = oTable.Rows[0]["HDeptID"].ToString();
             txtHDeptID.Text = oTable.Rows[0]["部门名称"].ToString();
 
-            this.grdMain.Rows[i].Cells[0].Value = "*";
-            this.grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["HMaterID"].ToString();
-            this.grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["物料代码"].ToString();
-            this.grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["物料名称"].ToString();
-            this.grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["规格型号"].ToString();
-            this.grdMain.Rows[i].Cells[17].Value = oTable.Rows[0]["HProcID"].ToString();
-            this.grdMain.Rows[i].Cells[18].Value = oTable.Rows[0]["工序代码"].ToString();
-            this.grdMain.Rows[i].Cells[19].Value = oTable.Rows[0]["工序名称"].ToString();
-            this.grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["HUnitID"].ToString();
-            this.grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            this.grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位名称"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HTagCol].Value = "*";
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HProcIDCol].Value = oTable.Rows[0]["HProcID"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HProcNumberCol].Value = oTable.Rows[0]["工序代码"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HProcNameCol].Value = oTable.Rows[0]["工序名称"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HUnitNameCol].Value = oTable.Rows[0]["计量单位名称"].ToString();
             // Planned and actual quantity both start from the same source quantity, so an imported
             // line can be saved as it stands.
-            this.grdMain.Rows[i].Cells[20].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["应收数量"]);//应收数量
-            this.grdMain.Rows[i].Cells[21].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["应收数量"]);//应收数量
-            // Columns 46, 47, 48 and 49 are the source main key, entry key, bill number and bill
-            // type. These link the saved line back to its report.
-            this.grdMain.Rows[i].Cells[46].Value = oTable.Rows[0]["hmainid"].ToString();
-            this.grdMain.Rows[i].Cells[48].Value = oTable.Rows[0]["单据号"].ToString();
-            this.grdMain.Rows[i].Cells[47].Value = oTable.Rows[0]["hsubid"].ToString();
-            this.grdMain.Rows[i].Cells[49].Value = oTable.Rows[0]["类型"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HQtyMustCol].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["应收数量"]);//应收数量
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HQtyCol].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["应收数量"]);//应收数量
+            // The source main key, entry key, bill number and bill type link the saved line back
+            // to its report.
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            this.grdMain.Rows[i].Cells[Kf_EntrustProcOutBill.HSourceBillTypeCol].Value = oTable.Rows[0]["类型"].ToString();
         }
 
         private void cmdHWHID_Click(object sender, EventArgs e)
@@ -1592,7 +1591,7 @@ namespace WorkM
             BLL.ClsBaseSelect.SetTextByWarehouse(this.txtHWHID);
             // After picking a warehouse in the header, the same warehouse is written into the grid
             // lines' warehouse columns.
-            BLL.ClsPub_BLL.SetGridWarehouse(Pub_Class.ClsPub.isLong(this.txtHWHID.Tag),this.grdMain ,2, Kf_EntrustProcOutBill.HWHIDCol, Kf_EntrustProcOutBill.HWHNameCol, Kf_EntrustProcOutBill.HWHNumberCol);
+            BLL.ClsPub_BLL.SetGridWarehouse(Pub_Class.ClsPub.isLong(this.txtHWHID.Tag),this.grdMain ,Kf_EntrustProcOutBill.HMaterIDCol, Kf_EntrustProcOutBill.HWHIDCol, Kf_EntrustProcOutBill.HWHNameCol, Kf_EntrustProcOutBill.HWHNumberCol);
         }
 
         private void txtHWHID_TextChanged(object sender, EventArgs e)
