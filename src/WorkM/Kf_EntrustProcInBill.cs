@@ -504,7 +504,7 @@ namespace WorkM
         {
             // The sum grid helper is bound here to the main and sum grids, with the sequence
             // number in column 1, before any grid setup runs.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
             this.Text = ModCaption;
@@ -1376,7 +1376,7 @@ namespace WorkM
             ClsGy_Property_View oView = new ClsGy_Property_View();
             ClsGy_StockPlace_View ostockPlaceView = new ClsGy_StockPlace_View();
             ClsGy_StockPlaceGroup_View oSPGroupView = new ClsGy_StockPlaceGroup_View();
-            ClsIF_Material_View ofMview = new ClsIF_Material_View();
+            ClsIF_Material_View oMaterView = new ClsIF_Material_View();
             // Lookups only run while the bill is in add or edit state. In read-only state the key
             // is ignored.
             if (grdStatus == false) return;
@@ -1390,18 +1390,18 @@ namespace WorkM
                         // A confirmed material also fills that material's default unit. A
                         // cancelled lookup clears the material and unit cells on the row.
                         case HMaterNumberCol:
-                            ofMview.WherePart = "";
-                            if (ofMview.RefreshView())
+                            oMaterView.WherePart = "";
+                            if (oMaterView.RefreshView())
                             {
-                                grdMain.Rows[sRow].Cells[HMaterIDCol].Value = ofMview.omodel.HItemID.ToString();
-                                grdMain.Rows[sRow].Cells[HMaterNumberCol].Value = ofMview.omodel.HNumber;
-                                grdMain.Rows[sRow].Cells[HMaterNameCol].Value = ofMview.omodel.HName;
-                                grdMain.Rows[sRow].Cells[HMaterModelCol].Value = ofMview.omodel.HModel;
+                                grdMain.Rows[sRow].Cells[HMaterIDCol].Value = oMaterView.omodel.HItemID.ToString();
+                                grdMain.Rows[sRow].Cells[HMaterNumberCol].Value = oMaterView.omodel.HNumber;
+                                grdMain.Rows[sRow].Cells[HMaterNameCol].Value = oMaterView.omodel.HName;
+                                grdMain.Rows[sRow].Cells[HMaterModelCol].Value = oMaterView.omodel.HModel;
 
-                                grdMain.Rows[sRow].Cells[HUnitIDCol].Value = ofMview.omodel.HUnitID;
-                                grdMain.Rows[sRow].Cells[HUnitNumberCol].Value = ofMview.omodel.HUnitNumber;
-                                grdMain.Rows[sRow].Cells[HUnitNameCol].Value = ofMview.omodel.HUnitName;
-                                oEdit.Text = ofMview.omodel.HNumber;
+                                grdMain.Rows[sRow].Cells[HUnitIDCol].Value = oMaterView.omodel.HUnitID;
+                                grdMain.Rows[sRow].Cells[HUnitNumberCol].Value = oMaterView.omodel.HUnitNumber;
+                                grdMain.Rows[sRow].Cells[HUnitNameCol].Value = oMaterView.omodel.HUnitName;
+                                oEdit.Text = oMaterView.omodel.HNumber;
                             }
                             else
                             {
@@ -1538,9 +1538,7 @@ namespace WorkM
                 // Key code 117 is F6. No columns handle it yet.
                 case 117:
 
-                    int ssCol = sCol;
-
-                    switch (ssCol)
+                    switch (sCol)
                     {
 
                     }
@@ -1661,15 +1659,15 @@ namespace WorkM
 
         private void yl_Click(object sender, EventArgs e)
         {
-            BLL.Gy_OpenTmp opBill = new BLL.Gy_OpenTmp();
-            opBill.sBillName = ModName;
-            opBill.sBillModel = ModCaption;
-            opBill.ShowDialog();
-            if (opBill.OKTag == ClsPub.Enum_OKTag.OK)
+            BLL.Gy_OpenTmp oFrmOpenTmp = new BLL.Gy_OpenTmp();
+            oFrmOpenTmp.sBillName = ModName;
+            oFrmOpenTmp.sBillModel = ModCaption;
+            oFrmOpenTmp.ShowDialog();
+            if (oFrmOpenTmp.OKTag == ClsPub.Enum_OKTag.OK)
             {
                 // The template chosen in the dialog is loaded before preview. A cancelled dialog
                 // shows nothing.
-                Sub_SetReport(opBill.sOpenTmp);
+                Sub_SetReport(oFrmOpenTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
         }
@@ -1743,19 +1741,19 @@ namespace WorkM
             // Pulling source lines rebuilds the grid, so any lines already entered are replaced.
             initGrid();
             int k = -1;
-            foreach (BillSelect select in oList)
+            foreach (BillSelect oSelect in oList)
             {
                 k++;
                 // Only selections of bill type "1233" add grid rows. Other types in the list are
                 // passed over.
-                if (select.BillType == "1233")//委外工序出库单
+                if (oSelect.BillType == "1233")//委外工序出库单
                 {
                     grdMain.Rows.Add();
                     Application.DoEvents();
                     // Each selected source line is fetched from the source view by its main ID and
                     // sub ID.
-                    oDS = oCN.RunProcReturn("select * from h_v_Kf_EntrustProcOutBillList_Source where hmainid=" + select.BillMainID.ToString() + " and hsubid="
-                        + select.BillSubID.ToString(), "h_v_Kf_EntrustProcOutBillList_Source");
+                    oDS = oCN.RunProcReturn("select * from h_v_Kf_EntrustProcOutBillList_Source where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid="
+                        + oSelect.BillSubID.ToString(), "h_v_Kf_EntrustProcOutBillList_Source");
                     Sub_WriteInForm(oDS.Tables[0], k);
                     Application.DoEvents();
                 }
