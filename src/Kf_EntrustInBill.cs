@@ -225,18 +225,18 @@ namespace WarM
         }
 
         /// <summary>
-        /// Returns false for the material code (3) and unit name (16) columns, leaving the edit
-        /// flag unchanged. Any other column clears the edit flag and returns true.
+        /// Returns false for the material code and unit name columns, leaving the edit flag
+        /// unchanged. Any other column clears the edit flag and returns true.
         /// </summary>
         public bool CheckGridCell(Cell oCell)
         {
             int row = oCell.Row;
             int col = oCell.Col;
-            if (col == 3)
+            if (col == HMaterNumberCol)
             {
                 return false;
             }
-            if (col == 0x10)
+            if (col == HUnitNameCol)
             {
                 return false;
             }
@@ -252,11 +252,11 @@ namespace WarM
         }
 
         /// <summary>
-        /// A row counts as empty by its material id column (2).
+        /// A row counts as empty by its material id column.
         /// </summary>
         private bool IsNullRow(int Row)
         {
-            return Xt_BaseBillFun.IsNullRow(Row, 2, this.grdMain);
+            return Xt_BaseBillFun.IsNullRow(Row, HMaterIDCol, this.grdMain);
         }
 
         /// <summary>
@@ -645,9 +645,9 @@ namespace WarM
         /// </summary>
         private void Sub_GridKey(int sKeyCode, int sRow, int sCol, DataGridViewTextBoxEditingControl oEdit)
         {
-            ClsGy_Property_View view = new ClsGy_Property_View();
-            ClsGy_StockPlace_View view2 = new ClsGy_StockPlace_View();
-            ClsGy_StockPlaceGroup_View view3 = new ClsGy_StockPlaceGroup_View();
+            ClsGy_Property_View oPropView = new ClsGy_Property_View();
+            ClsGy_StockPlace_View oSPView = new ClsGy_StockPlace_View();
+            ClsGy_StockPlaceGroup_View oSPGroupView = new ClsGy_StockPlaceGroup_View();
             ClsGy_Material_View view4 = new ClsGy_Material_View();
             ClsGy_Unit_View view5 = new ClsGy_Unit_View();
             if (this.grdStatus)
@@ -659,90 +659,90 @@ namespace WarM
                     case 0x76:
                         switch (sCol)
                         {
-                            case 3:
+                            case HMaterNumberCol:
                                 // Besides the material fields, this fills the line's warehouse
                                 // from the header warehouse and sets the quantity to 1.
-                                ClsBaseSelect_InterFace.SetGridByMater(this.grdMain, sRow, 2, 3, 4, 5, 14, 15, 0x10);
-                                ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, 2, sRow, 0x15, 0x17, 0x16);
-                                this.grdMain.Rows[sRow].Cells[0x12].Value = 1;
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[3].Value);
+                                ClsBaseSelect_InterFace.SetGridByMater(this.grdMain, sRow, HMaterIDCol, HMaterNumberCol, HMaterNameCol, HMaterModelCol, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
+                                ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, HMaterIDCol, sRow, HWHIDCol, HWHNameCol, HWHNumberCol);
+                                this.grdMain.Rows[sRow].Cells[HQtyCol].Value = 1;
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HMaterNumberCol].Value);
                                 return;
 
-                            case 8:
-                                view.WherePart = "";
+                            case HPropertyNumberCol:
+                                oPropView.WherePart = "";
                                 // When the picker is cancelled, the id, code and name of the
                                 // property are reset to 0, "" and "", so no stale id stays behind
                                 // a cleared code. The stock-place cases below do the same.
-                                if (view.RefreshView())
+                                if (oPropView.RefreshView())
                                 {
-                                    this.grdMain.Rows[sRow].Cells[7].Value = view.oModel.HItemID.ToString();
-                                    this.grdMain.Rows[sRow].Cells[8].Value = view.oModel.HNumber;
-                                    this.grdMain.Rows[sRow].Cells[9].Value = view.oModel.HName;
-                                    this.EditingControl.Text = view.oModel.HNumber;
+                                    this.grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = oPropView.oModel.HItemID.ToString();
+                                    this.grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = oPropView.oModel.HNumber;
+                                    this.grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = oPropView.oModel.HName;
+                                    this.EditingControl.Text = oPropView.oModel.HNumber;
                                     return;
                                 }
-                                this.grdMain.Rows[sRow].Cells[7].Value = 0;
-                                this.grdMain.Rows[sRow].Cells[8].Value = "";
-                                this.grdMain.Rows[sRow].Cells[9].Value = "";
+                                this.grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = 0;
+                                this.grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = "";
+                                this.grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = "";
                                 return;
 
-                            case 11:
-                                ClsBaseSelect.SetGridByUnit(this.grdMain, sRow, 10, 11, 12);
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[11].Value);
+                            case HSecUnitNumberCol:
+                                ClsBaseSelect.SetGridByUnit(this.grdMain, sRow, HSecUnitIDCol, HSecUnitNumberCol, HSecUnitNameCol);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HSecUnitNumberCol].Value);
                                 return;
 
-                            case 15:
-                                ClsBaseSelect.SetGridByUnit(this.grdMain, sRow, 14, 15, 0x10);
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[15].Value);
+                            case HUnitNumberCol:
+                                ClsBaseSelect.SetGridByUnit(this.grdMain, sRow, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HUnitNumberCol].Value);
                                 return;
 
-                            case 0x16:
-                                ClsBaseSelect.SetGridByWareHouse(this.grdMain, sRow, 0x15, 0x16, 0x17);
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[0x16].Value);
+                            case HWHNumberCol:
+                                ClsBaseSelect.SetGridByWareHouse(this.grdMain, sRow, HWHIDCol, HWHNumberCol, HWHNameCol);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HWHNumberCol].Value);
                                 return;
 
-                            case 0x1c:
+                            case HSPNumberCol:
                                 str = "";
-                                // This lookup is limited to the warehouse in column 0x15. A
-                                // non-empty message means the pick failed; it is shown and the
-                                // cell text is left unchanged.
-                                ClsBaseSelect.SetGridByStockPlaceByWh(this.grdMain, sRow, 0x15, 0x1b, 0x1c, 0x1d, 0x21, 0x23, ref str);
+                                // This lookup is limited to the line's warehouse. A non-empty
+                                // message means the pick failed; it is shown and the cell text is
+                                // left unchanged.
+                                ClsBaseSelect.SetGridByStockPlaceByWh(this.grdMain, sRow, HWHIDCol, HSPIDCol, HSPNumberCol, HSPNameCol, HSPGroupIDCol, HSPGroupNameCol, ref str);
                                 if (str.Trim() != "")
                                 {
                                     MessageBox.Show(str);
                                     return;
                                 }
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[0x1c].Value);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HSPNumberCol].Value);
                                 return;
 
-                            case 0x1f:
-                                view2.WherePart = "";
-                                if (view2.RefreshView())
+                            case HSCSPNumberCol:
+                                oSPView.WherePart = "";
+                                if (oSPView.RefreshView())
                                 {
-                                    this.grdMain.Rows[sRow].Cells[30].Value = view2.oModel.HItemID.ToString();
-                                    this.grdMain.Rows[sRow].Cells[0x1f].Value = view2.oModel.HNumber;
-                                    this.grdMain.Rows[sRow].Cells[0x20].Value = view2.oModel.HName;
-                                    this.EditingControl.Text = view2.oModel.HNumber;
+                                    this.grdMain.Rows[sRow].Cells[HSCSPIDCol].Value = oSPView.oModel.HItemID.ToString();
+                                    this.grdMain.Rows[sRow].Cells[HSCSPNumberCol].Value = oSPView.oModel.HNumber;
+                                    this.grdMain.Rows[sRow].Cells[HSCSPNameCol].Value = oSPView.oModel.HName;
+                                    this.EditingControl.Text = oSPView.oModel.HNumber;
                                     return;
                                 }
-                                this.grdMain.Rows[sRow].Cells[30].Value = 0;
-                                this.grdMain.Rows[sRow].Cells[0x1f].Value = "";
-                                this.grdMain.Rows[sRow].Cells[0x20].Value = "";
+                                this.grdMain.Rows[sRow].Cells[HSCSPIDCol].Value = 0;
+                                this.grdMain.Rows[sRow].Cells[HSCSPNumberCol].Value = "";
+                                this.grdMain.Rows[sRow].Cells[HSCSPNameCol].Value = "";
                                 return;
 
-                            case 0x22:
-                                view3.WherePart = "";
-                                if (view3.RefreshView())
+                            case HSPGroupNumberCol:
+                                oSPGroupView.WherePart = "";
+                                if (oSPGroupView.RefreshView())
                                 {
-                                    this.grdMain.Rows[sRow].Cells[0x21].Value = view3.oModel.HItemID.ToString();
-                                    this.grdMain.Rows[sRow].Cells[0x22].Value = view3.oModel.HNumber;
-                                    this.grdMain.Rows[sRow].Cells[0x23].Value = view3.oModel.HName;
-                                    this.EditingControl.Text = view3.oModel.HNumber;
+                                    this.grdMain.Rows[sRow].Cells[HSPGroupIDCol].Value = oSPGroupView.oModel.HItemID.ToString();
+                                    this.grdMain.Rows[sRow].Cells[HSPGroupNumberCol].Value = oSPGroupView.oModel.HNumber;
+                                    this.grdMain.Rows[sRow].Cells[HSPGroupNameCol].Value = oSPGroupView.oModel.HName;
+                                    this.EditingControl.Text = oSPGroupView.oModel.HNumber;
                                     return;
                                 }
-                                this.grdMain.Rows[sRow].Cells[0x21].Value = 0;
-                                this.grdMain.Rows[sRow].Cells[0x22].Value = "";
-                                this.grdMain.Rows[sRow].Cells[0x23].Value = "";
+                                this.grdMain.Rows[sRow].Cells[HSPGroupIDCol].Value = 0;
+                                this.grdMain.Rows[sRow].Cells[HSPGroupNumberCol].Value = "";
+                                this.grdMain.Rows[sRow].Cells[HSPGroupNameCol].Value = "";
                                 return;
                         }
                         break;
@@ -907,14 +907,14 @@ namespace WarM
         }
 
         /// <summary>
-        /// Recalculates one row's quantity, price and money (columns 18, 19, 20), based on which
-        /// column changed. Empty rows are left alone.
+        /// Recalculates one row's quantity, price and money, based on which column changed. Empty
+        /// rows are left alone.
         /// </summary>
         public void Sub_RowCount(int sRow, int sCol)
         {
             if (!this.IsNullRow(sRow))
             {
-                ClsPub_BLL.Sub_RowCount(this.grdMain, sRow, sCol, 18, 19, 20);
+                ClsPub_BLL.Sub_RowCount(this.grdMain, sRow, sCol, HQtyCol, HPriceCol, HMoneyCol);
             }
         }
 
@@ -927,7 +927,7 @@ namespace WarM
             {
                 if (!this.IsNullRow(i))
                 {
-                    this.Sub_RowCount(i, 18);
+                    this.Sub_RowCount(i, HQtyCol);
                 }
             }
         }
@@ -941,71 +941,71 @@ namespace WarM
         {
             this.grdMain.ColumnCount = 53;
             Xt_BaseBillFun.initGridFst(this.grdMain, this.Name);
-            this.grdMain.Columns[3].HeaderText = "物料代码";
-            this.grdMain.Columns[4].HeaderText = "物料名称";
-            this.grdMain.Columns[5].HeaderText = "规格型号";
-            this.grdMain.Columns[8].HeaderText = "辅助属性代码";
-            this.grdMain.Columns[9].HeaderText = "辅助属性名称";
-            this.grdMain.Columns[11].HeaderText = "辅助计量单位代码";
-            this.grdMain.Columns[12].HeaderText = "辅助计量单位名称";
-            this.grdMain.Columns[13].HeaderText = "换算率";
-            this.grdMain.Columns[15].HeaderText = "计量单位代码";
-            this.grdMain.Columns[16].HeaderText = "计量单位名称";
-            this.grdMain.Columns[17].HeaderText = "应收数量";
-            this.grdMain.Columns[18].HeaderText = "实收数量";
-            this.grdMain.Columns[19].HeaderText = "单价";
-            this.grdMain.Columns[20].HeaderText = "金额";
-            this.grdMain.Columns[22].HeaderText = "收料仓库代码";
-            this.grdMain.Columns[23].HeaderText = "收料仓库名称";
-            this.grdMain.Columns[28].HeaderText = "仓位代码";
-            this.grdMain.Columns[29].HeaderText = "仓位名称";
-            this.grdMain.Columns[31].HeaderText = "仓位代码";
-            this.grdMain.Columns[32].HeaderText = "仓位名称";
-            this.grdMain.Columns[34].HeaderText = "仓位组代码";
-            this.grdMain.Columns[35].HeaderText = "仓位组名称";
-            this.grdMain.Columns[6].HeaderText = "批次";
-            this.grdMain.Columns[37].HeaderText = "采购订单主内码";
-            this.grdMain.Columns[38].HeaderText = "采购订单子内码";
-            this.grdMain.Columns[39].HeaderText = "采购订单号";
-            this.grdMain.Columns[40].HeaderText = "销售订单主内码";
-            this.grdMain.Columns[41].HeaderText = "销售订单子内码";
-            this.grdMain.Columns[42].HeaderText = "销售订单号";
-            this.grdMain.Columns[1].HeaderText = "序号";
-            this.grdMain.Columns[36].HeaderText = "备注";
-            this.grdMain.Columns[43].HeaderText = "源单主内码";
-            this.grdMain.Columns[45].HeaderText = "源单单号";
-            this.grdMain.Columns[44].HeaderText = "源单子内码";
-            this.grdMain.Columns[46].HeaderText = "源单类型";
-            this.grdMain.Columns[47].HeaderText = "关联数量";
-            this.grdMain.Columns[48].HeaderText = "关联金额";
-            this.grdMain.Columns[49].HeaderText = "行关闭人";
-            this.grdMain.Columns[50].HeaderText = "关闭时间";
-            this.grdMain.Columns[51].HeaderText = "手工关闭";
-            this.grdMain.Columns[0].Visible = false;
-            this.grdMain.Columns[52].Visible = false;
-            this.grdMain.Columns[2].Visible = false;
-            this.grdMain.Columns[14].Visible = false;
-            this.grdMain.Columns[21].Visible = false;
-            this.grdMain.Columns[27].Visible = false;
-            this.grdMain.Columns[30].Visible = false;
-            this.grdMain.Columns[33].Visible = false;
-            this.grdMain.Columns[28].Visible = false;
-            this.grdMain.Columns[29].Visible = false;
-            this.grdMain.Columns[31].Visible = false;
-            this.grdMain.Columns[32].Visible = false;
-            this.grdMain.Columns[34].Visible = false;
-            this.grdMain.Columns[35].Visible = false;
-            this.grdMain.Columns[6].Visible = false;
-            this.grdMain.Columns[7].Visible = false;
-            this.grdMain.Columns[8].Visible = false;
-            this.grdMain.Columns[9].Visible = false;
-            this.grdMain.Columns[10].Visible = false;
-            this.grdMain.Columns[11].Visible = false;
-            this.grdMain.Columns[12].Visible = false;
-            this.grdMain.Columns[13].Visible = false;
-            this.grdMain.Columns[24].Visible = false;
-            this.grdMain.Columns[25].Visible = false;
-            this.grdMain.Columns[26].Visible = false;
+            this.grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
+            this.grdMain.Columns[HMaterNameCol].HeaderText = "物料名称";
+            this.grdMain.Columns[HMaterModelCol].HeaderText = "规格型号";
+            this.grdMain.Columns[HPropertyNumberCol].HeaderText = "辅助属性代码";
+            this.grdMain.Columns[HPropertyNameCol].HeaderText = "辅助属性名称";
+            this.grdMain.Columns[HSecUnitNumberCol].HeaderText = "辅助计量单位代码";
+            this.grdMain.Columns[HSecUnitNameCol].HeaderText = "辅助计量单位名称";
+            this.grdMain.Columns[HSecUnitRateCol].HeaderText = "换算率";
+            this.grdMain.Columns[HUnitNumberCol].HeaderText = "计量单位代码";
+            this.grdMain.Columns[HUnitNameCol].HeaderText = "计量单位名称";
+            this.grdMain.Columns[HQtyMustCol].HeaderText = "应收数量";
+            this.grdMain.Columns[HQtyCol].HeaderText = "实收数量";
+            this.grdMain.Columns[HPriceCol].HeaderText = "单价";
+            this.grdMain.Columns[HMoneyCol].HeaderText = "金额";
+            this.grdMain.Columns[HWHNumberCol].HeaderText = "收料仓库代码";
+            this.grdMain.Columns[HWHNameCol].HeaderText = "收料仓库名称";
+            this.grdMain.Columns[HSPNumberCol].HeaderText = "仓位代码";
+            this.grdMain.Columns[HSPNameCol].HeaderText = "仓位名称";
+            this.grdMain.Columns[HSCSPNumberCol].HeaderText = "仓位代码";
+            this.grdMain.Columns[HSCSPNameCol].HeaderText = "仓位名称";
+            this.grdMain.Columns[HSPGroupNumberCol].HeaderText = "仓位组代码";
+            this.grdMain.Columns[HSPGroupNameCol].HeaderText = "仓位组名称";
+            this.grdMain.Columns[HBatchNoCol].HeaderText = "批次";
+            this.grdMain.Columns[HPOOrderInterIDCol].HeaderText = "采购订单主内码";
+            this.grdMain.Columns[HPOOrderEntryIDCol].HeaderText = "采购订单子内码";
+            this.grdMain.Columns[HPOOrderBillNoCol].HeaderText = "采购订单号";
+            this.grdMain.Columns[HSeOrderInterIDCol].HeaderText = "销售订单主内码";
+            this.grdMain.Columns[HSeOrderEntryIDCol].HeaderText = "销售订单子内码";
+            this.grdMain.Columns[HSeOrderBillNoCol].HeaderText = "销售订单号";
+            this.grdMain.Columns[HSnoCol].HeaderText = "序号";
+            this.grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            this.grdMain.Columns[HSourceInterIDCol].HeaderText = "源单主内码";
+            this.grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            this.grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子内码";
+            this.grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            this.grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            this.grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
+            this.grdMain.Columns[HCloseManCol].HeaderText = "行关闭人";
+            this.grdMain.Columns[HEntryCloseDateCol].HeaderText = "关闭时间";
+            this.grdMain.Columns[HCloseTypeCol].HeaderText = "手工关闭";
+            this.grdMain.Columns[HTagCol].Visible = false;
+            this.grdMain.Columns[HEntryIDCol].Visible = false;
+            this.grdMain.Columns[HMaterIDCol].Visible = false;
+            this.grdMain.Columns[HUnitIDCol].Visible = false;
+            this.grdMain.Columns[HWHIDCol].Visible = false;
+            this.grdMain.Columns[HSPIDCol].Visible = false;
+            this.grdMain.Columns[HSCSPIDCol].Visible = false;
+            this.grdMain.Columns[HSPGroupIDCol].Visible = false;
+            this.grdMain.Columns[HSPNumberCol].Visible = false;
+            this.grdMain.Columns[HSPNameCol].Visible = false;
+            this.grdMain.Columns[HSCSPNumberCol].Visible = false;
+            this.grdMain.Columns[HSCSPNameCol].Visible = false;
+            this.grdMain.Columns[HSPGroupNumberCol].Visible = false;
+            this.grdMain.Columns[HSPGroupNameCol].Visible = false;
+            this.grdMain.Columns[HBatchNoCol].Visible = false;
+            this.grdMain.Columns[HPropertyIDCol].Visible = false;
+            this.grdMain.Columns[HPropertyNumberCol].Visible = false;
+            this.grdMain.Columns[HPropertyNameCol].Visible = false;
+            this.grdMain.Columns[HSecUnitIDCol].Visible = false;
+            this.grdMain.Columns[HSecUnitNumberCol].Visible = false;
+            this.grdMain.Columns[HSecUnitNameCol].Visible = false;
+            this.grdMain.Columns[HSecUnitRateCol].Visible = false;
+            this.grdMain.Columns[HSCWHIDCol].Visible = false;
+            this.grdMain.Columns[HSCWHNumberCol].Visible = false;
+            this.grdMain.Columns[HSCWHNameCol].Visible = false;
             for (int i = 37; i <= 52; i++)
             {
                 this.grdMain.Columns[i].Visible = false;
@@ -1047,7 +1047,7 @@ namespace WarM
         /// </summary>
         private void FillSelectData(List<BillSelect> oList)
         {
-            DataSet set;
+            DataSet ds;
             ClsCN oCn = new ClsCN();
             this.oSumGrid.Changelock = true;
             this.initGrid();
@@ -1060,8 +1060,8 @@ namespace WarM
                 {
                     this.grdMain.Rows.Add();
                     Application.DoEvents();
-                    set = oCn.RunProcReturn("select * from h_v_Cg_POInStockBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_Cg_POInStockBillList");
-                    this.Sub_WriteInForm(set.Tables[0], i);
+                    ds = oCn.RunProcReturn("select * from h_v_Cg_POInStockBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_Cg_POInStockBillList");
+                    this.Sub_WriteInForm(ds.Tables[0], i);
                     Application.DoEvents();
                 }
             }
@@ -1078,33 +1078,33 @@ namespace WarM
         {
             this.txtHDeptID.Tag = oTable.Rows[0]["HDeptID"].ToString();
             this.txtHDeptID.Text = oTable.Rows[0]["部门"].ToString();
-            this.grdMain.Rows[i].Cells[0].Value = "*";
-            this.grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["HMaterID"].ToString();
-            this.grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["物料代码"].ToString();
-            this.grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["物料名称"].ToString();
-            this.grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["规格型号"].ToString();
-            this.grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["HUnitID"].ToString();
-            this.grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            this.grdMain.Rows[i].Cells[0x10].Value = oTable.Rows[0]["计量单位"].ToString();
-            this.grdMain.Rows[i].Cells[0x11].Value = ClsPub.isDoule(oTable.Rows[0]["数量"]);
-            this.grdMain.Rows[i].Cells[0x12].Value = ClsPub.isDoule(oTable.Rows[0]["数量"]);
-            this.grdMain.Rows[i].Cells[0x13].Value = ClsPub.isDoule(oTable.Rows[0]["单价"]);
-            this.grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(oTable.Rows[0]["金额"]);
-            this.grdMain.Rows[i].Cells[0x15].Value = oTable.Rows[0]["HWHID"].ToString();
-            this.grdMain.Rows[i].Cells[0x16].Value = oTable.Rows[0]["收料仓库代码"].ToString();
-            this.grdMain.Rows[i].Cells[0x17].Value = oTable.Rows[0]["收料仓库"].ToString();
-            this.grdMain.Rows[i].Cells[0x1b].Value = oTable.Rows[0]["HSPID"].ToString();
-            this.grdMain.Rows[i].Cells[0x1c].Value = oTable.Rows[0]["仓位代码"].ToString();
-            this.grdMain.Rows[i].Cells[0x1d].Value = oTable.Rows[0]["仓位名称"].ToString();
-            this.grdMain.Rows[i].Cells[0x25].Value = ClsPub.isLong(oTable.Rows[0]["采购订单主内码"]);
-            this.grdMain.Rows[i].Cells[0x26].Value = ClsPub.isLong(oTable.Rows[0]["采购订单子内码"]);
-            this.grdMain.Rows[i].Cells[0x27].Value = ClsPub.isStrNull(oTable.Rows[0]["采购订单号"]);
-            // The source ids, type and number are kept in the hidden columns 0x2b to 0x2e, and
-            // saving copies them into the detail line.
-            this.grdMain.Rows[i].Cells[0x2b].Value = oTable.Rows[0]["hmainid"].ToString();
-            this.grdMain.Rows[i].Cells[0x2c].Value = oTable.Rows[0]["hsubid"].ToString();
-            this.grdMain.Rows[i].Cells[0x2e].Value = oTable.Rows[0]["HBillType"].ToString();
-            this.grdMain.Rows[i].Cells[0x2d].Value = oTable.Rows[0]["单据号"].ToString();
+            this.grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            this.grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
+            this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            this.grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            this.grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            this.grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            this.grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            this.grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+            this.grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule(oTable.Rows[0]["数量"]);
+            this.grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(oTable.Rows[0]["数量"]);
+            this.grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(oTable.Rows[0]["单价"]);
+            this.grdMain.Rows[i].Cells[HMoneyCol].Value = ClsPub.isDoule(oTable.Rows[0]["金额"]);
+            this.grdMain.Rows[i].Cells[HWHIDCol].Value = oTable.Rows[0]["HWHID"].ToString();
+            this.grdMain.Rows[i].Cells[HWHNumberCol].Value = oTable.Rows[0]["收料仓库代码"].ToString();
+            this.grdMain.Rows[i].Cells[HWHNameCol].Value = oTable.Rows[0]["收料仓库"].ToString();
+            this.grdMain.Rows[i].Cells[HSPIDCol].Value = oTable.Rows[0]["HSPID"].ToString();
+            this.grdMain.Rows[i].Cells[HSPNumberCol].Value = oTable.Rows[0]["仓位代码"].ToString();
+            this.grdMain.Rows[i].Cells[HSPNameCol].Value = oTable.Rows[0]["仓位名称"].ToString();
+            this.grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value = ClsPub.isLong(oTable.Rows[0]["采购订单主内码"]);
+            this.grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value = ClsPub.isLong(oTable.Rows[0]["采购订单子内码"]);
+            this.grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value = ClsPub.isStrNull(oTable.Rows[0]["采购订单号"]);
+            // The source ids, type and number are kept in hidden columns, and saving copies them
+            // into the detail line.
+            this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            this.grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+            this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
         }
 
         /// <summary>
@@ -1113,7 +1113,7 @@ namespace WarM
         private void cmdHWHID_Click(object sender, EventArgs e)
         {
             ClsBaseSelect.SetTextByWarehouse(this.txtHWHID);
-            ClsPub_BLL.SetGridWarehouse(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, 2, 0x15, 0x17, 0x16);
+            ClsPub_BLL.SetGridWarehouse(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, HMaterIDCol, HWHIDCol, HWHNameCol, HWHNumberCol);
         }
 
         /// <summary>
@@ -1584,11 +1584,11 @@ namespace WarM
         {
             string sSQL = "";
             string sDlgWhere = "";
-            if ((this.grdMain.CurrentRow != null) && (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value) != 0L))
+            if ((this.grdMain.CurrentRow != null) && (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) != 0L))
             {
                 if (e.KeyCode == Keys.F1)
                 {
-                    sSQL = "select top 50 * from  h_v_Kf_POStockInBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value) + " order by hmainid desc";
+                    sSQL = "select top 50 * from  h_v_Kf_POStockInBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) + " order by hmainid desc";
                     sDlgWhere = "";
                     Gy_ReportQuery query = new Gy_ReportQuery();
                     query.sSQL = sSQL;
@@ -1598,7 +1598,7 @@ namespace WarM
                 }
                 if (e.KeyCode == Keys.F2)
                 {
-                    sSQL = "select top 50 * from  h_v_Kf_SellOutBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value) + " order by hmainid desc";
+                    sSQL = "select top 50 * from  h_v_Kf_SellOutBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) + " order by hmainid desc";
                     sDlgWhere = "";
                     Gy_ReportQuery query2 = new Gy_ReportQuery();
                     query2.sSQL = sSQL;
@@ -1609,7 +1609,7 @@ namespace WarM
                 if (e.KeyCode == Keys.F3)
                 {
                     sSQL = "exec h_p_Kf_ICStockBillList_F3 ";
-                    sDlgWhere = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString();
+                    sDlgWhere = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                     Gy_ReportQuery query3 = new Gy_ReportQuery();
                     query3.sSQL = sSQL;
                     query3.sDlgWhere = sDlgWhere;
@@ -1618,7 +1618,7 @@ namespace WarM
                 }
                 if (e.KeyCode == Keys.F12)
                 {
-                    sSQL = "select * from  h_v_KF_ICInventoryList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value);
+                    sSQL = "select * from  h_v_KF_ICInventoryList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value);
                     sDlgWhere = "";
                     Gy_ReportQuery query4 = new Gy_ReportQuery();
                     query4.sSQL = sSQL;
@@ -1644,10 +1644,10 @@ namespace WarM
         private void ShowStockQty(int sRow)
         {
             ClsGy_Material_View view = new ClsGy_Material_View();
-            if (ClsPub.isLong(this.grdMain.Rows[sRow].Cells[2].Value) != 0L)
+            if (ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value) != 0L)
             {
                 string sQty = "";
-                if (view.GetStockQty(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[2].Value), ref sQty))
+                if (view.GetStockQty(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value), ref sQty))
                 {
                     this.lblHStockQty.Text = sQty;
                 }
@@ -1688,11 +1688,11 @@ namespace WarM
         }
 
         /// <summary>
-        /// Links the sum helper to the main and sum grids. Column 1 holds the row number.
+        /// Links the sum helper to the main and sum grids. HSnoCol holds the row number.
         /// </summary>
         private void Kf_EntrustInBill_Load(object sender, EventArgs e)
         {
-            this.oSumGrid.NoCol = 1;
+            this.oSumGrid.NoCol = HSnoCol;
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
             this.Text = "委外加工入库单";
@@ -1722,7 +1722,7 @@ namespace WarM
 
         /// <summary>
         /// Enter while a grid cell is in edit mode is always swallowed (returns true), so it never
-        /// moves to the next row. In the material code column (3) it also opens the material
+        /// moves to the next row. In the material code column it also opens the material
         /// drop-down lookup.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
@@ -1733,28 +1733,28 @@ namespace WarM
                 if (this.grdMain.IsCurrentCellInEditMode)
                 {
                     this.enterkey = true;
-                    if (this.grdMain.CurrentCell.ColumnIndex == 3)
+                    if (this.grdMain.CurrentCell.ColumnIndex == HMaterNumberCol)
                     {
                         int num;
                         // The drop-down position starts 40 pixels in on each axis. It then adds
                         // the height of each displayed row above the current one (row 0 excluded)
                         // and the width of each displayed column from the current one down to
                         // column 1. Hidden columns are not displayed, so they add nothing.
-                        int num2 = 40;
-                        int num3 = 40;
+                        int x = 40;
+                        int y = 40;
                         string str;
                         for (num = this.grdMain.CurrentCell.RowIndex; num > 0; num--)
                         {
                             if (this.grdMain.Rows[num].Displayed)
                             {
-                                num3 += this.grdMain.Rows[num].Height;
+                                y += this.grdMain.Rows[num].Height;
                             }
                         }
                         for (num = this.grdMain.CurrentCell.ColumnIndex; num > 0; num--)
                         {
                             if (this.grdMain.Columns[num].Displayed)
                             {
-                                num2 += this.grdMain.Columns[num].Width;
+                                x += this.grdMain.Columns[num].Width;
                             }
                         }
                         // Adds the form and grid origins, plus 35 more pixels on y. Example: form
@@ -1762,36 +1762,36 @@ namespace WarM
                         // at 23 pixels each gives y = 50+278+(40+46)+35 = 449. Current column 3 at
                         // width 100, with column 2 hidden and column 1 at width 50, gives x =
                         // 100+41+(40+150) = 331.
-                        num2 = (base.Location.X + this.grdMain.Location.X) + num2;
-                        num3 = ((base.Location.Y + this.grdMain.Location.Y) + num3) + 0x23;
+                        x = (base.Location.X + this.grdMain.Location.X) + x;
+                        y = ((base.Location.Y + this.grdMain.Location.Y) + y) + 0x23;
                         // The typed text is written into the cell first, because the lookup reads
                         // the cell value, not the editing control.
                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value = this.EditingControl.Text;
                         str = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
-                        ClsBaseDownSelect.SetGridByMater(this.grdMain, str, this.grdMain.CurrentRow.Index, 2, num2, num3);
-                        // A material id in column 2 means the lookup found a match. The code,
+                        ClsBaseDownSelect.SetGridByMater(this.grdMain, str, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
+                        // A material id on the row means the lookup found a match. The code,
                         // name, model and unit are then refreshed from the material record.
-                        if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[2].Value) != 0L)
+                        if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0L)
                         {
-                            ClsGy_Material_View view = new ClsGy_Material_View();
-                            ClsGy_Unit_View view2 = new ClsGy_Unit_View();
+                            ClsGy_Material_View oMaterView = new ClsGy_Material_View();
+                            ClsGy_Unit_View oUnitView = new ClsGy_Unit_View();
                             ClsGy_MatePriceSup_Ctl ctl = new ClsGy_MatePriceSup_Ctl();
-                            if (view.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[2].Value)))
+                            if (oMaterView.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)))
                             {
-                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[3].Value = view.omodel.HNumber;
-                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[5].Value = view.omodel.HModel;
-                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[4].Value = view.omodel.HName;
-                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[14].Value = view.omodel.HUnitID.ToString();
+                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNumberCol].Value = oMaterView.omodel.HNumber;
+                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterModelCol].Value = oMaterView.omodel.HModel;
+                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNameCol].Value = oMaterView.omodel.HName;
+                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = oMaterView.omodel.HUnitID.ToString();
                                 // If the unit record is found, it replaces the bare unit id set
                                 // just above with the unit's id, name and code.
-                                if (view2.GetInfoByID(view.omodel.HUnitID))
+                                if (oUnitView.GetInfoByID(oMaterView.omodel.HUnitID))
                                 {
-                                    this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[14].Value = view2.omodel.HItemID;
-                                    this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[0x10].Value = view2.omodel.HName;
-                                    this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[15].Value = view2.omodel.HNumber;
+                                    this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = oUnitView.omodel.HItemID;
+                                    this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = oUnitView.omodel.HName;
+                                    this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = oUnitView.omodel.HNumber;
                                 }
                                 // A newly chosen material starts with a received quantity of 1.
-                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[0x12].Value = 1;
+                                this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HQtyCol].Value = 1;
                                 this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                             }
                         }
@@ -1831,7 +1831,7 @@ namespace WarM
 
         private void ReportFetchRecordByDataTable()
         {
-            BLL.Utility.FillRecordToReport(this.Report, this.grdMain, this.grdPrint, 2);
+            BLL.Utility.FillRecordToReport(this.Report, this.grdMain, this.grdPrint, HMaterIDCol);
         }
 
         private void sc_Click(object sender, EventArgs e)
@@ -1903,39 +1903,39 @@ namespace WarM
             this.BillNew.omodel.HRedBlueFlag = this.redblue.Checked;
             this.BillNew.DetailColl = new List<ClsKf_EntrustInBillSub>();
             int index = 0;
-            // Only rows with a material id (column 2) become detail lines. Other rows are skipped
+            // Only rows with a material id become detail lines. Other rows are skipped
             // silently.
             while (index <= (this.grdMain.RowCount - 1))
             {
-                if (ClsPub.isLong(this.grdMain.Rows[index].Cells[2].Value) != 0L)
+                if (ClsPub.isLong(this.grdMain.Rows[index].Cells[HMaterIDCol].Value) != 0L)
                 {
                     sub = new ClsKf_EntrustInBillSub();
                     // The entry id is the grid row position plus one, so skipped empty rows leave
                     // gaps. For example, filled rows 0 and 2 give entry ids 1 and 3.
                     sub.HEntryID = index + 1;
-                    sub.HRemark = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[0x24].Value);
-                    sub.HSourceInterID = ClsPub.isLong(this.grdMain.Rows[index].Cells[0x2b].Value);
-                    sub.HSourceEntryID = ClsPub.isLong(this.grdMain.Rows[index].Cells[0x2c].Value);
-                    sub.HSourceBillType = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[0x2e].Value);
-                    sub.HSourceBillNo = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[0x2d].Value);
-                    sub.HRelationQty = ClsPub.isDoule(this.grdMain.Rows[index].Cells[0x2f].Value);
-                    sub.HRelationMoney = ClsPub.isDoule(this.grdMain.Rows[index].Cells[0x30].Value);
-                    sub.HCloseMan = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[0x31].Value);
-                    sub.HEntryCloseDate = ClsPub.isDate(this.grdMain.Rows[index].Cells[50].Value);
-                    sub.HCloseType = ClsPub.isBool(this.grdMain.Rows[index].Cells[0x33].Value);
-                    sub.HMaterID = ClsPub.isLong(this.grdMain.Rows[index].Cells[2].Value);
-                    sub.HPropertyID = ClsPub.isLong(this.grdMain.Rows[index].Cells[7].Value);
-                    sub.HSecUnitID = ClsPub.isLong(this.grdMain.Rows[index].Cells[10].Value);
-                    sub.HSecUnitRate = ClsPub.isSingle(this.grdMain.Rows[index].Cells[13].Value);
-                    sub.HUnitID = ClsPub.isLong(this.grdMain.Rows[index].Cells[14].Value);
-                    sub.HQtyMust = ClsPub.isDoule(this.grdMain.Rows[index].Cells[0x11].Value);
-                    sub.HQty = ClsPub.isDoule(this.grdMain.Rows[index].Cells[0x12].Value);
+                    sub.HRemark = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[HRemarkCol].Value);
+                    sub.HSourceInterID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HSourceInterIDCol].Value);
+                    sub.HSourceEntryID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HSourceEntryIDCol].Value);
+                    sub.HSourceBillType = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[HSourceBillTypeCol].Value);
+                    sub.HSourceBillNo = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[HSourceBillNoCol].Value);
+                    sub.HRelationQty = ClsPub.isDoule(this.grdMain.Rows[index].Cells[HRelationQtyCol].Value);
+                    sub.HRelationMoney = ClsPub.isDoule(this.grdMain.Rows[index].Cells[HRelationMoneyCol].Value);
+                    sub.HCloseMan = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[HCloseManCol].Value);
+                    sub.HEntryCloseDate = ClsPub.isDate(this.grdMain.Rows[index].Cells[HEntryCloseDateCol].Value);
+                    sub.HCloseType = ClsPub.isBool(this.grdMain.Rows[index].Cells[HCloseTypeCol].Value);
+                    sub.HMaterID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HMaterIDCol].Value);
+                    sub.HPropertyID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HPropertyIDCol].Value);
+                    sub.HSecUnitID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HSecUnitIDCol].Value);
+                    sub.HSecUnitRate = ClsPub.isSingle(this.grdMain.Rows[index].Cells[HSecUnitRateCol].Value);
+                    sub.HUnitID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HUnitIDCol].Value);
+                    sub.HQtyMust = ClsPub.isDoule(this.grdMain.Rows[index].Cells[HQtyMustCol].Value);
+                    sub.HQty = ClsPub.isDoule(this.grdMain.Rows[index].Cells[HQtyCol].Value);
                     // This check runs on the value as typed, before any red-bill sign change, so
                     // the user always enters a positive quantity. The message gives the 1-based
                     // row number.
                     if (sub.HQty <= 0.0)
                     {
-                        MessageBox.Show("第" + ClsPub.isStrNull((int)(index + 1)) + "行，实收数量不能为0或者小于0");
+                        MessageBox.Show("第" + ClsPub.isStrNull(index + 1) + "行，实收数量不能为0或者小于0");
                         return false;
                     }
                     // A red bill stores quantity and money as negatives. For example, a typed
@@ -1944,26 +1944,26 @@ namespace WarM
                     if (this.redblue.Checked)
                     {
                         sub.HQty = -sub.HQty;
-                        sub.HMoney = -ClsPub.isDoule(this.grdMain.Rows[index].Cells[20].Value);
+                        sub.HMoney = -ClsPub.isDoule(this.grdMain.Rows[index].Cells[HMoneyCol].Value);
                     }
                     else
                     {
                         sub.HQty = sub.HQty;
-                        sub.HMoney = ClsPub.isDoule(this.grdMain.Rows[index].Cells[20].Value);
+                        sub.HMoney = ClsPub.isDoule(this.grdMain.Rows[index].Cells[HMoneyCol].Value);
                     }
-                    sub.HPrice = ClsPub.isDoule(this.grdMain.Rows[index].Cells[0x13].Value);
-                    sub.HWHID = ClsPub.isLong(this.grdMain.Rows[index].Cells[0x15].Value);
+                    sub.HPrice = ClsPub.isDoule(this.grdMain.Rows[index].Cells[HPriceCol].Value);
+                    sub.HWHID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HWHIDCol].Value);
                     sub.HSCWHID = 0L;
-                    sub.HSPID = ClsPub.isLong(this.grdMain.Rows[index].Cells[0x1b].Value);
-                    sub.HSCSPID = ClsPub.isLong(this.grdMain.Rows[index].Cells[30].Value);
-                    sub.HSPGroupID = ClsPub.isLong(this.grdMain.Rows[index].Cells[0x21].Value);
-                    sub.HBatchNo = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[6].Value);
-                    sub.HPOOrderInterID = ClsPub.isLong(this.grdMain.Rows[index].Cells[0x25].Value);
-                    sub.HPOOrderEntryID = ClsPub.isLong(this.grdMain.Rows[index].Cells[0x26].Value);
-                    sub.HPOOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[0x27].Value);
-                    sub.HSeOrderInterID = ClsPub.isLong(this.grdMain.Rows[index].Cells[40].Value);
-                    sub.HSeOrderEntryID = ClsPub.isLong(this.grdMain.Rows[index].Cells[0x29].Value);
-                    sub.HSeOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[0x2a].Value);
+                    sub.HSPID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HSPIDCol].Value);
+                    sub.HSCSPID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HSCSPIDCol].Value);
+                    sub.HSPGroupID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HSPGroupIDCol].Value);
+                    sub.HBatchNo = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[HBatchNoCol].Value);
+                    sub.HPOOrderInterID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HPOOrderInterIDCol].Value);
+                    sub.HPOOrderEntryID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HPOOrderEntryIDCol].Value);
+                    sub.HPOOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[HPOOrderBillNoCol].Value);
+                    sub.HSeOrderInterID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HSeOrderInterIDCol].Value);
+                    sub.HSeOrderEntryID = ClsPub.isLong(this.grdMain.Rows[index].Cells[HSeOrderEntryIDCol].Value);
+                    sub.HSeOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[index].Cells[HSeOrderBillNoCol].Value);
                     this.BillNew.DetailColl.Add(sub);
                 }
                 index++;
