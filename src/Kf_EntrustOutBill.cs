@@ -1362,9 +1362,9 @@ namespace WarM
                             if (oMaterialView.RefreshViewMul())
                             {
                                 int iAdd = 0;
-                                foreach (Model.ClsGy_Material_Model sMaterModel in oMaterialView.omodelList)
+                                foreach (Model.ClsGy_Material_Model oMaterModel in oMaterialView.omodelList)
                                 {
-                                    if (oMaterialView.GetInfoByID(sMaterModel.HItemID))
+                                    if (oMaterialView.GetInfoByID(oMaterModel.HItemID))
                                     {
                                         // A new row is appended when the row being filled is
                                         // within 10 rows of the end, so a spare block of rows

@@ -1222,12 +1222,12 @@ namespace WarM
             // Only sTag 0 (grdMain) is handled; any other value does nothing.
             if (sTag == 0)
             {
-                double HPrice = 0;
+                double dMoney = 0;
                 // Amount is price times actual quantity. For example, 2.5 × 4 gives 10, stored as
                 // the string "10". It is recalculated after every cell edit, which overwrites a
                 // manually typed amount.
-                HPrice = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HPriceCol].Value) * ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQtyCol].Value);
-                grdMain.Rows[sRow].Cells[HMoneyCol].Value = HPrice.ToString();
+                dMoney = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HPriceCol].Value) * ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQtyCol].Value);
+                grdMain.Rows[sRow].Cells[HMoneyCol].Value = dMoney.ToString();
             }
         }
 
@@ -1530,22 +1530,22 @@ namespace WarM
         private void FillSelectData(List<DBUtility.BillSelect> oList)
         {
             DataSet ds;
-            SQLHelper.ClsCN o = new SQLHelper.ClsCN();
+            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             // Changelock is held during the bulk fill and released before totals are refreshed.
             oSumGrid.Changelock = true;
             initGrid();
             // j advances for every list entry, but a grid row is added only for bill type "3708".
             int j = -1;
-            foreach (DBUtility.BillSelect o1 in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 j = j + 1;
-                if (o1.BillType == "3708")
+                if (oSelect.BillType == "3708")
                 {
                     grdMain.Rows.Add();
                     Application.DoEvents();
                     // Each selected source line is fetched by its main ID and sub ID, both forced
                     // to numbers before being put into the query.
-                    ds = o.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + ClsPub.isLong(o1.BillMainID).ToString() + " and hsubid=" + ClsPub.isLong(o1.BillSubID).ToString(), "h_v_Sc_ICMOSortBillList_Source");
+                    ds = oCn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + ClsPub.isLong(oSelect.BillMainID).ToString() + " and hsubid=" + ClsPub.isLong(oSelect.BillSubID).ToString(), "h_v_Sc_ICMOSortBillList_Source");
                     Sub_WriteInForm(ds.Tables[0], j);
                     Application.DoEvents();
                 }
