@@ -360,8 +360,7 @@ namespace WarM
 
         /// <summary>
         /// These indexes are positions in grdMain. initGrid, Sub_SaveBill, Sub_WriteInForm and the
-        /// F7 lookups all address cells through them, so renumbering one means checking every
-        /// literal index in initGrid too.
+        /// F7 lookups all address cells through them.
         /// </summary>
         public const short HTagCol = 0;       //行标记列
         public const short HSnoCol = 1;       //序号列 
@@ -1248,54 +1247,54 @@ namespace WarM
             grdMain.ColumnCount = 55;
             Xt_BaseBillFun.initGridFst(grdMain, this.Name);
 
-            grdMain.Columns[13].HeaderText = "附加属性";
-            grdMain.Columns[14].HeaderText = "颜色";
-            grdMain.Columns[3].HeaderText = "物料代码";
-            grdMain.Columns[4].HeaderText = "物料名称";
-            grdMain.Columns[5].HeaderText = "规格型号";
-            grdMain.Columns[7].HeaderText = "辅助属性代码";
-            grdMain.Columns[8].HeaderText = "辅助属性名称";
+            grdMain.Columns[HSubjoinCol].HeaderText = "附加属性";
+            grdMain.Columns[HColorCol].HeaderText = "颜色";
+            grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
+            grdMain.Columns[HMaterNameCol].HeaderText = "物料名称";
+            grdMain.Columns[HMaterModelCol].HeaderText = "规格型号";
+            grdMain.Columns[HPropertyNumberCol].HeaderText = "辅助属性代码";
+            grdMain.Columns[HPropertyNameCol].HeaderText = "辅助属性名称";
 
-            grdMain.Columns[10].HeaderText = "辅助计量单位代码";
-            grdMain.Columns[11].HeaderText = "辅助计量单位名称";
-            grdMain.Columns[12].HeaderText = "换算率";
+            grdMain.Columns[HSecUnitNumberCol].HeaderText = "辅助计量单位代码";
+            grdMain.Columns[HSecUnitNameCol].HeaderText = "辅助计量单位名称";
+            grdMain.Columns[HSecUnitRateCol].HeaderText = "换算率";
 
-            grdMain.Columns[54].HeaderText = "计量单位ID";
-            grdMain.Columns[15].HeaderText = "计量单位代码";
-            grdMain.Columns[16].HeaderText = "计量单位名称";
+            grdMain.Columns[HUnitIDCol].HeaderText = "计量单位ID";
+            grdMain.Columns[HUnitNumberCol].HeaderText = "计量单位代码";
+            grdMain.Columns[HUnitNameCol].HeaderText = "计量单位名称";
 
-            grdMain.Columns[17].HeaderText = "应收数量";
-            grdMain.Columns[18].HeaderText = "实收数量";
-            grdMain.Columns[19].HeaderText = "单价";
-            grdMain.Columns[20].HeaderText = "金额";
-            grdMain.Columns[22].HeaderText = "收料仓库代码";
-            grdMain.Columns[23].HeaderText = "收料仓库名称";
+            grdMain.Columns[HQtyMustCol].HeaderText = "应收数量";
+            grdMain.Columns[HQtyCol].HeaderText = "实收数量";
+            grdMain.Columns[HPriceCol].HeaderText = "单价";
+            grdMain.Columns[HMoneyCol].HeaderText = "金额";
+            grdMain.Columns[HWHNumberCol].HeaderText = "收料仓库代码";
+            grdMain.Columns[HWHNameCol].HeaderText = "收料仓库名称";
 
-            grdMain.Columns[28].HeaderText = "仓位代码";
-            grdMain.Columns[29].HeaderText = "仓位名称";
-            grdMain.Columns[34].HeaderText = "仓位组代码";
-            grdMain.Columns[35].HeaderText = "仓位组名称";
-            grdMain.Columns[36].HeaderText = "批次";
+            grdMain.Columns[HSPNumberCol].HeaderText = "仓位代码";
+            grdMain.Columns[HSPNameCol].HeaderText = "仓位名称";
+            grdMain.Columns[HSPGroupNumberCol].HeaderText = "仓位组代码";
+            grdMain.Columns[HSPGroupNameCol].HeaderText = "仓位组名称";
+            grdMain.Columns[HBatchNoCol].HeaderText = "批次";
 
-            grdMain.Columns[37].HeaderText = "采购订单主内码";
-            grdMain.Columns[38].HeaderText = "采购订单子内码";
-            grdMain.Columns[39].HeaderText = "采购订单号";
-            grdMain.Columns[40].HeaderText = "销售订单主内码";
-            grdMain.Columns[41].HeaderText = "销售订单子内码";
-            grdMain.Columns[42].HeaderText = "销售订单号";
+            grdMain.Columns[HPOOrderInterIDCol].HeaderText = "采购订单主内码";
+            grdMain.Columns[HPOOrderEntryIDCol].HeaderText = "采购订单子内码";
+            grdMain.Columns[HPOOrderBillNoCol].HeaderText = "采购订单号";
+            grdMain.Columns[HSeOrderInterIDCol].HeaderText = "销售订单主内码";
+            grdMain.Columns[HSeOrderEntryIDCol].HeaderText = "销售订单子内码";
+            grdMain.Columns[HSeOrderBillNoCol].HeaderText = "销售订单号";
 
-            grdMain.Columns[1].HeaderText = "序号";
-            grdMain.Columns[43].HeaderText = "备注";
+            grdMain.Columns[HSnoCol].HeaderText = "序号";
+            grdMain.Columns[HRemarkCol].HeaderText = "备注";
 
-            grdMain.Columns[44].HeaderText = "源单主内码";
-            grdMain.Columns[46].HeaderText = "源单单号";
-            grdMain.Columns[45].HeaderText = "源单子内码";
-            grdMain.Columns[47].HeaderText = "源单类型";
-            grdMain.Columns[48].HeaderText = "关联数量";
-            grdMain.Columns[49].HeaderText = "关联金额";
-            grdMain.Columns[50].HeaderText = "行关闭人";
-            grdMain.Columns[51].HeaderText = "关闭时间";
-            grdMain.Columns[52].HeaderText = "手工关闭";
+            grdMain.Columns[HSourceInterIDCol].HeaderText = "源单主内码";
+            grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子内码";
+            grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
+            grdMain.Columns[HCloseManCol].HeaderText = "行关闭人";
+            grdMain.Columns[HEntryCloseDateCol].HeaderText = "关闭时间";
+            grdMain.Columns[HCloseTypeCol].HeaderText = "手工关闭";
 
             // Hidden ID columns still carry the values that Sub_SaveBill reads, so hiding them
             // does not stop them from being saved.
@@ -1307,14 +1306,14 @@ namespace WarM
             grdMain.Columns[HSPGroupIDCol].Visible = false;
 
 
-            grdMain.Columns[28].Visible = false;
-            grdMain.Columns[29].Visible = false;
-            grdMain.Columns[31].Visible = false;
-            grdMain.Columns[32].Visible = false;
+            grdMain.Columns[HSPNumberCol].Visible = false;
+            grdMain.Columns[HSPNameCol].Visible = false;
+            grdMain.Columns[HSCSPNumberCol].Visible = false;
+            grdMain.Columns[HSCSPNameCol].Visible = false;
 
-            grdMain.Columns[34].Visible = false;
-            grdMain.Columns[35].Visible = false;
-            grdMain.Columns[36].Visible = false;
+            grdMain.Columns[HSPGroupNumberCol].Visible = false;
+            grdMain.Columns[HSPGroupNameCol].Visible = false;
+            grdMain.Columns[HBatchNoCol].Visible = false;
 
             grdMain.Columns[HPropertyIDCol].Visible = false;
             grdMain.Columns[HPropertyNumberCol].Visible = false;
@@ -1326,29 +1325,29 @@ namespace WarM
             grdMain.Columns[HUnitIDCol].Visible = false;
 
             grdMain.Columns[HWHIDCol].Visible = false;
-            grdMain.Columns[24].Visible = false;
-            grdMain.Columns[25].Visible = false;
-            grdMain.Columns[26].Visible = false;
+            grdMain.Columns[HSCWHIDCol].Visible = false;
+            grdMain.Columns[HSCWHNumberCol].Visible = false;
+            grdMain.Columns[HSCWHNameCol].Visible = false;
 
             // Rights control column visibility. Without the quantity right, the received-quantity
             // column is hidden, and without the money right, both price and money are hidden. The
             // values are still read and saved.
             if (!ClsPub.Security_Log(ModRightNameQty, (short)Pub_Class.ClsPub.Enum_SecurityLog.Execute, false, ClsPub.CurUserName))
             {
-                grdMain.Columns[18].Visible = false;
+                grdMain.Columns[HQtyCol].Visible = false;
             }
             else
             {
-                grdMain.Columns[18].Visible = true;
+                grdMain.Columns[HQtyCol].Visible = true;
             }
             if (!ClsPub.Security_Log(ModRightNameMoney, (short)Pub_Class.ClsPub.Enum_SecurityLog.Execute, false, ClsPub.CurUserName))
             {
-                grdMain.Columns[20].Visible = false;
+                grdMain.Columns[HMoneyCol].Visible = false;
                 grdMain.Columns[HPriceCol].Visible = false;
             }
             else
             {
-                grdMain.Columns[20].Visible = true;
+                grdMain.Columns[HMoneyCol].Visible = true;
                 grdMain.Columns[HPriceCol].Visible = true;
             }
             // These are the columns passed to the grid helper as a comma-separated list of
@@ -1640,7 +1639,7 @@ namespace WarM
         {
 
             // The row and column come from the current cell at the moment of the key press.
-            Sub_GridKey(e.KeyValue, (Int32)grdMain.CurrentRow.Index, (Int32)grdMain.CurrentCell.ColumnIndex, EditingControl);
+            Sub_GridKey(e.KeyValue, grdMain.CurrentRow.Index, grdMain.CurrentCell.ColumnIndex, EditingControl);
 
         }
 
@@ -1735,12 +1734,12 @@ namespace WarM
             // selection is loaded.
             this.initGrid();
             int i = -1;
-            foreach (BillSelect oListTemp in oList)
+            foreach (BillSelect oSelect in oList)
             {
                 // Only source lines of type "3708" are added to the grid. Others in the list are
                 // skipped, and i counts only the rows actually added, so i always equals the index
                 // of the row just added.
-                if (oListTemp.BillType == "3708")
+                if (oSelect.BillType == "3708")
                 {
                     i = i + 1;
                     this.grdMain.Rows.Add();
@@ -1749,7 +1748,7 @@ namespace WarM
                     Application.DoEvents();
                     // The view is queried by the source bill's main and entry IDs. Only the first
                     // returned row is read in the method below.
-                    dsTemp = oDBCN.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + oListTemp.BillMainID.ToString() + " and hsubid=" + oListTemp.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
+                    dsTemp = oDBCN.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
                     Sub_WriteInForm(dsTemp.Tables[0], i);
                     Application.DoEvents();
                 }
