@@ -1386,13 +1386,13 @@ namespace WarM
             // Only tag 0 computes anything. Every caller in this form passes 0.
             if (sTag == 0)
             {
-                double dl = 0;
+                double dMoney = 0;
                 // Line amount = price × adjusted quantity, stored as text. For example, 3.2 × 10
                 // gives "32". Non-numeric cells count as 0 through isDoule, so a blank price gives
                 // 0.
-                dl = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HPriceCol].Value) *
+                dMoney = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HPriceCol].Value) *
                     ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQtyCol].Value);
-                grdMain.Rows[sRow].Cells[HMoneyCol].Value = dl.ToString();
+                grdMain.Rows[sRow].Cells[HMoneyCol].Value = dMoney.ToString();
             }
 
         }
@@ -1861,51 +1861,51 @@ namespace WarM
             // grid first, so row i is the i-th added row. A selected line whose type matches no
             // branch still advances i, and every later write then lands one row off.
             int i = -1;
-            foreach (DBUtility.BillSelect vcSele in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 i++;
-                if (vcSele.BillType == "1402")
+                if (oSelect.BillType == "1402")
                 {
                     grdMain.Rows.Add();
                     // DoEvents keeps the window responsive while each source line is fetched. It
                     // also lets other queued UI events run while the grid is only partly filled.
                     Application.DoEvents();
                     ds = oclCn.RunProcReturn(
-                      "select * from h_v_Xs_SeOutStockBillList where hmainid=" + vcSele.BillMainID.ToString() + " and hsubid=" +
-                      vcSele.BillSubID.ToString(), "h_v_Xs_SeOutStockBillList");
+                      "select * from h_v_Xs_SeOutStockBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" +
+                      oSelect.BillSubID.ToString(), "h_v_Xs_SeOutStockBillList");
                     // Only the first row of the view result is read, so each main ID and sub ID
                     // pair is expected to identify exactly one source line.
                     Sub_WriteInForm(ds.Tables[0], i);
                     Application.DoEvents();
                 }
-                else if (vcSele.BillType == "1403")
+                else if (oSelect.BillType == "1403")
                 {
                     grdMain.Rows.Add();
 
                     grdMain.Rows[i].Cells[0].Value = "*";
                     ds = oclCn.RunProcReturn(
-                       "select * from h_v_Xs_SeOutStockBackBillList where hmainid=" + vcSele.BillMainID.ToString() + " and hsubid=" +
-                       vcSele.BillSubID.ToString(), "h_v_Xs_SeOutStockBackBillList");
+                       "select * from h_v_Xs_SeOutStockBackBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" +
+                       oSelect.BillSubID.ToString(), "h_v_Xs_SeOutStockBackBillList");
                     Sub_WriteInFormBack(ds.Tables[0], i);
                 }
-                else if (vcSele.BillType == "1205")
+                else if (oSelect.BillType == "1205")
                 {
                     grdMain.Rows.Add();
 
                     grdMain.Rows[i].Cells[0].Value = "*";
                     ds = oclCn.RunProcReturn(
-                      "select * from h_v_Kf_EntrustCheckStockBillList where hmainid=" + vcSele.BillMainID.ToString() + " and hsubid=" +
-                      vcSele.BillSubID.ToString(), "h_v_Kf_EntrustCheckStockBillList");
+                      "select * from h_v_Kf_EntrustCheckStockBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" +
+                      oSelect.BillSubID.ToString(), "h_v_Kf_EntrustCheckStockBillList");
                     Sub_WriteInFormSell(ds.Tables[0], i);
                 }
-                else if (vcSele.BillType == "1401")
+                else if (oSelect.BillType == "1401")
                 {
                     grdMain.Rows.Add();
 
                     grdMain.Rows[i].Cells[0].Value = "*";
                     ds = oclCn.RunProcReturn(
-                      "select * from h_v_Xs_SeOrderBillList where hmainid=" + vcSele.BillMainID.ToString() + " and hsubid=" +
-                      vcSele.BillSubID.ToString(), "h_v_Xs_SeOrderBillList");
+                      "select * from h_v_Xs_SeOrderBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" +
+                      oSelect.BillSubID.ToString(), "h_v_Xs_SeOrderBillList");
                     Sub_WriteInFormOrder(ds.Tables[0], i);
                 }
             }

@@ -1741,16 +1741,16 @@ namespace WarM
            zRow = 0;
            double dSumQty;
            Int64 HMaterID; 
-            foreach (DBUtility.BillSelect  oItem in oList)
+            foreach (DBUtility.BillSelect  oSelect in oList)
             {
                 i = i + 1;
-                if (oItem.BillType == "85")
+                if (oSelect.BillType == "85")
                 {
                     // The row is added before the lookup because Sub_SetMaterAndBatch writes into
                     // grdMain.Rows[zRow] and expects it to exist.
                     grdMain.Rows.Add();
                     grdMain.Rows[i].Cells[0].Value = "*";
-                    oRs =oCn.RunProcReturn("select * from h_v_K3_ICMOBillList_Source where hmainid=" + Pub_Class.ClsPub.isLong(oItem.BillMainID) + " and hsubid=" + Pub_Class.ClsPub.isLong(oItem.BillSubID), "h_v_K3_ICMOBillList_Source");
+                    oRs =oCn.RunProcReturn("select * from h_v_K3_ICMOBillList_Source where hmainid=" + Pub_Class.ClsPub.isLong(oSelect.BillMainID) + " and hsubid=" + Pub_Class.ClsPub.isLong(oSelect.BillSubID), "h_v_K3_ICMOBillList_Source");
                     // Only the first row of the result is read; an empty result would throw here.
                     dSumQty = Pub_Class.ClsPub.isDoule( oRs.Tables[0].Rows[0]["计划生产数量"]);
                     HMaterID =  Pub_Class.ClsPub.isLong( oRs.Tables[0].Rows[0]["hmaterid"]);

@@ -1852,15 +1852,15 @@ namespace WarM
             initGrid();
             initGrid_Sub();
             int i = -1;
-            foreach (DBUtility.BillSelect oModel in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 i++;
                 // Only selections of type "88" add a row. Other types are passed over.
-                if (oModel.BillType == "88")
+                if (oSelect.BillType == "88")
                 {
                     grdMain.Rows.Add();
                     grdMain.Rows[i].Cells[HTagCol].Value = "*";
-                    oDs = oCN.RunProcReturn("select * from h_v_K3_PPBomList" + "  where hmainid=" + oModel.BillMainID + " and hsubid=" + oModel.BillSubID, "h_v_K3_PPBomList");
+                    oDs = oCN.RunProcReturn("select * from h_v_K3_PPBomList" + "  where hmainid=" + oSelect.BillMainID + " and hsubid=" + oSelect.BillSubID, "h_v_K3_PPBomList");
                     Sub_WriteInForm(oDs.Tables[0], i);
                 }
             }
