@@ -1882,7 +1882,7 @@ namespace WarM
                 {
                     grdMain.Rows.Add();
 
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     ds = oclCn.RunProcReturn(
                        "select * from h_v_Xs_SeOutStockBackBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" +
                        oSelect.BillSubID.ToString(), "h_v_Xs_SeOutStockBackBillList");
@@ -1892,7 +1892,7 @@ namespace WarM
                 {
                     grdMain.Rows.Add();
 
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     ds = oclCn.RunProcReturn(
                       "select * from h_v_Kf_EntrustCheckStockBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" +
                       oSelect.BillSubID.ToString(), "h_v_Kf_EntrustCheckStockBillList");
@@ -1902,7 +1902,7 @@ namespace WarM
                 {
                     grdMain.Rows.Add();
 
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     ds = oclCn.RunProcReturn(
                       "select * from h_v_Xs_SeOrderBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" +
                       oSelect.BillSubID.ToString(), "h_v_Xs_SeOrderBillList");
@@ -1924,39 +1924,36 @@ namespace WarM
             txtHManagerID.Text = oTable.Rows[0]["主管"].ToString();
             txtHManagerID.Tag = oTable.Rows[0]["HMangerID"].ToString();
             txtHRemark.Text = oTable.Rows[0]["表头备注"].ToString();
-            // The literal cell indices here match the H…Col constants, for example 2 =
-            // HMaterIDCol, 19 = HQtyCol and 55 = HUnitIDCol. Renumbering the constants requires
-            // updating these indices too.
-            grdMain.Rows[i].Cells[0].Value = "*";
-            grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmaterid"].ToString();
-            grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["物料代码"].ToString();
-            grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["物料名称"].ToString();
-            grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["规格型号"].ToString();
-            grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["附加属性"].ToString();
-            grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["颜色"].ToString();
-            grdMain.Rows[i].Cells[55].Value = oTable.Rows[0]["HUnitID"].ToString();
-            grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位"].ToString();
-            grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            grdMain.Rows[i].Cells[22].Value = oTable.Rows[0]["HWhID"].ToString();
-            grdMain.Rows[i].Cells[23].Value = oTable.Rows[0]["仓库代码"].ToString();
-            grdMain.Rows[i].Cells[24].Value = oTable.Rows[0]["发货仓库"].ToString();
-            grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(oTable.Rows[0]["单价"].ToString());
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
+            grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            grdMain.Rows[i].Cells[HSubjoinCol].Value = oTable.Rows[0]["附加属性"].ToString();
+            grdMain.Rows[i].Cells[HColorCol].Value = oTable.Rows[0]["颜色"].ToString();
+            grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+            grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            grdMain.Rows[i].Cells[HWHIDCol].Value = oTable.Rows[0]["HWhID"].ToString();
+            grdMain.Rows[i].Cells[HWHNumberCol].Value = oTable.Rows[0]["仓库代码"].ToString();
+            grdMain.Rows[i].Cells[HWHNameCol].Value = oTable.Rows[0]["发货仓库"].ToString();
+            grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(oTable.Rows[0]["单价"].ToString());
             // Account, actual and adjusted quantity all start as the notice line's outstanding
             // amount, quantity minus quantity already shipped. For example, 100 ordered with 30
-            // shipped fills 70 into columns 17, 18 and 19.
-            grdMain.Rows[i].Cells[17].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["出库数量"]).ToString());
-            grdMain.Rows[i].Cells[18].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["出库数量"]).ToString());
-            grdMain.Rows[i].Cells[19].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["出库数量"]).ToString());
-            grdMain.Rows[i].Cells[44].Value = oTable.Rows[0]["表体备注"].ToString();
-            grdMain.Rows[i].Cells[37].Value = oTable.Rows[0]["批次"].ToString();
-            grdMain.Rows[i].Cells[45].Value = oTable.Rows[0]["hmainid"].ToString();
-            grdMain.Rows[i].Cells[46].Value = oTable.Rows[0]["hsubid"].ToString();
-            grdMain.Rows[i].Cells[48].Value = oTable.Rows[0]["HBillType"].ToString();
-            grdMain.Rows[i].Cells[47].Value = oTable.Rows[0]["单据号"].ToString();
+            // shipped fills 70 into all three columns.
+            grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["出库数量"]).ToString());
+            grdMain.Rows[i].Cells[HQtyRelCol].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["出库数量"]).ToString());
+            grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["出库数量"]).ToString());
+            grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["表体备注"].ToString();
+            grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批次"].ToString();
+            grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
             //20150320 回填销售订单信息
-            grdMain.Rows[i].Cells[41].Value = oTable.Rows[0]["销售订单主内码"].ToString();
-            grdMain.Rows[i].Cells[42].Value = oTable.Rows[0]["销售订单子内码"].ToString();
-            grdMain.Rows[i].Cells[43].Value = oTable.Rows[0]["销售订单号"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oTable.Rows[0]["销售订单主内码"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oTable.Rows[0]["销售订单子内码"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oTable.Rows[0]["销售订单号"].ToString();
             // Money is recomputed as price × quantity after both are filled. For example, price
             // 2.5 × quantity 70 gives 175.
             RowCount(i, 0);
@@ -1975,35 +1972,35 @@ namespace WarM
             txtHManagerID.Tag = oTable.Rows[0]["HMangerID"].ToString();
             txtHRemark.Text = oTable.Rows[0]["表头备注"].ToString();
             //退货通知单转入表体
-            grdMain.Rows[i].Cells[0].Value = "*";
-            grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmaterid"].ToString();
-            grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["物料代码"].ToString();
-            grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["物料名称"].ToString();
-            grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["规格型号"].ToString();
-            grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["附加属性"].ToString();
-            grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["颜色"].ToString();
-            grdMain.Rows[i].Cells[55].Value = oTable.Rows[0]["HUnitID"].ToString();
-            grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位"].ToString();
-            grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            grdMain.Rows[i].Cells[22].Value = oTable.Rows[0]["HWhID"].ToString();
-            grdMain.Rows[i].Cells[23].Value = oTable.Rows[0]["仓库代码"].ToString();
-            grdMain.Rows[i].Cells[24].Value = oTable.Rows[0]["发货仓库"].ToString();
-            grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(oTable.Rows[0]["单价"].ToString());
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
+            grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            grdMain.Rows[i].Cells[HSubjoinCol].Value = oTable.Rows[0]["附加属性"].ToString();
+            grdMain.Rows[i].Cells[HColorCol].Value = oTable.Rows[0]["颜色"].ToString();
+            grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+            grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            grdMain.Rows[i].Cells[HWHIDCol].Value = oTable.Rows[0]["HWhID"].ToString();
+            grdMain.Rows[i].Cells[HWHNumberCol].Value = oTable.Rows[0]["仓库代码"].ToString();
+            grdMain.Rows[i].Cells[HWHNameCol].Value = oTable.Rows[0]["发货仓库"].ToString();
+            grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(oTable.Rows[0]["单价"].ToString());
             // For a return notice, the outstanding amount is quantity minus quantity already
             // returned to stock. For example, 50 with 20 returned gives 30.
-            grdMain.Rows[i].Cells[17].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
-            grdMain.Rows[i].Cells[18].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
-            grdMain.Rows[i].Cells[19].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
-            grdMain.Rows[i].Cells[44].Value = oTable.Rows[0]["表体备注"].ToString();
-            grdMain.Rows[i].Cells[37].Value = oTable.Rows[0]["批次"].ToString();
-            grdMain.Rows[i].Cells[45].Value = oTable.Rows[0]["hmainid"].ToString();
-            grdMain.Rows[i].Cells[46].Value = oTable.Rows[0]["hsubid"].ToString();
-            grdMain.Rows[i].Cells[48].Value = oTable.Rows[0]["HBillType"].ToString();
-            grdMain.Rows[i].Cells[47].Value = oTable.Rows[0]["单据号"].ToString();
+            grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
+            grdMain.Rows[i].Cells[HQtyRelCol].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
+            grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule((oTable.Rows[0]["数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
+            grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["表体备注"].ToString();
+            grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批次"].ToString();
+            grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
             //20150320 回填销售订单信息
-            grdMain.Rows[i].Cells[41].Value = oTable.Rows[0]["销售订单主内码"].ToString();
-            grdMain.Rows[i].Cells[42].Value = oTable.Rows[0]["销售订单子内码"].ToString();
-            grdMain.Rows[i].Cells[43].Value = oTable.Rows[0]["销售订单号"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oTable.Rows[0]["销售订单主内码"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oTable.Rows[0]["销售订单子内码"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oTable.Rows[0]["销售订单号"].ToString();
             RowCount(i, 0);
         }
         private void Sub_WriteInFormSell(DataTable oTable, int i)
@@ -2021,37 +2018,37 @@ namespace WarM
             txtHManagerID.Tag = oTable.Rows[0]["HManagerID"].ToString();
             txtHSecManagerID.Tag = oTable.Rows[0]["hsecmanagerid"].ToString();
             txtHSecManagerID.Text = oTable.Rows[0]["验收员"].ToString();
-            grdMain.Rows[i].Cells[0].Value = "*";
-            grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmaterid"].ToString();
-            grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["物料代码"].ToString();
-            grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["物料名称"].ToString();
-            grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["规格型号"].ToString();
-            grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["附加属性"].ToString();
-            grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["颜色"].ToString();
-            grdMain.Rows[i].Cells[55].Value = oTable.Rows[0]["HUnitID"].ToString();
-            grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位"].ToString();
-            grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            grdMain.Rows[i].Cells[22].Value = oTable.Rows[0]["HWhID"].ToString();
-            grdMain.Rows[i].Cells[23].Value = oTable.Rows[0]["发货仓库代码"].ToString();
-            grdMain.Rows[i].Cells[24].Value = oTable.Rows[0]["发货仓库"].ToString();
-            grdMain.Rows[i].Cells[20].Value = oTable.Rows[0]["单价"].ToString();
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
+            grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            grdMain.Rows[i].Cells[HSubjoinCol].Value = oTable.Rows[0]["附加属性"].ToString();
+            grdMain.Rows[i].Cells[HColorCol].Value = oTable.Rows[0]["颜色"].ToString();
+            grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+            grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            grdMain.Rows[i].Cells[HWHIDCol].Value = oTable.Rows[0]["HWhID"].ToString();
+            grdMain.Rows[i].Cells[HWHNumberCol].Value = oTable.Rows[0]["发货仓库代码"].ToString();
+            grdMain.Rows[i].Cells[HWHNameCol].Value = oTable.Rows[0]["发货仓库"].ToString();
+            grdMain.Rows[i].Cells[HPriceCol].Value = oTable.Rows[0]["单价"].ToString();
             // For an outbound bill, the outstanding amount is quantity actually shipped minus
             // quantity returned to stock, matching the 实发数量>退库数量 filter used when picking these
             // lines.
-            grdMain.Rows[i].Cells[17].Value = ClsPub.isDoule((oTable.Rows[0]["实发数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
-            grdMain.Rows[i].Cells[18].Value = ClsPub.isDoule((oTable.Rows[0]["实发数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
-            grdMain.Rows[i].Cells[19].Value = ClsPub.isDoule((oTable.Rows[0]["实发数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
-            grdMain.Rows[i].Cells[45].Value = oTable.Rows[0]["hmainid"].ToString();
-            grdMain.Rows[i].Cells[46].Value = oTable.Rows[0]["hsubid"].ToString();
-            grdMain.Rows[i].Cells[48].Value = oTable.Rows[0]["HBillType"].ToString();
-            grdMain.Rows[i].Cells[47].Value = oTable.Rows[0]["源单单号"].ToString();
+            grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule((oTable.Rows[0]["实发数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
+            grdMain.Rows[i].Cells[HQtyRelCol].Value = ClsPub.isDoule((oTable.Rows[0]["实发数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
+            grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule((oTable.Rows[0]["实发数量"]).ToString()) - ClsPub.isDoule((oTable.Rows[0]["退库数量"]).ToString());
+            grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["源单单号"].ToString();
             //20150320 回填销售订单信息
-            grdMain.Rows[i].Cells[41].Value = oTable.Rows[0]["销售订单主内码"].ToString();
-            grdMain.Rows[i].Cells[42].Value = oTable.Rows[0]["销售订单子内码"].ToString();
-            grdMain.Rows[i].Cells[43].Value = oTable.Rows[0]["销售订单号"].ToString();
-            grdMain.Rows[i].Cells[38].Value = oTable.Rows[0]["采购订单主内码"].ToString();
-            grdMain.Rows[i].Cells[39].Value = oTable.Rows[0]["采购订单子内码"].ToString();
-            grdMain.Rows[i].Cells[40].Value = oTable.Rows[0]["采购订单号"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oTable.Rows[0]["销售订单主内码"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oTable.Rows[0]["销售订单子内码"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oTable.Rows[0]["销售订单号"].ToString();
+            grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value = oTable.Rows[0]["采购订单主内码"].ToString();
+            grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value = oTable.Rows[0]["采购订单子内码"].ToString();
+            grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value = oTable.Rows[0]["采购订单号"].ToString();
             RowCount(i, 0);
             
         }
@@ -2067,31 +2064,31 @@ namespace WarM
             txtHManagerID.Text = oTable.Rows[0]["主管"].ToString();
             txtHManagerID.Tag = oTable.Rows[0]["HMangerID"].ToString();
             txtHRemark.Text = oTable.Rows[0]["表头备注"].ToString();
-            grdMain.Rows[i].Cells[0].Value = "*";
-            grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmaterid"].ToString();
-            grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["物料代码"].ToString();
-            grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["物料名称"].ToString();
-            grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["规格型号"].ToString();
-            grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["附加属性"].ToString();
-            grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["颜色"].ToString();
-            grdMain.Rows[i].Cells[55].Value = oTable.Rows[0]["HUnitID"].ToString();
-            grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位"].ToString();
-            grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(oTable.Rows[0]["单价"].ToString(),4);
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
+            grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            grdMain.Rows[i].Cells[HSubjoinCol].Value = oTable.Rows[0]["附加属性"].ToString();
+            grdMain.Rows[i].Cells[HColorCol].Value = oTable.Rows[0]["颜色"].ToString();
+            grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+            grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(oTable.Rows[0]["单价"].ToString(),4);
             // Sales order lines carry the unshipped quantity directly, rounded to 2 places, while
             // the price above is rounded to 4 places.
-            grdMain.Rows[i].Cells[17].Value = ClsPub.isDoule((oTable.Rows[0]["未发数量"]).ToString(),2);
-            grdMain.Rows[i].Cells[18].Value = ClsPub.isDoule((oTable.Rows[0]["未发数量"]).ToString(), 2);
-            grdMain.Rows[i].Cells[19].Value = ClsPub.isDoule((oTable.Rows[0]["未发数量"]).ToString(), 2);
-            grdMain.Rows[i].Cells[44].Value = oTable.Rows[0]["表体备注"].ToString();            
-            grdMain.Rows[i].Cells[45].Value = oTable.Rows[0]["hmainid"].ToString();
-            grdMain.Rows[i].Cells[46].Value = oTable.Rows[0]["hsubid"].ToString();
-            grdMain.Rows[i].Cells[48].Value = oTable.Rows[0]["单据类型"].ToString();
-            grdMain.Rows[i].Cells[47].Value = oTable.Rows[0]["单据号"].ToString();
+            grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule((oTable.Rows[0]["未发数量"]).ToString(),2);
+            grdMain.Rows[i].Cells[HQtyRelCol].Value = ClsPub.isDoule((oTable.Rows[0]["未发数量"]).ToString(), 2);
+            grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule((oTable.Rows[0]["未发数量"]).ToString(), 2);
+            grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["表体备注"].ToString();            
+            grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["单据类型"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
             //20150320 回填销售订单信息
-            grdMain.Rows[i].Cells[41].Value = oTable.Rows[0]["hmainid"].ToString();
-            grdMain.Rows[i].Cells[42].Value = oTable.Rows[0]["hsubid"].ToString();
-            grdMain.Rows[i].Cells[43].Value = oTable.Rows[0]["单据号"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
             RowCount(i, 0);
 
         }
