@@ -17,8 +17,7 @@ namespace WarM
         public const short HTagCol = 0;
         /// <summary>
         /// These indices are the fixed column layout of grdMain, which has 17 columns. Sub_SaveBill
-        /// reads columns 2, 4 to 14 and 16 by literal number, so those literals must move together
-        /// with these constants.
+        /// reads its columns through these constants.
         /// </summary>
         public const short HSnoCol = 1;
         public const short HMainIDCol = 2;
@@ -265,7 +264,7 @@ namespace WarM
         private void K3_ICMOList_Load(object sender, EventArgs e)
         {
             dtpHDate.Value = DateTime.Today;
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
             this.Text = ModCaption;
@@ -658,15 +657,15 @@ namespace WarM
             grdSub.Rows.Clear();
             string sTM = "";
             string sMaterID = "";
-            double sQty = 0;
+            double dTotalQty = 0;
             double TM=0;
             string TM2 = "";
             string TM3 = "";
             string TM4 = "";
-            // hsnoCol counts barcodes produced so far across all lines. It is both the start of
+            // iBarRow counts barcodes produced so far across all lines. It is both the start of
             // the inner loop and the grdSub row index, so numbering continues from one order line
             // to the next.
-            int hsnoCol = 0;
+            int iBarRow = 0;
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
           
           // GetLSH is called with today's date only. Its first cell is the last used running
@@ -681,29 +680,28 @@ namespace WarM
       
             for (int i = 0; i < grdMain.Rows.Count; i++)
             {
-                // Column 2 is HMainIDCol. Rows without a source task order ID are skipped.
-                if (ClsPub.isLong(grdMain.Rows[i].Cells[2].Value) != 0)
+                // Rows without a source task order ID are skipped.
+                if (ClsPub.isLong(grdMain.Rows[i].Cells[HMainIDCol].Value) != 0)
                 {
-                    // Column 6 is HMaterIDCol, and the material ID becomes the leading part of
-                    // every barcode for this line.
-                    sMaterID = grdMain.Rows[i].Cells[6].Value.ToString();
-                    // The box barcode type counts boxes from column 16 (HBQtyCol). The material
-                    // barcode type counts units from column 14 (HQtyCol). Each unit or box gets
-                    // exactly one barcode with quantity 1.
+                    // The material ID becomes the leading part of every barcode for this line.
+                    sMaterID = grdMain.Rows[i].Cells[HMaterIDCol].Value.ToString();
+                    // The box barcode type counts boxes from HBQtyCol. The material barcode type
+                    // counts units from HQtyCol. Each unit or box gets exactly one barcode with
+                    // quantity 1.
                     if (cmbHBarCodeType.Text == "箱号条码")
                     {
-                        // sQty is a running total over all lines, not a per-line count. It is
-                        // compared against hsnoCol, which is also cumulative. Example: line one
-                        // has 2.5 and line two has 3. After line one, sQty is ceil(2.5) = 3 and
-                        // three barcodes are made. After line two, sQty is ceil(3 + 3) = 6, and
+                        // dTotalQty is a running total over all lines, not a per-line count. It is
+                        // compared against iBarRow, which is also cumulative. Example: line one
+                        // has 2.5 and line two has 3. After line one, dTotalQty is ceil(2.5) = 3 and
+                        // three barcodes are made. After line two, dTotalQty is ceil(3 + 3) = 6, and
                         // barcodes 4 to 6 are made.
-                        sQty = Math.Ceiling(sQty + ClsPub.isDoule(grdMain.Rows[i].Cells[16].Value));
+                        dTotalQty = Math.Ceiling(dTotalQty + ClsPub.isDoule(grdMain.Rows[i].Cells[HBQtyCol].Value));
                     }
                     else
-                        sQty = Math.Ceiling(sQty + ClsPub.isDoule(grdMain.Rows[i].Cells[14].Value));
+                        dTotalQty = Math.Ceiling(dTotalQty + ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value));
                     // j runs from the number already produced up to the new cumulative total, so
                     // each line adds only its own share of rows.
-                    for (int j = hsnoCol; j < sQty; j++)
+                    for (int j = iBarRow; j < dTotalQty; j++)
                     {
                         TM++;
                         TM2 = TM.ToString();
@@ -742,23 +740,23 @@ namespace WarM
                             grdSub.RowCount = grdSub.RowCount + 1;
                         grdSub.Rows[j].Cells[HSno2Col].Value =ClsPub.isStrNull(j+1);
                         grdSub.Rows[j].Cells[HTMCol].Value = sTM;
-                        grdSub.Rows[j].Cells[HMaterID2Col].Value = grdMain.Rows[i].Cells[6].Value;
-                        grdSub.Rows[j].Cells[HMaterNumber2Col].Value = grdMain.Rows[i].Cells[7].Value;
-                        grdSub.Rows[j].Cells[HMaterName2Col].Value = grdMain.Rows[i].Cells[8].Value;
-                        grdSub.Rows[j].Cells[HMaterModel2Col].Value = grdMain.Rows[i].Cells[9].Value;
-                        grdSub.Rows[j].Cells[HUnitID2Col].Value = grdMain.Rows[i].Cells[11].Value;
-                        grdSub.Rows[j].Cells[HUnitNumber2Col].Value = grdMain.Rows[i].Cells[12].Value;
-                        grdSub.Rows[j].Cells[HUnitName2Col].Value = grdMain.Rows[i].Cells[13].Value;
+                        grdSub.Rows[j].Cells[HMaterID2Col].Value = grdMain.Rows[i].Cells[HMaterIDCol].Value;
+                        grdSub.Rows[j].Cells[HMaterNumber2Col].Value = grdMain.Rows[i].Cells[HMaterNumberCol].Value;
+                        grdSub.Rows[j].Cells[HMaterName2Col].Value = grdMain.Rows[i].Cells[HMaterNameCol].Value;
+                        grdSub.Rows[j].Cells[HMaterModel2Col].Value = grdMain.Rows[i].Cells[HMaterModelCol].Value;
+                        grdSub.Rows[j].Cells[HUnitID2Col].Value = grdMain.Rows[i].Cells[HUnitIDCol].Value;
+                        grdSub.Rows[j].Cells[HUnitNumber2Col].Value = grdMain.Rows[i].Cells[HUnitNumberCol].Value;
+                        grdSub.Rows[j].Cells[HUnitName2Col].Value = grdMain.Rows[i].Cells[HUnitNameCol].Value;
                         // Each barcode stands for a single unit or a single box, so its quantity
                         // is always 1.
                         grdSub.Rows[j].Cells[HQty2Col].Value = 1;
-                        grdSub.Rows[j].Cells[HBatchNo2Col].Value = grdMain.Rows[i].Cells[10].Value;
+                        grdSub.Rows[j].Cells[HBatchNo2Col].Value = grdMain.Rows[i].Cells[HBatchNoCol].Value;
                         // The source IDs, bill number and bill type are copied from the order line
                         // so each barcode can be traced back to it.
-                        grdSub.Rows[j].Cells[HSourceInterIDCol].Value = grdMain.Rows[i].Cells[2].Value;
-                        grdSub.Rows[j].Cells[HSourceBillNoCol].Value = grdMain.Rows[i].Cells[4].Value;
-                        grdSub.Rows[j].Cells[HSourceBillTypeCol].Value = grdMain.Rows[i].Cells[5].Value;
-                        hsnoCol++;
+                        grdSub.Rows[j].Cells[HSourceInterIDCol].Value = grdMain.Rows[i].Cells[HMainIDCol].Value;
+                        grdSub.Rows[j].Cells[HSourceBillNoCol].Value = grdMain.Rows[i].Cells[HBillNoCol].Value;
+                        grdSub.Rows[j].Cells[HSourceBillTypeCol].Value = grdMain.Rows[i].Cells[HBillTypeCol].Value;
+                        iBarRow++;
                       
                     }
                 }
@@ -1025,7 +1023,7 @@ namespace WarM
                 {
 
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     // The query matches both hmainid and hsubid, and Sub_WriteInForm uses only the
                     // first returned row.
                     ds1 = ocn.RunProcReturn("select * from h_v_K3_ICMOList where hmainid=" + oBillSelect.BillMainID + " and hsubid=" + oBillSelect.BillSubID, "h_v_K3_ICMOList");
@@ -1043,7 +1041,7 @@ namespace WarM
         /// </summary>
         private void Sub_WriteInForm(DataTable oTable, int i)
         {
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(oTable.Rows[0]["数量"]);
             grdMain.Rows[i].Cells[HMainIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
          

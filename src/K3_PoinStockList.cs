@@ -182,8 +182,7 @@ namespace WarM
         private void K3_PoinStockList_Load(object sender, EventArgs e)
         {
             this.dtpHDate.Value = System.DateTime.Today;
-            // Column 1 is the row-number column, matching HSnoCol.
-            this.oSumGrid.NoCol = 1;
+            this.oSumGrid.NoCol = HSnoCol;
 
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
@@ -738,40 +737,40 @@ namespace WarM
         }
 
         /// <summary>
-        /// Sets 18 columns on each grid. grdMain headers use literal indexes that must agree with
-        /// the H...Col constants, and grdSub uses the H...2Col fields.
+        /// Sets 18 columns on each grid. grdMain uses the H...Col constants, and grdSub uses the
+        /// H...2Col fields.
         /// </summary>
         private void initGrid()
         {
             this.grdMain.ColumnCount = 18;
             DBUtility.Xt_BaseBillFun.initGridFst(this.grdMain, this.Name);
-            this.grdMain.Columns[2].HeaderText = "收料通知单主ID";
-            this.grdMain.Columns[3].HeaderText = "收料通知单子ID";
-            this.grdMain.Columns[4].HeaderText = "收料通知单号";
-            this.grdMain.Columns[5].HeaderText = "单据类型";
-            this.grdMain.Columns[6].HeaderText = "供应商ID";
-            this.grdMain.Columns[7].HeaderText = "供应商代码";
-            this.grdMain.Columns[8].HeaderText = "供应商名称";
-            this.grdMain.Columns[9].HeaderText = "物料ID";
-            this.grdMain.Columns[10].HeaderText = "物料代码";
-            this.grdMain.Columns[11].HeaderText = "物料名称";
-            this.grdMain.Columns[12].HeaderText = "规格型号";
-            this.grdMain.Columns[13].HeaderText = "批号";
-            this.grdMain.Columns[14].HeaderText = "单位ID";
-            this.grdMain.Columns[15].HeaderText = "单位代码";
-            this.grdMain.Columns[16].HeaderText = "单位名称";
-            this.grdMain.Columns[17].HeaderText = "数量";
-            this.grdMain.Columns[1].HeaderText = "序号";
+            this.grdMain.Columns[HMainIDCol].HeaderText = "收料通知单主ID";
+            this.grdMain.Columns[HSubIDCol].HeaderText = "收料通知单子ID";
+            this.grdMain.Columns[HBillNoCol].HeaderText = "收料通知单号";
+            this.grdMain.Columns[HBillTypeCol].HeaderText = "单据类型";
+            this.grdMain.Columns[HSupIDCol].HeaderText = "供应商ID";
+            this.grdMain.Columns[HSupNumberCol].HeaderText = "供应商代码";
+            this.grdMain.Columns[HSupNameCol].HeaderText = "供应商名称";
+            this.grdMain.Columns[HMaterIDCol].HeaderText = "物料ID";
+            this.grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
+            this.grdMain.Columns[HMaterNameCol].HeaderText = "物料名称";
+            this.grdMain.Columns[HMaterModelCol].HeaderText = "规格型号";
+            this.grdMain.Columns[HBatchNoCol].HeaderText = "批号";
+            this.grdMain.Columns[HUnitIDCol].HeaderText = "单位ID";
+            this.grdMain.Columns[HUnitNumberCol].HeaderText = "单位代码";
+            this.grdMain.Columns[HUnitNameCol].HeaderText = "单位名称";
+            this.grdMain.Columns[HQtyCol].HeaderText = "数量";
+            this.grdMain.Columns[HSnoCol].HeaderText = "序号";
             // The tag column and the ID columns stay hidden; they hold keys used by saving, not
             // data for the user.
-            this.grdMain.Columns[0].Visible = false;
-            this.grdMain.Columns[9].Visible = false;
-            this.grdMain.Columns[14].Visible = false;
-            this.grdMain.Columns[6].Visible = false;
+            this.grdMain.Columns[HTagCol].Visible = false;
+            this.grdMain.Columns[HMaterIDCol].Visible = false;
+            this.grdMain.Columns[HUnitIDCol].Visible = false;
+            this.grdMain.Columns[HSupIDCol].Visible = false;
 
-            this.grdMain.Columns[2].Visible = false;
-            this.grdMain.Columns[3].Visible = false;
-            this.grdMain.Columns[5].Visible = false;
+            this.grdMain.Columns[HMainIDCol].Visible = false;
+            this.grdMain.Columns[HSubIDCol].Visible = false;
+            this.grdMain.Columns[HBillTypeCol].Visible = false;
 
             string sTotalNoCol, sQtyCol;
             // The quantity column serves as both the total-count and the quantity column for the
@@ -825,33 +824,33 @@ namespace WarM
         }
 
         /// <summary>
-        /// Columns 10 and 14 (material number and unit ID) are refused. Any other cell marks its
+        /// The material number and unit ID columns are refused. Any other cell marks its
         /// row with "*" and ends the sum grid's edit state.
         /// </summary>
         public bool CheckGridCell(Cell oCell)
         {
             int iRow = oCell.Row;
             int iCol = oCell.Col;
-            if (iCol == 10)
+            if (iCol == HMaterNumberCol)
             {
                 return false;
             }
-            if (iCol == 14)
+            if (iCol == HUnitIDCol)
             {
                 return false;
             }
 
-            grdMain.Rows[iRow].Cells[0].Value = "*";
+            grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
             oSumGrid.EditStatus = false;
             return true;
         }
 
         /// <summary>
-        /// A row counts as empty by column 9, the material ID column.
+        /// A row counts as empty by the material ID column.
         /// </summary>
         private bool IsNullRow(int Row)
         {
-            return DBUtility.Xt_BaseBillFun.IsNullRow(Row,9,grdMain);
+            return DBUtility.Xt_BaseBillFun.IsNullRow(Row,HMaterIDCol,grdMain);
         }
         private bool CheckGridRow(int Row)
         {
@@ -921,15 +920,15 @@ namespace WarM
             // adding to it.
             initGrid();
             int iRow = -1;
-            foreach (BillSelect oBill in oList)
+            foreach (BillSelect oSelect in oList)
             {
                 iRow++;
-                if (oBill.BillType == "72")
+                if (oSelect.BillType == "72")
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[iRow].Cells[0].Value = "*";
+                    grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
                     // Each line is looked up by its main and sub ID pair in the view.
-                    oDataSet = oClsCn.RunProcReturn("select * from h_v_K3_PoinStockList where hmainid=" + oBill.BillMainID + " and hsubid=" + oBill.BillSubID, "h_v_K3_PoinStockList");
+                    oDataSet = oClsCn.RunProcReturn("select * from h_v_K3_PoinStockList where hmainid=" + oSelect.BillMainID + " and hsubid=" + oSelect.BillSubID, "h_v_K3_PoinStockList");
                     Sub_WriteInForm(oDataSet.Tables[0], iRow);
                 }
             }
@@ -1131,7 +1130,7 @@ namespace WarM
 
         private void ReportFetchRecordByDataTable()
         {
-            BLL.Utility.FillRecordToReport(this.Report, grdMain, grdPrint, 9);
+            BLL.Utility.FillRecordToReport(this.Report, grdMain, grdPrint, HMaterIDCol);
         }
 
         private void grdSub_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
