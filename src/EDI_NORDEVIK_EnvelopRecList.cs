@@ -612,10 +612,9 @@ namespace WarM
             // GetTotalCols returns a comma-separated list of the columns to sum, for example
             // "要货数量,金额". This list drives the totals row.
             s = DBUtility.Gy_BaseFun.GetTotalCols(oDs);//得到合计行
-            string ss = s;
             string[] sgrid;
             char[] charSeparator = new char[] { ',' };
-            sgrid = ss.Split(charSeparator);
+            sgrid = s.Split(charSeparator);
             oSumGrid.BuildTotalCols(sgrid);
             // The frozen-column count and the bill-state text both come from the last confirmed
             // condition dialog.
@@ -679,9 +678,9 @@ namespace WarM
             // layout reorders columns. A zero id opens nothing.
             lngID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[Fun_GetCol("HInterID")].Value);
             if (lngID == 0) return;
-            EDI_NORDEVIK_EnvelopRecEntryList sDlg = new EDI_NORDEVIK_EnvelopRecEntryList();
-            sDlg.HInterID = lngID;
-            sDlg.ShowDialog();
+            EDI_NORDEVIK_EnvelopRecEntryList oDlg = new EDI_NORDEVIK_EnvelopRecEntryList();
+            oDlg.HInterID = lngID;
+            oDlg.ShowDialog();
         }
       
         /// <summary>
@@ -796,11 +795,11 @@ namespace WarM
                     // because the part number is pasted into a SQL string literal. For example,
                     // AB'12 becomes AB''12.
                     oDs2 = ocn.RunProcReturn("select  a.hmaterid,m.hunitid from Gy_MateNumRelation a  left join h_v_K3_Material m on a.hmaterid=m.hitemid  where a.HCusID=" + Pub_Class.ClsPub.isLong(txtHCusID.Tag) + " and a.hnumber='" + Pub_Class.ClsPub.isStrNull(oDs.Tables[0].Rows[j]["零件号"]).Replace("'", "''") + "'", "Gy_MateNumRelation");
-                    Model.ClsXs_SeOrderBillSub_K3 sModelSub = new Model.ClsXs_SeOrderBillSub_K3();
+                    Model.ClsXs_SeOrderBillSub_K3 oModelSub = new Model.ClsXs_SeOrderBillSub_K3();
                     // Entry numbers follow the row position in the file, not the count of kept
                     // lines. Rows without a part number are skipped but still use up a number. If
                     // row 2 of 3 is blank, the saved entries are numbered 1 and 3.
-                    sModelSub.HEntryID = j+1;
+                    oModelSub.HEntryID = j+1;
                     // One unmapped part number aborts the whole conversion before AddBill_EDI
                     // runs, so no order is saved at all. The lines already collected stay in
                     // BillNew.DetailColl until the next run replaces that list.
@@ -809,25 +808,25 @@ namespace WarM
                         MessageBox.Show("零件号:'" + Pub_Class.ClsPub.isStrNull(oDs.Tables[0].Rows[j]["零件号"]) + "' 未设置对应物料！");
                         return;
                     }
-                    sModelSub.HMaterID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["hmaterid"]);
-                    sModelSub.HQty = Pub_Class.ClsPub.isDoule(oDs.Tables[0].Rows[j]["要货数量"]);
-                    sModelSub.HUnitID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["HUnitID"]);
-                    sModelSub.HPrice = 0;//单价
-                    sModelSub.HTaxPrice = 0; //含税单价
-                    sModelSub.HMoney = 0;//金额
-                    sModelSub.HTaxRate = 0;//税率
-                    sModelSub.HTaxMoney = 0;//税额
-                    sModelSub.HlineTotal = 0;//价税合计
-                    sModelSub.HDate = DateTime.Now;
-                    sModelSub.HRemark = "";//备注
-                    sModelSub.HSourceBillNo = SourceBillNo;
-                    sModelSub.HSourceBillType = SourceBillType;
-                    sModelSub.HSourceInterID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["HInterID"]);
-                    sModelSub.HSourceEntryID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["HEntryID"]);
+                    oModelSub.HMaterID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["hmaterid"]);
+                    oModelSub.HQty = Pub_Class.ClsPub.isDoule(oDs.Tables[0].Rows[j]["要货数量"]);
+                    oModelSub.HUnitID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["HUnitID"]);
+                    oModelSub.HPrice = 0;//单价
+                    oModelSub.HTaxPrice = 0; //含税单价
+                    oModelSub.HMoney = 0;//金额
+                    oModelSub.HTaxRate = 0;//税率
+                    oModelSub.HTaxMoney = 0;//税额
+                    oModelSub.HlineTotal = 0;//价税合计
+                    oModelSub.HDate = DateTime.Now;
+                    oModelSub.HRemark = "";//备注
+                    oModelSub.HSourceBillNo = SourceBillNo;
+                    oModelSub.HSourceBillType = SourceBillType;
+                    oModelSub.HSourceInterID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["HInterID"]);
+                    oModelSub.HSourceEntryID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["HEntryID"]);
                     // Every detail row was selected by the same HInterID, so this gets the same
                     // value on each pass. It links the new order back to the source file.
                     BillNew.HInterID_EDI = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["HInterID"]);
-                    BillNew.DetailColl.Add(sModelSub);
+                    BillNew.DetailColl.Add(oModelSub);
                 }
              }
             
@@ -1043,15 +1042,15 @@ namespace WarM
 
         private void yl_Click(object sender, EventArgs e)
         {
-            BLL.Gy_OpenTmp sDlg = new BLL.Gy_OpenTmp();
-            // The template category "5" matches the ModName value. Preview runs only after a
+            BLL.Gy_OpenTmp oOpenTmp = new BLL.Gy_OpenTmp();
+            // The template category is this module's ModName. Preview runs only after a
             // template is chosen with OK.
-            sDlg.sBillName = "5";
-            sDlg.sBillModel = ModCaption;
-            sDlg.ShowDialog();
-            if (sDlg.OKTag == Pub_Class.ClsPub.Enum_OKTag.OK)
+            oOpenTmp.sBillName = ModName;
+            oOpenTmp.sBillModel = ModCaption;
+            oOpenTmp.ShowDialog();
+            if (oOpenTmp.OKTag == Pub_Class.ClsPub.Enum_OKTag.OK)
             {
-                Sub_SetReport(sDlg.sOpenTmp);
+                Sub_SetReport(oOpenTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
         }
@@ -1178,10 +1177,10 @@ namespace WarM
             HInterID2 = Pub_Class.ClsPub.isLong(this.grdMain.SelectedRows[1].Cells[Fun_GetCol("HInterID")].Value);
             // If either row has no id, nothing opens and no message is shown.
             if (HInterID == 0 || HInterID2 == 0) return;
-            EDI_EnvelopRecContrast sDlg = new EDI_EnvelopRecContrast();
-            sDlg.HInterID = HInterID;
-            sDlg.HInterID2= HInterID2;
-            sDlg.ShowDialog();
+            EDI_EnvelopRecContrast oDlg = new EDI_EnvelopRecContrast();
+            oDlg.HInterID = HInterID;
+            oDlg.HInterID2= HInterID2;
+            oDlg.ShowDialog();
         }
     }
 }

@@ -288,12 +288,10 @@ namespace WarM
             bool IsFirst = true;
             while ((strLine = sr.ReadLine()) != null)
             {
-                string r = strLine;
-
                 // Every comma starts a new field, and the header decides the column count. Extra
                 // fields on a data line are dropped. A line with fewer fields than the header
                 // throws when its missing index is read.
-                aryLine = r.Split(',');
+                aryLine = strLine.Split(',');
 
                 //创建列  
                 if (IsFirst == true)
