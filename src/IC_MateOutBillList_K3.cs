@@ -448,10 +448,9 @@ namespace WarM
             //列定义开始----
             int iIDCol = Fun_GetCol("源单主ID");
             //列定义结束-----
-            ClsSqlHelper ah = oCN0;
             // Both task IDs come from the Tag of the two picker text boxes. A Tag of "0" (the
             // designer default, meaning nothing picked) is passed through unchanged.
-            DataSet ds = ah.RunProcReturn("h_p_IC_MateOutBillList " + ClsPub.isLong(txtHMateOutBill.Tag) + "," + ClsPub.isLong(txtMateOutRequestBill.Tag), "h_p_IC_MateOutBillList");
+            DataSet ds = oCN0.RunProcReturn("h_p_IC_MateOutBillList " + ClsPub.isLong(txtHMateOutBill.Tag) + "," + ClsPub.isLong(txtMateOutRequestBill.Tag), "h_p_IC_MateOutBillList");
             //数量检查
             for (int j = 0; j < ds.Tables[0].Rows.Count; j++)
             {
