@@ -125,7 +125,7 @@ namespace WarM
         /// </summary>
         private void Display()
         {
-            SQLHelper.ClsCN cs = new SQLHelper.ClsCN();
+            SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             
             DataSet myds;
             string sCol = "";
@@ -133,7 +133,7 @@ namespace WarM
             
             // Lists the split lines for the current sHInterID. The value is 0 until a split runs,
             // -1 for a new split, or an existing HInterID reused from the temp table.
-            myds = cs.RunProcReturn("exec h_p_Kf_ICInventory_FIFO_TmpList " + this.sHInterID.ToString(), ViewName, ref ClsPub.sExeReturnInfo);
+            myds = oCn.RunProcReturn("exec h_p_Kf_ICInventory_FIFO_TmpList " + this.sHInterID.ToString(), ViewName, ref ClsPub.sExeReturnInfo);
            
 
 
@@ -320,7 +320,7 @@ namespace WarM
             if (grdMain.CurrentRow == null)
                 return;
 
-            ClsGy_BarCodeBill_Ctl rd = new ClsGy_BarCodeBill_Ctl();
+            ClsGy_BarCodeBill_Ctl oBarCodeCtl = new ClsGy_BarCodeBill_Ctl();
             if (MessageBox.Show("确定要反作废所选条码？", "提示", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
             {
                 return;
@@ -331,7 +331,7 @@ namespace WarM
             {
                 if (ClsPub.isLong(grdMain.SelectedRows[i].Cells[Fun_GetCol("HMaterID")].Value) != 0)
                 {
-                    if (!rd.UnCancelltion(ClsPub.isStrNull(grdMain.SelectedRows[i].Cells[Fun_GetCol("条码编号")].Value)))
+                    if (!oBarCodeCtl.UnCancelltion(ClsPub.isStrNull(grdMain.SelectedRows[i].Cells[Fun_GetCol("条码编号")].Value)))
                     {
                         MessageBox.Show("反作废失败！", "提示");
                         return;
@@ -357,11 +357,11 @@ namespace WarM
             iInterID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (iInterID == 0)
                 return;
-            ClsGy_ICBomBill rd = new ClsGy_ICBomBill();
-            if (rd.ShowBill(iInterID, ref ClsPub.sExeReturnInfo))
+            ClsGy_ICBomBill oBill = new ClsGy_ICBomBill();
+            if (oBill.ShowBill(iInterID, ref ClsPub.sExeReturnInfo))
             {
                 // A bill counts as checked when HChecker holds any non-blank text.
-                if (rd.omodel.HChecker.Trim() != "")
+                if (oBill.omodel.HChecker.Trim() != "")
                 {
                     MessageBox.Show("单据已审核!不能再次审核", "提示");
                     return;
@@ -373,7 +373,7 @@ namespace WarM
                 return;
             }
 
-            if (rd.CheckBill(iInterID, ref ClsPub.sExeReturnInfo))
+            if (oBill.CheckBill(iInterID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("审核成功!", "提示");
             }
@@ -393,12 +393,12 @@ namespace WarM
             iInterID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (iInterID == 0)
                 return;
-            ClsGy_ICBomBill rd = new ClsGy_ICBomBill();
-            if (rd.ShowBill(iInterID, ref ClsPub.sExeReturnInfo))
+            ClsGy_ICBomBill oBill = new ClsGy_ICBomBill();
+            if (oBill.ShowBill(iInterID, ref ClsPub.sExeReturnInfo))
             {
                 // Reverse checking needs a non-blank HChecker. A blank checker means the bill was
                 // never checked.
-                if (rd.omodel.HChecker.Trim() == "")
+                if (oBill.omodel.HChecker.Trim() == "")
                 {
                     MessageBox.Show("单据未审核!不需要反审核!", "提示");
                     return;
@@ -410,7 +410,7 @@ namespace WarM
                 return;
             }
 
-            if (rd.AbandonCheck(iInterID, ref ClsPub.sExeReturnInfo))
+            if (oBill.AbandonCheck(iInterID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反审核成功!", "提示");
             }
@@ -432,7 +432,7 @@ namespace WarM
             if (grdMain.CurrentRow == null)
                 return;
 
-            ClsGy_BarCodeBill_Ctl rd = new ClsGy_BarCodeBill_Ctl();
+            ClsGy_BarCodeBill_Ctl oBarCodeCtl = new ClsGy_BarCodeBill_Ctl();
             if (MessageBox.Show("确定要作废所选条码？", "提示", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
             {
                 return;
@@ -443,7 +443,7 @@ namespace WarM
             {
                 if (ClsPub.isLong(grdMain.SelectedRows[i].Cells[Fun_GetCol("HMaterID")].Value) != 0)
                 {
-                    if (!rd.Cancelltion(ClsPub.isStrNull(grdMain.SelectedRows[i].Cells[Fun_GetCol("条码编号")].Value)))
+                    if (!oBarCodeCtl.Cancelltion(ClsPub.isStrNull(grdMain.SelectedRows[i].Cells[Fun_GetCol("条码编号")].Value)))
                     {
                         MessageBox.Show("作废失败！", "提示");
                         return;
@@ -486,11 +486,11 @@ namespace WarM
 
             string sCheck = "";
 
-            Gy_OpenTmp rd = new Gy_OpenTmp();
-            rd.sBillName = ModName;
-            rd.sBillModel = ModCaption;
-            rd.ShowDialog();
-            if (rd.OKTag == ClsPub.Enum_OKTag.OK)
+            Gy_OpenTmp oOpenTmp = new Gy_OpenTmp();
+            oOpenTmp.sBillName = ModName;
+            oOpenTmp.sBillModel = ModCaption;
+            oOpenTmp.ShowDialog();
+            if (oOpenTmp.OKTag == ClsPub.Enum_OKTag.OK)
             {
 
                 // One preview per selected row. ReportBeforePostRecord reads the row through
@@ -498,7 +498,7 @@ namespace WarM
                 for (int i = 0; i <= grdMain.SelectedRows.Count - 1; i++)
                 {
                     selectRow = i;
-                    Sub_SetReport(rd.sOpenTmp);
+                    Sub_SetReport(oOpenTmp.sOpenTmp);
                     Report.PrintPreview(false);
                 }
             }
@@ -567,12 +567,12 @@ namespace WarM
 
         private void dy_Click(object sender, EventArgs e)
         {
-            BLL.Gy_OpenTmp rd = new BLL.Gy_OpenTmp();
-            DAL.ClsGy_BarCodeBill_Ctl rdd = new ClsGy_BarCodeBill_Ctl();
-            rd.sBillName = ModName;
-            rd.sBillModel = ModCaption;
-            rd.ShowDialog();
-            if (rd.OKTag == ClsPub.Enum_OKTag.OK)
+            BLL.Gy_OpenTmp oOpenTmp = new BLL.Gy_OpenTmp();
+            DAL.ClsGy_BarCodeBill_Ctl oBarCodeCtl = new ClsGy_BarCodeBill_Ctl();
+            oOpenTmp.sBillName = ModName;
+            oOpenTmp.sBillModel = ModCaption;
+            oOpenTmp.ShowDialog();
+            if (oOpenTmp.OKTag == ClsPub.Enum_OKTag.OK)
             {
 
                 // Each selected row is printed, then its print count is raised by barcode. This
@@ -580,11 +580,11 @@ namespace WarM
                 for (int i = 0; i <= grdMain.SelectedRows.Count - 1; i++)
                 {
                     selectRow = i;
-                    Sub_SetReport(rd.sOpenTmp);
+                    Sub_SetReport(oOpenTmp.sOpenTmp);
                     Report.Print(false);
                     // The count is raised after Print returns, so a row is counted only once its
                     // print has been sent.
-                    rdd.Set_PrintQty(ClsPub.isStrNull(grdMain.SelectedRows[i].Cells[Fun_GetCol("条码编号")].Value));
+                    oBarCodeCtl.Set_PrintQty(ClsPub.isStrNull(grdMain.SelectedRows[i].Cells[Fun_GetCol("条码编号")].Value));
                 }
             }
         }
@@ -604,24 +604,24 @@ namespace WarM
                     }
                 }
             }
-            BLL.Gy_OpenTmp rd = new BLL.Gy_OpenTmp();
-            DAL.ClsGy_BarCodeBill_Ctl rdd = new ClsGy_BarCodeBill_Ctl();
-            rd.sBillName = ModName;
-            rd.sBillModel = ModCaption;
-            rd.ShowDialog();
+            BLL.Gy_OpenTmp oOpenTmp = new BLL.Gy_OpenTmp();
+            DAL.ClsGy_BarCodeBill_Ctl oBarCodeCtl = new ClsGy_BarCodeBill_Ctl();
+            oOpenTmp.sBillName = ModName;
+            oOpenTmp.sBillModel = ModCaption;
+            oOpenTmp.ShowDialog();
             
-            if (rd.OKTag == ClsPub.Enum_OKTag.OK)
+            if (oOpenTmp.OKTag == ClsPub.Enum_OKTag.OK)
             {
 
                 for (int i = 0; i <= grdMain.SelectedRows.Count - 1; i++)
                 {
                     selectRow = i;
-                    Sub_SetReport(rd.sOpenTmp);
+                    Sub_SetReport(oOpenTmp.sOpenTmp);
                     Report.Print(false);
 
                     // Raising the count here means a later reprint of this barcode needs
                     // ModRightNamePrint.
-                    rdd.Set_PrintQty(ClsPub.isStrNull(grdMain.SelectedRows[i].Cells[Fun_GetCol("条码编号")].Value));
+                    oBarCodeCtl.Set_PrintQty(ClsPub.isStrNull(grdMain.SelectedRows[i].Cells[Fun_GetCol("条码编号")].Value));
                 }
             }
         }
@@ -655,19 +655,19 @@ namespace WarM
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            ClsCN pubfun = new ClsCN();
+            ClsCN oCn = new ClsCN();
             try
             {
                 DataSet vds = new DataSet();
 
-                pubfun.BeginTran();
+                oCn.BeginTran();
                 this.sHInterID = 0;
 
                 // Any unfinished split line (hlinestatus=0) whose source bill number contains the
                 // typed text is reused instead of splitting again. Single quotes are doubled so
                 // the text stays inside the SQL literal. Only the first HInterID returned is used,
                 // so a partial number matching several notices picks one of them without warning.
-                vds = pubfun.RunProcReturn("select distinct HInterID from Kf_ICInventory_FIFO_Tmp where hlinestatus=0 and HSourceBillNo like '%" + txtHBillNo.Text.Replace("'", "''") + "%'", "Kf_ICInventory_FIFO_Tmp");
+                vds = oCn.RunProcReturn("select distinct HInterID from Kf_ICInventory_FIFO_Tmp where hlinestatus=0 and HSourceBillNo like '%" + txtHBillNo.Text.Replace("'", "''") + "%'", "Kf_ICInventory_FIFO_Tmp");
                 if (vds.Tables[0].Rows.Count>0)
                 {
                     this.sHInterID=ClsPub.isLong( vds.Tables[0].Rows[0][0]);
@@ -678,19 +678,19 @@ namespace WarM
                     // rows under -1 are deleted first so each new split starts from an empty set,
                     // and every new split shares this one key.
                     this.sHInterID = -1;
-                    pubfun.RunProc("delete from Kf_ICInventory_FIFO_Tmp where HInterID=-1");
+                    oCn.RunProc("delete from Kf_ICInventory_FIFO_Tmp where HInterID=-1");
                     // The warehouse comes from txtHWHID.Tag, which is reset to "0" whenever the
                     // box is cleared, so an empty warehouse is passed as 0. The bill number is
                     // trimmed here but untrimmed in the lookup above.
-                    pubfun.RunProc("exec h_p_K3_SourceBill_Check_FIFO_Add "+this.sHInterID+",'',"
+                    oCn.RunProc("exec h_p_K3_SourceBill_Check_FIFO_Add "+this.sHInterID+",'',"
 				                        +"'"+txtHBillNo.Text.Trim().Replace("'", "''")+"','',"+ClsPub.isLong(this.txtHWHID.Tag)+"",ref ClsPub.sExeReturnInfo);
                 }
 
                 // The transaction is committed and the connection closed before Display runs,
                 // because Display opens its own connection to read the split rows.
-                pubfun.Commit();
-                pubfun.CnClose();
-                pubfun.CnDispose();
+                oCn.Commit();
+                oCn.CnClose();
+                oCn.CnDispose();
                 Display();
                     
             }
@@ -698,7 +698,7 @@ namespace WarM
             {
                 // Any failure rolls back the lookup, the delete and the split together, then
                 // rethrows. Rethrowing with "throw ex" resets the stack trace to this method.
-                pubfun.RollBack();
+                oCn.RollBack();
                 throw ex;
             }
 
