@@ -1034,7 +1034,7 @@ namespace WarM
                 return;
 
             DAL.ClsCg_POInStockBill_K3 oCheck_POInStockBill_K3 = new DAL.ClsCg_POInStockBill_K3();
-            DBUtility.ClsXt_BaseBill obill = (DBUtility.ClsXt_BaseBill)oCheck_POInStockBill_K3;
+            DBUtility.ClsXt_BaseBill obill = oCheck_POInStockBill_K3;
             if (obill.ShowBill(lHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 if (oCheck_POInStockBill_K3.omodel.HChecker.Trim() != "")
@@ -1083,7 +1083,7 @@ namespace WarM
                 return;
 
             DAL.ClsCg_POInStockBill_K3 oCheck_POInStockBill_K3 = new DAL.ClsCg_POInStockBill_K3();
-            DBUtility.ClsXt_BaseBill obill = (DBUtility.ClsXt_BaseBill)oCheck_POInStockBill_K3;
+            DBUtility.ClsXt_BaseBill obill = oCheck_POInStockBill_K3;
             if (obill.ShowBill(lHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 if (oCheck_POInStockBill_K3.omodel.HChecker.Trim() == "")
@@ -1243,7 +1243,7 @@ namespace WarM
             if (lHMainID == 0)
                 return;
             DAL.ClsKf_InceptEntOutBill oD2Kf_InceptEntOutBill = new DAL.ClsKf_InceptEntOutBill();
-            DBUtility.ClsXt_BaseBill obill = (DBUtility.ClsXt_BaseBill)oD2Kf_InceptEntOutBill;
+            DBUtility.ClsXt_BaseBill obill = oD2Kf_InceptEntOutBill;
 
             if (obill.CloseBill(lHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
@@ -1269,7 +1269,7 @@ namespace WarM
             if (lHMainID == 0)
                 return;
             DAL.ClsKf_InceptEntOutBill oD2Kf_InceptEntOutBill = new DAL.ClsKf_InceptEntOutBill();
-            DBUtility.ClsXt_BaseBill obill = (DBUtility.ClsXt_BaseBill)oD2Kf_InceptEntOutBill;
+            DBUtility.ClsXt_BaseBill obill = oD2Kf_InceptEntOutBill;
 
             if (obill.CancelClose(lHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
@@ -1295,7 +1295,7 @@ namespace WarM
             if (lHMainID == 0)
                 return;
             DAL.ClsKf_InceptEntOutBill oD2Kf_InceptEntOutBill = new DAL.ClsKf_InceptEntOutBill();
-            DBUtility.ClsXt_BaseBill obill = (DBUtility.ClsXt_BaseBill)oD2Kf_InceptEntOutBill;
+            DBUtility.ClsXt_BaseBill obill = oD2Kf_InceptEntOutBill;
 
             if (obill.Cancelltion(lHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
@@ -1321,7 +1321,7 @@ namespace WarM
             if (lHMainID == 0)
                 return;
             DAL.ClsKf_InceptEntOutBill oD2Kf_InceptEntOutBill = new DAL.ClsKf_InceptEntOutBill();
-            DBUtility.ClsXt_BaseBill obill = (DBUtility.ClsXt_BaseBill)oD2Kf_InceptEntOutBill;
+            DBUtility.ClsXt_BaseBill obill = oD2Kf_InceptEntOutBill;
 
             if (obill.AbandonCancelltion(lHMainID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
