@@ -91,8 +91,8 @@ namespace WarM
                 //清空表格
                 initGrid();
                 initGrid_Prod();
-                Xt_Wait i = new Xt_Wait(); //初始化等待窗口
-                i.Show();//等待窗口显示
+                Xt_Wait oWait = new Xt_Wait(); //初始化等待窗口
+                oWait.Show();//等待窗口显示
                 // Lets the wait window paint before the blocking database calls below.
                 Application.DoEvents();
                 // Display_Prod runs before Display. Both call oSumGrid.BuildTotalCols, so the
@@ -101,8 +101,8 @@ namespace WarM
                 Display_Prod();
                 Display();//读取数据到grdMain
                 Application.DoEvents();
-                i.Close();  //关闭等待窗口       
-                i.Dispose();          //销毁窗口
+                oWait.Close();  //关闭等待窗口       
+                oWait.Dispose();          //销毁窗口
             }
         }
         private void cx_Click(object sender, EventArgs e)

@@ -168,7 +168,7 @@ namespace WarM
                 // The wait form is shown and DoEvents lets it paint before the three blocking
                 // queries run on the UI thread.
                 Xt_Wait frmwait = new Xt_Wait();
-                ((Form)frmwait).Show ();
+                frmwait.Show ();
                 System.Windows.Forms.Application.DoEvents();
                 // Display runs last, so its BuildTotalCols call is the one that stays in effect
                 // for grdMain's total row.
@@ -177,8 +177,8 @@ namespace WarM
                 Display();
                 System.Windows.Forms.Application.DoEvents();
 
-                ((Form)frmwait).Close();
-                ((Form)frmwait).Dispose();
+                frmwait.Close();
+                frmwait.Dispose();
             }
 
         }
@@ -239,7 +239,7 @@ namespace WarM
 
         private void Display()
         {
-            SQLHelper.ClsCN oda = new SQLHelper.ClsCN();
+            SQLHelper.ClsCN cn = new SQLHelper.ClsCN();
             System.Data.DataSet ds = new System.Data.DataSet();
             string mWhere = "";
 
@@ -263,7 +263,7 @@ namespace WarM
 
             // A null DataSet means the call failed; the message appends ClsPub.sExeReturnInfo.
             // Only the first table of the result is bound.
-            ds = oda.RunProcReturn("exec h_p_Kf_BarCodeBackInfoReport_POStockIn_M " + mWhere, "Gy_Czygl");
+            ds = cn.RunProcReturn("exec h_p_Kf_BarCodeBackInfoReport_POStockIn_M " + mWhere, "Gy_Czygl");
             if (ds == null)
             {
                 MessageBox.Show("没有返回任何结果,尝试再次查询！" + Pub_Class.ClsPub.sExeReturnInfo);
@@ -274,10 +274,10 @@ namespace WarM
                 grdMain.DataSource = ds.Tables[0].DefaultView;
                 string scols = "";
                 scols = Gy_BaseFun.GetTotalCols(ds);
-                string[] a = scols.Split(Convert.ToChar(","));
+                string[] Cols = scols.Split(Convert.ToChar(","));
                 // All three Display methods feed their total columns into the same oSumGrid, whose
                 // grid is grdMain, so the last call here decides which columns are summed.
-                oSumGrid.BuildTotalCols(a);
+                oSumGrid.BuildTotalCols(Cols);
 
                 Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, "是", 0);
                 Xt_BaseBillFun.GetGrid(grdMain, this.Name);
@@ -286,7 +286,7 @@ namespace WarM
 
         private void Display_Sell()
         {
-            SQLHelper.ClsCN oda = new SQLHelper.ClsCN();
+            SQLHelper.ClsCN cn = new SQLHelper.ClsCN();
             System.Data.DataSet ds = new System.Data.DataSet();
             string mWhere = "";
 
@@ -302,7 +302,7 @@ namespace WarM
 
 
 
-            ds = oda.RunProcReturn("exec h_p_Kf_BarCodeBackInfoReport_SellOut_M " + mWhere, "Gy_Czygl");
+            ds = cn.RunProcReturn("exec h_p_Kf_BarCodeBackInfoReport_SellOut_M " + mWhere, "Gy_Czygl");
             if (ds == null)
             {
                 MessageBox.Show("没有返回任何结果,尝试再次查询！" + Pub_Class.ClsPub.sExeReturnInfo);
@@ -313,8 +313,8 @@ namespace WarM
                 grdSellOut.DataSource = ds.Tables[0].DefaultView;
                 string scols = "";
                 scols = Gy_BaseFun.GetTotalCols(ds);
-                string[] a = scols.Split(Convert.ToChar(","));
-                oSumGrid.BuildTotalCols(a);
+                string[] Cols = scols.Split(Convert.ToChar(","));
+                oSumGrid.BuildTotalCols(Cols);
 
                 Xt_BaseBillFun.DisplayGrid(grdSellOut, this.Name + "1", "是", 0);
                 Xt_BaseBillFun.GetGrid(grdSellOut, this.Name + "1");
@@ -323,7 +323,7 @@ namespace WarM
 
         private void Display_Prod()
         {
-            SQLHelper.ClsCN oda = new SQLHelper.ClsCN();
+            SQLHelper.ClsCN cn = new SQLHelper.ClsCN();
             System.Data.DataSet ds = new System.Data.DataSet();
             string mWhere = "";
 
@@ -339,7 +339,7 @@ namespace WarM
 
 
 
-            ds = oda.RunProcReturn("exec h_p_Kf_BarCodeBackInfoReport_ProdIn_M " + mWhere, "Gy_Czygl");
+            ds = cn.RunProcReturn("exec h_p_Kf_BarCodeBackInfoReport_ProdIn_M " + mWhere, "Gy_Czygl");
             if (ds == null)
             {
                 MessageBox.Show("没有返回任何结果,尝试再次查询！" + Pub_Class.ClsPub.sExeReturnInfo);
@@ -350,8 +350,8 @@ namespace WarM
                 grdProdIn.DataSource = ds.Tables[0].DefaultView;
                 string scols = "";
                 scols = Gy_BaseFun.GetTotalCols(ds);
-                string[] a = scols.Split(Convert.ToChar(","));
-                oSumGrid.BuildTotalCols(a);
+                string[] Cols = scols.Split(Convert.ToChar(","));
+                oSumGrid.BuildTotalCols(Cols);
 
                 Xt_BaseBillFun.DisplayGrid(grdProdIn, this.Name + "2", "是", 0);
                 Xt_BaseBillFun.GetGrid(grdProdIn, this.Name + "2");

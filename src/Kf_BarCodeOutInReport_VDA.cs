@@ -180,19 +180,19 @@ namespace WarM
 				MessageBox.Show("VDA条形码不能为空！");
 				return;
 			}
-			string iList = "";
+			string sExec = "";
 			// Single quotes are doubled so the barcode stays one SQL string literal, for example
 			// ab'c becomes 'ab''c'.
-			iList = iList + "," + "'" + this.txtHBarCode.Text.Replace("'", "''") + "'";
+			sExec = sExec + "," + "'" + this.txtHBarCode.Text.Replace("'", "''") + "'";
 
-			if (iList.Trim().Length > 0)
+			if (sExec.Trim().Length > 0)
 			{
 				// Drop the leading comma, so ",'X1'" becomes "'X1'".
-				iList = iList.Substring(1, iList.Length - 1);
+				sExec = sExec.Substring(1, sExec.Length - 1);
 			}
 
 			// The barcode is passed as the procedure's only argument.
-			ds = oCN.RunProcReturn("exec h_p_Kf_BarCodeOutInReport_VDA " + iList, "Gy_Czygl");
+			ds = oCN.RunProcReturn("exec h_p_Kf_BarCodeOutInReport_VDA " + sExec, "Gy_Czygl");
 
 			// A null result means the call failed, and the message adds the last execution info.
 			if (ds == null)
@@ -207,8 +207,8 @@ namespace WarM
 				// The sum columns come back as one comma-separated list of names, which is split
 				// for BuildTotalCols.
 				totalcol = DBUtility.Gy_BaseFun.GetTotalCols(ds);
-				string[] itotalcol = totalcol.Split(Convert.ToChar(","));
-				oSumGrid.BuildTotalCols(itotalcol);
+				string[] TotalCols = totalcol.Split(Convert.ToChar(","));
+				oSumGrid.BuildTotalCols(TotalCols);
 				//加载表格
 				DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, "是", 0);
 				DBUtility.Xt_BaseBillFun.GetGrid(grdMain, this.Name);

@@ -153,7 +153,7 @@ namespace WarM
 		}
 		private void Display()
 		{
-			ClsCN o=new ClsCN();
+			ClsCN oCn=new ClsCN();
 			DataSet ds=new DataSet();
 			string sExec="";
 			//起始年份
@@ -165,9 +165,9 @@ namespace WarM
 			//截止期间
 			sExec=sExec+ ","+Fun_SqlInt(oDlg.cmbEPeriod.Text.Trim());
 			//起始物料代码
-			sExec=sExec+ ",'"+Fun_SqlStr(oDlg.txtHBMaterialID.Text.Trim().ToString())+"'";
+			sExec=sExec+ ",'"+Fun_SqlStr(oDlg.txtHBMaterialID.Text.Trim())+"'";
 			//截止物料代码
-			sExec=sExec+ ",'"+Fun_SqlStr(oDlg.txtHEMaterialID.Text.Trim().ToString())+"'";
+			sExec=sExec+ ",'"+Fun_SqlStr(oDlg.txtHEMaterialID.Text.Trim())+"'";
 			sExec=sExec+ ","+oDlg.Type;
 			if (sExec.Trim().Length>0)
 			{	//去掉第一个逗号
@@ -175,7 +175,7 @@ namespace WarM
 				// valid argument list.
 				sExec=sExec.Substring(1,sExec.Length-1);
 			}
-			ds=o.RunProcReturn("exec h_p_Kf_PStockInOutReport "+sExec,"Gy_Czygl");
+			ds=oCn.RunProcReturn("exec h_p_Kf_PStockInOutReport "+sExec,"Gy_Czygl");
 			// A null result means the procedure call failed; the text from ClsPub.sExeReturnInfo
 			// is added to the message.
 			if (ds == null)
@@ -193,39 +193,39 @@ namespace WarM
 				double dBalAmt=0;
 				string sMaterialID="";
 
-				int iTemp1=Fun_GetCol("物料代码");
-				int iTemp2=Fun_GetCol("入库数量");
-				int iTemp3=Fun_GetCol("出库数量");
-				int iTemp4=Fun_GetCol("期末数量");
-				int iTemp5=Fun_GetCol("期末单价");
-				int iTemp6=Fun_GetCol("期末金额");
+				int iMaterialCol=Fun_GetCol("物料代码");
+				int iInQtyCol=Fun_GetCol("入库数量");
+				int iOutQtyCol=Fun_GetCol("出库数量");
+				int iEndQtyCol=Fun_GetCol("期末数量");
+				int iEndPriceCol=Fun_GetCol("期末单价");
+				int iEndAmtCol=Fun_GetCol("期末金额");
 				// Rows of one material must come back next to each other in period order. The
 				// first row of each material keeps the closing quantity it was returned with and
 				// supplies the price for the rest of that material's rows.
 				for(int i=0;i<=grdMain.Rows.Count-1;i++)
 				{
-					if (sMaterialID==ClsPub.isStrNull(grdMain.Rows[i].Cells[iTemp1].Value))
+					if (sMaterialID==ClsPub.isStrNull(grdMain.Rows[i].Cells[iMaterialCol].Value))
 					{
 						// Each later row's closing quantity is the previous row's closing plus its
 						// receipts minus its issues. For example, closing 10, in 5 and out 3 give
 						// 12, and at a price of 2 the amount is 24.
-						dQty=ClsPub.isDoule(grdMain.Rows[i-1].Cells[iTemp4].Value)
-							+ClsPub.isDoule(grdMain.Rows[i-1].Cells[iTemp2].Value)
-							-ClsPub.isDoule(grdMain.Rows[i-1].Cells[iTemp3].Value);
+						dQty=ClsPub.isDoule(grdMain.Rows[i-1].Cells[iEndQtyCol].Value)
+							+ClsPub.isDoule(grdMain.Rows[i-1].Cells[iInQtyCol].Value)
+							-ClsPub.isDoule(grdMain.Rows[i-1].Cells[iOutQtyCol].Value);
 						
 						// The amount uses the price from the material's first row, not the price
 						// stored on this row.
 						dBalAmt=dQty*dPrice;
 						
-						grdMain.Rows[i].Cells[iTemp4].Value=dQty.ToString();
-						grdMain.Rows[i].Cells[iTemp5].Value=dPrice.ToString();
-						grdMain.Rows[i].Cells[iTemp6].Value=dBalAmt.ToString();		
+						grdMain.Rows[i].Cells[iEndQtyCol].Value=dQty.ToString();
+						grdMain.Rows[i].Cells[iEndPriceCol].Value=dPrice.ToString();
+						grdMain.Rows[i].Cells[iEndAmtCol].Value=dBalAmt.ToString();		
 					}
 					else
 					{
 						
-						sMaterialID=ClsPub.isStrNull(grdMain.Rows[i].Cells[iTemp1].Value);
-						dPrice=ClsPub.isDoule(grdMain.Rows[i].Cells[iTemp5].Value);
+						sMaterialID=ClsPub.isStrNull(grdMain.Rows[i].Cells[iMaterialCol].Value);
+						dPrice=ClsPub.isDoule(grdMain.Rows[i].Cells[iEndPriceCol].Value);
 					}
 					
 				}
