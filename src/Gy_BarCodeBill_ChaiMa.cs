@@ -20,8 +20,7 @@ namespace WarM
         #region "模块设置-------------------"
 
         /// <summary>
-        /// Column indexes for grdMain. They match the headers set in initGrid, so a header change
-        /// there must keep these in step.
+        /// Column indexes for grdMain. initGrid sets the headers and column states through them.
         /// </summary>
         public const short HTagCol = 0;
         public const short HSnoCol = 1;
@@ -142,32 +141,32 @@ namespace WarM
         {
             grdMain.ColumnCount = 10;
             Xt_BaseBillFun.initGridFst(grdMain, this.Name + "1");
-            grdMain.Columns[1].HeaderText = "序号";
-            grdMain.Columns[2].HeaderText = "HInterID";
-            grdMain.Columns[3].HeaderText = "条码编号";
-            grdMain.Columns[4].HeaderText = "条码数量";
-            grdMain.Columns[5].HeaderText = "拆分数量";
-            grdMain.Columns[6].HeaderText = "物料代码";
-            grdMain.Columns[7].HeaderText = "物料名称";
-            grdMain.Columns[8].HeaderText = "规格型号";
-            grdMain.Columns[9].HeaderText = "批号";
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HSnoCol].HeaderText = "序号";
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HInterID].HeaderText = "HInterID";
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HBarCode].HeaderText = "条码编号";
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HQty].HeaderText = "条码数量";
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HNum].HeaderText = "拆分数量";
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HMaterCol].HeaderText = "物料代码";
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HMaterName].HeaderText = "物料名称";
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HMaterMould].HeaderText = "规格型号";
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HBatchNo].HeaderText = "批号";
 
-            // Column 0 (tag) and column 2 (HInterID) are hidden. Column 5, the split quantity, is
-            // the only one not marked read-only here.
-            grdMain.Columns[0].Visible = false;
+            // The tag and HInterID columns are hidden. HNum, the split quantity, is the only one
+            // not marked read-only here.
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HTagCol].Visible = false;
          
-            grdMain.Columns[2].Visible = false;
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HInterID].Visible = false;
 
-            grdMain.Columns[1].ReadOnly = true;
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HSnoCol].ReadOnly = true;
 
-            grdMain.Columns[3].ReadOnly = true;
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HBarCode].ReadOnly = true;
 
-            grdMain.Columns[4].ReadOnly = true;
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HQty].ReadOnly = true;
 
-            grdMain.Columns[6].ReadOnly = true;
-            grdMain.Columns[7].ReadOnly = true;
-            grdMain.Columns[8].ReadOnly = true;
-            grdMain.Columns[9].ReadOnly = true;
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HMaterCol].ReadOnly = true;
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HMaterName].ReadOnly = true;
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HMaterMould].ReadOnly = true;
+            grdMain.Columns[Gy_BarCodeBill_ChaiMa.HBatchNo].ReadOnly = true;
 
         }
 
@@ -176,33 +175,33 @@ namespace WarM
             grdMain_Pay.ColumnCount = 10;
             // This uses the same layout key as initGrid, so both grids share one saved layout.
             Xt_BaseBillFun.initGridFst(grdMain_Pay, this.Name + "1");
-            grdMain_Pay.Columns[1].HeaderText = "序号";
-            grdMain_Pay.Columns[2].HeaderText = "HInterID";
-            grdMain_Pay.Columns[3].HeaderText = "条码编号";
-            grdMain_Pay.Columns[4].HeaderText = "条码数量";
-            grdMain_Pay.Columns[5].HeaderText = "拆分数量";
-            grdMain_Pay.Columns[6].HeaderText = "物料代码";
-            grdMain_Pay.Columns[7].HeaderText = "物料名称";
-            grdMain_Pay.Columns[8].HeaderText = "规格型号";
-            grdMain_Pay.Columns[9].HeaderText = "批号";
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HSnoCol2].HeaderText = "序号";
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HInterID2].HeaderText = "HInterID";
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HBarCode2].HeaderText = "条码编号";
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HQty2].HeaderText = "条码数量";
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HNum2].HeaderText = "拆分数量";
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HMaterCol2].HeaderText = "物料代码";
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HMaterName2].HeaderText = "物料名称";
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HMaterMould2].HeaderText = "规格型号";
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HBatchNo2].HeaderText = "批号";
 
        
 
-            grdMain_Pay.Columns[0].Visible = false;
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HTagCol2].Visible = false;
 
-            grdMain_Pay.Columns[2].Visible = false;
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HInterID2].Visible = false;
 
-            grdMain_Pay.Columns[1].ReadOnly = true;
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HSnoCol2].ReadOnly = true;
 
-            grdMain_Pay.Columns[3].ReadOnly = true;
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HBarCode2].ReadOnly = true;
 
-            grdMain_Pay.Columns[4].ReadOnly = true;
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HQty2].ReadOnly = true;
 
 
-            grdMain_Pay.Columns[6].ReadOnly = true;
-            grdMain_Pay.Columns[7].ReadOnly = true;
-            grdMain_Pay.Columns[8].ReadOnly = true;
-            grdMain_Pay.Columns[9].ReadOnly = true;
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HMaterCol2].ReadOnly = true;
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HMaterName2].ReadOnly = true;
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HMaterMould2].ReadOnly = true;
+            grdMain_Pay.Columns[Gy_BarCodeBill_ChaiMa.HBatchNo2].ReadOnly = true;
 
           
         }
@@ -251,47 +250,47 @@ namespace WarM
             {
                 if (ClsPub.isLong(this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HSnoCol].Value) != 0)
                 {
-                    Model.ClsGy_BarCodeEdit_Model ogrdMain_Wer = new ClsGy_BarCodeEdit_Model();
+                    Model.ClsGy_BarCodeEdit_Model oModelSub = new ClsGy_BarCodeEdit_Model();
                     //【1】 从表DAL.ClsGy_BarCodeBill_ChaiMa
-                    ogrdMain_Wer.HEntryID = i + 1;
-                    ogrdMain_Wer.HInterID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HInterID"].ToString());
-                    ogrdMain_Wer.HBarCode = ClsPub.isStrNull(this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HBarCode].Value);
-                    ogrdMain_Wer.HQty = ClsPub.isLong(this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HNum].Value);
-                    ogrdMain_Wer.HQty =  ClsPub.isInt(this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HNum].Value);
-                    ogrdMain_Wer.HBatchNo = ClsPub.isStrNull(this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HBatchNo2].Value);
+                    oModelSub.HEntryID = i + 1;
+                    oModelSub.HInterID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HInterID"].ToString());
+                    oModelSub.HBarCode = ClsPub.isStrNull(this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HBarCode].Value);
+                    oModelSub.HQty = ClsPub.isLong(this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HNum].Value);
+                    oModelSub.HQty =  ClsPub.isInt(this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HNum].Value);
+                    oModelSub.HBatchNo = ClsPub.isStrNull(this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HBatchNo2].Value);
 
-                    ogrdMain_Wer.HMaterID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HMaterID"].ToString()); 
-                    ogrdMain_Wer.HUnitID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HUnitID"].ToString());
-                    ogrdMain_Wer.HSupID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSupID"].ToString());
-                    ogrdMain_Wer.HDeptID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HDeptID"].ToString());
-                    ogrdMain_Wer.HEmpID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HEmpID"].ToString());
-                    ogrdMain_Wer.HBarCodeType = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HBarCodeType"].ToString());
-                    ogrdMain_Wer.HItemSubID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HItemSubID"].ToString());
-                    ogrdMain_Wer.HGroupID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HGroupID"].ToString());
-                    ogrdMain_Wer.HSourceInterID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSourceInterID"].ToString());
-                    ogrdMain_Wer.HSourceEntryID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSourceEntryID"].ToString());
-                    ogrdMain_Wer.HSourceBillNo = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HSourceBillNo"].ToString());
-                    ogrdMain_Wer.HSourceBillType = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HSourceBillType"].ToString());
-                    ogrdMain_Wer.HUseFlag = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HUseFlag"].ToString());
-                    ogrdMain_Wer.HInitQty = ClsPub.isDoule(MyDataSet.Tables[0].Rows[0]["HInitQty"].ToString());
-                    ogrdMain_Wer.HSourceID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HInitQty"].ToString());
-                    ogrdMain_Wer.HCusID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HCusID"].ToString());
-                    ogrdMain_Wer.HSTOCKORGID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSTOCKORGID"].ToString());
-                    ogrdMain_Wer.HOWNERID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HOWNERID"].ToString());
-                    ogrdMain_Wer.HBarCodeDate = ClsPub.isDate(MyDataSet.Tables[0].Rows[0]["HBarCodeDate"].ToString());
-                    ogrdMain_Wer.HInnerBillNo = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HInnerBillNo"].ToString());
-                    ogrdMain_Wer.HMZ = ClsPub.isDoule(MyDataSet.Tables[0].Rows[0]["HMZ"].ToString());
-                    ogrdMain_Wer.HMakeDate = System.DateTime.Now;
-                    ogrdMain_Wer.HMaker = ClsPub.CurUserName;
+                    oModelSub.HMaterID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HMaterID"].ToString()); 
+                    oModelSub.HUnitID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HUnitID"].ToString());
+                    oModelSub.HSupID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSupID"].ToString());
+                    oModelSub.HDeptID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HDeptID"].ToString());
+                    oModelSub.HEmpID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HEmpID"].ToString());
+                    oModelSub.HBarCodeType = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HBarCodeType"].ToString());
+                    oModelSub.HItemSubID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HItemSubID"].ToString());
+                    oModelSub.HGroupID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HGroupID"].ToString());
+                    oModelSub.HSourceInterID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSourceInterID"].ToString());
+                    oModelSub.HSourceEntryID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSourceEntryID"].ToString());
+                    oModelSub.HSourceBillNo = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HSourceBillNo"].ToString());
+                    oModelSub.HSourceBillType = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HSourceBillType"].ToString());
+                    oModelSub.HUseFlag = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HUseFlag"].ToString());
+                    oModelSub.HInitQty = ClsPub.isDoule(MyDataSet.Tables[0].Rows[0]["HInitQty"].ToString());
+                    oModelSub.HSourceID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HInitQty"].ToString());
+                    oModelSub.HCusID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HCusID"].ToString());
+                    oModelSub.HSTOCKORGID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSTOCKORGID"].ToString());
+                    oModelSub.HOWNERID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HOWNERID"].ToString());
+                    oModelSub.HBarCodeDate = ClsPub.isDate(MyDataSet.Tables[0].Rows[0]["HBarCodeDate"].ToString());
+                    oModelSub.HInnerBillNo = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HInnerBillNo"].ToString());
+                    oModelSub.HMZ = ClsPub.isDoule(MyDataSet.Tables[0].Rows[0]["HMZ"].ToString());
+                    oModelSub.HMakeDate = System.DateTime.Now;
+                    oModelSub.HMaker = ClsPub.CurUserName;
                     // One row with a zero or negative quantity stops the whole save before
                     // AddBill, so no partial set of children is stored.
-                    if (ogrdMain_Wer.HQty<=0 || ogrdMain_Wer.HQty.ToString()=="")
+                    if (oModelSub.HQty<=0 || oModelSub.HQty.ToString()=="")
                     {
                         MessageBox.Show("页2第" + ClsPub.isStrNull(i + 1) + "行，拆分数量必须大于0！");
                         return false;
                     }
-                    jishu = jishu + ogrdMain_Wer.HQty;
-                    this.BillNew.DetailColl_Mater.Add(ogrdMain_Wer);
+                    jishu = jishu + oModelSub.HQty;
+                    this.BillNew.DetailColl_Mater.Add(oModelSub);
                 }
                 else
                 {
@@ -417,17 +416,17 @@ namespace WarM
            
             string code = "";
             int j = 0;
-            DAL.ClsGy_BarCodeBill_Ctl i = new DAL.ClsGy_BarCodeBill_Ctl();
+            DAL.ClsGy_BarCodeBill_Ctl oBarCodeCtl = new DAL.ClsGy_BarCodeBill_Ctl();
             // This check makes sure at least one code is collected, so Substring(1) below always
             // has a leading comma to drop.
-            if (ClsPub.isLong(this.grdMain_Pay.Rows[0].Cells[1].Value) == 0)
+            if (ClsPub.isLong(this.grdMain_Pay.Rows[0].Cells[Gy_BarCodeBill_ChaiMa.HSnoCol2].Value) == 0)
             {
                 MessageBox.Show("请先生成拆码条码！");
                 return;
             }
             // Codes are collected up to the first row with a zero serial, building a string such
             // as ",X100A,X100B".
-            while (ClsPub.isLong(this.grdMain_Pay.Rows[j].Cells[1].Value) != 0)
+            while (ClsPub.isLong(this.grdMain_Pay.Rows[j].Cells[Gy_BarCodeBill_ChaiMa.HSnoCol2].Value) != 0)
             {
                 code = code + "," + ClsPub.isStrNull(this.grdMain_Pay.Rows[j].Cells[Gy_BarCodeBill_ChaiMa.HBarCode2].Value);
                 j = j + 1;
@@ -447,7 +446,7 @@ namespace WarM
 
             // Dropping the leading comma gives "X100A,X100B". This runs even when the template
             // dialog is cancelled and nothing was printed.
-            i.Set_EPrintQty(code.Substring(1));
+            oBarCodeCtl.Set_EPrintQty(code.Substring(1));
         }
 
 

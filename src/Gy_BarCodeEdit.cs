@@ -229,16 +229,16 @@ namespace WarM
         /// </summary>
         private bool Sub_AllowSave()
         {
-            bool sIsData = false;
+            bool bIsData = false;
             for (int i = 0; i < grdMain.RowCount; i++)
             {
                 if (!IsNullRow(i))
                 {
-                    sIsData = true;
+                    bIsData = true;
                     break;
                 }
             }
-            if (sIsData == false)
+            if (bIsData == false)
             {
                 MessageBox.Show("明细行不存在！", "提示");
                 return false;
@@ -251,7 +251,7 @@ namespace WarM
         private bool Sub_SaveBill(string sCode)
         {
             int i;
-            bool ssave = false;
+            bool bSave = false;
 
             ClsSqlHelper oSqlHelper = new ClsCN();
 
@@ -335,17 +335,17 @@ namespace WarM
             #endregion
 
             #region 【二】增加状态保存
-            // Lines are saved only when BillStatus is eAdd. In any other state ssave stays false
+            // Lines are saved only when BillStatus is eAdd. In any other state bSave stays false
             // and the user sees the failure message even though nothing was tried.
             if (BillStatus == ClsPub.Enum_BillStatus.eAdd)
             {
-                ssave = BillNew.AddNew();
+                bSave = BillNew.AddNew();
             }
             #endregion
 
             #region 【三】保存结果处理
             // After a good save the grid is reloaded, so the new lines and totals show at once.
-            if (ssave == true)//成功保存
+            if (bSave == true)//成功保存
             {
                 if (BillStatus == ClsPub.Enum_BillStatus.eAdd)
                 {
@@ -387,9 +387,9 @@ namespace WarM
             {
                 return;
             }
-            int s = grdMain.CurrentRow.Index;
+            int iRow = grdMain.CurrentRow.Index;
             // The grid has to carry a column named HItemId. Without it this indexer throws.
-            long itemid = ClsPub.isLong(grdMain.Rows[s].Cells["HItemId"].Value);
+            long itemid = ClsPub.isLong(grdMain.Rows[iRow].Cells["HItemId"].Value);
             oGy_BarCodeEdit_Ctl.DeleteByID(itemid);
             Display();
         }
