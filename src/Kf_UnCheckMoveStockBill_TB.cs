@@ -285,12 +285,12 @@ namespace WarM
             }
             MessageBox.Show("删除成功！");
         }
-        private bool Delete(long sItemID)
+        private bool Delete(long lItemID)
         {
             SQLHelper.ClsCN oSql = new SQLHelper.ClsCN();
             try
             {
-                oSql.RunProc("delete from  K3_Kf_MoveStockBill_Tmp  where HItemID=" + sItemID.ToString());
+                oSql.RunProc("delete from  K3_Kf_MoveStockBill_Tmp  where HItemID=" + lItemID.ToString());
                 return true;
             }
             catch (Exception e)

@@ -85,11 +85,11 @@ namespace WarM
         private void Sub_AddBillTypeList()
         {
             ClsCN theCN = new ClsCN();
-            DataSet da;
-            da = theCN.RunProcReturn("exec h_p_WMS_BarCodeReport_BillType ", "h_p_WMS_BarCodeReport_BillType");
+            DataSet ds;
+            ds = theCN.RunProcReturn("exec h_p_WMS_BarCodeReport_BillType ", "h_p_WMS_BarCodeReport_BillType");
             // If the call fails or returns no rows, the combo box keeps the single designer item
             // "全部" and this method stops there.
-            if (da == null || da.Tables[0].Rows.Count == 0)
+            if (ds == null || ds.Tables[0].Rows.Count == 0)
             {
                 MessageBox.Show("获取单据类型失败");
                 return;
@@ -98,9 +98,9 @@ namespace WarM
             // "全部" must stay at index 0, because SetFormCaption selects index 0 to mean all bill
             // types.
             cmbBillType.Items.Add("全部");
-            for (int i = 0; i < da.Tables[0].Rows.Count; i++)
+            for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
-                cmbBillType.Items.Add(ClsPub.isStrNull(da.Tables[0].Rows[i]["HBillTypeName"]));
+                cmbBillType.Items.Add(ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBillTypeName"]));
             }
             cmbBillType.Text = "全部";
         }
@@ -123,8 +123,8 @@ namespace WarM
 
                 // The wait window is shown and DoEvents lets it paint before Display blocks the UI
                 // thread. It is closed only after Display returns.
-                Xt_Wait f = new Xt_Wait();
-                f.Show();
+                Xt_Wait frmWait = new Xt_Wait();
+                frmWait.Show();
                 Application.DoEvents();
 
                 //这里是我们要定义你想完成的过程
@@ -132,8 +132,8 @@ namespace WarM
                 Display();
                 Application.DoEvents();
 
-                f.Close();
-                f.Dispose();
+                frmWait.Close();
+                frmWait.Dispose();
             }
 
         }
@@ -204,7 +204,7 @@ namespace WarM
         {
 
             ClsCN theCN = new ClsCN();
-            DataSet da = new DataSet();
+            DataSet ds = new DataSet();
            
  
             string sParam = "";
@@ -233,8 +233,8 @@ namespace WarM
             {
                 sParam = sParam.Substring(1, sParam.Length - 1);
             }
-            da = theCN.RunProcReturn("exec h_p_WMS_BarCodeStatusQuery_New " + sParam, "h_p_WMS_BarCodeStatusQuery_New");
-            if (da == null)
+            ds = theCN.RunProcReturn("exec h_p_WMS_BarCodeStatusQuery_New " + sParam, "h_p_WMS_BarCodeStatusQuery_New");
+            if (ds == null)
             {
                 MessageBox.Show("没有返回任何结果,尝试再次查询！" + ClsPub.sExeReturnInfo);
                
@@ -243,9 +243,9 @@ namespace WarM
             {
                 // The grid is bound to the first table of the result. The column layout and totals
                 // below depend on this binding.
-                grdMain.DataSource = da.Tables[0].DefaultView;
+                grdMain.DataSource = ds.Tables[0].DefaultView;
                 String allcolname = "";
-                allcolname = Gy_BaseFun.GetTotalCols(da);
+                allcolname = Gy_BaseFun.GetTotalCols(ds);
 
                 // The totalled column names come back as one comma-joined string and are split for
                 // the sum helper.
@@ -389,8 +389,7 @@ namespace WarM
                 }
                 System.DateTime dNow = System.DateTime.Now;
                 TimeSpan ts = dNow.Subtract(d1);
-                string t1 = ts.TotalMilliseconds.ToString();
-                MessageBox.Show("将此工作表导出为excel共耗时：" + t1 + "毫秒");
+                MessageBox.Show("将此工作表导出为excel共耗时：" + ts.TotalMilliseconds.ToString() + "毫秒");
             }
         }
         #endregion
