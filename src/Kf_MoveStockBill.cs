@@ -12,8 +12,7 @@ namespace WarM
     {
         /// <summary>
         /// Column indexes of grdMain. Sub_SaveBill, Sub_GridKey, Sub_WriteInForm and ProcessCmdKey
-        /// also use raw numbers that match these, such as 2, 17, 49 and 50. If a constant is
-        /// renumbered, those literals must change with it.
+        /// also index the grid by these constants.
         /// </summary>
         public const short HTagCol = 0;
         public const short HSnoCol = 1;
@@ -74,8 +73,6 @@ namespace WarM
 
         /// <summary>
         /// Column indexes of grdSub. initGrid_Sub sets 19 columns, which is SecHItemIDCol plus one.
-        /// deltm_Click reads the item ID with the raw index 18, so renumbering this set must update
-        /// that literal too.
         /// </summary>
         public const short SecHTagCol = 0;
         public const short SecHSnoCol = 1;
@@ -541,12 +538,12 @@ namespace WarM
 
         private void Kf_MoveStockBill_Load(object sender, EventArgs e)
         {
-            // NoCol 1 is the sequence column of both grids. The sum helpers keep their footer
+            // NoCol is the sequence column of both grids. The sum helpers keep their footer
             // grids in line with the main grids.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
-            oSumGrid_Sub.NoCol = 1;
+            oSumGrid_Sub.NoCol = SecHSnoCol;
             oSumGrid_Sub.ogrdMain = grdSub;
             oSumGrid_Sub.oGridsum = grdSumSub;
             this.Text = ModCaption;
@@ -1134,25 +1131,25 @@ namespace WarM
             // blank rows leave gaps: filled rows 0 and 2 become entries 1 and 3.
             for (iLoop = 0; iLoop <= grdMain.RowCount - 1; iLoop++)
             {
-                if (Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[2].Value) != 0)
+                if (Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HMaterIDCol].Value) != 0)
                 {
                     Model.ClsKf_MoveStockBillSub oDetailNew1 = new Model.ClsKf_MoveStockBillSub();
                     oDetailNew1.HEntryID = iLoop+1;
-                    oDetailNew1.HRemark = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[32].Value);
-                    oDetailNew1.HSourceInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[39].Value);
-                    oDetailNew1.HSourceEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[40].Value);
-                    oDetailNew1.HSourceBillType = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[42].Value);
-                    oDetailNew1.HSourceBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[41].Value);
-                    oDetailNew1.HRelationQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[43].Value);
-                    oDetailNew1.HRelationMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[44].Value);
-                    oDetailNew1.HCloseMan = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[45].Value);
-                    oDetailNew1.HEntryCloseDate = Pub_Class.ClsPub.isDate(grdMain.Rows[iLoop].Cells[46].Value);
-                    oDetailNew1.HCloseType = Pub_Class.ClsPub.isBool(grdMain.Rows[iLoop].Cells[47].Value);
-                    oDetailNew1.HMaterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[2].Value);
-                    oDetailNew1.HPropertyID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[6].Value);
-                    oDetailNew1.HSecUnitID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[50].Value);
-                    oDetailNew1.HSecUnitRate = Pub_Class.ClsPub.isSingle(grdMain.Rows[iLoop].Cells[11].Value);
-                    oDetailNew1.HUnitID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[49].Value);
+                    oDetailNew1.HRemark = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HRemarkCol].Value);
+                    oDetailNew1.HSourceInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSourceInterIDCol].Value);
+                    oDetailNew1.HSourceEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSourceEntryIDCol].Value);
+                    oDetailNew1.HSourceBillType = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HSourceBillTypeCol].Value);
+                    oDetailNew1.HSourceBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HSourceBillNoCol].Value);
+                    oDetailNew1.HRelationQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HRelationQtyCol].Value);
+                    oDetailNew1.HRelationMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HRelationMoneyCol].Value);
+                    oDetailNew1.HCloseMan = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HCloseManCol].Value);
+                    oDetailNew1.HEntryCloseDate = Pub_Class.ClsPub.isDate(grdMain.Rows[iLoop].Cells[HEntryCloseDateCol].Value);
+                    oDetailNew1.HCloseType = Pub_Class.ClsPub.isBool(grdMain.Rows[iLoop].Cells[HCloseTypeCol].Value);
+                    oDetailNew1.HMaterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HMaterIDCol].Value);
+                    oDetailNew1.HPropertyID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HPropertyIDCol].Value);
+                    oDetailNew1.HSecUnitID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSecUnitIDCol].Value);
+                    oDetailNew1.HSecUnitRate = Pub_Class.ClsPub.isSingle(grdMain.Rows[iLoop].Cells[HSecUnitRateCol].Value);
+                    oDetailNew1.HUnitID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HUnitIDCol].Value);
                     // The first invalid line stops the whole save, and nothing is sent. Messages
                     // give 1-based row numbers.
                     if (oDetailNew1.HUnitID == 0)
@@ -1160,8 +1157,8 @@ namespace WarM
                         MessageBox.Show("第"+ Pub_Class.ClsPub.isStrNull((iLoop + 1)) + "行，计量单位没有选择");
                         return false;
                     }
-                    oDetailNew1.HQtyMust = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[16].Value);
-                    oDetailNew1.HQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[17].Value);
+                    oDetailNew1.HQtyMust = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HQtyMustCol].Value);
+                    oDetailNew1.HQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HQtyCol].Value);
                     // The moved quantity must be greater than 0. A negative or zero quantity is
                     // rejected as well as an empty one.
                     if (oDetailNew1.HQty <=0 )
@@ -1169,30 +1166,30 @@ namespace WarM
                         MessageBox.Show("第" + Pub_Class.ClsPub.isStrNull((iLoop + 1)) + "行，实收数量不能为0或者小于0");
                         return false;
                     }
-                    oDetailNew1.HPrice = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[18].Value);
-                    oDetailNew1.HMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[19].Value);
-                    oDetailNew1.HWHID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[20].Value);
+                    oDetailNew1.HPrice = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HPriceCol].Value);
+                    oDetailNew1.HMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HMoneyCol].Value);
+                    oDetailNew1.HWHID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HWHIDCol].Value);
                     if (oDetailNew1.HWHID == 0)
                     {
                         MessageBox.Show("第" + Pub_Class.ClsPub.isStrNull((iLoop + 1)) + "行，调入仓库不能为空");
                         return false;
                     }
-                    oDetailNew1.HSCWHID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[26].Value);
+                    oDetailNew1.HSCWHID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSCWHIDCol].Value);
                     if (oDetailNew1.HSCWHID == 0)
                     {
                         MessageBox.Show("第" + Pub_Class.ClsPub.isStrNull((iLoop + 1)) + "行，调出仓库不能为空");
                         return false;
                     }
-                    oDetailNew1.HSPID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[23].Value);
-                    oDetailNew1.HSCSPID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[29].Value);
-                    oDetailNew1.HBatchNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[12].Value);
+                    oDetailNew1.HSPID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSPIDCol].Value);
+                    oDetailNew1.HSCSPID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSCSPIDCol].Value);
+                    oDetailNew1.HBatchNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HBatchNoCol].Value);
 
-                    oDetailNew1.HPOOrderInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[38].Value);
-                    oDetailNew1.HPOOrderEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[33].Value);
-                    oDetailNew1.HPOOrderBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[34].Value);
-                    oDetailNew1.HSeOrderInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[35].Value);
-                    oDetailNew1.HSeOrderEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[36].Value);
-                    oDetailNew1.HSeOrderBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[37].Value);
+                    oDetailNew1.HPOOrderInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HPOOrderInterIDCol].Value);
+                    oDetailNew1.HPOOrderEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HPOOrderEntryIDCol].Value);
+                    oDetailNew1.HPOOrderBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HPOOrderBillNoCol].Value);
+                    oDetailNew1.HSeOrderInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSeOrderInterIDCol].Value);
+                    oDetailNew1.HSeOrderEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSeOrderEntryIDCol].Value);
+                    oDetailNew1.HSeOrderBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HSeOrderBillNoCol].Value);
 
 					BillNew.DetailColl.Add(oDetailNew1);
                 }
@@ -1243,8 +1240,8 @@ namespace WarM
             grdMain.ColumnCount = 56;
             DBUtility.Xt_BaseBillFun.initGridFst(grdMain, this.Name);
 
-            grdMain.Columns[55].HeaderText = "附加属性";
-            grdMain.Columns[13].HeaderText = "颜色";
+            grdMain.Columns[HSubjoinCol].HeaderText = "附加属性";
+            grdMain.Columns[HColorCol].HeaderText = "颜色";
             grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
             grdMain.Columns[HMaterNameCol].HeaderText = "物料名称";
             grdMain.Columns[HMaterModelCol].HeaderText = "规格型号";
@@ -1253,7 +1250,7 @@ namespace WarM
             grdMain.Columns[HSecUnitNumberCol].HeaderText = "辅助计量单位代码";
             grdMain.Columns[HSecUnitNameCol].HeaderText = "辅助计量单位名称";
             grdMain.Columns[HSecUnitRateCol].HeaderText = "换算率";
-            grdMain.Columns[49].HeaderText = "计量单位ID";
+            grdMain.Columns[HUnitIDCol].HeaderText = "计量单位ID";
             grdMain.Columns[HUnitNumberCol].HeaderText = "计量单位代码";
             grdMain.Columns[HUnitNameCol].HeaderText = "计量单位名称";
             grdMain.Columns[HQtyMustCol].HeaderText = "应发数量";
@@ -1392,9 +1389,8 @@ namespace WarM
             {
                 if (!IsNullRow(i))
                 {
-                    // 17 is HQtyCol, so each non-empty row is recalculated as if its quantity had
-                    // just been edited.
-                    Sub_RowCount(i, 17);
+                    // Each non-empty row is recalculated as if its quantity had just been edited.
+                    Sub_RowCount(i, HQtyCol);
                 }
             }
         }
@@ -1405,15 +1401,15 @@ namespace WarM
 
             sRow = oCell.Row;
             sCol = oCell.Col;
-            // Columns 3 (material number) and 15 (unit name) return false before EditStatus is
+            // The material number and unit name columns return false before EditStatus is
             // cleared.
             switch (sCol)
             {
-                case 3:
+                case HMaterNumberCol:
                     {
                         return false;
                     }
-                case 15:
+                case HUnitNameCol:
                     {
                         return false;
                     }
@@ -1449,7 +1445,7 @@ namespace WarM
                     switch (sCol)
                     {
                         case HMaterNumberCol:
-                            BLL.ClsBaseSelect_InterFace.SetGridByMater(grdMain, sRow, (short)HMaterIDCol, (short)HMaterNumberCol, (short)HMaterNameCol,(short)HMaterModelCol,49, 14, 15);
+                            BLL.ClsBaseSelect_InterFace.SetGridByMater(grdMain, sRow, (short)HMaterIDCol, (short)HMaterNumberCol, (short)HMaterNameCol,(short)HMaterModelCol,HUnitIDCol, HUnitNumberCol, HUnitNameCol);
                             // After a material is chosen, the quantity is set to 1 and the header
                             // warehouses are copied into this row's in and out warehouses before
                             // money is recomputed.
@@ -1463,16 +1459,16 @@ namespace WarM
                             oProperty.WherePart = "";
                             if (oProperty.RefreshView())
                             {
-                                // Column 6 is HPropertyIDCol. Cancelling the picker clears the ID,
-                                // number and name together so they stay consistent.
-                                grdMain.Rows[sRow].Cells[6].Value = oProperty.oModel.HItemID.ToString();
+                                // Cancelling the picker clears the ID, number and name together so
+                                // they stay consistent.
+                                grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = oProperty.oModel.HItemID.ToString();
                                 grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = oProperty.oModel.HNumber;
                                 grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = oProperty.oModel.HName;
                                 EditingControl.Text = oProperty.oModel.HNumber;
                             }
                             else
                             {
-                                grdMain.Rows[sRow].Cells[6].Value = 0;
+                                grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = 0;
                                 grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = "";
                                 grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = "";
                             }
@@ -1481,23 +1477,23 @@ namespace WarM
                             oUnit.WherePart = "";
                             if (oUnit.RefreshView())
                             {
-                                // Column 50 is HSecUnitIDCol. It is cleared along with the number
-                                // and name when nothing is picked.
-                                grdMain.Rows[sRow].Cells[50].Value = oUnit.oModel.HItemID.ToString();
+                                // The secondary unit ID is cleared along with the number and name
+                                // when nothing is picked.
+                                grdMain.Rows[sRow].Cells[HSecUnitIDCol].Value = oUnit.oModel.HItemID.ToString();
                                 grdMain.Rows[sRow].Cells[HSecUnitNumberCol].Value = oUnit.oModel.HNumber;
                                 grdMain.Rows[sRow].Cells[HSecUnitNameCol].Value = oUnit.oModel.HName;
                                 EditingControl.Text = oUnit.oModel.HNumber;
                             }
                             else
                             {
-                                grdMain.Rows[sRow].Cells[50].Value =0;
+                                grdMain.Rows[sRow].Cells[HSecUnitIDCol].Value =0;
                                 grdMain.Rows[sRow].Cells[HSecUnitNumberCol].Value = "";
                                 grdMain.Rows[sRow].Cells[HSecUnitNameCol].Value = "";
                             }
                             break;
                         case HUnitNumberCol:
-                            // Column 49 is HUnitIDCol. Saving requires it to be non-zero.
-                            BLL.ClsBaseSelect_InterFace.SetGridByUnit(grdMain, sRow, 49, (short)HUnitNumberCol, (short)HUnitNameCol);
+                            // Saving requires the unit ID to be non-zero.
+                            BLL.ClsBaseSelect_InterFace.SetGridByUnit(grdMain, sRow, HUnitIDCol, (short)HUnitNumberCol, (short)HUnitNameCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HUnitNumberCol].Value);
 
                             break;
@@ -1665,8 +1661,8 @@ namespace WarM
         private void ReportFetchRecordByDataTable()
         {
             DataTable TMP = new DataTable();
-            // Lines are passed to the report from grdMain, with 2 as the last argument as given.
-            BLL.Utility.FillRecordToReport(Report, grdMain, TMP, 2);
+            // Lines are passed to the report from grdMain, keyed on the material ID column.
+            BLL.Utility.FillRecordToReport(Report, grdMain, TMP, HMaterIDCol);
         }
 
         
@@ -1747,13 +1743,13 @@ namespace WarM
         {
             // Every source line writes the header remark, so the last line selected wins.
             txtHRemark.Text = oTable.Rows[0][ "表头备注"].ToString () ;
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
             grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
 
-            grdMain.Rows[i].Cells[49].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
             grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
             grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
             // The receipt's warehouse becomes the line's outgoing warehouse. The incoming
@@ -1786,13 +1782,13 @@ namespace WarM
         }
         private void Sub_WriteInForm_KC(DataTable oTable, int i)
         {
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
             grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
 
-            grdMain.Rows[i].Cells[49].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
             grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位名称"].ToString();
             grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
             // On-hand stock lines take their warehouse as the outgoing warehouse, and both
@@ -2228,18 +2224,18 @@ namespace WarM
                                 // The unit ID comes from the material first. It is overwritten
                                 // with the unit record's own ID, name and number only when that
                                 // unit can be found.
-                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[49].Value = oMater.omodel.HUnitID.ToString();
+                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = oMater.omodel.HUnitID.ToString();
                                 if (OUnit.GetInfoByID(oMater.omodel.HUnitID))
                                 {
-                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[49].Value = OUnit.omodel.HItemID;
+                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = OUnit.omodel.HItemID;
                                     grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = OUnit.omodel.HName;
                                     grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = OUnit.omodel.HNumber;
 
                                 }
                                 // A newly picked material starts at quantity 1, and the row's
-                                // money is recomputed from column 17 (HQtyCol).
+                                // money is recomputed from the quantity column.
                                 grdMain.Rows[grdMain.CurrentRow.Index].Cells[HQtyCol].Value = 1;
-                                Sub_RowCount(grdMain.CurrentRow.Index, 17);
+                                Sub_RowCount(grdMain.CurrentRow.Index, HQtyCol);
                                 // The editor shows the resolved material code, so ending the edit
                                 // keeps that code and not the search keyword.
                                 EditingControl.Text = grdMain.Rows[grdMain.CurrentRow.Index].Cells[ grdMain.CurrentCell.ColumnIndex].Value.ToString();
@@ -2281,7 +2277,7 @@ namespace WarM
                 // Rows already created by initGrid_Sub are reused. A new row is added only when
                 // the loop reaches the last existing row.
                 if (iLoop >= grdSub.RowCount - 1) grdSub.Rows.Add();
-                grdSub.Rows[iLoop].Cells[0].Value = "*";
+                grdSub.Rows[iLoop].Cells[SecHTagCol].Value = "*";
                 grdSub.Rows[iLoop].Cells[SecHSourceBillNoCol].Value = oDetail1.HSourceBillNo;
                 grdSub.Rows[iLoop].Cells[SecHSourceInterIDCol].Value = oDetail1.HSourceInterID.ToString();
                 grdSub.Rows[iLoop].Cells[SecHSourceEntryIDCol].Value = oDetail1.HSourceEntryID.ToString();
@@ -2498,8 +2494,8 @@ namespace WarM
                 }
                 else
                 {
-                    // Column 18 is SecHItemIDCol. A missing or zero item ID does nothing.
-                    Int64 iItemID = Pub_Class.ClsPub.isLong(grdSub.Rows[grdSub.CurrentRow.Index].Cells[18].Value);
+                    // A missing or zero item ID does nothing.
+                    Int64 iItemID = Pub_Class.ClsPub.isLong(grdSub.Rows[grdSub.CurrentRow.Index].Cells[SecHItemIDCol].Value);
                     if (iItemID > 0)
                     {
                         if (BillOld.Sub_DelBarCode(iItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
