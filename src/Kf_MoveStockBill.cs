@@ -424,7 +424,7 @@ namespace WarM
             {
                 // In Modify the bill number box is locked, so saving updates the same bill under
                 // its existing number.
-                BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Modify;
+                BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Modify;
                 Sub_OperStatus();
                 txtHUpDater.Text = Pub_Class.ClsPub.CurUserName;
                 txtHBillNo.Enabled = false;
@@ -499,7 +499,7 @@ namespace WarM
         {
             // Abandoning asks first only in Add or Modify. Confirming starts a new blank bill
             // rather than reloading the one that was open.
-            if (BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add || BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Modify)
+            if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Add || BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Modify)
             {
                 if (MessageBox.Show("单据尚未保存,是否放弃？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
@@ -551,7 +551,7 @@ namespace WarM
         }
         private void Sub_First()
         {
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
             BillOld = new DAL.ClsKf_MoveStockBill();
             // When no bill exists at all, the form starts a new bill instead.
             if (BillOld.GetFirstBill(ref Pub_Class.ClsPub.sExeReturnInfo))
@@ -565,7 +565,7 @@ namespace WarM
         }
         private void Sub_Prev()
         {
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
             if (BillOld.GetPrevousBill(ref Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
@@ -573,7 +573,7 @@ namespace WarM
         }
         private void Sub_Next()
         {
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
             if (BillOld.GetNextBill(ref Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
@@ -581,7 +581,7 @@ namespace WarM
         }
         private void Sub_Last()
         {
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
             BillOld = new DAL.ClsKf_MoveStockBill();
             if (BillOld.GetLastBill(ref Pub_Class.ClsPub.sExeReturnInfo))
             {
@@ -810,7 +810,7 @@ namespace WarM
         private void Sub_CopyBill()
         {
 
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Add;
             Sub_OperStatus();
 
 			// A copy keeps the header and lines on screen but gets a fresh bill number. Its status
@@ -833,7 +833,7 @@ namespace WarM
             // manual-close flag. This covers order links, source links, relation quantity and
             // money, and line close data, so the copy does not inherit them. Rows run from 0 to
             // Rows.Count - 1.
-            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, (short)HPOOrderEntryIDCol, grdMain.Rows.Count - 1, (int)HCloseTypeCol, "");
+            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, HPOOrderEntryIDCol, grdMain.Rows.Count - 1, (int)HCloseTypeCol, "");
         }
         private void fz_Click(object sender, EventArgs e)
         {
@@ -846,7 +846,7 @@ namespace WarM
             // starts or the bill in BillOld is displayed.
             timer1.Enabled = false;
             Sub_ControlLocation();
-			if (BillStatus != (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing)
+			if (BillStatus != Pub_Class.ClsPub.Enum_BillStatus.Browsing)
             {
                 Sub_AddBill();
                 DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
@@ -861,7 +861,7 @@ namespace WarM
         {
 	
             // The grid layout is saved under the form name on every close.
-            BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add;
+            BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Add;
             DBUtility.Xt_BaseBillFun.SaveGrid(grdMain, Name);
         }
 
@@ -874,7 +874,7 @@ namespace WarM
             BillNew = new DAL.ClsKf_MoveStockBill();
             BillOld = new DAL.ClsKf_MoveStockBill();
 
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Add;
             Sub_OperStatus();
 
             Sub_ClearBill();
@@ -1078,11 +1078,11 @@ namespace WarM
             {
                 return false;
             }
-			if (BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Modify)
+			if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Modify)
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
-			else if (BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Copy)
+			else if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Copy)
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
@@ -1208,9 +1208,9 @@ namespace WarM
             {
                 BillChange = true;
                 MessageBox.Show("单据存盘完毕!单据号:" + txtHBillNo.Text.Trim(), "提示");
-                if (BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add)
+                if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Add)
                 {
-                    BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+                    BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
 
                     // The ID assigned by AddBill is copied into BillOld so Sub_ShowBill reloads
                     // the bill that was just saved.
@@ -1445,13 +1445,13 @@ namespace WarM
                     switch (sCol)
                     {
                         case HMaterNumberCol:
-                            BLL.ClsBaseSelect_InterFace.SetGridByMater(grdMain, sRow, (short)HMaterIDCol, (short)HMaterNumberCol, (short)HMaterNameCol,(short)HMaterModelCol,HUnitIDCol, HUnitNumberCol, HUnitNameCol);
+                            BLL.ClsBaseSelect_InterFace.SetGridByMater(grdMain, sRow, HMaterIDCol, HMaterNumberCol, HMaterNameCol,HMaterModelCol,HUnitIDCol, HUnitNumberCol, HUnitNameCol);
                             // After a material is chosen, the quantity is set to 1 and the header
                             // warehouses are copied into this row's in and out warehouses before
                             // money is recomputed.
                             grdMain.Rows[sRow].Cells[HQtyCol].Value = 1;
-                            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHWHID.Tag), grdMain, (short)HMaterIDCol, sRow, (short)HWHIDCol, (short)HWHNameCol, (short)HWHNumberCol);
-                            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHSCWHID.Tag), grdMain, (short)HMaterIDCol, sRow, (short)HSCWHIDCol, (short)HSCWHNameCol, (short)HSCWHNumberCol);
+                            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHWHID.Tag), grdMain, HMaterIDCol, sRow, HWHIDCol, HWHNameCol, HWHNumberCol);
+                            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHSCWHID.Tag), grdMain, HMaterIDCol, sRow, HSCWHIDCol, HSCWHNameCol, HSCWHNumberCol);
                             Sub_RowCount(sRow, (int)HQtyCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HMaterNumberCol].Value);
                             break;
@@ -1493,23 +1493,23 @@ namespace WarM
                             break;
                         case HUnitNumberCol:
                             // Saving requires the unit ID to be non-zero.
-                            BLL.ClsBaseSelect_InterFace.SetGridByUnit(grdMain, sRow, HUnitIDCol, (short)HUnitNumberCol, (short)HUnitNameCol);
+                            BLL.ClsBaseSelect_InterFace.SetGridByUnit(grdMain, sRow, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HUnitNumberCol].Value);
 
                             break;
                         case HWHNumberCol:
-                            BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, (short)HWHIDCol, (short)HWHNumberCol, (short)HWHNameCol);
+                            BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, HWHIDCol, HWHNumberCol, HWHNameCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HWHNumberCol].Value);
                             break;
                         case HSCWHNumberCol:
-                            BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, (short)HSCWHIDCol, (short)HSCWHNumberCol, (short)HSCWHNameCol);
+                            BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, HSCWHIDCol, HSCWHNumberCol, HSCWHNameCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HSCWHNumberCol].Value);
                             break;
                         case HSPNumberCol:
                             string sError = "";
                             // Stock places are listed for the row's incoming warehouse. On an
                             // error the editor text is left as it was.
-                            BLL.ClsBaseSelect_InterFace.SetGridByStockPlaceByWh(grdMain, sRow, (short)HWHIDCol, (short)HSPIDCol, (short)HSPNumberCol, (short)HSPNameCol, (short)HSPGroupIDCol,(short)HSPGroupNameCol, ref sError);
+                            BLL.ClsBaseSelect_InterFace.SetGridByStockPlaceByWh(grdMain, sRow, HWHIDCol, HSPIDCol, HSPNumberCol, HSPNameCol, HSPGroupIDCol,HSPGroupNameCol, ref sError);
                             if (sError.Trim() != "")
                             {
                                 MessageBox.Show(sError);
@@ -1522,7 +1522,7 @@ namespace WarM
                             string sError1 = "";
                            // Same as above, but for the outgoing warehouse and its stock place
                            // columns.
-                           BLL.ClsBaseSelect_InterFace.SetGridByStockPlaceByWh(grdMain, sRow, (short)HSCWHIDCol, (short)HSCSPIDCol, (short)HSCSPNumberCol, (short)HSCSPNameCol,  (short)HSCSPGroupIDCol,  (short)HSCSPGroupNameCol, ref sError1);
+                           BLL.ClsBaseSelect_InterFace.SetGridByStockPlaceByWh(grdMain, sRow, HSCWHIDCol, HSCSPIDCol, HSCSPNumberCol, HSCSPNameCol,  HSCSPGroupIDCol,  HSCSPGroupNameCol, ref sError1);
                             if (sError1.Trim() != "")
                             {
                                 MessageBox.Show(sError1);
