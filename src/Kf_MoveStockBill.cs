@@ -1691,13 +1691,13 @@ namespace WarM
         {
             if (cmbSourceBillType1.Text.Trim () == "产品入库单")
             {
-                DAL.Cls_S_IF_ProductInBill omodelBill1 = new DAL.Cls_S_IF_ProductInBill();
+                DAL.Cls_S_IF_ProductInBill oBillView = new DAL.Cls_S_IF_ProductInBill();
                 // Only product receipt lines whose received quantity is still greater than the
                 // quantity already shipped out are offered.
                 string sSql_Summarize = " And 实收数量>出库数量 ";
-                if (omodelBill1.Refresh(sSql_Summarize))
+                if (oBillView.Refresh(sSql_Summarize))
                 {
-                    FillSelectData(omodelBill1.oBillSelectColl);
+                    FillSelectData(oBillView.oBillSelectColl);
                 }
             }
         }
@@ -1710,29 +1710,29 @@ namespace WarM
             oSumGrid.Changelock = true;
             initGrid();
             initGrid_Sub();
-            int oRow = -1;
-            foreach (DBUtility.BillSelect obj in oList)
+            int iRow = -1;
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 // The target row index follows the position in the selection list.
-                oRow = oRow + 1;
-                if (obj.BillType == "1202" )
+                iRow = iRow + 1;
+                if (oSelect.BillType == "1202" )
                 {
                     grdMain.Rows.Add();
                     // DoEvents lets the newly added row be created and painted before its cells
                     // are written.
                     Application.DoEvents();
-                    oDataSet1 = clsCN.RunProcReturn("select * from h_v_IF_ProductInBillList where hmainid=" + obj.BillMainID.ToString() + " and hsubid=" + obj.BillSubID.ToString(), "h_v_IF_ProductInBillList");
-                    Sub_WriteInForm(oDataSet1.Tables[0], oRow);
+                    oDataSet1 = clsCN.RunProcReturn("select * from h_v_IF_ProductInBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_IF_ProductInBillList");
+                    Sub_WriteInForm(oDataSet1.Tables[0], iRow);
                     Application.DoEvents();
                 }
-                if (obj.BillType == "JSKC")
+                if (oSelect.BillType == "JSKC")
                 {
                     grdMain.Rows.Add();
                     Application.DoEvents();
                     // Single quotes in the batch number are doubled for the SQL literal, and a
                     // null batch becomes an empty string.
-                    oDataSet1 = clsCN.RunProcReturn("select * from h_v_KF_ICInventoryList where hmaterid=" + obj.BillMainID.ToString() + " and hwhid=" + obj.BillSubID.ToString() + " and hspid=" + obj.SPID.ToString() + " and 批次='" + (obj.BatchNo ?? "").Replace("'", "''") + "'", "h_v_KF_ICInventoryList");
-                    Sub_WriteInForm_KC(oDataSet1.Tables[0], oRow);
+                    oDataSet1 = clsCN.RunProcReturn("select * from h_v_KF_ICInventoryList where hmaterid=" + oSelect.BillMainID.ToString() + " and hwhid=" + oSelect.BillSubID.ToString() + " and hspid=" + oSelect.SPID.ToString() + " and 批次='" + (oSelect.BatchNo ?? "").Replace("'", "''") + "'", "h_v_KF_ICInventoryList");
+                    Sub_WriteInForm_KC(oDataSet1.Tables[0], iRow);
                     Application.DoEvents();
                 }
             }
@@ -1990,10 +1990,10 @@ namespace WarM
         private void kc_Click(object sender, EventArgs e)
         {
             // Selected on-hand stock entries replace the grid lines through FillSelectData.
-            BLL.Cls_S_KF_ICInventoryList omodelBill = new BLL.Cls_S_KF_ICInventoryList();
-            if (omodelBill.Refresh())
+            BLL.Cls_S_KF_ICInventoryList oBillView = new BLL.Cls_S_KF_ICInventoryList();
+            if (oBillView.Refresh())
             {
-                FillSelectData(omodelBill.oBillSelectColl);
+                FillSelectData(oBillView.oBillSelectColl);
             }
         }
 
@@ -2339,18 +2339,18 @@ namespace WarM
 
         private void cmdHSupID_Click(object sender, EventArgs e)
         {
-            DAL.ClsIF_Customer_View oSup = new DAL.ClsIF_Customer_View();
-            if (oSup.RefreshView())
+            DAL.ClsIF_Customer_View oCus = new DAL.ClsIF_Customer_View();
+            if (oCus.RefreshView())
             {
                 // The picker only yields an ID. The full customer record is read again to fill the
                 // address and contact fields.
-                if (oSup.GetInfoByID(oSup.oModel.HItemID) == true)
+                if (oCus.GetInfoByID(oCus.oModel.HItemID) == true)
                 {
-                    this.txtHCusID.Tag = oSup.omodel.HItemID.ToString();
-                    this.txtHCusID.Text = oSup.omodel.HName;
-                    txtHAddress.Text = oSup.omodel.HAddress;
-                    txtHLinkMan.Text = oSup.omodel.HLinkMan;
-                    txtHLinkPhone.Text = oSup.omodel.HLinkPhone;
+                    this.txtHCusID.Tag = oCus.omodel.HItemID.ToString();
+                    this.txtHCusID.Text = oCus.omodel.HName;
+                    txtHAddress.Text = oCus.omodel.HAddress;
+                    txtHLinkMan.Text = oCus.omodel.HLinkMan;
+                    txtHLinkPhone.Text = oCus.omodel.HLinkPhone;
                 }
             }
             else
@@ -2364,7 +2364,7 @@ namespace WarM
         }
         private void txtHSupID_KeyDown(object sender, KeyEventArgs e)
         {
-            DAL.ClsIF_Customer_View oSup = new DAL.ClsIF_Customer_View();
+            DAL.ClsIF_Customer_View oCus = new DAL.ClsIF_Customer_View();
             if (e.KeyCode == Keys.Enter)
             {
                 int iX = 0;
@@ -2373,13 +2373,13 @@ namespace WarM
                 BLL.ClsBaseDownSelect.SetTextByCustomer(txtHCusID, iX, iY);
                 // After the drop-down, the Tag is checked against the database. An unknown ID
                 // clears the customer and contact fields.
-                if (oSup.GetInfoByID(Pub_Class.ClsPub.isLong(txtHCusID.Tag)) == true)
+                if (oCus.GetInfoByID(Pub_Class.ClsPub.isLong(txtHCusID.Tag)) == true)
                 {
-                    txtHCusID.Tag = oSup.omodel.HItemID.ToString();
-                    txtHCusID.Text = oSup.omodel.HName;
-                    txtHAddress.Text = oSup.omodel.HAddress;
-                    txtHLinkMan.Text = oSup.omodel.HLinkMan;
-                    txtHLinkPhone.Text = oSup.omodel.HLinkPhone;
+                    txtHCusID.Tag = oCus.omodel.HItemID.ToString();
+                    txtHCusID.Text = oCus.omodel.HName;
+                    txtHAddress.Text = oCus.omodel.HAddress;
+                    txtHLinkMan.Text = oCus.omodel.HLinkMan;
+                    txtHLinkPhone.Text = oCus.omodel.HLinkPhone;
                 }
                 else
                 {
@@ -2429,11 +2429,11 @@ namespace WarM
 
         private void cmdHConveyCompID_Click(object sender, EventArgs e)
         {
-            DAL.ClsIF_ConveyComp_View oSup = new DAL.ClsIF_ConveyComp_View();
-            if (oSup.RefreshView())
+            DAL.ClsIF_ConveyComp_View oConveyComp = new DAL.ClsIF_ConveyComp_View();
+            if (oConveyComp.RefreshView())
             {
-                txtHConveyCompID.Text = oSup.oModel.HName;
-                txtHConveyCompID.Tag = oSup.oModel.HItemID.ToString();
+                txtHConveyCompID.Text = oConveyComp.oModel.HName;
+                txtHConveyCompID.Tag = oConveyComp.oModel.HItemID.ToString();
             }
             else
             {
@@ -2462,11 +2462,11 @@ namespace WarM
 
         private void cmdHConveyTypeID_Click(object sender, EventArgs e)
         {
-            DAL.ClsIF_ConveyType_View oSup = new DAL.ClsIF_ConveyType_View();
-            if (oSup.RefreshView())
+            DAL.ClsIF_ConveyType_View oConveyType = new DAL.ClsIF_ConveyType_View();
+            if (oConveyType.RefreshView())
             {
-                txtHConveyTypeID.Text = oSup.oModel.HName;
-                txtHConveyTypeID.Tag = oSup.oModel.HItemID.ToString();
+                txtHConveyTypeID.Text = oConveyType.oModel.HName;
+                txtHConveyTypeID.Tag = oConveyType.oModel.HItemID.ToString();
             }
             else
             {
