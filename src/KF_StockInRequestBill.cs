@@ -553,9 +553,9 @@ namespace WarM
 
         private void Kf_StockInRequestBill_Load(object sender, EventArgs e)
         {
-            // NoCol 1 is the sequence-number column. The sum helper is bound to the main and sum
+            // NoCol is the sequence-number column. The sum helper is bound to the main and sum
             // grids here, before the timer first uses it.
-            this.oSumGrid.NoCol = 1;
+            this.oSumGrid.NoCol = HSnoCol;
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
             this.Text = "入库申请单";
@@ -1175,27 +1175,27 @@ namespace WarM
                 // Only rows with a material ID are saved. Blank rows are skipped, but HEntryID
                 // still uses the grid position plus one, so entry numbers can have gaps, for
                 // example 1, 3, 4.
-                if (ClsPub.isLong(this.grdMain.Rows[i].Cells[2].Value) != 0L)
+                if (ClsPub.isLong(this.grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0L)
                 {
                     ClsKf_StockInRequestBillSub item = new ClsKf_StockInRequestBillSub();
                     item.HEntryID = i + 1;
-                    item.HRemark = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x17].Value);
-                    item.HSourceInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x21].Value);
-                    item.HSourceEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x22].Value);
-                    item.HSourceBillType = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x24].Value);
-                    item.HSourceBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x23].Value);
-                    item.HRelationQty = ClsPub.isDoule(this.grdMain.Rows[i].Cells[0x25].Value);
-                    item.HRelationMoney = ClsPub.isDoule(this.grdMain.Rows[i].Cells[0x26].Value);
-                    item.HCloseMan = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x27].Value);
-                    item.HEntryCloseDate = ClsPub.isDate(this.grdMain.Rows[i].Cells[40].Value);
-                    item.HCloseType = ClsPub.isBool(this.grdMain.Rows[i].Cells[0x29].Value);
-                    item.HMaterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[2].Value);
-                    item.HPropertyID = ClsPub.isLong(this.grdMain.Rows[i].Cells[6].Value);
-                    item.HSecUnitID = ClsPub.isLong(this.grdMain.Rows[i].Cells[9].Value);
-                    item.HSecUnitRate = ClsPub.isSingle(this.grdMain.Rows[i].Cells[12].Value);
-                    item.HUnitID = ClsPub.isLong(this.grdMain.Rows[i].Cells[13].Value);
-                    item.HQtyMust = ClsPub.isDoule(this.grdMain.Rows[i].Cells[0x10].Value);
-                    item.HQty = ClsPub.isDoule(this.grdMain.Rows[i].Cells[0x11].Value);
+                    item.HRemark = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HRemarkCol].Value);
+                    item.HSourceInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                    item.HSourceEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                    item.HSourceBillType = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+                    item.HSourceBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                    item.HRelationQty = ClsPub.isDoule(this.grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+                    item.HRelationMoney = ClsPub.isDoule(this.grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+                    item.HCloseMan = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HCloseManCol].Value);
+                    item.HEntryCloseDate = ClsPub.isDate(this.grdMain.Rows[i].Cells[HEntryCloseDateCol].Value);
+                    item.HCloseType = ClsPub.isBool(this.grdMain.Rows[i].Cells[HCloseTypeCol].Value);
+                    item.HMaterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HMaterIDCol].Value);
+                    item.HPropertyID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HPropertyIDCol].Value);
+                    item.HSecUnitID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSecUnitIDCol].Value);
+                    item.HSecUnitRate = ClsPub.isSingle(this.grdMain.Rows[i].Cells[HSecUnitRateCol].Value);
+                    item.HUnitID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HUnitIDCol].Value);
+                    item.HQtyMust = ClsPub.isDoule(this.grdMain.Rows[i].Cells[HQtyMustCol].Value);
+                    item.HQty = ClsPub.isDoule(this.grdMain.Rows[i].Cells[HQtyCol].Value);
                     // Actual quantity must be positive. Save stops at the first bad row, which is
                     // reported by its 1-based grid row number, and nothing is written.
                     if (item.HQty <= 0.0)
@@ -1203,18 +1203,18 @@ namespace WarM
                         MessageBox.Show("第" + ClsPub.isStrNull(i + 1) + "行，实收数量不能为0或者小于0");
                         return false;
                     }
-                    item.HPrice = ClsPub.isDoule(this.grdMain.Rows[i].Cells[0x12].Value);
-                    item.HMoney = ClsPub.isDoule(this.grdMain.Rows[i].Cells[0x13].Value);
-                    item.HWHID = ClsPub.isLong(this.grdMain.Rows[i].Cells[20].Value);
-                    item.HPOOrderInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x18].Value);
-                    item.HPOOrderEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x19].Value);
-                    item.HPOOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x1a].Value);
-                    item.HSeOrderInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x1b].Value);
-                    item.HSeOrderEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x1c].Value);
-                    item.HSeOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x1d].Value);
-                    item.HICMOInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[30].Value);
-                    item.HICMOEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x1f].Value);
-                    item.HICMOBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x20].Value);
+                    item.HPrice = ClsPub.isDoule(this.grdMain.Rows[i].Cells[HPriceCol].Value);
+                    item.HMoney = ClsPub.isDoule(this.grdMain.Rows[i].Cells[HMoneyCol].Value);
+                    item.HWHID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HWHIDCol].Value);
+                    item.HPOOrderInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value);
+                    item.HPOOrderEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value);
+                    item.HPOOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value);
+                    item.HSeOrderInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value);
+                    item.HSeOrderEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value);
+                    item.HSeOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value);
+                    item.HICMOInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HICMOInterIDCol].Value);
+                    item.HICMOEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HICMOEntryIDCol].Value);
+                    item.HICMOBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HICMOBillNoCol].Value);
                     this.BillNew.DetailColl.Add(item);
                 }
             }
@@ -1254,66 +1254,66 @@ namespace WarM
             // (0x2a).
             this.grdMain.ColumnCount = 0x2b;
             Xt_BaseBillFun.initGridFst(this.grdMain, this.Name);
-            this.grdMain.Columns[3].HeaderText = "物料代码";
-            this.grdMain.Columns[4].HeaderText = "物料名称";
-            this.grdMain.Columns[5].HeaderText = "规格型号";
-            this.grdMain.Columns[7].HeaderText = "辅助属性代码";
-            this.grdMain.Columns[8].HeaderText = "辅助属性";
-            this.grdMain.Columns[10].HeaderText = "辅助计量单位代码";
-            this.grdMain.Columns[11].HeaderText = "辅助计量单位";
-            this.grdMain.Columns[12].HeaderText = "换算率";
-            this.grdMain.Columns[14].HeaderText = "计量单位代码";
-            this.grdMain.Columns[15].HeaderText = "计量单位";
-            this.grdMain.Columns[0x10].HeaderText = "应收数量";
-            this.grdMain.Columns[0x11].HeaderText = "实收数量";
-            this.grdMain.Columns[0x12].HeaderText = "单价";
-            this.grdMain.Columns[0x13].HeaderText = "金额";
-            this.grdMain.Columns[0x15].HeaderText = "仓库代码";
-            this.grdMain.Columns[0x16].HeaderText = "仓库";
-            this.grdMain.Columns[0x18].HeaderText = "采购订单主内码";
-            this.grdMain.Columns[0x19].HeaderText = "采购订单子内码";
-            this.grdMain.Columns[0x1a].HeaderText = "采购订单号";
-            this.grdMain.Columns[0x1b].HeaderText = "销售订单主内码";
-            this.grdMain.Columns[0x1c].HeaderText = "销售订单子内码";
-            this.grdMain.Columns[0x1d].HeaderText = "销售订单号";
-            this.grdMain.Columns[0x1e].HeaderText = "生产订单主内码";
-            this.grdMain.Columns[0x1f].HeaderText = "生产订单子内码";
-            this.grdMain.Columns[0x20].HeaderText = "生产订单号";
-            this.grdMain.Columns[1].HeaderText = "序号";
-            this.grdMain.Columns[0x17].HeaderText = "备注";
-            this.grdMain.Columns[0x21].HeaderText = "源单主内码";
-            this.grdMain.Columns[0x22].HeaderText = "源单子内码";
-            this.grdMain.Columns[0x23].HeaderText = "源单单号";
-            this.grdMain.Columns[0x24].HeaderText = "源单类型";
-            this.grdMain.Columns[0x25].HeaderText = "关联数量";
-            this.grdMain.Columns[0x26].HeaderText = "关联金额";
-            this.grdMain.Columns[0x27].HeaderText = "行关闭人";
-            this.grdMain.Columns[40].HeaderText = "关闭时间";
-            this.grdMain.Columns[0x29].HeaderText = "手工关闭";
-            // Column 0 is the tag column and column 42 is the entry ID column; both are always
-            // hidden. The ID columns for source, order and lookup keys are hidden too, and only
-            // their code and name columns show.
-            this.grdMain.Columns[0].Visible = false;
-            this.grdMain.Columns[0x2a].Visible = false;
-            this.grdMain.Columns[0x21].Visible = false;
-            this.grdMain.Columns[0x22].Visible = false;
-            this.grdMain.Columns[0x24].Visible = false;
-            this.grdMain.Columns[0x25].Visible = false;
-            this.grdMain.Columns[0x26].Visible = false;
-            this.grdMain.Columns[0x27].Visible = false;
-            this.grdMain.Columns[40].Visible = false;
-            this.grdMain.Columns[0x29].Visible = false;
-            this.grdMain.Columns[2].Visible = false;
-            this.grdMain.Columns[6].Visible = false;
-            this.grdMain.Columns[9].Visible = false;
-            this.grdMain.Columns[13].Visible = false;
-            this.grdMain.Columns[20].Visible = false;
-            this.grdMain.Columns[0x18].Visible = false;
-            this.grdMain.Columns[0x19].Visible = false;
-            this.grdMain.Columns[0x1b].Visible = false;
-            this.grdMain.Columns[0x1c].Visible = false;
-            this.grdMain.Columns[30].Visible = false;
-            this.grdMain.Columns[0x1f].Visible = false;
+            this.grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
+            this.grdMain.Columns[HMaterNameCol].HeaderText = "物料名称";
+            this.grdMain.Columns[HMaterModelCol].HeaderText = "规格型号";
+            this.grdMain.Columns[HPropertyNumberCol].HeaderText = "辅助属性代码";
+            this.grdMain.Columns[HPropertyNameCol].HeaderText = "辅助属性";
+            this.grdMain.Columns[HSecUnitNumberCol].HeaderText = "辅助计量单位代码";
+            this.grdMain.Columns[HSecUnitNameCol].HeaderText = "辅助计量单位";
+            this.grdMain.Columns[HSecUnitRateCol].HeaderText = "换算率";
+            this.grdMain.Columns[HUnitNumberCol].HeaderText = "计量单位代码";
+            this.grdMain.Columns[HUnitNameCol].HeaderText = "计量单位";
+            this.grdMain.Columns[HQtyMustCol].HeaderText = "应收数量";
+            this.grdMain.Columns[HQtyCol].HeaderText = "实收数量";
+            this.grdMain.Columns[HPriceCol].HeaderText = "单价";
+            this.grdMain.Columns[HMoneyCol].HeaderText = "金额";
+            this.grdMain.Columns[HWHNumberCol].HeaderText = "仓库代码";
+            this.grdMain.Columns[HWHNameCol].HeaderText = "仓库";
+            this.grdMain.Columns[HPOOrderInterIDCol].HeaderText = "采购订单主内码";
+            this.grdMain.Columns[HPOOrderEntryIDCol].HeaderText = "采购订单子内码";
+            this.grdMain.Columns[HPOOrderBillNoCol].HeaderText = "采购订单号";
+            this.grdMain.Columns[HSeOrderInterIDCol].HeaderText = "销售订单主内码";
+            this.grdMain.Columns[HSeOrderEntryIDCol].HeaderText = "销售订单子内码";
+            this.grdMain.Columns[HSeOrderBillNoCol].HeaderText = "销售订单号";
+            this.grdMain.Columns[HICMOInterIDCol].HeaderText = "生产订单主内码";
+            this.grdMain.Columns[HICMOEntryIDCol].HeaderText = "生产订单子内码";
+            this.grdMain.Columns[HICMOBillNoCol].HeaderText = "生产订单号";
+            this.grdMain.Columns[HSnoCol].HeaderText = "序号";
+            this.grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            this.grdMain.Columns[HSourceInterIDCol].HeaderText = "源单主内码";
+            this.grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子内码";
+            this.grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            this.grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            this.grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            this.grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
+            this.grdMain.Columns[HCloseManCol].HeaderText = "行关闭人";
+            this.grdMain.Columns[HEntryCloseDateCol].HeaderText = "关闭时间";
+            this.grdMain.Columns[HCloseTypeCol].HeaderText = "手工关闭";
+            // The tag column and the entry ID column are always hidden. The ID columns for
+            // source, order and lookup keys are hidden too, and only their code and name columns
+            // show.
+            this.grdMain.Columns[HTagCol].Visible = false;
+            this.grdMain.Columns[HEntryIDCol].Visible = false;
+            this.grdMain.Columns[HSourceInterIDCol].Visible = false;
+            this.grdMain.Columns[HSourceEntryIDCol].Visible = false;
+            this.grdMain.Columns[HSourceBillTypeCol].Visible = false;
+            this.grdMain.Columns[HRelationQtyCol].Visible = false;
+            this.grdMain.Columns[HRelationMoneyCol].Visible = false;
+            this.grdMain.Columns[HCloseManCol].Visible = false;
+            this.grdMain.Columns[HEntryCloseDateCol].Visible = false;
+            this.grdMain.Columns[HCloseTypeCol].Visible = false;
+            this.grdMain.Columns[HMaterIDCol].Visible = false;
+            this.grdMain.Columns[HPropertyIDCol].Visible = false;
+            this.grdMain.Columns[HSecUnitIDCol].Visible = false;
+            this.grdMain.Columns[HUnitIDCol].Visible = false;
+            this.grdMain.Columns[HWHIDCol].Visible = false;
+            this.grdMain.Columns[HPOOrderInterIDCol].Visible = false;
+            this.grdMain.Columns[HPOOrderEntryIDCol].Visible = false;
+            this.grdMain.Columns[HSeOrderInterIDCol].Visible = false;
+            this.grdMain.Columns[HSeOrderEntryIDCol].Visible = false;
+            this.grdMain.Columns[HICMOInterIDCol].Visible = false;
+            this.grdMain.Columns[HICMOEntryIDCol].Visible = false;
             // Column indexes that the sum helper treats as counted columns, and those it totals.
             // Only actual qty (17), expected qty (16) and amount (19) are summed. These must
             // change with the column constants if any column moves.
@@ -1326,9 +1326,9 @@ namespace WarM
         {
             if (!this.IsNullRow(sRow))
             {
-                // Recalculates the row from quantity (17), price (18) and amount (19). Empty rows,
-                // with no material, are skipped so blank lines keep no amount.
-                ClsPub_BLL.Sub_RowCount(this.grdMain, sRow, sCol, 0x11, 0x12, 0x13);
+                // Recalculates the row from quantity, price and amount. Empty rows, with no
+                // material, are skipped so blank lines keep no amount.
+                ClsPub_BLL.Sub_RowCount(this.grdMain, sRow, sCol, HQtyCol, HPriceCol, HMoneyCol);
             }
         }
 
@@ -1338,25 +1338,25 @@ namespace WarM
             {
                 if (!this.IsNullRow(i))
                 {
-                    // Recalculation starts from the quantity column (17), as if the user had just
+                    // Recalculation starts from the quantity column, as if the user had just
                     // edited the quantity.
-                    this.Sub_RowCount(i, 0x11);
+                    this.Sub_RowCount(i, HQtyCol);
                 }
             }
         }
 
         /// <summary>
-        /// Material code (3) and base unit name (15) are refused here. All other columns clear the
-        /// sum grid's edit flag and are accepted.
+        /// Material code and base unit name are refused here. All other columns clear the sum
+        /// grid's edit flag and are accepted.
         /// </summary>
         public bool CheckGridCell(Cell oCell)
         {
             int col = oCell.Col;
-            if (col == 3)
+            if (col == HMaterNumberCol)
             {
                 return false;
             }
-            if (col == 15)
+            if (col == HUnitNameCol)
             {
                 return false;
             }
@@ -1388,21 +1388,21 @@ namespace WarM
                     case 0x76:
                         switch (sCol)
                         {
-                            case 3:
-                                ClsBaseSelect_InterFace.SetGridByMater(this.grdMain, sRow, 2, 3, 4, 5, 13, 14, 15);
+                            case HMaterNumberCol:
+                                ClsBaseSelect_InterFace.SetGridByMater(this.grdMain, sRow, HMaterIDCol, HMaterNumberCol, HMaterNameCol, HMaterModelCol, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
                                 // After picking a material, the row's warehouse is set from the
                                 // header warehouse tag.
-                                ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, 2, sRow, 20, 0x16, 0x15);
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[3].Value);
+                                ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, HMaterIDCol, sRow, HWHIDCol, HWHNameCol, HWHNumberCol);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HMaterNumberCol].Value);
                                 return;
 
-                            case 7:
+                            case HPropertyNumberCol:
                                 view2.WherePart = "";
                                 if (view2.RefreshView())
                                 {
-                                    this.grdMain.Rows[sRow].Cells[6].Value = view2.oModel.HItemID.ToString();
-                                    this.grdMain.Rows[sRow].Cells[7].Value = view2.oModel.HNumber;
-                                    this.grdMain.Rows[sRow].Cells[8].Value = view2.oModel.HName;
+                                    this.grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = view2.oModel.HItemID.ToString();
+                                    this.grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = view2.oModel.HNumber;
+                                    this.grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = view2.oModel.HName;
                                     // The property case writes through the shared EditingControl
                                     // field, not the oEdit parameter. Both point to the same
                                     // control while the editor is open.
@@ -1411,24 +1411,24 @@ namespace WarM
                                 }
                                 // If the property dialog is cancelled, the property ID, code and
                                 // name are cleared, so the row does not keep a stale property.
-                                this.grdMain.Rows[sRow].Cells[6].Value = 0;
-                                this.grdMain.Rows[sRow].Cells[7].Value = "";
-                                this.grdMain.Rows[sRow].Cells[8].Value = "";
+                                this.grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = 0;
+                                this.grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = "";
+                                this.grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = "";
                                 return;
 
-                            case 10:
-                                ClsBaseSelect_InterFace.SetGridByUnit(this.grdMain, sRow, 9, 10, 11);
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[10].Value);
+                            case HSecUnitNumberCol:
+                                ClsBaseSelect_InterFace.SetGridByUnit(this.grdMain, sRow, HSecUnitIDCol, HSecUnitNumberCol, HSecUnitNameCol);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HSecUnitNumberCol].Value);
                                 return;
 
-                            case 14:
-                                ClsBaseSelect_InterFace.SetGridByUnit(this.grdMain, sRow, 13, 14, 15);
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[14].Value);
+                            case HUnitNumberCol:
+                                ClsBaseSelect_InterFace.SetGridByUnit(this.grdMain, sRow, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HUnitNumberCol].Value);
                                 return;
 
-                            case 0x15:
-                                ClsBaseSelect_InterFace.SetGridByWarehouse(this.grdMain, sRow, 20, 0x15, 0x16);
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[0x15].Value);
+                            case HWHNumberCol:
+                                ClsBaseSelect_InterFace.SetGridByWarehouse(this.grdMain, sRow, HWHIDCol, HWHNumberCol, HWHNameCol);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HWHNumberCol].Value);
                                 return;
                         }
                         return;
@@ -1438,9 +1438,9 @@ namespace WarM
 
         private bool IsNullRow(int Row)
         {
-            // A row counts as empty when its material ID column (2) has no ID. Save and
+            // A row counts as empty when its material ID column has no ID. Save and
             // recalculation both use this test.
-            return Xt_BaseBillFun.IsNullRow(Row, 2, this.grdMain);
+            return Xt_BaseBillFun.IsNullRow(Row, HMaterIDCol, this.grdMain);
         }
 
         private void grdMain_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -1549,9 +1549,9 @@ namespace WarM
 
         private void ReportFetchRecordByDataTable()
         {
-            // Grid rows are copied to the report; the 2 is the material ID column used to find
+            // Grid rows are copied to the report; the material ID column is used to find
             // non-empty rows.
-            Utility.FillRecordToReport(this.Report, this.grdMain, this.grdPrint, 2);
+            Utility.FillRecordToReport(this.Report, this.grdMain, this.grdPrint, HMaterIDCol);
         }
 
         private void set_Click(object sender, EventArgs e)
@@ -1641,8 +1641,8 @@ namespace WarM
         {
             ClsBaseSelect_InterFace.SetTextByWarehouse(this.txtHWHID);
             // A new header warehouse is pushed to the grid's warehouse columns. The call depends
-            // on which rows already have a material ID in column 2.
-            ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, 2, 20, 0x16, 0x15);
+            // on which rows already have a material ID.
+            ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, HMaterIDCol, HWHIDCol, HWHNameCol, HWHNumberCol);
         }
 
         private void txtHWHID_TextChanged(object sender, EventArgs e)
@@ -1661,10 +1661,10 @@ namespace WarM
         private void ShowStockQty(int sRow)
         {
             ClsIF_Material_View view = new ClsIF_Material_View();
-            if (ClsPub.isLong(this.grdMain.Rows[sRow].Cells[2].Value) != 0L)
+            if (ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value) != 0L)
             {
                 string sReturnInfo = "";
-                if (view.GetStockQty(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[2].Value), ref sReturnInfo))
+                if (view.GetStockQty(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value), ref sReturnInfo))
                 {
                     this.lblHStockQty.Text = sReturnInfo;
                 }
@@ -1683,10 +1683,10 @@ namespace WarM
         {
             string sSQL = "";
             string sDlgWhere = "";
-            // Function-key reports need a material on the current row; rows with no material ID in
-            // column 2 are ignored. If there is no current row the check is skipped, and the code
+            // Function-key reports need a material on the current row; rows with no material ID
+            // are ignored. If there is no current row the check is skipped, and the code
             // then reads CurrentCell.
-            if ((this.grdMain.CurrentRow != null) && (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value) == 0L))
+            if ((this.grdMain.CurrentRow != null) && (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0L))
             {
                 return;
             }
@@ -1695,7 +1695,7 @@ namespace WarM
                 // The material ID goes straight into the SQL text. It is passed through isLong
                 // first, so only a number can reach the query. F1 shows the last 50 purchase
                 // receipts for this material.
-                sSQL = "select top 50 * from  h_v_IF_POStockInBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString() + " order by hmainid desc";
+                sSQL = "select top 50 * from  h_v_IF_POStockInBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
                 sDlgWhere = "";
                 Gy_ReportQuery query9 = new Gy_ReportQuery();
                 query9.sSQL = sSQL;
@@ -1706,7 +1706,7 @@ namespace WarM
             if (e.KeyCode == Keys.F2)
             {
                 // F2 shows the last 50 sales issues for the material, newest first by hmainid.
-                sSQL = "select top 50 * from  h_v_IF_SellOutBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString() + " order by hmainid desc";
+                sSQL = "select top 50 * from  h_v_IF_SellOutBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
                 sDlgWhere = "";
                 Gy_ReportQuery query8 = new Gy_ReportQuery();
                 query8.sSQL = sSQL;
@@ -1719,7 +1719,7 @@ namespace WarM
                 // F3 calls a stored procedure. The material ID travels in sDlgWhere, not in the
                 // SQL string.
                 sSQL = "exec h_p_IF_ICStockBillList ";
-                sDlgWhere = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString();
+                sDlgWhere = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                 Gy_ReportQuery query7 = new Gy_ReportQuery();
                 query7.sSQL = sSQL;
                 query7.sDlgWhere = sDlgWhere;
@@ -1729,7 +1729,7 @@ namespace WarM
             if (e.KeyCode == Keys.F12)
             {
                 // F12 lists current stock for the material, with no row limit.
-                sSQL = "select * from  h_v_IF_ICInventoryList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString();
+                sSQL = "select * from  h_v_IF_ICInventoryList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                 sDlgWhere = "";
                 Gy_ReportQuery query6 = new Gy_ReportQuery();
                 query6.sSQL = sSQL;
@@ -1866,30 +1866,30 @@ namespace WarM
                         string str = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
                         switch (this.grdMain.CurrentCell.ColumnIndex)
                         {
-                            case 3:
-                                // Material lookup by the typed code. When an ID lands in column 2,
-                                // the code, name, model and base unit are refilled, and the row's
-                                // warehouse is set from the header warehouse.
-                                ClsBaseDownSelect_InterFace.SetGridByMater(this.grdMain, str, this.grdMain.CurrentRow.Index, 2, x, y);
-                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[2].Value) != 0L)
+                            case HMaterNumberCol:
+                                // Material lookup by the typed code. When a material ID lands in
+                                // the row, the code, name, model and base unit are refilled, and
+                                // the row's warehouse is set from the header warehouse.
+                                ClsBaseDownSelect_InterFace.SetGridByMater(this.grdMain, str, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
+                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0L)
                                 {
-                                    if (view.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[2].Value)))
+                                    if (view.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[3].Value = view.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[4].Value = view.omodel.HName;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[5].Value = view.omodel.HModel;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNumberCol].Value = view.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNameCol].Value = view.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterModelCol].Value = view.omodel.HModel;
                                         // The unit ID is first set from the material record. It is
                                         // then overwritten by the unit view's own ID when that
                                         // lookup succeeds, and the unit code and name are filled
                                         // with it.
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[13].Value = view.omodel.HUnitID.ToString();
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = view.omodel.HUnitID.ToString();
                                         if (view3.GetInfoByID(view.omodel.HUnitID))
                                         {
-                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[13].Value = view3.omodel.HItemID;
-                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[15].Value = view3.omodel.HName;
-                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[14].Value = view3.omodel.HNumber;
+                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = view3.omodel.HItemID;
+                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = view3.omodel.HName;
+                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = view3.omodel.HNumber;
                                         }
-                                        ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, 2, this.grdMain.CurrentRow.Index, 20, 0x16, 0x15);
+                                        ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, HMaterIDCol, this.grdMain.CurrentRow.Index, HWHIDCol, HWHNameCol, HWHNumberCol);
                                         // The editor text is reset from the cell so the committed
                                         // value is the resolved code, not the partial text the
                                         // user typed.
@@ -1899,56 +1899,56 @@ namespace WarM
                                 }
                                 return flag;
 
-                            case 7:
-                                ClsBaseDownSelect_InterFace.SetGridByProperty(this.grdMain, str, this.grdMain.CurrentRow.Index, 6, x, y);
-                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[6].Value) != 0L)
+                            case HPropertyNumberCol:
+                                ClsBaseDownSelect_InterFace.SetGridByProperty(this.grdMain, str, this.grdMain.CurrentRow.Index, HPropertyIDCol, x, y);
+                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyIDCol].Value) != 0L)
                                 {
-                                    if (view2.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[6].Value)))
+                                    if (view2.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[7].Value = view2.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[8].Value = view2.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyNumberCol].Value = view2.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyNameCol].Value = view2.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
                                     return flag;
                                 }
                                 return flag;
 
-                            case 10:
-                                ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, str, this.grdMain.CurrentRow.Index, 9, x, y);
-                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[9].Value) != 0L)
+                            case HSecUnitNumberCol:
+                                ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, str, this.grdMain.CurrentRow.Index, HSecUnitIDCol, x, y);
+                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitIDCol].Value) != 0L)
                                 {
-                                    if (view3.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[9].Value)))
+                                    if (view3.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[10].Value = view3.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[11].Value = view3.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitNumberCol].Value = view3.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitNameCol].Value = view3.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
                                     return flag;
                                 }
                                 return flag;
 
-                            case 14:
-                                ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, str, this.grdMain.CurrentRow.Index, 13, x, y);
-                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[13].Value) != 0L)
+                            case HUnitNumberCol:
+                                ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, str, this.grdMain.CurrentRow.Index, HUnitIDCol, x, y);
+                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value) != 0L)
                                 {
-                                    if (view3.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[13].Value)))
+                                    if (view3.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[14].Value = view3.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[15].Value = view3.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = view3.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = view3.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
                                     return flag;
                                 }
                                 return flag;
 
-                            case 0x15:
-                                ClsBaseDownSelect_InterFace.SetGridByWareHouse(this.grdMain, str, this.grdMain.CurrentRow.Index, 20, x, y);
-                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[20].Value) != 0L)
+                            case HWHNumberCol:
+                                ClsBaseDownSelect_InterFace.SetGridByWareHouse(this.grdMain, str, this.grdMain.CurrentRow.Index, HWHIDCol, x, y);
+                                if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHIDCol].Value) != 0L)
                                 {
-                                    if (view4.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[20].Value)))
+                                    if (view4.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[0x15].Value = view4.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[0x16].Value = view4.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHNumberCol].Value = view4.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHNameCol].Value = view4.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
                                     return flag;
