@@ -1104,16 +1104,16 @@ namespace WarM
                 MessageBox.Show("单据号重复！不允许保存！", "提示");
                 return false;
             }
-            bool flag = false;
+            bool bRowExist = false;
             for (int i = 0; i < this.grdMain.RowCount; i++)
             {
                 if (!this.IsNullRow(i))
                 {
-                    flag = true;
+                    bRowExist = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!bRowExist)
             {
                 MessageBox.Show("表体明细行不存在！请录入！", "提示");
                 return false;
@@ -1218,16 +1218,16 @@ namespace WarM
                     this.BillNew.DetailColl.Add(item);
                 }
             }
-            bool flag2 = false;
+            bool bResult = false;
             if (this.BillStatus == ClsPub.Enum_BillStatus.AddStatus)
             {
-                flag2 = this.BillNew.AddBill(ref ClsPub.sExeReturnInfo);
+                bResult = this.BillNew.AddBill(ref ClsPub.sExeReturnInfo);
             }
             else
             {
-                flag2 = this.BillNew.ModifyBill((this.BillNew.omodel).HInterID, ref ClsPub.sExeReturnInfo);
+                bResult = this.BillNew.ModifyBill((this.BillNew.omodel).HInterID, ref ClsPub.sExeReturnInfo);
             }
-            if (flag2)
+            if (bResult)
             {
                 this.BillChange = true;
                 MessageBox.Show("单据存盘完毕!单据号:" + this.txtHBillNo.Text.Trim(), "提示");
@@ -1371,10 +1371,10 @@ namespace WarM
 
         private void Sub_GridKey(int sKeyCode, int sRow, int sCol, DataGridViewTextBoxEditingControl oEdit)
         {
-            ClsIF_Material_View view = new ClsIF_Material_View();
-            ClsIF_Property_View view2 = new ClsIF_Property_View();
-            ClsIF_Unit_View view3 = new ClsIF_Unit_View();
-            ClsIF_Warehouse_View view4 = new ClsIF_Warehouse_View();
+            ClsIF_Material_View oMater = new ClsIF_Material_View();
+            ClsIF_Property_View oProperty = new ClsIF_Property_View();
+            ClsIF_Unit_View oUnit = new ClsIF_Unit_View();
+            ClsIF_Warehouse_View oWarehouse = new ClsIF_Warehouse_View();
             // Lookups only work while the bill is being added or edited. grdStatus is true only in
             // those states, as set by Sub_OperStatus.
             if (this.grdStatus)
@@ -1397,16 +1397,16 @@ namespace WarM
                                 return;
 
                             case HPropertyNumberCol:
-                                view2.WherePart = "";
-                                if (view2.RefreshView())
+                                oProperty.WherePart = "";
+                                if (oProperty.RefreshView())
                                 {
-                                    this.grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = view2.oModel.HItemID.ToString();
-                                    this.grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = view2.oModel.HNumber;
-                                    this.grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = view2.oModel.HName;
+                                    this.grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = oProperty.oModel.HItemID.ToString();
+                                    this.grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = oProperty.oModel.HNumber;
+                                    this.grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = oProperty.oModel.HName;
                                     // The property case writes through the shared EditingControl
                                     // field, not the oEdit parameter. Both point to the same
                                     // control while the editor is open.
-                                    this.EditingControl.Text = view2.oModel.HNumber;
+                                    this.EditingControl.Text = oProperty.oModel.HNumber;
                                     return;
                                 }
                                 // If the property dialog is cancelled, the property ID, code and
@@ -1660,11 +1660,11 @@ namespace WarM
         /// </summary>
         private void ShowStockQty(int sRow)
         {
-            ClsIF_Material_View view = new ClsIF_Material_View();
+            ClsIF_Material_View oMater = new ClsIF_Material_View();
             if (ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value) != 0L)
             {
                 string sReturnInfo = "";
-                if (view.GetStockQty(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value), ref sReturnInfo))
+                if (oMater.GetStockQty(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value), ref sReturnInfo))
                 {
                     this.lblHStockQty.Text = sReturnInfo;
                 }
@@ -1697,22 +1697,22 @@ namespace WarM
                 // receipts for this material.
                 sSQL = "select top 50 * from  h_v_IF_POStockInBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
                 sDlgWhere = "";
-                Gy_ReportQuery query9 = new Gy_ReportQuery();
-                query9.sSQL = sSQL;
-                query9.sDlgWhere = sDlgWhere;
-                query9.ModCaption = "采购入库记录";
-                query9.ShowDialog();
+                Gy_ReportQuery oFrm = new Gy_ReportQuery();
+                oFrm.sSQL = sSQL;
+                oFrm.sDlgWhere = sDlgWhere;
+                oFrm.ModCaption = "采购入库记录";
+                oFrm.ShowDialog();
             }
             if (e.KeyCode == Keys.F2)
             {
                 // F2 shows the last 50 sales issues for the material, newest first by hmainid.
                 sSQL = "select top 50 * from  h_v_IF_SellOutBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
                 sDlgWhere = "";
-                Gy_ReportQuery query8 = new Gy_ReportQuery();
-                query8.sSQL = sSQL;
-                query8.sDlgWhere = sDlgWhere;
-                query8.ModCaption = "销售出库记录";
-                query8.ShowDialog();
+                Gy_ReportQuery oFrm = new Gy_ReportQuery();
+                oFrm.sSQL = sSQL;
+                oFrm.sDlgWhere = sDlgWhere;
+                oFrm.ModCaption = "销售出库记录";
+                oFrm.ShowDialog();
             }
             if (e.KeyCode == Keys.F3)
             {
@@ -1720,22 +1720,22 @@ namespace WarM
                 // SQL string.
                 sSQL = "exec h_p_IF_ICStockBillList ";
                 sDlgWhere = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
-                Gy_ReportQuery query7 = new Gy_ReportQuery();
-                query7.sSQL = sSQL;
-                query7.sDlgWhere = sDlgWhere;
-                query7.ModCaption = "出入库记录";
-                query7.ShowDialog();
+                Gy_ReportQuery oFrm = new Gy_ReportQuery();
+                oFrm.sSQL = sSQL;
+                oFrm.sDlgWhere = sDlgWhere;
+                oFrm.ModCaption = "出入库记录";
+                oFrm.ShowDialog();
             }
             if (e.KeyCode == Keys.F12)
             {
                 // F12 lists current stock for the material, with no row limit.
                 sSQL = "select * from  h_v_IF_ICInventoryList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                 sDlgWhere = "";
-                Gy_ReportQuery query6 = new Gy_ReportQuery();
-                query6.sSQL = sSQL;
-                query6.sDlgWhere = sDlgWhere;
-                query6.ModCaption = "及时库存";
-                query6.ShowDialog();
+                Gy_ReportQuery oFrm = new Gy_ReportQuery();
+                oFrm.sSQL = sSQL;
+                oFrm.sDlgWhere = sDlgWhere;
+                oFrm.ModCaption = "及时库存";
+                oFrm.ShowDialog();
             }
         }
 
@@ -1818,10 +1818,10 @@ namespace WarM
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            ClsIF_Material_View view = new ClsIF_Material_View();
-            ClsIF_Property_View view2 = new ClsIF_Property_View();
-            ClsIF_Unit_View view3 = new ClsIF_Unit_View();
-            ClsIF_Warehouse_View view4 = new ClsIF_Warehouse_View();
+            ClsIF_Material_View oMater = new ClsIF_Material_View();
+            ClsIF_Property_View oProperty = new ClsIF_Property_View();
+            ClsIF_Unit_View oUnit = new ClsIF_Unit_View();
+            ClsIF_Warehouse_View oWarehouse = new ClsIF_Warehouse_View();
             bool flag = false;
             if (keyData == Keys.Return)
             {
@@ -1841,24 +1841,24 @@ namespace WarM
                         // the width of every displayed column left of the current one. For
                         // example, row index 3 with three displayed 23 px rows above gives 40 + 69
                         // = 109 px down.
-                        int num = 40;
-                        int num2 = 40;
+                        int iY = 40;
+                        int iX = 40;
                         for (int i = this.grdMain.CurrentCell.RowIndex; i > 0; i--)
                         {
                             if (this.grdMain.Rows[i].Displayed)
                             {
-                                num += this.grdMain.Rows[i].Height;
+                                iY += this.grdMain.Rows[i].Height;
                             }
                         }
                         for (int j = this.grdMain.CurrentCell.ColumnIndex; j > 0; j--)
                         {
                             if (this.grdMain.Columns[j].Displayed)
                             {
-                                num2 += this.grdMain.Columns[j].Width;
+                                iX += this.grdMain.Columns[j].Width;
                             }
                         }
-                        int x = (base.Location.X + this.grdMain.Location.X) + num2;
-                        int y = ((base.Location.Y + this.grdMain.Location.Y) + num) + 0x23;
+                        int x = (base.Location.X + this.grdMain.Location.X) + iX;
+                        int y = ((base.Location.Y + this.grdMain.Location.Y) + iY) + 0x23;
                         // The typed text is copied from the editing control into the cell first.
                         // The lookup below reads the cell value, not the control text, so the two
                         // must match before the switch.
@@ -1873,21 +1873,21 @@ namespace WarM
                                 ClsBaseDownSelect_InterFace.SetGridByMater(this.grdMain, str, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0L)
                                 {
-                                    if (view.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)))
+                                    if (oMater.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNumberCol].Value = view.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNameCol].Value = view.omodel.HName;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterModelCol].Value = view.omodel.HModel;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
                                         // The unit ID is first set from the material record. It is
-                                        // then overwritten by the unit view's own ID when that
+                                        // then overwritten by the unit oMater's own ID when that
                                         // lookup succeeds, and the unit code and name are filled
                                         // with it.
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = view.omodel.HUnitID.ToString();
-                                        if (view3.GetInfoByID(view.omodel.HUnitID))
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = oMater.omodel.HUnitID.ToString();
+                                        if (oUnit.GetInfoByID(oMater.omodel.HUnitID))
                                         {
-                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = view3.omodel.HItemID;
-                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = view3.omodel.HName;
-                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = view3.omodel.HNumber;
+                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = oUnit.omodel.HItemID;
+                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                                            this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
                                         }
                                         ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, HMaterIDCol, this.grdMain.CurrentRow.Index, HWHIDCol, HWHNameCol, HWHNumberCol);
                                         // The editor text is reset from the cell so the committed
@@ -1903,10 +1903,10 @@ namespace WarM
                                 ClsBaseDownSelect_InterFace.SetGridByProperty(this.grdMain, str, this.grdMain.CurrentRow.Index, HPropertyIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyIDCol].Value) != 0L)
                                 {
-                                    if (view2.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyIDCol].Value)))
+                                    if (oProperty.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyNumberCol].Value = view2.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyNameCol].Value = view2.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyNumberCol].Value = oProperty.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyNameCol].Value = oProperty.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
                                     return flag;
@@ -1917,10 +1917,10 @@ namespace WarM
                                 ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, str, this.grdMain.CurrentRow.Index, HSecUnitIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitIDCol].Value) != 0L)
                                 {
-                                    if (view3.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitIDCol].Value)))
+                                    if (oUnit.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitNumberCol].Value = view3.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitNameCol].Value = view3.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitNumberCol].Value = oUnit.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitNameCol].Value = oUnit.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
                                     return flag;
@@ -1931,10 +1931,10 @@ namespace WarM
                                 ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, str, this.grdMain.CurrentRow.Index, HUnitIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value) != 0L)
                                 {
-                                    if (view3.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value)))
+                                    if (oUnit.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = view3.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = view3.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
                                     return flag;
@@ -1945,10 +1945,10 @@ namespace WarM
                                 ClsBaseDownSelect_InterFace.SetGridByWareHouse(this.grdMain, str, this.grdMain.CurrentRow.Index, HWHIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHIDCol].Value) != 0L)
                                 {
-                                    if (view4.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHIDCol].Value)))
+                                    if (oWarehouse.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHIDCol].Value)))
                                     {
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHNumberCol].Value = view4.omodel.HNumber;
-                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHNameCol].Value = view4.omodel.HName;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHNumberCol].Value = oWarehouse.omodel.HNumber;
+                                        this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHNameCol].Value = oWarehouse.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
                                     return flag;
