@@ -368,7 +368,7 @@ namespace WarM
             dtpHDate.Value = System.DateTime.Today;
 
             //窗体初始显示代码 
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
 
@@ -925,74 +925,71 @@ namespace WarM
                 else
                     grdMain.Rows.Add();
 
-                grdMain.Rows[i].Cells[0].Value = "*";
-                // These cells are written by raw index. The numbers must stay in step with the
-                // H...Col constants above: 2 is HMaterIDCol, 16 is HQtyMustCol, 21 is HWHIDCol,
-                // and so on.
-                grdMain.Rows[i].Cells[2].Value = oModel.HMaterID.ToString();
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oModel.HMaterID.ToString();
                 if (oMaterView.GetInfoByID(oModel.HMaterID))
                 {
-                    grdMain.Rows[i].Cells[3].Value = oMaterView.omodel.HNumber;
-                    grdMain.Rows[i].Cells[4].Value = oMaterView.omodel.HName;
-                    grdMain.Rows[i].Cells[5].Value = oMaterView.omodel.HModel;
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = oMaterView.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = oMaterView.omodel.HName;
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = oMaterView.omodel.HModel;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[3].Value = "";
-                    grdMain.Rows[i].Cells[4].Value = "";
-                    grdMain.Rows[i].Cells[5].Value = "";
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[6].Value = oModel.HPropertyID.ToString();
+                grdMain.Rows[i].Cells[HPropertyIDCol].Value = oModel.HPropertyID.ToString();
                 if (oPropertyView.GetInfoByID(oModel.HPropertyID))
                 {
-                    grdMain.Rows[i].Cells[7].Value = oPropertyView.oModel.HNumber;
-                    grdMain.Rows[i].Cells[8].Value = oPropertyView.oModel.HName;
+                    grdMain.Rows[i].Cells[HPropertyNumberCol].Value = oPropertyView.oModel.HNumber;
+                    grdMain.Rows[i].Cells[HPropertyNameCol].Value = oPropertyView.oModel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[7].Value = "";
-                    grdMain.Rows[i].Cells[8].Value = "";
+                    grdMain.Rows[i].Cells[HPropertyNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HPropertyNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[9].Value = oModel.HUnitID.ToString();
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oModel.HUnitID.ToString();
                 if (oUnitView.GetInfoByID(oModel.HUnitID))
                 {
-                    grdMain.Rows[i].Cells[10].Value = oUnitView.omodel.HNumber;
-                    grdMain.Rows[i].Cells[11].Value = oUnitView.omodel.HName;
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = oUnitView.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = oUnitView.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[10].Value = "";
-                    grdMain.Rows[i].Cells[11].Value = "";
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[21].Value = oModel.HWHID.ToString();
+                grdMain.Rows[i].Cells[HWHIDCol].Value = oModel.HWHID.ToString();
                 if (oWareHouseView.GetInfoByID(oModel.HWHID))
                 {
-                    grdMain.Rows[i].Cells[22].Value = oWareHouseView.omodel.HNumber;
-                    grdMain.Rows[i].Cells[23].Value = oWareHouseView.omodel.HName;
+                    grdMain.Rows[i].Cells[HWHNumberCol].Value = oWareHouseView.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HWHNameCol].Value = oWareHouseView.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[22].Value = "";
-                    grdMain.Rows[i].Cells[23].Value = "";
+                    grdMain.Rows[i].Cells[HWHNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HWHNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[12].Value = oModel.HSecUnitID.ToString();
+                grdMain.Rows[i].Cells[HSecUnitIDCol].Value = oModel.HSecUnitID.ToString();
                 if (oUnitView.GetInfoByID(oModel.HSecUnitID))
                 {
-                    grdMain.Rows[i].Cells[13].Value = oUnitView.omodel.HNumber;
-                    grdMain.Rows[i].Cells[14].Value = oUnitView.omodel.HName;
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = oUnitView.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = oUnitView.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[13].Value = "";
-                    grdMain.Rows[i].Cells[14].Value = "";
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[15].Value = oModel.HSecUnitRate.ToString().Trim();
-                grdMain.Rows[i].Cells[24].Value = oModel.HRemark;
-                grdMain.Rows[i].Cells[19].Value = oModel.HPrice.ToString();
-                grdMain.Rows[i].Cells[18].Value = oModel.HQty.ToString();
-                grdMain.Rows[i].Cells[17].Value = (oModel.HQtyMust + oModel.HQty).ToString();
-                grdMain.Rows[i].Cells[16].Value = oModel.HQtyMust.ToString();
-                grdMain.Rows[i].Cells[20].Value = oModel.HMoney.ToString();
+                grdMain.Rows[i].Cells[HSecUnitRateCol].Value = oModel.HSecUnitRate.ToString().Trim();
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oModel.HRemark;
+                grdMain.Rows[i].Cells[HPriceCol].Value = oModel.HPrice.ToString();
+                grdMain.Rows[i].Cells[HQtyCol].Value = oModel.HQty.ToString();
+                grdMain.Rows[i].Cells[HQtyRelCol].Value = (oModel.HQtyMust + oModel.HQty).ToString();
+                grdMain.Rows[i].Cells[HQtyMustCol].Value = oModel.HQtyMust.ToString();
+                grdMain.Rows[i].Cells[HMoneyCol].Value = oModel.HMoney.ToString();
                 i++;
             }
             Total();
@@ -1107,22 +1104,22 @@ namespace WarM
                 // Only rows with a non-zero material ID are saved. HEntryID is the grid row index
                 // plus one, so blank rows leave gaps: if rows 0 and 2 are filled, the entries are
                 // 1 and 3.
-                if (ClsPub.isLong(grdMain.Rows[i].Cells[2].Value) != 0)
+                if (ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0)
                 {
                     ClsKf_CheckStockBillSub d = new ClsKf_CheckStockBillSub();
                     d.HEntryID = i + 1;
-                    d.HMaterID = ClsPub.isLong(grdMain.Rows[i].Cells[2].Value);
-                    d.HPropertyID = ClsPub.isLong(grdMain.Rows[i].Cells[6].Value);
-                    d.HUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[9].Value);
-                    d.HSecUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[12].Value);
-                    d.HSecUnitRate = ClsPub.isDoule(grdMain.Rows[i].Cells[15].Value);
-                    d.HWHID = ClsPub.isLong(grdMain.Rows[i].Cells[21].Value);
+                    d.HMaterID = ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value);
+                    d.HPropertyID = ClsPub.isLong(grdMain.Rows[i].Cells[HPropertyIDCol].Value);
+                    d.HUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HUnitIDCol].Value);
+                    d.HSecUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HSecUnitIDCol].Value);
+                    d.HSecUnitRate = ClsPub.isDoule(grdMain.Rows[i].Cells[HSecUnitRateCol].Value);
+                    d.HWHID = ClsPub.isLong(grdMain.Rows[i].Cells[HWHIDCol].Value);
                     d.HSCWHID =0;
-                    d.HQty = ClsPub.isDoule(grdMain.Rows[i].Cells[18].Value);
-                    d.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[16].Value);
-                    d.HMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[20].Value);
-                    d.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[19].Value);
-                    d.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[24].Value);
+                    d.HQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value);
+                    d.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyMustCol].Value);
+                    d.HMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
+                    d.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HPriceCol].Value);
+                    d.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
                     BillNew.DetailColl.Add(d);
                 }
             }
@@ -1288,10 +1285,10 @@ namespace WarM
         private void cmdHWHID_Click(object sender, EventArgs e)
         {
             ClsBaseSelect.SetTextByWarehouse(txtHWHID);
-            // Choosing a header warehouse pushes it into the grid's warehouse columns: 21 for ID,
-            // 22 for code and 23 for name.
+            // Choosing a header warehouse pushes it into the grid's warehouse ID, code and name
+            // columns.
             ClsPub_BLL.SetGridWarehouse(ClsPub.isLong(txtHWHID.Tag), grdMain,
-                HMaterIDCol, 21, 23, 22);
+                HMaterIDCol, HWHIDCol, HWHNameCol, HWHNumberCol);
             
         }
 
@@ -1391,10 +1388,10 @@ namespace WarM
                             ClsPub_BLL.SetGridWarehouse(ClsPub.isLong(txtHWHID.Tag),
                                 grdMain, HMaterIDCol, sRow, HWHIDCol, HWHNameCol, HWHNumberCol);
                             // The book quantity is looked up only after the material and the row
-                            // warehouse (column 21) have been filled by the two calls above.
+                            // warehouse have been filled by the two calls above.
                             // Reordering these calls would query with a stale or zero ID.
                             BillOld.Get_ICInventoryQty(ClsPub.isLong(grdMain.Rows[sRow].Cells[HMaterIDCol].Value),
-                                ClsPub.isLong(grdMain.Rows[sRow].Cells[21].Value), ref sResult, ref ClsPub.sExeReturnInfo);
+                                ClsPub.isLong(grdMain.Rows[sRow].Cells[HWHIDCol].Value), ref sResult, ref ClsPub.sExeReturnInfo);
                             // sResult starts as "0", so if the lookup sets nothing, the book
                             // quantity shows 0.
                             grdMain.Rows[sRow].Cells[HQtyMustCol].Value = sResult;
