@@ -1106,21 +1106,21 @@ namespace WarM
                 // 1 and 3.
                 if (ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0)
                 {
-                    ClsKf_CheckStockBillSub d = new ClsKf_CheckStockBillSub();
-                    d.HEntryID = i + 1;
-                    d.HMaterID = ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value);
-                    d.HPropertyID = ClsPub.isLong(grdMain.Rows[i].Cells[HPropertyIDCol].Value);
-                    d.HUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HUnitIDCol].Value);
-                    d.HSecUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HSecUnitIDCol].Value);
-                    d.HSecUnitRate = ClsPub.isDoule(grdMain.Rows[i].Cells[HSecUnitRateCol].Value);
-                    d.HWHID = ClsPub.isLong(grdMain.Rows[i].Cells[HWHIDCol].Value);
-                    d.HSCWHID =0;
-                    d.HQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value);
-                    d.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyMustCol].Value);
-                    d.HMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
-                    d.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HPriceCol].Value);
-                    d.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
-                    BillNew.DetailColl.Add(d);
+                    ClsKf_CheckStockBillSub oDetail = new ClsKf_CheckStockBillSub();
+                    oDetail.HEntryID = i + 1;
+                    oDetail.HMaterID = ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value);
+                    oDetail.HPropertyID = ClsPub.isLong(grdMain.Rows[i].Cells[HPropertyIDCol].Value);
+                    oDetail.HUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HUnitIDCol].Value);
+                    oDetail.HSecUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HSecUnitIDCol].Value);
+                    oDetail.HSecUnitRate = ClsPub.isDoule(grdMain.Rows[i].Cells[HSecUnitRateCol].Value);
+                    oDetail.HWHID = ClsPub.isLong(grdMain.Rows[i].Cells[HWHIDCol].Value);
+                    oDetail.HSCWHID =0;
+                    oDetail.HQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value);
+                    oDetail.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyMustCol].Value);
+                    oDetail.HMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
+                    oDetail.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HPriceCol].Value);
+                    oDetail.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
+                    BillNew.DetailColl.Add(oDetail);
                 }
             }
 
@@ -1250,21 +1250,21 @@ namespace WarM
         {
             if (sTag == 0)
             {
-                double HJShjAmount = 0;
-                double HJShjAmount1 = 0;
+                double dQty = 0;
+                double dMoney = 0;
                 // The difference is counted minus book, and the amount is that difference times
                 // the price. For example, counted 12, book 10 and price 2.5 give a quantity of 2
                 // and an amount of 5. A shortage gives negative values.
-                HJShjAmount = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQtyRelCol].Value)
+                dQty = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQtyRelCol].Value)
                     - ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQtyMustCol].Value);
 
-                HJShjAmount1 = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HPriceCol].Value)
-                    * HJShjAmount;
+                dMoney = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HPriceCol].Value)
+                    * dQty;
 
                 // The results overwrite HMoneyCol and HQtyCol, so any value typed there is
                 // replaced whenever a cell in the row finishes editing.
-                grdMain.Rows[sRow].Cells[HMoneyCol].Value = HJShjAmount1.ToString();
-                grdMain.Rows[sRow].Cells[HQtyCol].Value = HJShjAmount.ToString();
+                grdMain.Rows[sRow].Cells[HMoneyCol].Value = dMoney.ToString();
+                grdMain.Rows[sRow].Cells[HQtyCol].Value = dQty.ToString();
             }
         }
 
