@@ -716,7 +716,7 @@ namespace WarM
             oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
-            oSumGrid_Sub.NoCol = HSnoCol;
+            oSumGrid_Sub.NoCol = SecHSnoCol;
             oSumGrid_Sub.ogrdMain = grdSub;
             oSumGrid_Sub.oGridsum = grdSumSub;
             this.Text = ModCaption;//窗体的caption
@@ -1057,7 +1057,7 @@ namespace WarM
             txtHUpDater.Text = "";
             txtHUpDateDate.Text = "";
 
-            DBUtility.Xt_BaseBillFun.SetDataGrid((DataGridView)grdMain, HTagCol, HPOOrderEntryIDCol, grdMain.Rows.Count - 1, HCloseTypeCol, "");
+            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, HTagCol, HPOOrderEntryIDCol, grdMain.Rows.Count - 1, HCloseTypeCol, "");
         }
 
         private void fz_Click(object sender, EventArgs e)
@@ -1569,9 +1569,8 @@ namespace WarM
             grdMain.Columns[HEntryCloseDateCol].HeaderText = "关闭时间";
             grdMain.Columns[HCloseTypeCol].HeaderText = "手工关闭";
 
-            // Column 0 is the tag column, which holds "*" on filled rows. It is hidden like the ID
-            // columns.
-            grdMain.Columns[0].Visible = false;
+            // The tag column holds "*" on filled rows. It is hidden like the ID columns.
+            grdMain.Columns[HTagCol].Visible = false;
             grdMain.Columns[HEntryIDCol].Visible = false;
             grdMain.Columns[HMaterIDCol].Visible = false;
             grdMain.Columns[HSPIDCol].Visible = false;
@@ -1656,7 +1655,7 @@ namespace WarM
             grdSub.Columns[SecHSourceBillTypeCol].HeaderText = "源单类型";
 
 
-            grdSub.Columns[0].Visible = false;
+            grdSub.Columns[SecHTagCol].Visible = false;
             grdSub.Columns[SecHMaterIDCol].Visible = false;
             grdSub.Columns[SecHWhIDCol].Visible = false;
             grdSub.Columns[SecHSourceInterIDCol].Visible = false;
@@ -2159,7 +2158,7 @@ namespace WarM
                 if (oListRow.BillType == "1102")
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[iRow].Cells[0].Value = "*";
+                    grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
                     AdoTable = oSQLHelper.RunProcReturn("select * from h_v_IF_POOrderBillList where hmainid=" + oListRow.BillMainID.ToString()
                         + " and hsubid=" + oListRow.BillSubID.ToString(), "h_v_IF_POOrderBillList");
                     Sub_WriteInFormOrder(AdoTable.Tables[0], iRow);
@@ -2169,7 +2168,7 @@ namespace WarM
                 if (oListRow.BillType == "1103")
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[iRow].Cells[0].Value = "*";
+                    grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
                     // DoEvents keeps the form painting while each entry is fetched. It also lets
                     // other queued UI events run in the middle of the fill.
                     Application.DoEvents();
@@ -2181,7 +2180,7 @@ namespace WarM
                 if (oListRow.BillType == "1105")
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[iRow].Cells[0].Value = "*";
+                    grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
                     AdoTable = oSQLHelper.RunProcReturn("select * from h_v_IF_POInStockBackBillList where hmainid=" + oListRow.BillMainID.ToString()
                         + " and hsubid=" + oListRow.BillSubID.ToString(), "h_v_IF_POInStockBackBillList");
                     Sub_WriteInForm(AdoTable.Tables[0], iRow);
@@ -2206,7 +2205,7 @@ namespace WarM
             txtHWHID.Tag = oTable.Rows[0]["HWhID"].ToString();
             txtHWHID.Text = oTable.Rows[0]["收料仓库"].ToString();
             txtHRemark.Text = oTable.Rows[0]["表头备注"].ToString();
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
@@ -2260,7 +2259,7 @@ namespace WarM
             txtHSecManagerID.Tag = oTable.Rows[0]["HSecManagerID"].ToString();
             txtHKeeperID.Tag = oTable.Rows[0]["HKeeperID"].ToString();
             txtHKeeperID.Text = oTable.Rows[0]["保管员"].ToString();
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
@@ -2299,7 +2298,7 @@ namespace WarM
             txtHManagerID.Tag = oTable.Rows[0]["hmangerid"].ToString();
             txtHSupID.Text = oTable.Rows[0]["供应商"].ToString();
             txtHSupID.Tag = oTable.Rows[0]["HSupID"].ToString();
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
@@ -2697,7 +2696,7 @@ namespace WarM
                     // Rows already present after the rebuild are reused.
                     if (i >= grdSub.RowCount - 1)
                         grdSub.Rows.Add();
-                    grdSub.Rows[i].Cells[0].Value = "*";
+                    grdSub.Rows[i].Cells[SecHTagCol].Value = "*";
                     grdSub.Rows[i].Cells[SecHSourceBillNoCol].Value = oDetailSub.HSourceBillNo;
                     grdSub.Rows[i].Cells[SecHSourceInterIDCol].Value = oDetailSub.HSourceInterID.ToString();
                     grdSub.Rows[i].Cells[SecHSourceEntryIDCol].Value = oDetailSub.HSourceEntryID.ToString();
