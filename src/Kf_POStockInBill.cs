@@ -2138,7 +2138,7 @@ namespace WarM
         {
             // Selected source lines replace the whole grid. initGrid and initGrid_Sub clear all
             // rows, including any lines already typed.
-            DataSet AdoTable = new DataSet();
+            DataSet ds = new DataSet();
             SQLHelper.ClsCN oSQLHelper = new ClsCN();
             // Totals are locked while rows are added one by one, then recalculated once after the
             // loop.
@@ -2149,41 +2149,41 @@ namespace WarM
 
             // One grid row is added per selected entry. Each entry is fetched on its own by main
             // ID and sub ID.
-            foreach (DBUtility.BillSelect oListRow in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 iRow = iRow + 1;
                 // The bill type code decides which view is read and which writer fills the row.
                 // Codes 1103 and 1105 share Sub_WriteInForm, because their views return the same
                 // column names.
-                if (oListRow.BillType == "1102")
+                if (oSelect.BillType == "1102")
                 {
                     grdMain.Rows.Add();
                     grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
-                    AdoTable = oSQLHelper.RunProcReturn("select * from h_v_IF_POOrderBillList where hmainid=" + oListRow.BillMainID.ToString()
-                        + " and hsubid=" + oListRow.BillSubID.ToString(), "h_v_IF_POOrderBillList");
-                    Sub_WriteInFormOrder(AdoTable.Tables[0], iRow);
+                    ds = oSQLHelper.RunProcReturn("select * from h_v_IF_POOrderBillList where hmainid=" + oSelect.BillMainID.ToString()
+                        + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_IF_POOrderBillList");
+                    Sub_WriteInFormOrder(ds.Tables[0], iRow);
 
 
                 }
-                if (oListRow.BillType == "1103")
+                if (oSelect.BillType == "1103")
                 {
                     grdMain.Rows.Add();
                     grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
                     // DoEvents keeps the form painting while each entry is fetched. It also lets
                     // other queued UI events run in the middle of the fill.
                     Application.DoEvents();
-                    AdoTable = oSQLHelper.RunProcReturn("select * from h_v_IF_POInStockBillList where hmainid=" + oListRow.BillMainID.ToString()
-                        + " and hsubid=" + oListRow.BillSubID.ToString(), "h_v_IF_POInStockBillList");
-                    Sub_WriteInForm(AdoTable.Tables[0], iRow);
+                    ds = oSQLHelper.RunProcReturn("select * from h_v_IF_POInStockBillList where hmainid=" + oSelect.BillMainID.ToString()
+                        + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_IF_POInStockBillList");
+                    Sub_WriteInForm(ds.Tables[0], iRow);
                     Application.DoEvents();
                 }
-                if (oListRow.BillType == "1105")
+                if (oSelect.BillType == "1105")
                 {
                     grdMain.Rows.Add();
                     grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
-                    AdoTable = oSQLHelper.RunProcReturn("select * from h_v_IF_POInStockBackBillList where hmainid=" + oListRow.BillMainID.ToString()
-                        + " and hsubid=" + oListRow.BillSubID.ToString(), "h_v_IF_POInStockBackBillList");
-                    Sub_WriteInForm(AdoTable.Tables[0], iRow);
+                    ds = oSQLHelper.RunProcReturn("select * from h_v_IF_POInStockBackBillList where hmainid=" + oSelect.BillMainID.ToString()
+                        + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_IF_POInStockBackBillList");
+                    Sub_WriteInForm(ds.Tables[0], iRow);
                 }
             }
             oSumGrid.Changelock = false;//解锁合计表格
