@@ -1595,8 +1595,9 @@ namespace WarM
         private void ReportFetchRecordByDataTable()
         {
             System.Data.DataTable oDataTable = new DataTable();
-            // The grid rows are copied into the report through an empty DataTable.
-            Utility.FillRecordToReport(Report, grdMain, oDataTable, 2);
+            // The grid rows are copied into the report through an empty DataTable, keyed on the
+            // material ID column.
+            Utility.FillRecordToReport(Report, grdMain, oDataTable, HMaterIDCol);
         }
 
         private void set_Click(object sender, EventArgs e)
@@ -1681,7 +1682,7 @@ namespace WarM
                 if (o.BillType == "82")         //退货通知单
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     ds = oCls.RunProcReturn("select * from h_v_IF_SeOutStockBackBillList  where hmainid=" + o.BillMainID.ToString() + " and hsubid=" + o.BillSubID.ToString(), "h_v_IF_SeOutStockBackBillList");
                     Sub_WriteInForm_SeOut(ds.Tables[0], i);
                 }
@@ -1696,7 +1697,7 @@ namespace WarM
             txtHDeptID.Tag = oTable.Rows[0]["HDeptID"].ToString();
             txtHDeptID.Text = oTable.Rows[0]["生产车间"].ToString();
             //写表体
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["产品代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["产品名称"].ToString();
@@ -1716,7 +1717,7 @@ namespace WarM
             txtHDeptID.Text = oTable.Rows[0]["部门"].ToString();
 
             //写表体
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["产品代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["产品名称"].ToString();
