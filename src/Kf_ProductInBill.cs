@@ -1040,31 +1040,31 @@ namespace WarM
                 // message.
                 if (ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0)
                 {
-                    ClsKf_ProductInBillSub MainBill = new ClsKf_ProductInBillSub();
+                    ClsKf_ProductInBillSub oDetail = new ClsKf_ProductInBillSub();
                     //表体通用可选项
-                    MainBill.HEntryID = i + 1;
-                    MainBill.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
-                    MainBill.HSourceInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
-                    MainBill.HSourceEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
-                    MainBill.HSourceBillType = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
-                    MainBill.HSourceBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
-                    MainBill.HRelationQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationQtyCol].Value);
-                    MainBill.HRelationMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
-                    MainBill.HCloseMan = ClsPub.isStrNull(grdMain.Rows[i].Cells[HCloseManCol].Value);
-                    MainBill.HEntryCloseDate = ClsPub.isDate(grdMain.Rows[i].Cells[HEntryCloseDateCol].Value);
-                    MainBill.HCloseType = ClsPub.isBool(grdMain.Rows[i].Cells[HCloseTypeCol].Value);
+                    oDetail.HEntryID = i + 1;
+                    oDetail.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
+                    oDetail.HSourceInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                    oDetail.HSourceEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                    oDetail.HSourceBillType = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+                    oDetail.HSourceBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                    oDetail.HRelationQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+                    oDetail.HRelationMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+                    oDetail.HCloseMan = ClsPub.isStrNull(grdMain.Rows[i].Cells[HCloseManCol].Value);
+                    oDetail.HEntryCloseDate = ClsPub.isDate(grdMain.Rows[i].Cells[HEntryCloseDateCol].Value);
+                    oDetail.HCloseType = ClsPub.isBool(grdMain.Rows[i].Cells[HCloseTypeCol].Value);
                     //表体本单据
-                    MainBill.HMaterID = ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value);
-                    MainBill.HPropertyID = ClsPub.isLong(grdMain.Rows[i].Cells[HPropertyIDCol].Value);
-                    MainBill.HSecUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HSecUnitIDCol].Value);
-                    MainBill.HSecUnitRate = ClsPub.isSingle(grdMain.Rows[i].Cells[HSecUnitRateCol].Value);
-                    MainBill.HUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HUnitIDCol].Value);
+                    oDetail.HMaterID = ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value);
+                    oDetail.HPropertyID = ClsPub.isLong(grdMain.Rows[i].Cells[HPropertyIDCol].Value);
+                    oDetail.HSecUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HSecUnitIDCol].Value);
+                    oDetail.HSecUnitRate = ClsPub.isSingle(grdMain.Rows[i].Cells[HSecUnitRateCol].Value);
+                    oDetail.HUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HUnitIDCol].Value);
 
-                    MainBill.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyMustCol].Value);
-                    MainBill.HQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value);
+                    oDetail.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyMustCol].Value);
+                    oDetail.HQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value);
                     // The check runs on the quantity as typed, before the red sign is applied.
                     // Users always enter positive quantities, even for a red bill.
-                    if (MainBill.HQty <= 0)
+                    if (oDetail.HQty <= 0)
                     {
                         MessageBox.Show("第" + ClsPub.isStrNull(i + 1) + "行，实收数量不能为0或者小于0");
                         return false;
@@ -1074,35 +1074,35 @@ namespace WarM
                     // same price.
                     if (redblue.Checked == true)
                     {
-                        MainBill.HQty = -MainBill.HQty;
-                        MainBill.HMoney = -ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
+                        oDetail.HQty = -oDetail.HQty;
+                        oDetail.HMoney = -ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
                     }
                     else
                     {
-                        MainBill.HQty = +MainBill.HQty;
-                        MainBill.HMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
+                        oDetail.HQty = +oDetail.HQty;
+                        oDetail.HMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
                     }
 
-                    MainBill.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HPriceCol].Value);
-                    MainBill.HWHID = ClsPub.isLong(grdMain.Rows[i].Cells[HWHIDCol].Value);
+                    oDetail.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HPriceCol].Value);
+                    oDetail.HWHID = ClsPub.isLong(grdMain.Rows[i].Cells[HWHIDCol].Value);
                     // The second warehouse and second stock place are always saved as 0 for this
                     // bill type.
-                    MainBill.HSCWHID = 0;
-                    MainBill.HSPID = ClsPub.isLong(grdMain.Rows[i].Cells[HSPIDCol].Value);
-                    MainBill.HSCSPID = 0;
-                    MainBill.HSPGroupID = ClsPub.isLong(grdMain.Rows[i].Cells[HSPGroupIDCol].Value);
-                    MainBill.HBatchNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HBatchNoCol].Value);
-                    MainBill.HEngineNum = ClsPub.isStrNull(grdMain.Rows[i].Cells[HEngineNumCol].Value);
-                    MainBill.HUnderPanNum = ClsPub.isStrNull(grdMain.Rows[i].Cells[HUnderPanNumCol].Value);
-                    MainBill.HLeaveFactCard = ClsPub.isStrNull(grdMain.Rows[i].Cells[HLeaveFactCardCol].Value);
-                    MainBill.HPOOrderInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value);
-                    MainBill.HPOOrderEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value);
-                    MainBill.HPOOrderBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value);
-                    MainBill.HSeOrderInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value);
-                    MainBill.HSeOrderEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value);
-                    MainBill.HSeOrderBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value);
+                    oDetail.HSCWHID = 0;
+                    oDetail.HSPID = ClsPub.isLong(grdMain.Rows[i].Cells[HSPIDCol].Value);
+                    oDetail.HSCSPID = 0;
+                    oDetail.HSPGroupID = ClsPub.isLong(grdMain.Rows[i].Cells[HSPGroupIDCol].Value);
+                    oDetail.HBatchNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HBatchNoCol].Value);
+                    oDetail.HEngineNum = ClsPub.isStrNull(grdMain.Rows[i].Cells[HEngineNumCol].Value);
+                    oDetail.HUnderPanNum = ClsPub.isStrNull(grdMain.Rows[i].Cells[HUnderPanNumCol].Value);
+                    oDetail.HLeaveFactCard = ClsPub.isStrNull(grdMain.Rows[i].Cells[HLeaveFactCardCol].Value);
+                    oDetail.HPOOrderInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value);
+                    oDetail.HPOOrderEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value);
+                    oDetail.HPOOrderBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value);
+                    oDetail.HSeOrderInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value);
+                    oDetail.HSeOrderEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value);
+                    oDetail.HSeOrderBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value);
 
-                    BillNew.DetailColl.Add(MainBill);
+                    BillNew.DetailColl.Add(oDetail);
                 }
             }
             //存盘
@@ -1348,7 +1348,7 @@ namespace WarM
         //表格按键处理
         private void Sub_GridKey(int sKeyCode, int sRow, int sCol, DataGridViewTextBoxEditingControl oEdit)
         {
-            ClsIF_Property_View Logview = new ClsIF_Property_View();
+            ClsIF_Property_View oProperty = new ClsIF_Property_View();
             ClsIF_StockPlace_View Placeview = new ClsIF_StockPlace_View();
             ClsIF_StockPlaceGroup_View GroupView = new ClsIF_StockPlaceGroup_View();
 
@@ -1378,13 +1378,13 @@ namespace WarM
                             oEdit.Text = ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HMaterNumberCol].Value);
                             break;
                         case HPropertyNumberCol:
-                            Logview.WherePart = "";
-                            if (Logview.RefreshView())
+                            oProperty.WherePart = "";
+                            if (oProperty.RefreshView())
                             {
-                                grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = Logview.oModel.HItemID.ToString();
-                                grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = Logview.oModel.HNumber;
-                                grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = Logview.oModel.HName;
-                                EditingControl.Text = Logview.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = oProperty.oModel.HItemID.ToString();
+                                grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = oProperty.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = oProperty.oModel.HName;
+                                EditingControl.Text = oProperty.oModel.HNumber;
                             }
                             else
                             {
@@ -1664,26 +1664,26 @@ namespace WarM
             // i counts every selected item and is used as the grid row index. It matches the newly
             // added row only while each item adds exactly one row.
             int i = -1;
-            foreach (BillSelect o in oList)
+            foreach (BillSelect oSelect in oList)
             {
                 i++;
                 // The source-type codes 3710 and 82 pick which view and which writer fill the row.
-                if (o.BillType == "3710")       //生产任务单
+                if (oSelect.BillType == "3710")       //生产任务单
                 {
                     grdMain.Rows.Add();
                     // DoEvents lets the form repaint while rows are added one by one.
                     Application.DoEvents();
                     // Each source line is looked up by its main ID and sub ID. Only the first row
                     // of the result is read.
-                    ds = oCls.RunProcReturn("select * from h_v_IF_ICMOBillList where hmainid=" + o.BillMainID.ToString() + " and hsubid=" + o.BillSubID.ToString(), "h_v_IF_ICMOBillList");
+                    ds = oCls.RunProcReturn("select * from h_v_IF_ICMOBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_IF_ICMOBillList");
                     Sub_WriteInForm(ds.Tables[0], i);
                     Application.DoEvents();
                 }
-                if (o.BillType == "82")         //退货通知单
+                if (oSelect.BillType == "82")         //退货通知单
                 {
                     grdMain.Rows.Add();
                     grdMain.Rows[i].Cells[HTagCol].Value = "*";
-                    ds = oCls.RunProcReturn("select * from h_v_IF_SeOutStockBackBillList  where hmainid=" + o.BillMainID.ToString() + " and hsubid=" + o.BillSubID.ToString(), "h_v_IF_SeOutStockBackBillList");
+                    ds = oCls.RunProcReturn("select * from h_v_IF_SeOutStockBackBillList  where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_IF_SeOutStockBackBillList");
                     Sub_WriteInForm_SeOut(ds.Tables[0], i);
                 }
             }
