@@ -383,7 +383,7 @@ namespace WarM
         private void KF_ChangeBoxBill_Load(object sender, System.EventArgs e)
         {
             this.dtpHDate.Value = System.DateTime.Today;
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = this.grdMain;
             oSumGrid.oGridsum = this.grdSum;
 
@@ -1179,16 +1179,16 @@ namespace WarM
 
             Xt_BaseBillFun.initGridFst(grdMain, this.Name);
 
-            grdMain.Columns[1].HeaderText = "序号";
-            grdMain.Columns[2].HeaderText = "备注";
-            grdMain.Columns[3].HeaderText = "源单主内码";
-            grdMain.Columns[5].HeaderText = "源单单号";
-            grdMain.Columns[4].HeaderText = "源单子内码";
-            grdMain.Columns[6].HeaderText = "源单类型";
-            grdMain.Columns[7].HeaderText = "关联数量";
-            grdMain.Columns[8].HeaderText ="关联金额";
+            grdMain.Columns[HSnoCol].HeaderText = "序号";
+            grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            grdMain.Columns[HSourceInterIDCol].HeaderText = "源单主内码";
+            grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子内码";
+            grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            grdMain.Columns[HRelationMoneyCol].HeaderText ="关联金额";
 
-            grdMain.Columns[0].Visible = false;
+            grdMain.Columns[HTagCol].Visible = false;
 
             string lsquit, lswait;
             lsquit=HRemarkCol.ToString(); ;
@@ -1202,7 +1202,7 @@ namespace WarM
 
         /// <summary>
         /// Edits to the sequence column are refused. Any other accepted cell marks its row with "*"
-        /// in column 0 and clears the sum grid's edit flag.
+        /// in the tag column and clears the sum grid's edit flag.
         /// </summary>
         public bool CheckGridCell(Cell oCell)
 	    {
@@ -1221,7 +1221,7 @@ namespace WarM
                 default:
                     break;
             }
-                this.grdMain.Rows[lRow].Cells[0].Value = "*";
+                this.grdMain.Rows[lRow].Cells[HTagCol].Value = "*";
                 oSumGrid.EditStatus = false;
                 return true;
 	    }
