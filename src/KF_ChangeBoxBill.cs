@@ -937,11 +937,11 @@ namespace WarM
         /// </summary>
         public void Sub_ShowBill()
         {
-            ClsIF_Employee_View oGy_Base_ViewOleDb = new ClsIF_Employee_View();
-            ClsIF_Department_View oGy_Base_ViewOleDb2 = new ClsIF_Department_View();
-            ClsIF_Material_View oGy_Base_ViewOleDb3 = new ClsIF_Material_View();
-            ClsIF_Unit_View oGy_Base_ViewOleDb4 = new ClsIF_Unit_View();
-            ClsIF_Property_View oGy_Base_ViewOleDb5 = new ClsIF_Property_View();
+            ClsIF_Employee_View oEmp = new ClsIF_Employee_View();
+            ClsIF_Department_View oDept = new ClsIF_Department_View();
+            ClsIF_Material_View oMater = new ClsIF_Material_View();
+            ClsIF_Unit_View oUnit = new ClsIF_Unit_View();
+            ClsIF_Property_View oProperty = new ClsIF_Property_View();
 
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
@@ -951,30 +951,30 @@ namespace WarM
             {
                 // The header is cleared first, so fields from the bill shown before cannot remain.
                 Sub_ClearBill();
-                if (oGy_Base_ViewOleDb.GetInfoByID(BillOld.omodel.HEmpID))
+                if (oEmp.GetInfoByID(BillOld.omodel.HEmpID))
                 {
-                    txtHEmpID.Text = oGy_Base_ViewOleDb.omodel.HName;
-                    txtHEmpID.Tag = oGy_Base_ViewOleDb.omodel.HItemID.ToString();
+                    txtHEmpID.Text = oEmp.omodel.HName;
+                    txtHEmpID.Tag = oEmp.omodel.HItemID.ToString();
                 }
                 else
                 {
                     txtHEmpID.Text = "";
                 }
-                if (oGy_Base_ViewOleDb2.GetInfoByID(BillOld.omodel.HDeptID))
+                if (oDept.GetInfoByID(BillOld.omodel.HDeptID))
                 {
-                    txtHDeptID.Text = oGy_Base_ViewOleDb2.omodel.HName;
-                    txtHDeptID.Tag = oGy_Base_ViewOleDb2.omodel.HItemID.ToString();
+                    txtHDeptID.Text = oDept.omodel.HName;
+                    txtHDeptID.Tag = oDept.omodel.HItemID.ToString();
                 }
                 else
                 {
                     txtHDeptID.Text = "";
                 }
-                if (oGy_Base_ViewOleDb3.GetInfoByID(BillOld.omodel.HMaterID))
+                if (oMater.GetInfoByID(BillOld.omodel.HMaterID))
                 {
-                    txtHMaterID.Tag = oGy_Base_ViewOleDb3.omodel.HItemID.ToString().Trim();
-                    txtHMaterID.Text = oGy_Base_ViewOleDb3.omodel.HName;
-                    txtHMaterNumber.Text = oGy_Base_ViewOleDb3.omodel.HNumber;
-                    txtHMaterModel.Text = oGy_Base_ViewOleDb3.omodel.HModel;
+                    txtHMaterID.Tag = oMater.omodel.HItemID.ToString().Trim();
+                    txtHMaterID.Text = oMater.omodel.HName;
+                    txtHMaterNumber.Text = oMater.omodel.HNumber;
+                    txtHMaterModel.Text = oMater.omodel.HModel;
                 }
                 else
                 {
@@ -982,22 +982,22 @@ namespace WarM
                     txtHMaterNumber.Text = "";
                     txtHMaterModel.Text = "";
                 }
-                if (oGy_Base_ViewOleDb4.GetInfoByID(BillOld.omodel.HUnitID))
+                if (oUnit.GetInfoByID(BillOld.omodel.HUnitID))
                 {
-                    txtHUnitID.Text = oGy_Base_ViewOleDb4.omodel.HName;
-                    txtHUnitID.Tag = oGy_Base_ViewOleDb4.omodel.HItemID.ToString().Trim();
-                    txtHUnitNumber.Text = oGy_Base_ViewOleDb4.omodel.HNumber;
+                    txtHUnitID.Text = oUnit.omodel.HName;
+                    txtHUnitID.Tag = oUnit.omodel.HItemID.ToString().Trim();
+                    txtHUnitNumber.Text = oUnit.omodel.HNumber;
                 }
                 else
                 {
                     txtHUnitID.Text = "";
                     txtHUnitNumber.Text = "";
                 }
-                if (oGy_Base_ViewOleDb5.GetInfoByID(BillOld.omodel.HAuxPropID))
+                if (oProperty.GetInfoByID(BillOld.omodel.HAuxPropID))
                 {
-                    txtHAuxPropID.Text = oGy_Base_ViewOleDb5.omodel.HName;
-                    txtHAuxPropID.Tag = oGy_Base_ViewOleDb5.omodel.HItemID.ToString().Trim();
-                    txtHAuxPropNumber.Text = oGy_Base_ViewOleDb5.omodel.HNumber;
+                    txtHAuxPropID.Text = oProperty.omodel.HName;
+                    txtHAuxPropID.Tag = oProperty.omodel.HItemID.ToString().Trim();
+                    txtHAuxPropNumber.Text = oProperty.omodel.HNumber;
                 }
                 else
                 {
@@ -1190,10 +1190,10 @@ namespace WarM
 
             grdMain.Columns[HTagCol].Visible = false;
 
-            string lsquit, lswait;
-            lsquit=HRemarkCol.ToString(); ;
-            lswait=HRelationQtyCol.ToString();
-            Xt_BaseBillFun.initGridLast(lsquit, lswait, oSumGrid);
+            string sAllowEditCol, sTotalCol;
+            sAllowEditCol=HRemarkCol.ToString(); ;
+            sTotalCol=HRelationQtyCol.ToString();
+            Xt_BaseBillFun.initGridLast(sAllowEditCol, sTotalCol, oSumGrid);
         }
 
         private void RowCount(int sRow, int sTag)
@@ -1482,17 +1482,17 @@ namespace WarM
         /// </summary>
         private void cmdHMaterID_Click(object sender, EventArgs e)
         {
-            ClsIF_Material_View oBLL_Gy_Material_ViewOleDb = new ClsIF_Material_View();
+            ClsIF_Material_View oMater = new ClsIF_Material_View();
             ClsIF_Unit_View oIF_Unit_View = new ClsIF_Unit_View();
-            if (oBLL_Gy_Material_ViewOleDb.RefreshView())
+            if (oMater.RefreshView())
             {
-                txtHMaterID.Tag = oBLL_Gy_Material_ViewOleDb.omodel.HItemID.ToString();
-                if (oBLL_Gy_Material_ViewOleDb.GetInfoByID(oBLL_Gy_Material_ViewOleDb.omodel.HItemID))
+                txtHMaterID.Tag = oMater.omodel.HItemID.ToString();
+                if (oMater.GetInfoByID(oMater.omodel.HItemID))
                 {
-                    txtHMaterNumber.Text = oBLL_Gy_Material_ViewOleDb.omodel.HNumber;
-                    txtHMaterID.Text = oBLL_Gy_Material_ViewOleDb.omodel.HName;
-                    txtHMaterModel.Text = oBLL_Gy_Material_ViewOleDb.omodel.HModel;
-                    if (oIF_Unit_View.GetInfoByID(oBLL_Gy_Material_ViewOleDb.omodel.HUnitID))
+                    txtHMaterNumber.Text = oMater.omodel.HNumber;
+                    txtHMaterID.Text = oMater.omodel.HName;
+                    txtHMaterModel.Text = oMater.omodel.HModel;
+                    if (oIF_Unit_View.GetInfoByID(oMater.omodel.HUnitID))
                     {
                         txtHUnitID.Tag = oIF_Unit_View.omodel.HItemID.ToString();
                         txtHUnitID.Text = oIF_Unit_View.omodel.HName;
