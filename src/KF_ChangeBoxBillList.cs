@@ -286,11 +286,11 @@ namespace WarM
             int HMainIDCol = Fun_GetCol("hmainid");
             int HSubIDCol = Fun_GetCol("hsubid");
             string hComplete = frmCondition.cmbHComplete.Text;
-            Int64 bcount =0;
-            // bcount counts distinct slips, while RowCount counts grid rows; one slip can span
+            Int64 lCount =0;
+            // lCount counts distinct slips, while RowCount counts grid rows; one slip can span
             // several rows, e.g. 3 slips over 7 rows.
-            Xt_BaseBillFun.GraphLine(grdMain, HMainIDCol, HSubIDCol, hComplete, ref bcount);
-            lbldj.Text = "查询出 " + bcount .ToString() + " 张单据";
+            Xt_BaseBillFun.GraphLine(grdMain, HMainIDCol, HSubIDCol, hComplete, ref lCount);
+            lbldj.Text = "查询出 " + lCount .ToString() + " 张单据";
             lbljl.Text = "共有 " + grdMain.RowCount.ToString() + " 条记录";
         }
 
