@@ -300,7 +300,7 @@ namespace WarM
             // The index is looked up from the amount column on purpose. The value in this column
             // is saved as HBeginBal, so the displayed price is never stored and is rebuilt from
             // the amount on the next display.
-            int col单价 = Fun_GetCol("金额");//前台单价替换为金额
+            int col金额 = Fun_GetCol("金额");//前台单价替换为金额
             int col备注 = Fun_GetCol("备注");
             int HMaterID = 0;
             int hunitid = 0;
@@ -323,7 +323,7 @@ namespace WarM
                     HMaterID = Pub_Class.ClsPub.isInt(grdMain.Rows[i].Cells[col物料].Value);
                     hunitid = Pub_Class.ClsPub.isInt(grdMain.Rows[i].Cells[col单位].Value);
                     dcnt = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[col数量].Value);
-                    dsamt = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[col单价].Value);//前台单价替换为金额
+                    dsamt = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[col金额].Value);//前台单价替换为金额
                     // Single quotes are doubled because the batch and remark text goes straight
                     // into the SQL string literal.
                     sBatchNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[col批次号].Value).Replace("'", "''");
