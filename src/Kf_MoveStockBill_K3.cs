@@ -339,7 +339,7 @@ namespace WarM
         /// </summary>
         private void Kf_MoveStockBill_K3_Load(object sender, EventArgs e)
         {
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = this.grdMain;
             oSumGrid.oGridsum = this.grdSum;
             this.Text = ModCaption;
@@ -1599,7 +1599,7 @@ namespace WarM
         /// </summary>
         private void ReportFetchRecordByDataTable()
         {
-            BLL.Utility.FillRecordToReport(this.Report, this.grdMain, this.grdPrint, true, 0);
+            BLL.Utility.FillRecordToReport(this.Report, this.grdMain, this.grdPrint, true, HTagCol);
         }
         private void set_Click(object sender, EventArgs e)
         {

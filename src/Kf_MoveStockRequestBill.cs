@@ -564,8 +564,8 @@ namespace WarM
 
         private void Kf_MoveStockRequestBill_Load(object sender, EventArgs e)
         {
-            // NoCol = 1 matches HSnoCol, the sequence-number column the sum grid numbers.
-            oSumGrid.NoCol = 1;
+            // NoCol is HSnoCol, the sequence-number column the sum grid numbers.
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = this.grdMain;
             oSumGrid.oGridsum = this.grdSum;
             this.Text = ModCaption;
