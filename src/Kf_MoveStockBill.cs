@@ -12,8 +12,7 @@ namespace WarM
     {
         /// <summary>
         /// Column indexes of grdMain. Sub_SaveBill, Sub_GridKey, Sub_WriteInForm and ProcessCmdKey
-        /// also use raw numbers that match these, such as 2, 17, 49 and 50. If a constant is
-        /// renumbered, those literals must change with it.
+        /// also index the grid by these constants.
         /// </summary>
         public const short HTagCol = 0;
         public const short HSnoCol = 1;
@@ -74,8 +73,6 @@ namespace WarM
 
         /// <summary>
         /// Column indexes of grdSub. initGrid_Sub sets 19 columns, which is SecHItemIDCol plus one.
-        /// deltm_Click reads the item ID with the raw index 18, so renumbering this set must update
-        /// that literal too.
         /// </summary>
         public const short SecHTagCol = 0;
         public const short SecHSnoCol = 1;
@@ -427,7 +424,7 @@ namespace WarM
             {
                 // In Modify the bill number box is locked, so saving updates the same bill under
                 // its existing number.
-                BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Modify;
+                BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Modify;
                 Sub_OperStatus();
                 txtHUpDater.Text = Pub_Class.ClsPub.CurUserName;
                 txtHBillNo.Enabled = false;
@@ -502,7 +499,7 @@ namespace WarM
         {
             // Abandoning asks first only in Add or Modify. Confirming starts a new blank bill
             // rather than reloading the one that was open.
-            if (BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add || BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Modify)
+            if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Add || BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Modify)
             {
                 if (MessageBox.Show("单据尚未保存,是否放弃？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
@@ -541,12 +538,12 @@ namespace WarM
 
         private void Kf_MoveStockBill_Load(object sender, EventArgs e)
         {
-            // NoCol 1 is the sequence column of both grids. The sum helpers keep their footer
+            // NoCol is the sequence column of both grids. The sum helpers keep their footer
             // grids in line with the main grids.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
-            oSumGrid_Sub.NoCol = 1;
+            oSumGrid_Sub.NoCol = SecHSnoCol;
             oSumGrid_Sub.ogrdMain = grdSub;
             oSumGrid_Sub.oGridsum = grdSumSub;
             this.Text = ModCaption;
@@ -554,7 +551,7 @@ namespace WarM
         }
         private void Sub_First()
         {
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
             BillOld = new DAL.ClsKf_MoveStockBill();
             // When no bill exists at all, the form starts a new bill instead.
             if (BillOld.GetFirstBill(ref Pub_Class.ClsPub.sExeReturnInfo))
@@ -568,7 +565,7 @@ namespace WarM
         }
         private void Sub_Prev()
         {
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
             if (BillOld.GetPrevousBill(ref Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
@@ -576,7 +573,7 @@ namespace WarM
         }
         private void Sub_Next()
         {
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
             if (BillOld.GetNextBill(ref Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
@@ -584,7 +581,7 @@ namespace WarM
         }
         private void Sub_Last()
         {
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
             BillOld = new DAL.ClsKf_MoveStockBill();
             if (BillOld.GetLastBill(ref Pub_Class.ClsPub.sExeReturnInfo))
             {
@@ -813,7 +810,7 @@ namespace WarM
         private void Sub_CopyBill()
         {
 
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Add;
             Sub_OperStatus();
 
 			// A copy keeps the header and lines on screen but gets a fresh bill number. Its status
@@ -836,7 +833,7 @@ namespace WarM
             // manual-close flag. This covers order links, source links, relation quantity and
             // money, and line close data, so the copy does not inherit them. Rows run from 0 to
             // Rows.Count - 1.
-            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, (short)HPOOrderEntryIDCol, grdMain.Rows.Count - 1, (int)HCloseTypeCol, "");
+            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, HPOOrderEntryIDCol, grdMain.Rows.Count - 1, (int)HCloseTypeCol, "");
         }
         private void fz_Click(object sender, EventArgs e)
         {
@@ -849,7 +846,7 @@ namespace WarM
             // starts or the bill in BillOld is displayed.
             timer1.Enabled = false;
             Sub_ControlLocation();
-			if (BillStatus != (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing)
+			if (BillStatus != Pub_Class.ClsPub.Enum_BillStatus.Browsing)
             {
                 Sub_AddBill();
                 DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
@@ -864,7 +861,7 @@ namespace WarM
         {
 	
             // The grid layout is saved under the form name on every close.
-            BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add;
+            BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Add;
             DBUtility.Xt_BaseBillFun.SaveGrid(grdMain, Name);
         }
 
@@ -877,7 +874,7 @@ namespace WarM
             BillNew = new DAL.ClsKf_MoveStockBill();
             BillOld = new DAL.ClsKf_MoveStockBill();
 
-			BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add;
+			BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Add;
             Sub_OperStatus();
 
             Sub_ClearBill();
@@ -1081,11 +1078,11 @@ namespace WarM
             {
                 return false;
             }
-			if (BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Modify)
+			if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Modify)
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
-			else if (BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Copy)
+			else if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Copy)
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
@@ -1134,25 +1131,25 @@ namespace WarM
             // blank rows leave gaps: filled rows 0 and 2 become entries 1 and 3.
             for (iLoop = 0; iLoop <= grdMain.RowCount - 1; iLoop++)
             {
-                if (Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[2].Value) != 0)
+                if (Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HMaterIDCol].Value) != 0)
                 {
                     Model.ClsKf_MoveStockBillSub oDetailNew1 = new Model.ClsKf_MoveStockBillSub();
                     oDetailNew1.HEntryID = iLoop+1;
-                    oDetailNew1.HRemark = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[32].Value);
-                    oDetailNew1.HSourceInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[39].Value);
-                    oDetailNew1.HSourceEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[40].Value);
-                    oDetailNew1.HSourceBillType = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[42].Value);
-                    oDetailNew1.HSourceBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[41].Value);
-                    oDetailNew1.HRelationQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[43].Value);
-                    oDetailNew1.HRelationMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[44].Value);
-                    oDetailNew1.HCloseMan = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[45].Value);
-                    oDetailNew1.HEntryCloseDate = Pub_Class.ClsPub.isDate(grdMain.Rows[iLoop].Cells[46].Value);
-                    oDetailNew1.HCloseType = Pub_Class.ClsPub.isBool(grdMain.Rows[iLoop].Cells[47].Value);
-                    oDetailNew1.HMaterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[2].Value);
-                    oDetailNew1.HPropertyID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[6].Value);
-                    oDetailNew1.HSecUnitID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[50].Value);
-                    oDetailNew1.HSecUnitRate = Pub_Class.ClsPub.isSingle(grdMain.Rows[iLoop].Cells[11].Value);
-                    oDetailNew1.HUnitID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[49].Value);
+                    oDetailNew1.HRemark = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HRemarkCol].Value);
+                    oDetailNew1.HSourceInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSourceInterIDCol].Value);
+                    oDetailNew1.HSourceEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSourceEntryIDCol].Value);
+                    oDetailNew1.HSourceBillType = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HSourceBillTypeCol].Value);
+                    oDetailNew1.HSourceBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HSourceBillNoCol].Value);
+                    oDetailNew1.HRelationQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HRelationQtyCol].Value);
+                    oDetailNew1.HRelationMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HRelationMoneyCol].Value);
+                    oDetailNew1.HCloseMan = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HCloseManCol].Value);
+                    oDetailNew1.HEntryCloseDate = Pub_Class.ClsPub.isDate(grdMain.Rows[iLoop].Cells[HEntryCloseDateCol].Value);
+                    oDetailNew1.HCloseType = Pub_Class.ClsPub.isBool(grdMain.Rows[iLoop].Cells[HCloseTypeCol].Value);
+                    oDetailNew1.HMaterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HMaterIDCol].Value);
+                    oDetailNew1.HPropertyID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HPropertyIDCol].Value);
+                    oDetailNew1.HSecUnitID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSecUnitIDCol].Value);
+                    oDetailNew1.HSecUnitRate = Pub_Class.ClsPub.isSingle(grdMain.Rows[iLoop].Cells[HSecUnitRateCol].Value);
+                    oDetailNew1.HUnitID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HUnitIDCol].Value);
                     // The first invalid line stops the whole save, and nothing is sent. Messages
                     // give 1-based row numbers.
                     if (oDetailNew1.HUnitID == 0)
@@ -1160,8 +1157,8 @@ namespace WarM
                         MessageBox.Show("第"+ Pub_Class.ClsPub.isStrNull((iLoop + 1)) + "行，计量单位没有选择");
                         return false;
                     }
-                    oDetailNew1.HQtyMust = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[16].Value);
-                    oDetailNew1.HQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[17].Value);
+                    oDetailNew1.HQtyMust = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HQtyMustCol].Value);
+                    oDetailNew1.HQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HQtyCol].Value);
                     // The moved quantity must be greater than 0. A negative or zero quantity is
                     // rejected as well as an empty one.
                     if (oDetailNew1.HQty <=0 )
@@ -1169,30 +1166,30 @@ namespace WarM
                         MessageBox.Show("第" + Pub_Class.ClsPub.isStrNull((iLoop + 1)) + "行，实收数量不能为0或者小于0");
                         return false;
                     }
-                    oDetailNew1.HPrice = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[18].Value);
-                    oDetailNew1.HMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[19].Value);
-                    oDetailNew1.HWHID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[20].Value);
+                    oDetailNew1.HPrice = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HPriceCol].Value);
+                    oDetailNew1.HMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[iLoop].Cells[HMoneyCol].Value);
+                    oDetailNew1.HWHID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HWHIDCol].Value);
                     if (oDetailNew1.HWHID == 0)
                     {
                         MessageBox.Show("第" + Pub_Class.ClsPub.isStrNull((iLoop + 1)) + "行，调入仓库不能为空");
                         return false;
                     }
-                    oDetailNew1.HSCWHID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[26].Value);
+                    oDetailNew1.HSCWHID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSCWHIDCol].Value);
                     if (oDetailNew1.HSCWHID == 0)
                     {
                         MessageBox.Show("第" + Pub_Class.ClsPub.isStrNull((iLoop + 1)) + "行，调出仓库不能为空");
                         return false;
                     }
-                    oDetailNew1.HSPID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[23].Value);
-                    oDetailNew1.HSCSPID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[29].Value);
-                    oDetailNew1.HBatchNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[12].Value);
+                    oDetailNew1.HSPID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSPIDCol].Value);
+                    oDetailNew1.HSCSPID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSCSPIDCol].Value);
+                    oDetailNew1.HBatchNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HBatchNoCol].Value);
 
-                    oDetailNew1.HPOOrderInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[38].Value);
-                    oDetailNew1.HPOOrderEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[33].Value);
-                    oDetailNew1.HPOOrderBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[34].Value);
-                    oDetailNew1.HSeOrderInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[35].Value);
-                    oDetailNew1.HSeOrderEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[36].Value);
-                    oDetailNew1.HSeOrderBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[37].Value);
+                    oDetailNew1.HPOOrderInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HPOOrderInterIDCol].Value);
+                    oDetailNew1.HPOOrderEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HPOOrderEntryIDCol].Value);
+                    oDetailNew1.HPOOrderBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HPOOrderBillNoCol].Value);
+                    oDetailNew1.HSeOrderInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSeOrderInterIDCol].Value);
+                    oDetailNew1.HSeOrderEntryID = Pub_Class.ClsPub.isLong(grdMain.Rows[iLoop].Cells[HSeOrderEntryIDCol].Value);
+                    oDetailNew1.HSeOrderBillNo = Pub_Class.ClsPub.isStrNull(grdMain.Rows[iLoop].Cells[HSeOrderBillNoCol].Value);
 
 					BillNew.DetailColl.Add(oDetailNew1);
                 }
@@ -1211,9 +1208,9 @@ namespace WarM
             {
                 BillChange = true;
                 MessageBox.Show("单据存盘完毕!单据号:" + txtHBillNo.Text.Trim(), "提示");
-                if (BillStatus == (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Add)
+                if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Add)
                 {
-                    BillStatus = (Pub_Class.ClsPub.Enum_BillStatus)Pub_Class.ClsPub.Enum_BillStatus.Browsing;
+                    BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Browsing;
 
                     // The ID assigned by AddBill is copied into BillOld so Sub_ShowBill reloads
                     // the bill that was just saved.
@@ -1243,8 +1240,8 @@ namespace WarM
             grdMain.ColumnCount = 56;
             DBUtility.Xt_BaseBillFun.initGridFst(grdMain, this.Name);
 
-            grdMain.Columns[55].HeaderText = "附加属性";
-            grdMain.Columns[13].HeaderText = "颜色";
+            grdMain.Columns[HSubjoinCol].HeaderText = "附加属性";
+            grdMain.Columns[HColorCol].HeaderText = "颜色";
             grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
             grdMain.Columns[HMaterNameCol].HeaderText = "物料名称";
             grdMain.Columns[HMaterModelCol].HeaderText = "规格型号";
@@ -1253,7 +1250,7 @@ namespace WarM
             grdMain.Columns[HSecUnitNumberCol].HeaderText = "辅助计量单位代码";
             grdMain.Columns[HSecUnitNameCol].HeaderText = "辅助计量单位名称";
             grdMain.Columns[HSecUnitRateCol].HeaderText = "换算率";
-            grdMain.Columns[49].HeaderText = "计量单位ID";
+            grdMain.Columns[HUnitIDCol].HeaderText = "计量单位ID";
             grdMain.Columns[HUnitNumberCol].HeaderText = "计量单位代码";
             grdMain.Columns[HUnitNameCol].HeaderText = "计量单位名称";
             grdMain.Columns[HQtyMustCol].HeaderText = "应发数量";
@@ -1392,9 +1389,8 @@ namespace WarM
             {
                 if (!IsNullRow(i))
                 {
-                    // 17 is HQtyCol, so each non-empty row is recalculated as if its quantity had
-                    // just been edited.
-                    Sub_RowCount(i, 17);
+                    // Each non-empty row is recalculated as if its quantity had just been edited.
+                    Sub_RowCount(i, HQtyCol);
                 }
             }
         }
@@ -1405,15 +1401,15 @@ namespace WarM
 
             sRow = oCell.Row;
             sCol = oCell.Col;
-            // Columns 3 (material number) and 15 (unit name) return false before EditStatus is
+            // The material number and unit name columns return false before EditStatus is
             // cleared.
             switch (sCol)
             {
-                case 3:
+                case HMaterNumberCol:
                     {
                         return false;
                     }
-                case 15:
+                case HUnitNameCol:
                     {
                         return false;
                     }
@@ -1449,13 +1445,13 @@ namespace WarM
                     switch (sCol)
                     {
                         case HMaterNumberCol:
-                            BLL.ClsBaseSelect_InterFace.SetGridByMater(grdMain, sRow, (short)HMaterIDCol, (short)HMaterNumberCol, (short)HMaterNameCol,(short)HMaterModelCol,49, 14, 15);
+                            BLL.ClsBaseSelect_InterFace.SetGridByMater(grdMain, sRow, HMaterIDCol, HMaterNumberCol, HMaterNameCol,HMaterModelCol,HUnitIDCol, HUnitNumberCol, HUnitNameCol);
                             // After a material is chosen, the quantity is set to 1 and the header
                             // warehouses are copied into this row's in and out warehouses before
                             // money is recomputed.
                             grdMain.Rows[sRow].Cells[HQtyCol].Value = 1;
-                            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHWHID.Tag), grdMain, (short)HMaterIDCol, sRow, (short)HWHIDCol, (short)HWHNameCol, (short)HWHNumberCol);
-                            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHSCWHID.Tag), grdMain, (short)HMaterIDCol, sRow, (short)HSCWHIDCol, (short)HSCWHNameCol, (short)HSCWHNumberCol);
+                            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHWHID.Tag), grdMain, HMaterIDCol, sRow, HWHIDCol, HWHNameCol, HWHNumberCol);
+                            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHSCWHID.Tag), grdMain, HMaterIDCol, sRow, HSCWHIDCol, HSCWHNameCol, HSCWHNumberCol);
                             Sub_RowCount(sRow, (int)HQtyCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HMaterNumberCol].Value);
                             break;
@@ -1463,16 +1459,16 @@ namespace WarM
                             oProperty.WherePart = "";
                             if (oProperty.RefreshView())
                             {
-                                // Column 6 is HPropertyIDCol. Cancelling the picker clears the ID,
-                                // number and name together so they stay consistent.
-                                grdMain.Rows[sRow].Cells[6].Value = oProperty.oModel.HItemID.ToString();
+                                // Cancelling the picker clears the ID, number and name together so
+                                // they stay consistent.
+                                grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = oProperty.oModel.HItemID.ToString();
                                 grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = oProperty.oModel.HNumber;
                                 grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = oProperty.oModel.HName;
                                 EditingControl.Text = oProperty.oModel.HNumber;
                             }
                             else
                             {
-                                grdMain.Rows[sRow].Cells[6].Value = 0;
+                                grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = 0;
                                 grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = "";
                                 grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = "";
                             }
@@ -1481,39 +1477,39 @@ namespace WarM
                             oUnit.WherePart = "";
                             if (oUnit.RefreshView())
                             {
-                                // Column 50 is HSecUnitIDCol. It is cleared along with the number
-                                // and name when nothing is picked.
-                                grdMain.Rows[sRow].Cells[50].Value = oUnit.oModel.HItemID.ToString();
+                                // The secondary unit ID is cleared along with the number and name
+                                // when nothing is picked.
+                                grdMain.Rows[sRow].Cells[HSecUnitIDCol].Value = oUnit.oModel.HItemID.ToString();
                                 grdMain.Rows[sRow].Cells[HSecUnitNumberCol].Value = oUnit.oModel.HNumber;
                                 grdMain.Rows[sRow].Cells[HSecUnitNameCol].Value = oUnit.oModel.HName;
                                 EditingControl.Text = oUnit.oModel.HNumber;
                             }
                             else
                             {
-                                grdMain.Rows[sRow].Cells[50].Value =0;
+                                grdMain.Rows[sRow].Cells[HSecUnitIDCol].Value =0;
                                 grdMain.Rows[sRow].Cells[HSecUnitNumberCol].Value = "";
                                 grdMain.Rows[sRow].Cells[HSecUnitNameCol].Value = "";
                             }
                             break;
                         case HUnitNumberCol:
-                            // Column 49 is HUnitIDCol. Saving requires it to be non-zero.
-                            BLL.ClsBaseSelect_InterFace.SetGridByUnit(grdMain, sRow, 49, (short)HUnitNumberCol, (short)HUnitNameCol);
+                            // Saving requires the unit ID to be non-zero.
+                            BLL.ClsBaseSelect_InterFace.SetGridByUnit(grdMain, sRow, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HUnitNumberCol].Value);
 
                             break;
                         case HWHNumberCol:
-                            BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, (short)HWHIDCol, (short)HWHNumberCol, (short)HWHNameCol);
+                            BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, HWHIDCol, HWHNumberCol, HWHNameCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HWHNumberCol].Value);
                             break;
                         case HSCWHNumberCol:
-                            BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, (short)HSCWHIDCol, (short)HSCWHNumberCol, (short)HSCWHNameCol);
+                            BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, HSCWHIDCol, HSCWHNumberCol, HSCWHNameCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HSCWHNumberCol].Value);
                             break;
                         case HSPNumberCol:
                             string sError = "";
                             // Stock places are listed for the row's incoming warehouse. On an
                             // error the editor text is left as it was.
-                            BLL.ClsBaseSelect_InterFace.SetGridByStockPlaceByWh(grdMain, sRow, (short)HWHIDCol, (short)HSPIDCol, (short)HSPNumberCol, (short)HSPNameCol, (short)HSPGroupIDCol,(short)HSPGroupNameCol, ref sError);
+                            BLL.ClsBaseSelect_InterFace.SetGridByStockPlaceByWh(grdMain, sRow, HWHIDCol, HSPIDCol, HSPNumberCol, HSPNameCol, HSPGroupIDCol,HSPGroupNameCol, ref sError);
                             if (sError.Trim() != "")
                             {
                                 MessageBox.Show(sError);
@@ -1526,7 +1522,7 @@ namespace WarM
                             string sError1 = "";
                            // Same as above, but for the outgoing warehouse and its stock place
                            // columns.
-                           BLL.ClsBaseSelect_InterFace.SetGridByStockPlaceByWh(grdMain, sRow, (short)HSCWHIDCol, (short)HSCSPIDCol, (short)HSCSPNumberCol, (short)HSCSPNameCol,  (short)HSCSPGroupIDCol,  (short)HSCSPGroupNameCol, ref sError1);
+                           BLL.ClsBaseSelect_InterFace.SetGridByStockPlaceByWh(grdMain, sRow, HSCWHIDCol, HSCSPIDCol, HSCSPNumberCol, HSCSPNameCol,  HSCSPGroupIDCol,  HSCSPGroupNameCol, ref sError1);
                             if (sError1.Trim() != "")
                             {
                                 MessageBox.Show(sError1);
@@ -1665,8 +1661,8 @@ namespace WarM
         private void ReportFetchRecordByDataTable()
         {
             DataTable TMP = new DataTable();
-            // Lines are passed to the report from grdMain, with 2 as the last argument as given.
-            BLL.Utility.FillRecordToReport(Report, grdMain, TMP, 2);
+            // Lines are passed to the report from grdMain, keyed on the material ID column.
+            BLL.Utility.FillRecordToReport(Report, grdMain, TMP, HMaterIDCol);
         }
 
         
@@ -1695,13 +1691,13 @@ namespace WarM
         {
             if (cmbSourceBillType1.Text.Trim () == "产品入库单")
             {
-                DAL.Cls_S_IF_ProductInBill omodelBill1 = new DAL.Cls_S_IF_ProductInBill();
+                DAL.Cls_S_IF_ProductInBill oBillView = new DAL.Cls_S_IF_ProductInBill();
                 // Only product receipt lines whose received quantity is still greater than the
                 // quantity already shipped out are offered.
                 string sSql_Summarize = " And 实收数量>出库数量 ";
-                if (omodelBill1.Refresh(sSql_Summarize))
+                if (oBillView.Refresh(sSql_Summarize))
                 {
-                    FillSelectData(omodelBill1.oBillSelectColl);
+                    FillSelectData(oBillView.oBillSelectColl);
                 }
             }
         }
@@ -1714,29 +1710,29 @@ namespace WarM
             oSumGrid.Changelock = true;
             initGrid();
             initGrid_Sub();
-            int oRow = -1;
-            foreach (DBUtility.BillSelect obj in oList)
+            int iRow = -1;
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 // The target row index follows the position in the selection list.
-                oRow = oRow + 1;
-                if (obj.BillType == "1202" )
+                iRow = iRow + 1;
+                if (oSelect.BillType == "1202" )
                 {
                     grdMain.Rows.Add();
                     // DoEvents lets the newly added row be created and painted before its cells
                     // are written.
                     Application.DoEvents();
-                    oDataSet1 = clsCN.RunProcReturn("select * from h_v_IF_ProductInBillList where hmainid=" + obj.BillMainID.ToString() + " and hsubid=" + obj.BillSubID.ToString(), "h_v_IF_ProductInBillList");
-                    Sub_WriteInForm(oDataSet1.Tables[0], oRow);
+                    oDataSet1 = clsCN.RunProcReturn("select * from h_v_IF_ProductInBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_IF_ProductInBillList");
+                    Sub_WriteInForm(oDataSet1.Tables[0], iRow);
                     Application.DoEvents();
                 }
-                if (obj.BillType == "JSKC")
+                if (oSelect.BillType == "JSKC")
                 {
                     grdMain.Rows.Add();
                     Application.DoEvents();
                     // Single quotes in the batch number are doubled for the SQL literal, and a
                     // null batch becomes an empty string.
-                    oDataSet1 = clsCN.RunProcReturn("select * from h_v_KF_ICInventoryList where hmaterid=" + obj.BillMainID.ToString() + " and hwhid=" + obj.BillSubID.ToString() + " and hspid=" + obj.SPID.ToString() + " and 批次='" + (obj.BatchNo ?? "").Replace("'", "''") + "'", "h_v_KF_ICInventoryList");
-                    Sub_WriteInForm_KC(oDataSet1.Tables[0], oRow);
+                    oDataSet1 = clsCN.RunProcReturn("select * from h_v_KF_ICInventoryList where hmaterid=" + oSelect.BillMainID.ToString() + " and hwhid=" + oSelect.BillSubID.ToString() + " and hspid=" + oSelect.SPID.ToString() + " and 批次='" + (oSelect.BatchNo ?? "").Replace("'", "''") + "'", "h_v_KF_ICInventoryList");
+                    Sub_WriteInForm_KC(oDataSet1.Tables[0], iRow);
                     Application.DoEvents();
                 }
             }
@@ -1747,13 +1743,13 @@ namespace WarM
         {
             // Every source line writes the header remark, so the last line selected wins.
             txtHRemark.Text = oTable.Rows[0][ "表头备注"].ToString () ;
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
             grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
 
-            grdMain.Rows[i].Cells[49].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
             grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
             grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
             // The receipt's warehouse becomes the line's outgoing warehouse. The incoming
@@ -1786,13 +1782,13 @@ namespace WarM
         }
         private void Sub_WriteInForm_KC(DataTable oTable, int i)
         {
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
             grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
 
-            grdMain.Rows[i].Cells[49].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
             grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位名称"].ToString();
             grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
             // On-hand stock lines take their warehouse as the outgoing warehouse, and both
@@ -1994,10 +1990,10 @@ namespace WarM
         private void kc_Click(object sender, EventArgs e)
         {
             // Selected on-hand stock entries replace the grid lines through FillSelectData.
-            BLL.Cls_S_KF_ICInventoryList omodelBill = new BLL.Cls_S_KF_ICInventoryList();
-            if (omodelBill.Refresh())
+            BLL.Cls_S_KF_ICInventoryList oBillView = new BLL.Cls_S_KF_ICInventoryList();
+            if (oBillView.Refresh())
             {
-                FillSelectData(omodelBill.oBillSelectColl);
+                FillSelectData(oBillView.oBillSelectColl);
             }
         }
 
@@ -2228,18 +2224,18 @@ namespace WarM
                                 // The unit ID comes from the material first. It is overwritten
                                 // with the unit record's own ID, name and number only when that
                                 // unit can be found.
-                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[49].Value = oMater.omodel.HUnitID.ToString();
+                                grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = oMater.omodel.HUnitID.ToString();
                                 if (OUnit.GetInfoByID(oMater.omodel.HUnitID))
                                 {
-                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[49].Value = OUnit.omodel.HItemID;
+                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = OUnit.omodel.HItemID;
                                     grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = OUnit.omodel.HName;
                                     grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = OUnit.omodel.HNumber;
 
                                 }
                                 // A newly picked material starts at quantity 1, and the row's
-                                // money is recomputed from column 17 (HQtyCol).
+                                // money is recomputed from the quantity column.
                                 grdMain.Rows[grdMain.CurrentRow.Index].Cells[HQtyCol].Value = 1;
-                                Sub_RowCount(grdMain.CurrentRow.Index, 17);
+                                Sub_RowCount(grdMain.CurrentRow.Index, HQtyCol);
                                 // The editor shows the resolved material code, so ending the edit
                                 // keeps that code and not the search keyword.
                                 EditingControl.Text = grdMain.Rows[grdMain.CurrentRow.Index].Cells[ grdMain.CurrentCell.ColumnIndex].Value.ToString();
@@ -2281,7 +2277,7 @@ namespace WarM
                 // Rows already created by initGrid_Sub are reused. A new row is added only when
                 // the loop reaches the last existing row.
                 if (iLoop >= grdSub.RowCount - 1) grdSub.Rows.Add();
-                grdSub.Rows[iLoop].Cells[0].Value = "*";
+                grdSub.Rows[iLoop].Cells[SecHTagCol].Value = "*";
                 grdSub.Rows[iLoop].Cells[SecHSourceBillNoCol].Value = oDetail1.HSourceBillNo;
                 grdSub.Rows[iLoop].Cells[SecHSourceInterIDCol].Value = oDetail1.HSourceInterID.ToString();
                 grdSub.Rows[iLoop].Cells[SecHSourceEntryIDCol].Value = oDetail1.HSourceEntryID.ToString();
@@ -2343,18 +2339,18 @@ namespace WarM
 
         private void cmdHSupID_Click(object sender, EventArgs e)
         {
-            DAL.ClsIF_Customer_View oSup = new DAL.ClsIF_Customer_View();
-            if (oSup.RefreshView())
+            DAL.ClsIF_Customer_View oCus = new DAL.ClsIF_Customer_View();
+            if (oCus.RefreshView())
             {
                 // The picker only yields an ID. The full customer record is read again to fill the
                 // address and contact fields.
-                if (oSup.GetInfoByID(oSup.oModel.HItemID) == true)
+                if (oCus.GetInfoByID(oCus.oModel.HItemID) == true)
                 {
-                    this.txtHCusID.Tag = oSup.omodel.HItemID.ToString();
-                    this.txtHCusID.Text = oSup.omodel.HName;
-                    txtHAddress.Text = oSup.omodel.HAddress;
-                    txtHLinkMan.Text = oSup.omodel.HLinkMan;
-                    txtHLinkPhone.Text = oSup.omodel.HLinkPhone;
+                    this.txtHCusID.Tag = oCus.omodel.HItemID.ToString();
+                    this.txtHCusID.Text = oCus.omodel.HName;
+                    txtHAddress.Text = oCus.omodel.HAddress;
+                    txtHLinkMan.Text = oCus.omodel.HLinkMan;
+                    txtHLinkPhone.Text = oCus.omodel.HLinkPhone;
                 }
             }
             else
@@ -2368,7 +2364,7 @@ namespace WarM
         }
         private void txtHSupID_KeyDown(object sender, KeyEventArgs e)
         {
-            DAL.ClsIF_Customer_View oSup = new DAL.ClsIF_Customer_View();
+            DAL.ClsIF_Customer_View oCus = new DAL.ClsIF_Customer_View();
             if (e.KeyCode == Keys.Enter)
             {
                 int iX = 0;
@@ -2377,13 +2373,13 @@ namespace WarM
                 BLL.ClsBaseDownSelect.SetTextByCustomer(txtHCusID, iX, iY);
                 // After the drop-down, the Tag is checked against the database. An unknown ID
                 // clears the customer and contact fields.
-                if (oSup.GetInfoByID(Pub_Class.ClsPub.isLong(txtHCusID.Tag)) == true)
+                if (oCus.GetInfoByID(Pub_Class.ClsPub.isLong(txtHCusID.Tag)) == true)
                 {
-                    txtHCusID.Tag = oSup.omodel.HItemID.ToString();
-                    txtHCusID.Text = oSup.omodel.HName;
-                    txtHAddress.Text = oSup.omodel.HAddress;
-                    txtHLinkMan.Text = oSup.omodel.HLinkMan;
-                    txtHLinkPhone.Text = oSup.omodel.HLinkPhone;
+                    txtHCusID.Tag = oCus.omodel.HItemID.ToString();
+                    txtHCusID.Text = oCus.omodel.HName;
+                    txtHAddress.Text = oCus.omodel.HAddress;
+                    txtHLinkMan.Text = oCus.omodel.HLinkMan;
+                    txtHLinkPhone.Text = oCus.omodel.HLinkPhone;
                 }
                 else
                 {
@@ -2433,11 +2429,11 @@ namespace WarM
 
         private void cmdHConveyCompID_Click(object sender, EventArgs e)
         {
-            DAL.ClsIF_ConveyComp_View oSup = new DAL.ClsIF_ConveyComp_View();
-            if (oSup.RefreshView())
+            DAL.ClsIF_ConveyComp_View oConveyComp = new DAL.ClsIF_ConveyComp_View();
+            if (oConveyComp.RefreshView())
             {
-                txtHConveyCompID.Text = oSup.oModel.HName;
-                txtHConveyCompID.Tag = oSup.oModel.HItemID.ToString();
+                txtHConveyCompID.Text = oConveyComp.oModel.HName;
+                txtHConveyCompID.Tag = oConveyComp.oModel.HItemID.ToString();
             }
             else
             {
@@ -2466,11 +2462,11 @@ namespace WarM
 
         private void cmdHConveyTypeID_Click(object sender, EventArgs e)
         {
-            DAL.ClsIF_ConveyType_View oSup = new DAL.ClsIF_ConveyType_View();
-            if (oSup.RefreshView())
+            DAL.ClsIF_ConveyType_View oConveyType = new DAL.ClsIF_ConveyType_View();
+            if (oConveyType.RefreshView())
             {
-                txtHConveyTypeID.Text = oSup.oModel.HName;
-                txtHConveyTypeID.Tag = oSup.oModel.HItemID.ToString();
+                txtHConveyTypeID.Text = oConveyType.oModel.HName;
+                txtHConveyTypeID.Tag = oConveyType.oModel.HItemID.ToString();
             }
             else
             {
@@ -2498,8 +2494,8 @@ namespace WarM
                 }
                 else
                 {
-                    // Column 18 is SecHItemIDCol. A missing or zero item ID does nothing.
-                    Int64 iItemID = Pub_Class.ClsPub.isLong(grdSub.Rows[grdSub.CurrentRow.Index].Cells[18].Value);
+                    // A missing or zero item ID does nothing.
+                    Int64 iItemID = Pub_Class.ClsPub.isLong(grdSub.Rows[grdSub.CurrentRow.Index].Cells[SecHItemIDCol].Value);
                     if (iItemID > 0)
                     {
                         if (BillOld.Sub_DelBarCode(iItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
