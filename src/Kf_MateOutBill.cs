@@ -1243,18 +1243,18 @@ namespace WarM
                 return false;
             }
 
-            // Isnull is set true when at least one row is not empty, so the check passes with any
-            // filled row. The name reads the opposite way.
-            bool Isnull = false;
+            // bHasRow is set true when at least one row is not empty, so the check passes with any
+            // filled row.
+            bool bHasRow = false;
             for (int i = 0; i < grdMain.RowCount; i++)
             {
                 if (!IsNullRow(i))
                 {
-                    Isnull = true;
+                    bHasRow = true;
                     break;
                 }
             }
-            if (!Isnull)
+            if (!bHasRow)
             {
                 MessageBox.Show("表体明细行不存在！请录入！", "提示");
                 return false;
@@ -1566,12 +1566,12 @@ namespace WarM
             #region 加总行列设置
             //设置汇总列
             string FStr, SStr;
-            // These are column indexes passed to initGridLast. The first list, FStr, repeats 17.
-            // The second list, SStr, names quantity (17), quantity due (16) and money (19).
-            FStr = 17 + "," + 3 + "," + 7 + "," + 9 + "," + 11 + "," + 14 + "," + 17 + "," + 18 + "," + 19 + ","
-               + 21 + "," + 27 + "," + 30 + "," + 33 + "," + 35 + "," + 42 + "," + 37 + "," + 38 + "," + 39 + "," + 40 + "," + 41 + "," + 36;
-            // Columns 17, 16 and 19 are actual quantity, quantity due and money.
-            SStr = 17 + "," + 16 + "," + 19;
+            // These are column indexes passed to initGridLast. The first list, FStr, names HQtyCol twice.
+            // The second list, SStr, names quantity, quantity due and money.
+            FStr = HQtyCol + "," + HMaterNumberCol + "," + HPropertyNumberCol + "," + HSecUnitNumberCol + "," + HSecUnitRateCol + "," + HUnitNumberCol + "," + HQtyCol + "," + HPriceCol + "," + HMoneyCol + ","
+               + HWHNumberCol + "," + HSPNumberCol + "," + HSCSPNumberCol + "," + HSPGroupNumberCol + "," + HBatchNoCol + "," + HPOOrderInterIDCol + "," + HPOOrderEntryIDCol + "," + HPOOrderBillNoCol + "," + HSeOrderInterIDCol + "," + HSeOrderEntryIDCol + "," + HSeOrderBillNoCol + "," + HRemarkCol;
+            // Actual quantity, quantity due and money.
+            SStr = HQtyCol + "," + HQtyMustCol + "," + HMoneyCol;
             Xt_BaseBillFun.initGridLast(FStr, SStr, oSumGrid);
 
             // The grid style follows the red/blue flag, so initGrid must run after redblue is set.
@@ -1627,8 +1627,8 @@ namespace WarM
             //设置汇总列
             string FStr, SStr;
             FStr = "";
-            // Only column 7, the barcode quantity, is totalled.
-            SStr = 7 + "";
+            // Only the barcode quantity column is totalled.
+            SStr = SecHQtyCol + "";
             Xt_BaseBillFun.initGridLast(FStr, SStr, oSumGrid_Sub);
 
 
@@ -1717,8 +1717,8 @@ namespace WarM
         /// </summary>
         void Sub_GridKey(int sKeyCode, int sRow, int sCol, DataGridViewTextBoxEditingControl oEdit)
         {
-            DAL.ClsIF_Property_View otherView = new ClsIF_Property_View();
-            DAL.ClsIF_StockPlace_View owhView = new ClsIF_StockPlace_View();
+            DAL.ClsIF_Property_View oProView = new ClsIF_Property_View();
+            DAL.ClsIF_StockPlace_View oSPView = new ClsIF_StockPlace_View();
             DAL.ClsIF_StockPlaceGroup_View ogrpView = new ClsIF_StockPlaceGroup_View();
             DAL.ClsIF_Material_View omaterView = new ClsIF_Material_View();
             DAL.ClsIF_Unit_View ounitView = new ClsIF_Unit_View();
@@ -1744,15 +1744,15 @@ namespace WarM
                             oEdit.Text = ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HMaterNumberCol].Value);
                             break;
                         case HPropertyNumberCol:
-                            otherView.WherePart = "";
-                            if (otherView.RefreshView())
+                            oProView.WherePart = "";
+                            if (oProView.RefreshView())
                             {
-                                grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = otherView.oModel.HItemID.ToString();
-                                grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = otherView.oModel.HNumber;
-                                grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = otherView.oModel.HName;
+                                grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = oProView.oModel.HItemID.ToString();
+                                grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = oProView.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = oProView.oModel.HName;
                                 // The editor text is set as well as the cell value, because ending
                                 // the edit writes the editor text back into the cell.
-                                EditingControl.Text = otherView.oModel.HNumber;
+                                EditingControl.Text = oProView.oModel.HNumber;
                             }
                             else
                             {
@@ -1786,13 +1786,13 @@ namespace WarM
                             oEdit.Text = ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HSPNumberCol].Value);
                             break;
                         case HSCSPNumberCol:
-                            owhView.WherePart = "";
-                            if (owhView.RefreshView())
+                            oSPView.WherePart = "";
+                            if (oSPView.RefreshView())
                             {
-                                grdMain.Rows[sRow].Cells[HSCSPIDCol].Value = owhView.oModel.HItemID.ToString();
-                                grdMain.Rows[sRow].Cells[HSCSPNumberCol].Value = owhView.oModel.HNumber;
-                                grdMain.Rows[sRow].Cells[HSCSPNameCol].Value = owhView.oModel.HName;
-                                EditingControl.Text = owhView.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[HSCSPIDCol].Value = oSPView.oModel.HItemID.ToString();
+                                grdMain.Rows[sRow].Cells[HSCSPNumberCol].Value = oSPView.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[HSCSPNameCol].Value = oSPView.oModel.HName;
+                                EditingControl.Text = oSPView.oModel.HNumber;
 
                             }
                             else
@@ -2078,12 +2078,12 @@ namespace WarM
             initGrid();
             initGrid_Sub();
             int m = -1;
-            foreach (DBUtility.BillSelect omod in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 m = m + 1;
                 // Only selections of bill type "3719" are added. m still counts every selection,
                 // so a skipped entry shifts the index used for later rows.
-                if (omod.BillType == "3719")
+                if (oSelect.BillType == "3719")
                 {
                     grdMain.Rows.Add();
                     // DoEvents keeps the screen repainting during long pulls, but it also lets
@@ -2091,7 +2091,7 @@ namespace WarM
                     Application.DoEvents();
                     // The IDs come from the selection objects and are joined into the query text.
                     // They are used as numbers.
-                    ds = cn.RunProcReturn("select * from h_v_IF_PPBomBillList where hmainid=" + omod.BillMainID.ToString() + " and hsubid=" + omod.BillSubID.ToString(), "h_v_IF_PPBomBillList");
+                    ds = cn.RunProcReturn("select * from h_v_IF_PPBomBillList where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_IF_PPBomBillList");
                     Sub_WriteInForm(ds.Tables[0], m);
                     Application.DoEvents();
                 }
@@ -2279,13 +2279,13 @@ namespace WarM
             else
             {
 
-                Int64 sKeyID = ClsPub.isLong(txtHMaterID.Tag);
+                Int64 lMaterID = ClsPub.isLong(txtHMaterID.Tag);
                 // Each component quantity is its usage per unit multiplied by the product
                 // quantity. For example, a usage of 2 with a quantity of 5 gives 10. Non-numeric
                 // text counts as 0.
                 double dblUsed = ClsPub.isDoule(txtHQty.Text);
 
-                ds = cn.RunProcReturn("select * from h_v_IF_ICBomBillList where HItemID=" + sKeyID.ToString() + "  order by HSubID ", "h_v_IF_ICBomBillList");
+                ds = cn.RunProcReturn("select * from h_v_IF_ICBomBillList where HItemID=" + lMaterID.ToString() + "  order by HSubID ", "h_v_IF_ICBomBillList");
 
                 // A missing material list or an empty one stops before the grid is cleared.
                 if (ds == null || ds.Tables[0].Rows.Count == 0)
@@ -2347,10 +2347,10 @@ namespace WarM
 
         private void yc_Click(object sender, EventArgs e)
         {
-            BLL.Gy_GridView_Hide f2 = new BLL.Gy_GridView_Hide();
-            f2.KeyItem = this.Name;
-            f2.oGrd = grdMain;
-            f2.ShowDialog();
+            BLL.Gy_GridView_Hide oHide = new BLL.Gy_GridView_Hide();
+            oHide.KeyItem = this.Name;
+            oHide.oGrd = grdMain;
+            oHide.ShowDialog();
             // The hidden-column settings are saved by the dialog and then applied again to grdMain
             // by form name.
             Pub_Class.ClsPub.HideGridView(grdMain, this.Name, Pub_Class.ClsPub.AppPath);
