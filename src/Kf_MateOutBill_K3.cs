@@ -661,11 +661,11 @@ namespace WarM
             sCardNo = sCardNo.Substring(0, sCardNo.IndexOf('\0'));
 
             DataSet ds;
-            ClsCN pClass = new ClsCN();
+            ClsCN oCn = new ClsCN();
             ClsCNK3 CN = new ClsCNK3();
 
             //取用户内码并保存
-            ds = pClass.RunProcReturn("select HK3UserID from Gy_ICCard where hcardno='" + sCardNo.Replace("'", "''") + "' and hCardType='审核卡' ", "Gy_ICCard");
+            ds = oCn.RunProcReturn("select HK3UserID from Gy_ICCard where hcardno='" + sCardNo.Replace("'", "''") + "' and hCardType='审核卡' ", "Gy_ICCard");
 
             if (ds.Tables[0].Rows.Count != 0)
             {
@@ -1505,8 +1505,7 @@ namespace WarM
                     grdMain.Rows[i].Cells[HWHNameCol].Value = "";
                 }
 
-                // Column 14 is HSecUnitIDCol.
-                grdMain.Rows[i].Cells[14].Value = Line.HSecUnitID.ToString();
+                grdMain.Rows[i].Cells[HSecUnitIDCol].Value = Line.HSecUnitID.ToString();
                 //提取单位信息
                 if (vwUnit2.GetInfoByID(Line.HSecUnitID))
                 {
@@ -1677,9 +1676,9 @@ namespace WarM
 
             for (int i = 0; i <= grdMain.RowCount - 1; i++)
             {
-                // Column 2 is HMaterIDCol. Rows with no material ID are skipped, so they never
-                // reach the quantity, unit or warehouse checks.
-                if (ClsPub.isLong(grdMain.Rows[i].Cells[2].Value) != 0)
+                // Rows with no material ID are skipped, so they never reach the quantity, unit or
+                // warehouse checks.
+                if (ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0)
                 {
                     Line = new ClsKf_MateOutBillSub_K3();
 
@@ -2281,16 +2280,16 @@ namespace WarM
             initGrid();
             {
                 Int32 j = -1;
-                foreach (BillSelect MyBill in oList)
+                foreach (BillSelect oSelect in oList)
                 {
                     j++;
                     // Only selections of type 88 produce rows, yet j counts every selection. A
                     // skipped selection shifts later row indexes past the rows actually added.
-                    if (MyBill.BillType == "88")
+                    if (oSelect.BillType == "88")
                     {
                         grdMain.Rows.Add(); ;
                         grdMain.Rows[j].Cells[HTagCol].Value = "*";
-                        myds = DataBase.RunProcReturn("select * from h_v_K3_PPBomList  where hmainid=" + MyBill.BillMainID + " and hsubid=" + MyBill.BillSubID + "", "h_v_K3_PPBomList");
+                        myds = DataBase.RunProcReturn("select * from h_v_K3_PPBomList  where hmainid=" + oSelect.BillMainID + " and hsubid=" + oSelect.BillSubID + "", "h_v_K3_PPBomList");
                         Sub_WriteInForm(myds.Tables[0], j);
 
                     }
@@ -2388,7 +2387,7 @@ namespace WarM
         /// <param name="e"></param>
         private void tm_Click(object sender, EventArgs e)
         {
-            ClsGy_BarCodeEdit_Ctl pW = new ClsGy_BarCodeEdit_Ctl();
+            ClsGy_BarCodeEdit_Ctl oBarCode = new ClsGy_BarCodeEdit_Ctl();
             // A header warehouse must be chosen first, because the barcode dialog is bound to it.
             if (ClsPub.isLong(txtHWHID.Tag) == 0)
             {
@@ -2406,7 +2405,7 @@ namespace WarM
             myfrm.ShowDialog();
             // Scans are read back by bill number after the dialog closes. An empty result leaves
             // the grid as it was.
-            ds = pW.SetGridViewByBillNo(txtHBillNo.Text.Trim());
+            ds = oBarCode.SetGridViewByBillNo(txtHBillNo.Text.Trim());
             if (ds == null)
                 return;
             if (ds.Tables[0].Rows.Count == 0)
@@ -2424,10 +2423,10 @@ namespace WarM
         {
             Xt_ICInventoryDlg kcfrm = new Xt_ICInventoryDlg();
 
-            // The stock lookup runs only when the current row has a material ID in column 2.
-            if (grdMain.CurrentRow != null && ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[2].Value) != 0)
+            // The stock lookup runs only when the current row has a material ID.
+            if (grdMain.CurrentRow != null && ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0)
             {
-                kcfrm.sWhere = " where HMaterID=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[2].Value).ToString();
+                kcfrm.sWhere = " where HMaterID=" + ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value).ToString();
                 kcfrm.ShowDialog();
             }
         }
@@ -2445,13 +2444,13 @@ namespace WarM
             oSumGrid.Changelock = true;
             initGrid();
             int i = -1;
-            foreach (BillSelect MyBill in oList)
+            foreach (BillSelect oSelect in oList)
             {
                 i++;
 
                 grdMain.Rows.Add(); ;
                 grdMain.Rows[i].Cells[HTagCol].Value = "*";
-                myds = DataBase.RunProcReturn("select * from h_v_Kf_MateOutRequestBillList  where hmainid=" + MyBill.BillMainID + " and hsubid=" + MyBill.BillSubID + "", "h_v_K3_PPBomList");
+                myds = DataBase.RunProcReturn("select * from h_v_Kf_MateOutRequestBillList  where hmainid=" + oSelect.BillMainID + " and hsubid=" + oSelect.BillSubID + "", "h_v_K3_PPBomList");
                 // A missing requisition row ends the fill early. The row already added stays, and
                 // Changelock stays true because the lines that turn it off are skipped.
                 if (myds == null || myds.Tables[0].Rows.Count == 0) return;
@@ -2534,13 +2533,13 @@ namespace WarM
             oSumGrid.Changelock = true;
             initGrid();
             int i = -1;
-            foreach (BillSelect MyBill in oList)
+            foreach (BillSelect oSelect in oList)
             {
                 i++;
 
                 grdMain.Rows.Add(); ;
                 grdMain.Rows[i].Cells[HTagCol].Value = "*";
-                myds = DataBase.RunProcReturn("select * from h_v_Kf_MateOutRequestBillList  where hmainid=" + MyBill.BillMainID + " and hsubid=" + MyBill.BillSubID + "", "h_v_Kf_MateOutRequestBillList");
+                myds = DataBase.RunProcReturn("select * from h_v_Kf_MateOutRequestBillList  where hmainid=" + oSelect.BillMainID + " and hsubid=" + oSelect.BillSubID + "", "h_v_Kf_MateOutRequestBillList");
                 Sub_WriteInFormIC(myds.Tables[0], i);
             }
             oSumGrid.Changelock = false;
@@ -2593,10 +2592,10 @@ namespace WarM
             grdMain.Rows[i].Cells[HICMOBillNoCol].Value = oTable.Rows[0]["生产任务单号"].ToString();
 
             DataSet ds;
-            ClsCN pClass = new ClsCN();
+            ClsCN oCn = new ClsCN();
             // Approval-request IDs are filled only when a matching link row exists. If none is
             // found, those columns keep their previous values.
-            ds = pClass.RunProcReturn(@"select * from KF_K3MOSQ where mohinterid="+Pub_Class.ClsPub.isInt(oTable.Rows[0]["hmainid"])+" and mohenterid="+Pub_Class.ClsPub.isInt(oTable.Rows[0]["hsubid"])+"", "KF_K3MOSQ");
+            ds = oCn.RunProcReturn(@"select * from KF_K3MOSQ where mohinterid="+Pub_Class.ClsPub.isInt(oTable.Rows[0]["hmainid"])+" and mohenterid="+Pub_Class.ClsPub.isInt(oTable.Rows[0]["hsubid"])+"", "KF_K3MOSQ");
 
             if (ds.Tables[0].Rows.Count != 0)
             {
@@ -2616,13 +2615,13 @@ namespace WarM
             oSumGrid.Changelock = true;
             initGrid();
             int i = -1;
-            foreach (BillSelect MyBill in oList)
+            foreach (BillSelect oSelect in oList)
             {
                 i++;
 
                 grdMain.Rows.Add(); ;
                 grdMain.Rows[i].Cells[HTagCol].Value = "*";
-                myds = DataBase.RunProcReturn("select * from h_v_Kf_MateOutBillList_K3  where hmainid=" + MyBill.BillMainID + " and hsubid=" + MyBill.BillSubID + "", "h_v_Kf_MateOutBillList_K3");
+                myds = DataBase.RunProcReturn("select * from h_v_Kf_MateOutBillList_K3  where hmainid=" + oSelect.BillMainID + " and hsubid=" + oSelect.BillSubID + "", "h_v_Kf_MateOutBillList_K3");
                 Sub_WriteInFormICZD(myds.Tables[0], i);
             }
             oSumGrid.Changelock = false;
