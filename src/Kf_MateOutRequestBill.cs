@@ -1020,11 +1020,11 @@ namespace WarM
             BillNew.omodel.HICCard = Pub_Class.ClsPub.isStrNull(txtHICCard.Text);
             //
             BillNew.DetailColl = new List<Model.ClsKf_MateOutRequestBillSub>();
-            // Only rows with a material ID (column 2) are saved. The entry ID is the grid row
+            // Only rows with a material ID are saved. The entry ID is the grid row
             // index plus 1, so blank rows leave gaps: filled rows 0 and 2 give entry IDs 1 and 3.
             for (int i = 0; i <= grdMain.RowCount - 1; i++)
             {
-                if (Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[2].Value) != 0)
+                if (Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0)
                 {
                     Model.ClsKf_MateOutRequestBillSub oNew = new Model.ClsKf_MateOutRequestBillSub();
                     oNew.HEntryID = i + 1;
@@ -1057,17 +1057,17 @@ namespace WarM
             }
             //存盘
 
-            bool yy = false;
+            bool bSaved = false;
             if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.bsAdd)
             {
-                yy = BillNew.AddBill(ref Pub_Class.ClsPub.sExeReturnInfo);
+                bSaved = BillNew.AddBill(ref Pub_Class.ClsPub.sExeReturnInfo);
             }
             else
             {
-                yy = BillNew.ModifyBill (BillNew.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo);
+                bSaved = BillNew.ModifyBill (BillNew.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo);
             }
 
-            if (yy)
+            if (bSaved)
             {
                 BillChange = true;
                 MessageBox.Show("单据存盘完毕!单据号:" + txtHBillNo.Text.Trim(), "提示");
@@ -1180,15 +1180,15 @@ namespace WarM
         {
             if (sTag == 0) //单价计算金额
             {
-                double aDo = 0;
-                aDo = Pub_Class.ClsPub.isDoule(grdMain.Rows[sRow].Cells[Kf_MateOutRequestBill.HPriceCol].Value)
+                double dMoney = 0;
+                dMoney = Pub_Class.ClsPub.isDoule(grdMain.Rows[sRow].Cells[Kf_MateOutRequestBill.HPriceCol].Value)
                       * Pub_Class.ClsPub.isDoule(grdMain.Rows[sRow].Cells[Kf_MateOutRequestBill.HQtyCol].Value);
-                grdMain.Rows[sRow].Cells[Kf_MateOutRequestBill.HMoneyCol].Value = aDo.ToString();
+                grdMain.Rows[sRow].Cells[Kf_MateOutRequestBill.HMoneyCol].Value = dMoney.ToString();
 
             }
             else//计算合计
             {
-                double aDo = 0;
+                double dMoney = 0;
             }
         }
         /// <summary>
@@ -1341,14 +1341,14 @@ namespace WarM
         //预览
         private void yl_Click(object sender, EventArgs e)
         {
-            BLL.Gy_OpenTmp oBasedata = new BLL.Gy_OpenTmp();
-            oBasedata.sBillName = ModName;
-            oBasedata.sBillModel = ModCaption;
-            oBasedata.ShowDialog();
+            BLL.Gy_OpenTmp oOpenTmp = new BLL.Gy_OpenTmp();
+            oOpenTmp.sBillName = ModName;
+            oOpenTmp.sBillModel = ModCaption;
+            oOpenTmp.ShowDialog();
             //打开指定模板文件并进行预览
-            if (oBasedata.OKTag == Pub_Class.ClsPub.Enum_OKTag.OK)
+            if (oOpenTmp.OKTag == Pub_Class.ClsPub.Enum_OKTag.OK)
             {
-                Sub_SetReport(oBasedata.sOpenTmp);
+                Sub_SetReport(oOpenTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
         }
@@ -1379,22 +1379,22 @@ namespace WarM
         //设置
         private void set_Click(object sender, EventArgs e)
         {
-            BLL.Gy_OpenTmp oBasedata = new BLL.Gy_OpenTmp();
-            oBasedata.sBillName = Kf_MateOutRequestBill.ModName;
-            oBasedata.sBillModel = Kf_MateOutRequestBill.ModCaption;
-            oBasedata.ShowDialog();
+            BLL.Gy_OpenTmp oOpenTmp = new BLL.Gy_OpenTmp();
+            oOpenTmp.sBillName = Kf_MateOutRequestBill.ModName;
+            oOpenTmp.sBillModel = Kf_MateOutRequestBill.ModCaption;
+            oOpenTmp.ShowDialog();
         }
         //打印
         private void dy_Click(object sender, EventArgs e)
         {
-            BLL.Gy_OpenTmp oBasedata = new BLL.Gy_OpenTmp();
-            oBasedata.sBillName = Kf_MateOutRequestBill.ModName;
-            oBasedata.sBillModel = Kf_MateOutRequestBill.ModCaption;
-            oBasedata.ShowDialog();
+            BLL.Gy_OpenTmp oOpenTmp = new BLL.Gy_OpenTmp();
+            oOpenTmp.sBillName = Kf_MateOutRequestBill.ModName;
+            oOpenTmp.sBillModel = Kf_MateOutRequestBill.ModCaption;
+            oOpenTmp.ShowDialog();
             //打开指定模板文件并进行直接打印
-            if (oBasedata.OKTag == Pub_Class.ClsPub.Enum_OKTag.OK)
+            if (oOpenTmp.OKTag == Pub_Class.ClsPub.Enum_OKTag.OK)
             {
-                Sub_SetReport(oBasedata.sOpenTmp);
+                Sub_SetReport(oOpenTmp.sOpenTmp);
                 Report.Print(true);
             }
         }
@@ -1427,14 +1427,14 @@ namespace WarM
 
             this.initGrid();
             int k = -1;
-            foreach (DBUtility.BillSelect oB in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 k++;
-                if (oB.BillType == "88")
+                if (oSelect.BillType == "88")
                 {
                     this.grdMain.Rows.Add();
-                    grdMain.Rows[k].Cells[0].Value = "*";
-                    oData = oCn.RunProcReturn("select * from h_v_K3_PPBomList  where hmainid=" + oB.BillMainID.ToString() + " and hsubid=" + oB.BillSubID.ToString(), "h_v_K3_PPBomList");
+                    grdMain.Rows[k].Cells[HTagCol].Value = "*";
+                    oData = oCn.RunProcReturn("select * from h_v_K3_PPBomList  where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_K3_PPBomList");
                     Sub_WriteInForm(oData.Tables[0], k);
                 }
 
@@ -1698,7 +1698,7 @@ namespace WarM
         /// </summary>
         private void fj_Click(object sender, EventArgs e)
         {
-            SQLHelper.ClsCNK3 o1 = new SQLHelper.ClsCNK3();
+            SQLHelper.ClsCNK3 oCnK3 = new SQLHelper.ClsCNK3();
             if (Pub_Class.ClsPub.isLong(grdMain.Rows[0].Cells[HSourceInterIDCol].Value) == 0)
             {
                 MessageBox.Show("未选择投料单，不允许分解！");
@@ -1713,7 +1713,7 @@ namespace WarM
             // Each material's quantity is its scrap-inclusive unit quantity times the build count,
             // for example 2.5 × 4 = 10. The count is parsed as an integer, so a count of 0 or
             // non-numeric text stops the split before the query runs.
-            DataSet aD = o1.RunProcReturn("select fitemid hmaterid,fauxqtyscrap*"+ Pub_Class.ClsPub.isInt(txtHQty.Text).ToString() 
+            DataSet aD = oCnK3.RunProcReturn("select fitemid hmaterid,fauxqtyscrap*"+ Pub_Class.ClsPub.isInt(txtHQty.Text).ToString() 
                 + " hqty from ppbomentry where ficmointerid="+Pub_Class.ClsPub.isLong(grdMain.Rows[0].Cells[HICMOInterIDCol].Value).ToString(),"ppbomentry");
             
            
