@@ -365,19 +365,19 @@ namespace WarM
 
             // The bill is reloaded from storage before any rule is checked, so approval or status
             // changes made elsewhere since it was shown are taken into account.
-            if (BillOld.ShowBill(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref sReturnInfo) == false)
+            if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnInfo) == false)
             {
                 MessageBox.Show("此单据有错误！", "提示"); 
                 return;
             }
-            if (((ClsXt_BaseBillMain)BillOld.omodel).HChecker != "")
+            if (BillOld.omodel.HChecker != "")
             {
                 MessageBox.Show("此单据已经被审核，不允许修改", "提示"); 
                 return;
             }
             // A status value above 1 marks the bill as no longer editable, whether or not it has a
             // checker.
-            if (((ClsXt_BaseBillMain)BillOld.omodel).HBillStatus > 1)
+            if (BillOld.omodel.HBillStatus > 1)
             {
                 MessageBox.Show("此单据处于不可编辑状态，不允许修改", "提示");
                 return;
@@ -398,17 +398,17 @@ namespace WarM
         {
             string sReturnInfo = "";
             // Delete applies the same fresh reload and the same checker and status rules as edit.
-            if (BillOld.ShowBill(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref sReturnInfo) == false)
+            if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnInfo) == false)
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
             }
-            if (((ClsXt_BaseBillMain)BillOld.omodel).HChecker != "")
+            if (BillOld.omodel.HChecker != "")
             {
                 MessageBox.Show("此单据已经被审核，不允许删除", "提示");
                 return;
             }
-            if (((ClsXt_BaseBillMain)BillOld.omodel).HBillStatus > 1)
+            if (BillOld.omodel.HBillStatus > 1)
             {
                 MessageBox.Show("此单据处于不可删除状态，不允许删除", "提示");
                 return;
@@ -421,7 +421,7 @@ namespace WarM
             if (MessageBox.Show("确定要删除当前单据？", "提示",
                             MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                if (BillOld.DeleteBill(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo) == false)
+                if (BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == false)
                 {
                     // A failed delete still flags the bill as changed, and the form stays on the
                     // current bill.
@@ -436,8 +436,8 @@ namespace WarM
                     // form. Each step reads the ID left in BillOld by the one before.
                     BillOld = new ClsKf_OtherInBill();
                     Sub_Next();
-                    if (((ClsXt_BaseBillMain)BillOld.omodel).HInterID == 0) Sub_Prev();
-                    if (((ClsXt_BaseBillMain)BillOld.omodel).HInterID == 0) Sub_ClearBill();
+                    if (BillOld.omodel.HInterID == 0) Sub_Prev();
+                    if (BillOld.omodel.HInterID == 0) Sub_ClearBill();
                     BillStatus = ClsPub.Enum_BillStatus.BillBrowse;
                     Sub_OperStatus();
                 }
@@ -591,13 +591,13 @@ namespace WarM
             }
 
             //KF核算
-            if (BillOld.CheckKF(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, 1, ref ClsPub.sExeReturnInfo) == false)
+            if (BillOld.CheckKF(BillOld.omodel.HInterID, 1, ref ClsPub.sExeReturnInfo) == false)
             {
                 MessageBox.Show("审核失败!原因:" + ClsPub.sExeReturnInfo, "提示");
                 return;
             }
 
-            if (BillOld.CheckBill(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo) == true)
+            if (BillOld.CheckBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == true)
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -617,7 +617,7 @@ namespace WarM
             // Two separate gates apply: the current user must match the recorded checker, and then
             // the general unapprove rules must pass. The first failure always shows the fixed
             // checker-mismatch message.
-            if (DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(((ClsXt_BaseBillMain)BillOld.omodel).HChecker, ref sReturnInfo) == false)
+            if (DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld.omodel.HChecker, ref sReturnInfo) == false)
             {
                 MessageBox.Show("当前操作员与审核人不一致，不允许反审核！", "提示");
                 return;
@@ -628,13 +628,13 @@ namespace WarM
                 return;
             }
             //KF核算
-            if (BillOld.CheckKF(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, 9, ref ClsPub.sExeReturnInfo) == false)
+            if (BillOld.CheckKF(BillOld.omodel.HInterID, 9, ref ClsPub.sExeReturnInfo) == false)
             {
                 MessageBox.Show("反审核失败!原因:" + ClsPub.sExeReturnInfo, "提示");
                 return;
             }
 
-            if (BillOld.AbandonCheck(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -657,7 +657,7 @@ namespace WarM
                 return;
             }
 
-            if (BillOld.CloseBill(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo) == true)
+            if (BillOld.CloseBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == true)
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -681,7 +681,7 @@ namespace WarM
                 return;
             }
 
-            if (BillOld.CancelClose(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo) == true)
+            if (BillOld.CancelClose(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == true)
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -704,7 +704,7 @@ namespace WarM
                 return;
             }
 
-            if (BillOld.Cancelltion(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo) == true)
+            if (BillOld.Cancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == true)
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -727,7 +727,7 @@ namespace WarM
                 MessageBox.Show(sReturnInfo + "，不允许恢复正常", "提示");
                 return;
             }
-            if (BillOld.AbandonCancelltion(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo) == true)
+            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == true)
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -1083,7 +1083,7 @@ namespace WarM
             }
             // The current status and the loaded bill's internal ID are passed along, so that when
             // an existing bill is edited its own number is not reported as a duplicate.
-            if (BillNew.IsExistBillNo(ref ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, ((ClsXt_BaseBillMain)BillOld.omodel).HInterID) == true)
+            if (BillNew.IsExistBillNo(ref ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, BillOld.omodel.HInterID) == true)
             {
                 MessageBox.Show("单据号重复！不允许保存！", "提示");
                 return false;
@@ -1127,9 +1127,9 @@ namespace WarM
 
             //表头内码
             if (BillStatus == ClsPub.Enum_BillStatus.BillEdit)
-                ((ClsXt_BaseBillMain)BillNew.omodel).HInterID = ((ClsXt_BaseBillMain)BillOld.omodel).HInterID;
+                BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             else if (BillStatus == ClsPub.Enum_BillStatus.BillCopy)
-                ((ClsXt_BaseBillMain)BillNew.omodel).HInterID = ((ClsXt_BaseBillMain)BillOld.omodel).HInterID;
+                BillNew.omodel.HInterID = BillOld.omodel.HInterID;
 
             //会计期间
             int Year = 0;
@@ -1144,13 +1144,13 @@ namespace WarM
                 return false;
             }
 
-            ((ClsXt_BaseBillMain)BillNew.omodel).HYear = Year;
-            ((ClsXt_BaseBillMain)BillNew.omodel).HPeriod = Period;
+            BillNew.omodel.HYear = Year;
+            BillNew.omodel.HPeriod = Period;
 
             //单据号
-            ((ClsXt_BaseBillMain)BillNew.omodel).HBillNo = txtHBillNo.Text.Trim();
-            ((ClsXt_BaseBillMain)BillNew.omodel).HDate = dtpHDate.Value;
-            ((ClsXt_BaseBillMain)BillNew.omodel).HRemark = txtHRemark.Text.Trim();
+            BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
+            BillNew.omodel.HDate = dtpHDate.Value;
+            BillNew.omodel.HRemark = txtHRemark.Text.Trim();
 
             BillNew.omodel.HSupID = 0;
 
@@ -1283,7 +1283,7 @@ namespace WarM
             }
             else
             {
-                bRec = BillNew.ModifyBill(((ClsXt_BaseBillMain)BillNew.omodel).HInterID, ref ClsPub.sExeReturnInfo);
+                bRec = BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
             }
 
             if (bRec)
@@ -1297,7 +1297,7 @@ namespace WarM
                 if (BillStatus == ClsPub.Enum_BillStatus.BillNew)
                 {
                     BillStatus = ClsPub.Enum_BillStatus.BillBrowse;
-                    ((ClsXt_BaseBillMain)BillOld.omodel).HInterID = ((ClsXt_BaseBillMain)BillNew.omodel).HInterID;
+                    BillOld.omodel.HInterID = BillNew.omodel.HInterID;
                     Sub_ShowBill();
                 }
                 else if (BillStatus == ClsPub.Enum_BillStatus.BillEdit)
@@ -1815,18 +1815,18 @@ namespace WarM
             // The index advances for every selected item, and each filled line is written at that
             // index.
             int i = -1;
-            foreach (BillSelect oModel in oList)
+            foreach (BillSelect oSelect in oList)
             {
                 i++;
                 // Only selections of source type "3708" produce grid lines.
-                if (oModel.BillType == "3708")
+                if (oSelect.BillType == "3708")
                 {
                     grdMain.Rows.Add();
                     // DoEvents lets the form repaint between per-line queries while many source
                     // lines are loaded.
                     Application.DoEvents();
-                    tdsGrid = (DataSet)SqlCn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source " +
-                            "where hmainid=" + oModel.BillMainID + " and hsubid=" + oModel.BillSubID, "h_v_Sc_ICMOSortBillList_Source");
+                    tdsGrid = SqlCn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source " +
+                            "where hmainid=" + oSelect.BillMainID + " and hsubid=" + oSelect.BillSubID, "h_v_Sc_ICMOSortBillList_Source");
                     Sub_WriteInForm(tdsGrid.Tables[0], i);
                     Application.DoEvents();
                 }
@@ -1999,10 +1999,10 @@ namespace WarM
         #region 隐藏列
         private void 隐藏列设置ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            BLL.Gy_GridView_Hide oDom = new BLL.Gy_GridView_Hide();
-            oDom.KeyItem = this.Name;
-            oDom.oGrd = grdMain;
-            oDom.ShowDialog();
+            BLL.Gy_GridView_Hide oHide = new BLL.Gy_GridView_Hide();
+            oHide.KeyItem = this.Name;
+            oHide.oGrd = grdMain;
+            oHide.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
         }
         #endregion
@@ -2322,7 +2322,7 @@ namespace WarM
             int i;
             // The barcode lines are loaded by the internal ID of the bill on display. A load
             // failure shows the message and leaves the barcode grid unchanged.
-            if (BillOld.ShowBill_Scheme(((ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo) == false)
+            if (BillOld.ShowBill_Scheme(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == false)
             {
                 MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
                 return;
