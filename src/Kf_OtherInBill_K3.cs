@@ -1125,17 +1125,17 @@ namespace WarM
             }
             else if (sTag == 1)
             {
-                double dQty = 0;
+                double dPrice = 0;
                 // A zero quantity would divide by zero, so price falls back to 0.
                 if (ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQtyCol].Value) != 0)
                 {
-                    dQty = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HAmountCol].Value) / ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQtyCol].Value);
+                    dPrice = ClsPub.isDoule(grdMain.Rows[sRow].Cells[HAmountCol].Value) / ClsPub.isDoule(grdMain.Rows[sRow].Cells[HQtyCol].Value);
                 }
                 else
                 {
-                    dQty = 0;
+                    dPrice = 0;
                 }
-                grdMain.Rows[sRow].Cells[HAuxPriceCol].Value = ClsPub.isDoule(dQty, ClsPub.isInt(grdMain.Rows[sRow].Cells[HPriceDecimalCol].Value));
+                grdMain.Rows[sRow].Cells[HAuxPriceCol].Value = ClsPub.isDoule(dPrice, ClsPub.isInt(grdMain.Rows[sRow].Cells[HPriceDecimalCol].Value));
             }
         }
 
@@ -1361,12 +1361,12 @@ namespace WarM
             DataSet Ds;
             double dTemp = 0;
             int intRow = 0;
-            string iSPID="";
+            string sSPID="";
        
             // The first argument is always passed as an empty string here. The material ID and
             // warehouse ID are inserted as numbers, and the result set must carry the columns
             // HQty, FSPID, fnumber and fname used below.
-            Ds = oCn.RunProcReturn("exec h_p_K3_GetStockPlaceByStock '"+iSPID.ToString()+"',"+HMaterID.ToString()+"," + HWhID.ToString(), "gy_czygl");
+            Ds = oCn.RunProcReturn("exec h_p_K3_GetStockPlaceByStock '"+sSPID.ToString()+"',"+HMaterID.ToString()+"," + HWhID.ToString(), "gy_czygl");
             // A null DataSet or an empty first table means nothing can be placed; the grid is left
             // untouched.
             if (Ds == null || Ds.Tables[0].Rows.Count == 0) //没有效数据
@@ -1407,7 +1407,7 @@ namespace WarM
                                 break;
                             }
                         }
-                        // bOk is set only on the last iteration, so a break at line 1273 leaves
+                        // bOk is set only on the last iteration, so a break out of this loop leaves
                         // bOk false and the next stock place is scanned again.
                         if (j == grdMain.RowCount - 1)
                         {
@@ -1598,11 +1598,11 @@ namespace WarM
 
         private void cmdHDeptID_Click_1(object sender, EventArgs e)
         {
-            DAL.ClsK3_Department_View KyForm = new DAL.ClsK3_Department_View();
-            if (KyForm.RefreshView() == true)
+            DAL.ClsK3_Department_View oDept = new DAL.ClsK3_Department_View();
+            if (oDept.RefreshView() == true)
             {
-                txtHDeptID.Text = KyForm.oModel.HName;
-                txtHDeptID.Tag = KyForm.oModel.HItemID.ToString();
+                txtHDeptID.Text = oDept.oModel.HName;
+                txtHDeptID.Tag = oDept.oModel.HItemID.ToString();
             }
             else
             {
@@ -1739,11 +1739,11 @@ namespace WarM
 
         private void cmdHKeeperID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Employee_View KyForm = new DAL.ClsK3_Employee_View();
-            if (KyForm.RefreshView() == true)
+            DAL.ClsK3_Employee_View oEmp = new DAL.ClsK3_Employee_View();
+            if (oEmp.RefreshView() == true)
             {
-                txtHKeeperID.Text = KyForm.oModel.HName;
-                txtHKeeperID.Tag = KyForm.oModel.HItemID.ToString();
+                txtHKeeperID.Text = oEmp.oModel.HName;
+                txtHKeeperID.Tag = oEmp.oModel.HItemID.ToString();
             }
             else
             {
@@ -1753,11 +1753,11 @@ namespace WarM
 
         private void cmdHSecManagerID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Employee_View KyForm = new DAL.ClsK3_Employee_View();
-            if (KyForm.RefreshView() == true)
+            DAL.ClsK3_Employee_View oEmp = new DAL.ClsK3_Employee_View();
+            if (oEmp.RefreshView() == true)
             {
-                txtHFManagerID.Text = KyForm.oModel.HName;
-                txtHFManagerID.Tag = KyForm.oModel.HItemID.ToString();
+                txtHFManagerID.Text = oEmp.oModel.HName;
+                txtHFManagerID.Tag = oEmp.oModel.HItemID.ToString();
             }
             else
             {
@@ -1767,11 +1767,11 @@ namespace WarM
 
         private void cmdHMangerID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Employee_View KyForm = new DAL.ClsK3_Employee_View();
-            if (KyForm.RefreshView() == true)
+            DAL.ClsK3_Employee_View oEmp = new DAL.ClsK3_Employee_View();
+            if (oEmp.RefreshView() == true)
             {
-                txtHManagerID.Text = KyForm.oModel.HName;
-                txtHManagerID.Tag = KyForm.oModel.HItemID.ToString();
+                txtHManagerID.Text = oEmp.oModel.HName;
+                txtHManagerID.Tag = oEmp.oModel.HItemID.ToString();
             }
             else
             {
