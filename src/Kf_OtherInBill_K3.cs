@@ -1234,7 +1234,7 @@ namespace WarM
                     {
                         case HMaterNumberCol:
                             // Material lookup needs the header warehouse first, because the
-                            // quantity split at line 1145 searches stock places in that warehouse.
+                            // quantity split in Sub_SetMaterAndBatch searches stock places in that warehouse.
                             if (ClsPub.isLong(txtHWHID.Tag) == 0)
                             {
                                 MessageBox.Show("请先选择仓库！");
@@ -1254,7 +1254,7 @@ namespace WarM
                             {
                                 Sub_SetMaterAndBatch(ClsPub.isDoule(frmEit.txtHQty.Text), ClsPub.isLong(grdMain.Rows[sRow].Cells[HMaterIDCol].Value), ClsPub.isLong(txtHWHID.Tag), sRow);
                                 // Reads the place ID back from row sRow only, so rows added by the
-                                // split at line 1145 get no warehouse from this call.
+                                // split in Sub_SetMaterAndBatch get no warehouse from this call.
                                 Sub_SetStockByStockPlace(ClsPub.isLong(grdMain.Rows[sRow].Cells[HDCSPIDCol].Value), sRow, "DC");
                             }
                             else
