@@ -1409,26 +1409,26 @@ namespace WarM
             // Column indexes are joined as a comma list, for example
             // "17,3,7,9,11,14,18,19,21,27,33,35,36". Reordering the constants changes which
             // columns this list names.
-            string strWidth = HQtyCol + ",";
-            strWidth = strWidth + HMaterNumberCol + ",";
-            strWidth = strWidth + HPropertyNumberCol + ",";
-            strWidth = strWidth + HSecUnitNumberCol + ",";
-            strWidth = strWidth + HSecUnitRateCol + ",";
+            string strEditCol = HQtyCol + ",";
+            strEditCol = strEditCol + HMaterNumberCol + ",";
+            strEditCol = strEditCol + HPropertyNumberCol + ",";
+            strEditCol = strEditCol + HSecUnitNumberCol + ",";
+            strEditCol = strEditCol + HSecUnitRateCol + ",";
 
-            strWidth = strWidth + HUnitNumberCol + ",";
-            strWidth = strWidth + HPriceCol + ",";
-            strWidth = strWidth + HMoneyCol + ",";
-            strWidth = strWidth + HWHNumberCol + ",";
-            strWidth = strWidth + HSPNumberCol + ",";
-            strWidth = strWidth + HSPGroupNumberCol + ",";
-            strWidth = strWidth + HBatchNoCol + ",";
-            strWidth = strWidth + HRemarkCol;
+            strEditCol = strEditCol + HUnitNumberCol + ",";
+            strEditCol = strEditCol + HPriceCol + ",";
+            strEditCol = strEditCol + HMoneyCol + ",";
+            strEditCol = strEditCol + HWHNumberCol + ",";
+            strEditCol = strEditCol + HSPNumberCol + ",";
+            strEditCol = strEditCol + HSPGroupNumberCol + ",";
+            strEditCol = strEditCol + HBatchNoCol + ",";
+            strEditCol = strEditCol + HRemarkCol;
 
             // The quantity, required-quantity and money columns are passed as the second list to
             // initGridLast. The barcode grid passes only its quantity column there.
-            string strDisable = HQtyCol + "," + HQtyMustCol + "," + HMoneyCol;
+            string strSum = HQtyCol + "," + HQtyMustCol + "," + HMoneyCol;
 
-            Xt_BaseBillFun.initGridLast(strWidth, strDisable, oSumGrid);
+            Xt_BaseBillFun.initGridLast(strEditCol, strSum, oSumGrid);
             // The grid style follows the red flag at the moment the grid is built. Toggling the
             // flag later does not restyle the grid until initGrid runs again.
             if (redblue.Checked == true)
@@ -1471,10 +1471,10 @@ namespace WarM
             this.grdSub.Columns[SecHSourceEntryIDCol].Visible = false;
             this.grdSub.Columns[SecHSourceBillNoCol].Visible = false;
             this.grdSub.Columns[SecHSourceBillTypeCol].Visible = false;
-            string strWidth;
-            strWidth = "";
+            string strEditCol;
+            strEditCol = "";
             string strSum = SecHQtyCol.ToString();
-            Xt_BaseBillFun.initGridLast(strWidth, strSum, oSumGrid_Sub);
+            Xt_BaseBillFun.initGridLast(strEditCol, strSum, oSumGrid_Sub);
         }
 
         public void Sub_RowCount(int sRow, int sCol)
@@ -1523,7 +1523,7 @@ namespace WarM
 
         private bool CheckGridRow(int Row)
         {
-            Pub_Class.Cell arrCell = new Pub_Class.Cell();
+            Pub_Class.Cell oCell = new Pub_Class.Cell();
             return true;
         }
 
@@ -1847,20 +1847,20 @@ namespace WarM
             initGrid_Sub();
             int j;
             j = -1;
-            foreach (DBUtility.BillSelect o in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 // j counts every entry in the list, including ones of other bill types, and is
                 // used as the grid row index.
                 j++;
                 // Only source entries of bill type "3708" are loaded. Entries of any other type
                 // are ignored.
-                if (o.BillType == "3708")
+                if (oSelect.BillType == "3708")
                 {
                     grdMain.Rows.Add();
                     // DoEvents keeps the window responsive during long loads, and it also lets
                     // other UI events run in the middle of a fill.
                     Application.DoEvents();
-                    myDataSet = ocn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + o.BillMainID.ToString() + " and hsubid=" + o.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
+                    myDataSet = ocn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
                     Sub_WriteInForm(myDataSet.Tables[0], j);
                     Application.DoEvents();
                 }
@@ -2232,9 +2232,9 @@ namespace WarM
                 if (grdMain.IsCurrentCellInEditMode)
                 {
                     enterkey = true;
-                    // Index 3 is HMaterNumberCol. In any other column Enter is swallowed, so the
+                    // In any column other than HMaterNumberCol Enter is swallowed, so the
                     // cell stays in edit mode instead of moving down.
-                    if (grdMain.CurrentCell.ColumnIndex != 3)
+                    if (grdMain.CurrentCell.ColumnIndex != HMaterNumberCol)
                         return true;
                     // The drop-down's position starts at 40 pixels and adds the height of each
                     // displayed row from the current row up to row 1; row 0 is not included. For
@@ -2319,49 +2319,49 @@ namespace WarM
                 
                 // A row is added only when the write position reaches the last existing row, so
                 // rows already created by initGrid_Sub are reused first.
-                if (!(x < (int)grdSub.RowCount - 1))
+                if (!(x < grdSub.RowCount - 1))
 
                     grdSub.Rows.Add();
-                int tempvar = (int)x;
-                grdSub.Rows[tempvar].Cells[SecHTagCol].Value = "*";
-                grdSub.Rows[tempvar].Cells[SecHSourceBillNoCol].Value = Sub.HSourceBillNo;
-                grdSub.Rows[tempvar].Cells[SecHSourceInterIDCol].Value = Sub.HSourceInterID.ToString();
-                grdSub.Rows[tempvar].Cells[SecHSourceEntryIDCol].Value = Sub.HSourceEntryID.ToString();
-                grdSub.Rows[tempvar].Cells[SecHSourceBillTypeCol].Value = Sub.HSourceBillType.Trim();
+                int iRow = x;
+                grdSub.Rows[iRow].Cells[SecHTagCol].Value = "*";
+                grdSub.Rows[iRow].Cells[SecHSourceBillNoCol].Value = Sub.HSourceBillNo;
+                grdSub.Rows[iRow].Cells[SecHSourceInterIDCol].Value = Sub.HSourceInterID.ToString();
+                grdSub.Rows[iRow].Cells[SecHSourceEntryIDCol].Value = Sub.HSourceEntryID.ToString();
+                grdSub.Rows[iRow].Cells[SecHSourceBillTypeCol].Value = Sub.HSourceBillType.Trim();
                
-                        grdSub.Rows[tempvar].Cells[SecHMaterIDCol].Value = Sub.HMaterID.ToString();
+                        grdSub.Rows[iRow].Cells[SecHMaterIDCol].Value = Sub.HMaterID.ToString();
                         // A material or warehouse that cannot be found leaves blank code and name
                         // cells but keeps the ID.
                         if (objMaterial.GetInfoByID(Sub.HMaterID))
                         {
-                            grdSub.Rows[tempvar].Cells[SecHMaterNumberCol].Value = objMaterial.omodel.HNumber;
-                            grdSub.Rows[tempvar].Cells[SecHMaterNameCol].Value = objMaterial.omodel.HName;
-                            grdSub.Rows[tempvar].Cells[SecHMaterModelCol].Value = objMaterial.omodel.HModel;
+                            grdSub.Rows[iRow].Cells[SecHMaterNumberCol].Value = objMaterial.omodel.HNumber;
+                            grdSub.Rows[iRow].Cells[SecHMaterNameCol].Value = objMaterial.omodel.HName;
+                            grdSub.Rows[iRow].Cells[SecHMaterModelCol].Value = objMaterial.omodel.HModel;
                             
                         }
                         else
                         {
-                            grdSub.Rows[tempvar].Cells[SecHMaterNumberCol].Value = "";
-                            grdSub.Rows[tempvar].Cells[SecHMaterNameCol].Value = "";
-                            grdSub.Rows[tempvar].Cells[SecHMaterModelCol].Value = "";
+                            grdSub.Rows[iRow].Cells[SecHMaterNumberCol].Value = "";
+                            grdSub.Rows[iRow].Cells[SecHMaterNameCol].Value = "";
+                            grdSub.Rows[iRow].Cells[SecHMaterModelCol].Value = "";
                             
                         }
                 
-                grdSub.Rows[tempvar].Cells[SecHWhIDCol].Value = Sub.HWhID.ToString(); 
+                grdSub.Rows[iRow].Cells[SecHWhIDCol].Value = Sub.HWhID.ToString(); 
                 if ( objWarehouse.GetInfoByID (Sub.HWhID))
                 {
-                    grdSub.Rows[tempvar].Cells[SecHWhNumberCol].Value = objWarehouse.omodel.HNumber;
-                    grdSub.Rows[tempvar].Cells[SecHWhNameCol].Value = objWarehouse.omodel.HName;
+                    grdSub.Rows[iRow].Cells[SecHWhNumberCol].Value = objWarehouse.omodel.HNumber;
+                    grdSub.Rows[iRow].Cells[SecHWhNameCol].Value = objWarehouse.omodel.HName;
                 }
                 else
                 {
-                    grdSub.Rows[tempvar].Cells[SecHWhNameCol].Value = "";
-                    grdSub.Rows[tempvar].Cells[SecHWhNumberCol].Value = "";
+                    grdSub.Rows[iRow].Cells[SecHWhNameCol].Value = "";
+                    grdSub.Rows[iRow].Cells[SecHWhNumberCol].Value = "";
                 }
 
 
-                grdSub.Rows[tempvar].Cells[SecHBarCodeCol].Value = Sub.HBarCode; 
-                grdSub.Rows[tempvar].Cells[SecHQtyCol].Value = Sub.HQty.ToString();
+                grdSub.Rows[iRow].Cells[SecHBarCodeCol].Value = Sub.HBarCode; 
+                grdSub.Rows[iRow].Cells[SecHQtyCol].Value = Sub.HQty.ToString();
                 x = x + 1;
             }
             // The footer sum is refreshed once after all barcode rows are written.
