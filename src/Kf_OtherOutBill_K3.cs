@@ -724,7 +724,7 @@ namespace WarM
                 {
                     grdMain.Rows.Add();
                 }
-                grdMain.Rows[i].Cells[0].Value = "*";
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
                 grdMain.Rows[i].Cells[HMaterIDCol].Value = omodel.HMaterID.ToString();
                 if (omaterial.GetInfoByID(omodel.HMaterID))
                 {
@@ -803,16 +803,16 @@ namespace WarM
             }
 
             //判断明细行
-            Boolean lFlag = false;
+            Boolean bHasRow = false;
             for (int i = 0; i < grdMain.RowCount; i++)
             {
                 if (!IsNullRow(i))
                 {
-                    lFlag = true;
+                    bHasRow = true;
                     break;
                 }
             }
-            if (!lFlag)
+            if (!bHasRow)
             {
                 MessageBox.Show("明细行不存在！", "提示");
                 return false;
@@ -850,7 +850,7 @@ namespace WarM
             BillNew.DetailColl = new List<Model.ClsKf_OtherOutBillSub_K3>();
             for (int i = 0; i <= grdMain.RowCount - 1; i++)
             {
-                if (Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[2].Value) != 0)
+                if (Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0)
                 {
                     Model.ClsKf_OtherOutBillSub_K3 omodel = new Model.ClsKf_OtherOutBillSub_K3();
                     omodel.HEntryID = i + 1;
@@ -879,17 +879,17 @@ namespace WarM
                 }
             }
 
-            bool ls = false;
+            bool bSaved = false;
             //写入数据库
             if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.bsNew)
             {
-                ls = BillNew.AddBill(ref Pub_Class.ClsPub.sExeReturnInfo);
+                bSaved = BillNew.AddBill(ref Pub_Class.ClsPub.sExeReturnInfo);
             }
             else
             {
-                ls = BillNew.ModifyBill(BillNew.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo);
+                bSaved = BillNew.ModifyBill(BillNew.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo);
             }
-            if (ls)
+            if (bSaved)
             {
                 BillChange = true;
                 MessageBox.Show("单据存盘完毕!单据号:" + txtHBillNo.Text.Trim(), "提示");
@@ -978,12 +978,12 @@ namespace WarM
         }
         private void cmdHDeptID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Department_View omodel = new DAL.ClsK3_Department_View();
-            omodel.WherePart = txtHDeptID.Text.Trim();
-            if (omodel.RefreshView())
+            DAL.ClsK3_Department_View oDept = new DAL.ClsK3_Department_View();
+            oDept.WherePart = txtHDeptID.Text.Trim();
+            if (oDept.RefreshView())
             {
-                txtHDeptID.Text = omodel.oModel.HName;
-                txtHDeptID.Tag = omodel.oModel.HItemID.ToString();
+                txtHDeptID.Text = oDept.oModel.HName;
+                txtHDeptID.Tag = oDept.oModel.HItemID.ToString();
             }
             else
             {
@@ -1013,7 +1013,7 @@ namespace WarM
             {
                 return false;
             }
-            grdMain.Rows[Row].Cells[0].Value = "*";
+            grdMain.Rows[Row].Cells[HTagCol].Value = "*";
             oSumGrid.EditStatus = false;
             return true;
         }
@@ -1140,18 +1140,18 @@ namespace WarM
             initGrid();
             int i = -1;
 
-            foreach (BillSelect item in oList)
+            foreach (BillSelect oSelect in oList)
             {
                 i++;
                 //投料
-                if (item.BillType == "376001")
+                if (oSelect.BillType == "376001")
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
 
                     /*投料过程中的关联数量即为入库单采购数量
                      */
-                    DataSet ds = sql.RunProcReturn("select * from " + " where hmainid=" + item.BillMainID + " and hsubid=" + item.BillSubID, "h_v_Sc_CombingTechnicsBillList");
+                    DataSet ds = sql.RunProcReturn("select * from " + " where hmainid=" + oSelect.BillMainID + " and hsubid=" + oSelect.BillSubID, "h_v_Sc_CombingTechnicsBillList");
                     Sub_WriteInForm(ds.Tables[0], i);
                 }
             }
@@ -1160,7 +1160,7 @@ namespace WarM
         }
         private void Sub_WriteInForm(System.Data.DataTable oTable, int i)
         {
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
             grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["纤维名称"].ToString();
             grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["纤维代码"].ToString();
@@ -1178,11 +1178,11 @@ namespace WarM
         }
         private void cmdHDeptID_Click_1(object sender, EventArgs e)
         {
-            DAL.ClsK3_Department_View omodel = new DAL.ClsK3_Department_View();
-            if (omodel.RefreshView())
+            DAL.ClsK3_Department_View oDept = new DAL.ClsK3_Department_View();
+            if (oDept.RefreshView())
             {
-                txtHDeptID.Text = omodel.oModel.HName;
-                txtHDeptID.Tag = omodel.oModel.HItemID.ToString();
+                txtHDeptID.Text = oDept.oModel.HName;
+                txtHDeptID.Tag = oDept.oModel.HItemID.ToString();
             }
             else
             {
@@ -1191,11 +1191,11 @@ namespace WarM
         }
         private void cmdHEmpID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Employee_View omodel = new DAL.ClsK3_Employee_View();
-            if (omodel.RefreshView())
+            DAL.ClsK3_Employee_View oEmp = new DAL.ClsK3_Employee_View();
+            if (oEmp.RefreshView())
             {
-                txtHEmpID.Text = omodel.oModel.HName;
-                txtHEmpID.Tag = omodel.oModel.HItemID.ToString();
+                txtHEmpID.Text = oEmp.oModel.HName;
+                txtHEmpID.Tag = oEmp.oModel.HItemID.ToString();
             }
             else
             {
@@ -1298,11 +1298,11 @@ namespace WarM
         }
         private void cmdHKeeperID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Employee_View omodel = new DAL.ClsK3_Employee_View();
-            if (omodel.RefreshView())
+            DAL.ClsK3_Employee_View oEmp = new DAL.ClsK3_Employee_View();
+            if (oEmp.RefreshView())
             {
-                txtHKeeperID.Text = omodel.oModel.HName;
-                txtHKeeperID.Tag = omodel.oModel.HItemID.ToString();
+                txtHKeeperID.Text = oEmp.oModel.HName;
+                txtHKeeperID.Tag = oEmp.oModel.HItemID.ToString();
             }
             else
             {
@@ -1311,11 +1311,11 @@ namespace WarM
         }
         private void cmdHSecManagerID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Employee_View omodel = new DAL.ClsK3_Employee_View();
-            if (omodel.RefreshView())
+            DAL.ClsK3_Employee_View oEmp = new DAL.ClsK3_Employee_View();
+            if (oEmp.RefreshView())
             {
-                txtHFManagerID.Text = omodel.oModel.HName;
-                txtHFManagerID.Tag = omodel.oModel.HItemID.ToString();
+                txtHFManagerID.Text = oEmp.oModel.HName;
+                txtHFManagerID.Tag = oEmp.oModel.HItemID.ToString();
             }
             else
             {
@@ -1324,11 +1324,11 @@ namespace WarM
         }
         private void cmdHMangerID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Employee_View omodel = new DAL.ClsK3_Employee_View();
-            if (omodel.RefreshView())
+            DAL.ClsK3_Employee_View oEmp = new DAL.ClsK3_Employee_View();
+            if (oEmp.RefreshView())
             {
-                txtHManagerID.Text = omodel.oModel.HName;
-                txtHManagerID.Tag = omodel.oModel.HItemID.ToString();
+                txtHManagerID.Text = oEmp.oModel.HName;
+                txtHManagerID.Tag = oEmp.oModel.HItemID.ToString();
             }
             else
             {
@@ -1337,11 +1337,11 @@ namespace WarM
         }
         private void cmdHWHID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Warehouse_View omodel = new DAL.ClsK3_Warehouse_View();
-            if (omodel.RefreshView())
+            DAL.ClsK3_Warehouse_View oWh = new DAL.ClsK3_Warehouse_View();
+            if (oWh.RefreshView())
             {
-                txtHWHID.Text = omodel.oModel.HName;
-                txtHWHID.Tag = omodel.oModel.HItemID.ToString();
+                txtHWHID.Text = oWh.oModel.HName;
+                txtHWHID.Tag = oWh.oModel.HItemID.ToString();
             }
             else
             {
@@ -1386,18 +1386,18 @@ namespace WarM
 
         private void ll(long HPPBomID, int HQty)
         {
-            DAL.ClsK3_Material_View ms = new DAL.ClsK3_Material_View();
+            DAL.ClsK3_Material_View oMater = new DAL.ClsK3_Material_View();
             SQLHelper.ClsCN sql = new SQLHelper.ClsCN();
             DataSet ds = sql.RunProcReturn("exec h_p_Sc_TouLiao " + HPPBomID + "," + HQty, "Xt_xtgnb");
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
-                grdMain.Rows[i].Cells[0].Value = "*";
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
                 grdMain.Rows[i].Cells[HMaterIDCol].Value = ds.Tables[0].Rows[i][0];
-                if (ms.GetInfoByID(Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i][0])))
+                if (oMater.GetInfoByID(Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i][0])))
                 {
-                    grdMain.Rows[i].Cells[HMaterNameCol].Value = ms.omodel.HName;
-                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = ms.omodel.HNumber;
-                    grdMain.Rows[i].Cells[HMaterModelCol].Value = ms.omodel.HModel;
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
 
                 }
                 grdMain.Rows[i].Cells[HQtyCol].Value = ds.Tables[0].Rows[i][1];
@@ -1405,11 +1405,11 @@ namespace WarM
         }
         private void cmdHSupplyID_Click(object sender, EventArgs e)
         {
-            DAL.ClsK3_Supplier_View omodel = new DAL.ClsK3_Supplier_View();
-            if (omodel.RefreshView())
+            DAL.ClsK3_Supplier_View oSup = new DAL.ClsK3_Supplier_View();
+            if (oSup.RefreshView())
             {
-                txtHSupplyID.Text = omodel.oModel.HName;
-                txtHSupplyID.Tag = omodel.oModel.HItemID.ToString();
+                txtHSupplyID.Text = oSup.oModel.HName;
+                txtHSupplyID.Tag = oSup.oModel.HItemID.ToString();
             }
             else
             {
