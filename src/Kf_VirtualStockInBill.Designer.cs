@@ -22,11 +22,11 @@ namespace WarM
 
         public bool CheckGridCell(Cell oCell)
         {
-            if (oCell.Col == 3)
+            if (oCell.Col == HMaterNumberCol)
             {
                 return false;
             }
-            if (oCell.Col == 7)
+            if (oCell.Col == HUnitNameCol)
             {
                 return false;
             }
@@ -82,7 +82,7 @@ namespace WarM
         private void cmdHWHID_Click(object sender, EventArgs e)
         {
             ClsBaseSelect.SetTextByWarehouse(this.txtHWHID);
-            ClsPub_BLL.SetGridWarehouse(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, 2, 10, 12, 11);
+            ClsPub_BLL.SetGridWarehouse(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, HMaterIDCol, HWHIDCol, HWHNameCol, HWHNumberCol);
         }
 
         private void DelRow_Click(object sender, EventArgs e)
@@ -106,21 +106,21 @@ namespace WarM
 
         private void FillSelectData(List<BillSelect> oList)
         {
-            DataSet set;
+            DataSet ds;
             ClsCN oCn = new ClsCN();
             this.oSumGrid.Changelock = true;
             this.initGrid();
             this.initGrid_Sub();
-            int num = -1;
-            foreach (BillSelect select in oList)
+            int i = -1;
+            foreach (BillSelect oSelect in oList)
             {
-                num++;
-                if (select.BillType == "3708")
+                i++;
+                if (oSelect.BillType == "3708")
                 {
                     this.grdMain.Rows.Add();
                     Application.DoEvents();
-                    set = oCn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + select.BillMainID.ToString() + " and hsubid=" + select.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
-                    this.Sub_WriteInForm(set.Tables[0], num);
+                    ds = oCn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
+                    this.Sub_WriteInForm(ds.Tables[0], i);
                     Application.DoEvents();
                 }
             }
@@ -159,16 +159,16 @@ namespace WarM
                 MessageBox.Show("单据号重复！不允许保存！", "提示");
                 return false;
             }
-            bool flag = false;
+            bool bHasRow = false;
             for (int i = 0; i < this.grdMain.RowCount; i++)
             {
                 if (!this.IsNullRow(i))
                 {
-                    flag = true;
+                    bHasRow = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!bHasRow)
             {
                 MessageBox.Show("表体明细行不存在！请录入！", "提示");
                 return false;
@@ -479,15 +479,15 @@ namespace WarM
                 this.BillNew.omodel.HInterID = this.BillOld.omodel.HInterID;
             }
             string strInfo = "";
-            int num2 = 0;
-            int num3 = 0;
-            if (!Xt_BaseBillFun.Fun_AllowYearPeriod(this.dtpHDate.Value, ref num2, ref num3, ref strInfo))
+            int iYear = 0;
+            int iPeriod = 0;
+            if (!Xt_BaseBillFun.Fun_AllowYearPeriod(this.dtpHDate.Value, ref iYear, ref iPeriod, ref strInfo))
             {
                 MessageBox.Show(strInfo, "提示");
                 return false;
             }
-            this.BillNew.omodel.HYear = num2;
-            this.BillNew.omodel.HPeriod = num3;
+            this.BillNew.omodel.HYear = iYear;
+            this.BillNew.omodel.HPeriod = iPeriod;
             this.BillNew.omodel.HBillNo = this.txtHBillNo.Text.Trim();
             this.BillNew.omodel.HDate = this.dtpHDate.Value;
             this.BillNew.omodel.HRemark = this.txtHRemark.Text.Trim();
@@ -503,48 +503,48 @@ namespace WarM
             this.BillNew.DetailColl = new List<ClsKf_VirtualStockInBillSub>();
             for (int i = 0; i <= (this.grdMain.RowCount - 1); i++)
             {
-                if (ClsPub.isLong(this.grdMain.Rows[i].Cells[2].Value) != 0L)
+                if (ClsPub.isLong(this.grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0L)
                 {
-                    ClsKf_VirtualStockInBillSub item = new ClsKf_VirtualStockInBillSub();
-                    item.HEntryID = i + 1;
-                    item.HRemark = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[20].Value);
-                    item.HSourceInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x17].Value);
-                    item.HSourceEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x15].Value);
-                    item.HSourceBillType = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x18].Value);
-                    item.HSourceBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x16].Value);
-                    item.HRelationQty = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x19].Value);
-                    item.HRelationMoney = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x1a].Value);
-                    item.HCloseMan = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x1b].Value);
-                    item.HEntryCloseDate = ClsPub.isDate(this.grdMain.Rows[i].Cells[0x1c].Value);
-                    item.HCloseType = ClsPub.isBool(this.grdMain.Rows[i].Cells[0x1d].Value);
-                    item.HMaterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[2].Value);
-                    item.HUnitID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x1f].Value);
-                    if (item.HUnitID == 0L)
+                    ClsKf_VirtualStockInBillSub oSub = new ClsKf_VirtualStockInBillSub();
+                    oSub.HEntryID = i + 1;
+                    oSub.HRemark = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HRemarkCol].Value);
+                    oSub.HSourceInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                    oSub.HSourceEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                    oSub.HSourceBillType = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+                    oSub.HSourceBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                    oSub.HRelationQty = ClsPub.isLong(this.grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+                    oSub.HRelationMoney = ClsPub.isLong(this.grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+                    oSub.HCloseMan = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HCloseManCol].Value);
+                    oSub.HEntryCloseDate = ClsPub.isDate(this.grdMain.Rows[i].Cells[HEntryCloseDateCol].Value);
+                    oSub.HCloseType = ClsPub.isBool(this.grdMain.Rows[i].Cells[HCloseTypeCol].Value);
+                    oSub.HMaterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HMaterIDCol].Value);
+                    oSub.HUnitID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HUnitIDCol].Value);
+                    if (oSub.HUnitID == 0L)
                     {
                         MessageBox.Show("第" + ClsPub.isStrNull((i + 1)) + "行，计量单位没有选择");
                         return false;
                     }
-                    item.HQtyMust = ClsPub.isLong(this.grdMain.Rows[i].Cells[8].Value);
-                    item.HQty = ClsPub.isLong(this.grdMain.Rows[i].Cells[9].Value);
-                    if (item.HQty <= 0.0)
+                    oSub.HQtyMust = ClsPub.isLong(this.grdMain.Rows[i].Cells[HQtyMustCol].Value);
+                    oSub.HQty = ClsPub.isLong(this.grdMain.Rows[i].Cells[HQtyCol].Value);
+                    if (oSub.HQty <= 0.0)
                     {
                         MessageBox.Show("第" + ClsPub.isStrNull((i + 1)) + "行，实收数量不能为0或者小于0");
                         return false;
                     }
-                    item.HWHID = ClsPub.isLong(this.grdMain.Rows[i].Cells[10].Value);
-                    if (item.HWHID == 0L)
+                    oSub.HWHID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HWHIDCol].Value);
+                    if (oSub.HWHID == 0L)
                     {
                         MessageBox.Show("第" + ClsPub.isStrNull((i + 1)) + "行，仓库没有选择");
                         return false;
                     }
-                    item.HSPID = ClsPub.isLong(this.grdMain.Rows[i].Cells[13].Value);
-                    item.HDate = ClsPub.isDate(this.grdMain.Rows[i].Cells[0x20].Value);
-                    item.HSPGroupID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x10].Value);
-                    item.HBatchNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x13].Value);
-                    item.HSourceInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x17].Value);
-                    item.HSourceEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[0x15].Value);
-                    item.HSourceBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[0x16].Value);
-                    this.BillNew.DetailColl.Add(item);
+                    oSub.HSPID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSPIDCol].Value);
+                    oSub.HDate = ClsPub.isDate(this.grdMain.Rows[i].Cells[HDateCol].Value);
+                    oSub.HSPGroupID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSPGroupIDCol].Value);
+                    oSub.HBatchNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HBatchNoCol].Value);
+                    oSub.HSourceInterID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                    oSub.HSourceEntryID = ClsPub.isLong(this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                    oSub.HSourceBillNo = ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                    this.BillNew.DetailColl.Add(oSub);
                 }
             }
             if (this.BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Add)
@@ -587,70 +587,70 @@ namespace WarM
                     case 0x76:
                         switch (sCol)
                         {
-                            case 3:
-                                DAL.ClsGy_Material_View view1 = new DAL.ClsGy_Material_View();
-                                view1.WherePart = oEdit.Text;
-                                if (view1.RefreshViewMul())
+                            case HMaterNumberCol:
+                                DAL.ClsGy_Material_View oMaterView = new DAL.ClsGy_Material_View();
+                                oMaterView.WherePart = oEdit.Text;
+                                if (oMaterView.RefreshViewMul())
                                 {
                                     int index = 0;
-                                    foreach (ClsGy_Material_Model model in view1.omodelList)
+                                    foreach (ClsGy_Material_Model model in oMaterView.omodelList)
                                     {
-                                        if (view1.GetInfoByID(model.HItemID))
+                                        if (oMaterView.GetInfoByID(model.HItemID))
                                         {
                                             if ((sRow + index) > (this.grdMain.Rows.Count - 10))
                                             {
                                                 this.grdMain.Rows.Add();
                                             }
-                                            this.grdMain.Rows[sRow + index].Cells[2].Value = view1.omodel.HItemID.ToString();
-                                            this.grdMain.Rows[sRow + index].Cells[3].Value = view1.omodel.HNumber.ToString();
-                                            this.grdMain.Rows[sRow + index].Cells[4].Value = view1.omodel.HName.ToString();
-                                            this.grdMain.Rows[sRow + index].Cells[5].Value = view1.omodel.HModel.ToString();
-                                            DAL.ClsGy_Unit_View view2 = new DAL.ClsGy_Unit_View();
-                                            if (view2.GetInfoByID(view1.omodel.HUnitID))
+                                            this.grdMain.Rows[sRow + index].Cells[HMaterIDCol].Value = oMaterView.omodel.HItemID.ToString();
+                                            this.grdMain.Rows[sRow + index].Cells[HMaterNumberCol].Value = oMaterView.omodel.HNumber.ToString();
+                                            this.grdMain.Rows[sRow + index].Cells[HMaterNameCol].Value = oMaterView.omodel.HName.ToString();
+                                            this.grdMain.Rows[sRow + index].Cells[HMaterModelCol].Value = oMaterView.omodel.HModel.ToString();
+                                            DAL.ClsGy_Unit_View oUnitView = new DAL.ClsGy_Unit_View();
+                                            if (oUnitView.GetInfoByID(oMaterView.omodel.HUnitID))
                                             {
-                                                this.grdMain.Rows[sRow + index].Cells[0x1f].Value = view2.omodel.HItemID;
-                                                this.grdMain.Rows[sRow + index].Cells[7].Value = view2.omodel.HName;
-                                                this.grdMain.Rows[sRow + index].Cells[6].Value = view2.omodel.HNumber;
+                                                this.grdMain.Rows[sRow + index].Cells[HUnitIDCol].Value = oUnitView.omodel.HItemID;
+                                                this.grdMain.Rows[sRow + index].Cells[HUnitNameCol].Value = oUnitView.omodel.HName;
+                                                this.grdMain.Rows[sRow + index].Cells[HUnitNumberCol].Value = oUnitView.omodel.HNumber;
                                             }
-                                            this.grdMain.Rows[sRow + index].Cells[9].Value = 1;
-                                            ClsPub_BLL.SetGridWarehouse(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, 2, sRow + index, 10, 12, 11);
+                                            this.grdMain.Rows[sRow + index].Cells[HQtyCol].Value = 1;
+                                            ClsPub_BLL.SetGridWarehouse(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, HMaterIDCol, sRow + index, HWHIDCol, HWHNameCol, HWHNumberCol);
                                         }
                                         index++;
                                     }
                                 }
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[3].Value);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HMaterNumberCol].Value);
                                 break;
 
-                            case 6:
-                                ClsBaseSelect.SetGridByUnit(this.grdMain, sRow, 0x1f, 6, 7);
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[6].Value);
+                            case HUnitNumberCol:
+                                ClsBaseSelect.SetGridByUnit(this.grdMain, sRow, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HUnitNumberCol].Value);
                                 break;
 
-                            case 11:
-                                ClsBaseSelect.SetGridByWareHouse(this.grdMain, sRow, 10, 11, 12);
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[11].Value);
+                            case HWHNumberCol:
+                                ClsBaseSelect.SetGridByWareHouse(this.grdMain, sRow, HWHIDCol, HWHNumberCol, HWHNameCol);
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HWHNumberCol].Value);
                                 break;
 
-                            case 14:
-                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[14].Value);
+                            case HSPNumberCol:
+                                oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HSPNumberCol].Value);
                                 break;
 
-                            case 0x11:
+                            case HSPGroupNumberCol:
                                 {
-                                    DAL.ClsGy_StockPlaceGroup_View view3 = new DAL.ClsGy_StockPlaceGroup_View();
-                                    view3.WherePart = "";
-                                    if (view3.RefreshView())
+                                    DAL.ClsGy_StockPlaceGroup_View oSPGroupView = new DAL.ClsGy_StockPlaceGroup_View();
+                                    oSPGroupView.WherePart = "";
+                                    if (oSPGroupView.RefreshView())
                                     {
-                                        this.grdMain.Rows[sRow].Cells[0x10].Value = view3.oModel.HItemID.ToString();
-                                        this.grdMain.Rows[sRow].Cells[0x11].Value = view3.oModel.HNumber;
-                                        this.grdMain.Rows[sRow].Cells[0x12].Value = view3.oModel.HName;
-                                        this.EditingControl.Text = view3.oModel.HNumber;
+                                        this.grdMain.Rows[sRow].Cells[HSPGroupIDCol].Value = oSPGroupView.oModel.HItemID.ToString();
+                                        this.grdMain.Rows[sRow].Cells[HSPGroupNumberCol].Value = oSPGroupView.oModel.HNumber;
+                                        this.grdMain.Rows[sRow].Cells[HSPGroupNameCol].Value = oSPGroupView.oModel.HName;
+                                        this.EditingControl.Text = oSPGroupView.oModel.HNumber;
                                     }
                                     else
                                     {
-                                        this.grdMain.Rows[sRow].Cells[0x10].Value = 0;
-                                        this.grdMain.Rows[sRow].Cells[0x11].Value = "";
-                                        this.grdMain.Rows[sRow].Cells[0x12].Value = "";
+                                        this.grdMain.Rows[sRow].Cells[HSPGroupIDCol].Value = 0;
+                                        this.grdMain.Rows[sRow].Cells[HSPGroupNumberCol].Value = "";
+                                        this.grdMain.Rows[sRow].Cells[HSPGroupNameCol].Value = "";
                                     }
                                     break;
                                 }
@@ -775,29 +775,29 @@ namespace WarM
         {
             this.txtHDeptID.Tag = oTable.Rows[0]["HDeptID"].ToString();
             this.txtHDeptID.Text = oTable.Rows[0]["部门名称"].ToString();
-            this.grdMain.Rows[i].Cells[0].Value = "*";
-            this.grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["HMaterID"].ToString();
-            this.grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["产品代码"].ToString();
-            this.grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["产品名称"].ToString();
-            this.grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["产品规格"].ToString();
-            this.grdMain.Rows[i].Cells[0x1f].Value = oTable.Rows[0]["HUnitID"].ToString();
-            this.grdMain.Rows[i].Cells[6].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            this.grdMain.Rows[i].Cells[7].Value = oTable.Rows[0]["计量单位名称"].ToString();
-            this.grdMain.Rows[i].Cells[8].Value = ClsPub.isDoule(oTable.Rows[0]["应收数量"]);
-            this.grdMain.Rows[i].Cells[9].Value = ClsPub.isDoule(oTable.Rows[0]["实收数量"]);
-            this.grdMain.Rows[i].Cells[10].Value = oTable.Rows[0]["HWHID"].ToString();
-            this.grdMain.Rows[i].Cells[11].Value = oTable.Rows[0]["收料仓库代码"].ToString();
-            this.grdMain.Rows[i].Cells[12].Value = oTable.Rows[0]["收料仓库名称"].ToString();
-            this.grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["HSPID"].ToString();
-            this.grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["仓位代码"].ToString();
-            this.grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["仓位名称"].ToString();
-            this.grdMain.Rows[i].Cells[0x10].Value = oTable.Rows[0]["HSPGroupID"].ToString();
-            this.grdMain.Rows[i].Cells[0x11].Value = oTable.Rows[0]["仓位组代码"].ToString();
-            this.grdMain.Rows[i].Cells[0x12].Value = oTable.Rows[0]["仓位组名称"].ToString();
-            this.grdMain.Rows[i].Cells[0x13].Value = ClsPub.isStrNull(oTable.Rows[0]["批次"]);
-            this.grdMain.Rows[i].Cells[0x17].Value = ClsPub.isLong(oTable.Rows[0]["采购订单主内码"]);
-            this.grdMain.Rows[i].Cells[0x15].Value = ClsPub.isLong(oTable.Rows[0]["采购订单子内码"]);
-            this.grdMain.Rows[i].Cells[0x16].Value = ClsPub.isStrNull(oTable.Rows[0]["采购订单号"]);
+            this.grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            this.grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
+            this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["产品代码"].ToString();
+            this.grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["产品名称"].ToString();
+            this.grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["产品规格"].ToString();
+            this.grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            this.grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            this.grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位名称"].ToString();
+            this.grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule(oTable.Rows[0]["应收数量"]);
+            this.grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(oTable.Rows[0]["实收数量"]);
+            this.grdMain.Rows[i].Cells[HWHIDCol].Value = oTable.Rows[0]["HWHID"].ToString();
+            this.grdMain.Rows[i].Cells[HWHNumberCol].Value = oTable.Rows[0]["收料仓库代码"].ToString();
+            this.grdMain.Rows[i].Cells[HWHNameCol].Value = oTable.Rows[0]["收料仓库名称"].ToString();
+            this.grdMain.Rows[i].Cells[HSPIDCol].Value = oTable.Rows[0]["HSPID"].ToString();
+            this.grdMain.Rows[i].Cells[HSPNumberCol].Value = oTable.Rows[0]["仓位代码"].ToString();
+            this.grdMain.Rows[i].Cells[HSPNameCol].Value = oTable.Rows[0]["仓位名称"].ToString();
+            this.grdMain.Rows[i].Cells[HSPGroupIDCol].Value = oTable.Rows[0]["HSPGroupID"].ToString();
+            this.grdMain.Rows[i].Cells[HSPGroupNumberCol].Value = oTable.Rows[0]["仓位组代码"].ToString();
+            this.grdMain.Rows[i].Cells[HSPGroupNameCol].Value = oTable.Rows[0]["仓位组名称"].ToString();
+            this.grdMain.Rows[i].Cells[HBatchNoCol].Value = ClsPub.isStrNull(oTable.Rows[0]["批次"]);
+            this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value = ClsPub.isLong(oTable.Rows[0]["采购订单主内码"]);
+            this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = ClsPub.isLong(oTable.Rows[0]["采购订单子内码"]);
+            this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value = ClsPub.isStrNull(oTable.Rows[0]["采购订单号"]);
         }
 
         private void tm_Click(object sender, EventArgs e)
@@ -852,31 +852,31 @@ namespace WarM
         {
             string sSQL = "";
             string sDlgWhere = "";
-            if ((this.grdMain.CurrentRow == null) || (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value) == 0L))
+            if ((this.grdMain.CurrentRow == null) || (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0L))
             {
                 return;
             }
             if (e.KeyCode == Keys.F1)
             {
-                sSQL = "select top 50 * from  h_v_Kf_POStockInBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString() + " order by hmainid desc";
+                sSQL = "select top 50 * from  h_v_Kf_POStockInBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
                 sDlgWhere = "";
                 new Gy_ReportQuery { sSQL = sSQL, sDlgWhere = sDlgWhere, ModCaption = "采购入库记录" }.ShowDialog();
             }
             if (e.KeyCode == Keys.F2)
             {
-                sSQL = "select top 50 * from  h_v_Kf_SellOutBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString() + " order by hmainid desc";
+                sSQL = "select top 50 * from  h_v_Kf_SellOutBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
                 sDlgWhere = "";
                 new Gy_ReportQuery { sSQL = sSQL, sDlgWhere = sDlgWhere, ModCaption = "销售出库记录" }.ShowDialog();
             }
             if (e.KeyCode == Keys.F3)
             {
                 sSQL = "exec h_p_Kf_ICStockBillList_F3 ";
-                sDlgWhere = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString();
+                sDlgWhere = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                 new Gy_ReportQuery { sSQL = sSQL, sDlgWhere = sDlgWhere, ModCaption = "出入库记录" }.ShowDialog();
             }
             if (e.KeyCode == Keys.F12)
             {
-                sSQL = "select * from  h_v_KF_ICInventoryList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString();
+                sSQL = "select * from  h_v_KF_ICInventoryList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
                 sDlgWhere = "";
                 new Gy_ReportQuery { sSQL = sSQL, sDlgWhere = sDlgWhere, ModCaption = "及时库存" }.ShowDialog();
             }
@@ -1346,56 +1346,56 @@ namespace WarM
         {
             this.grdMain.ColumnCount = 33;
             Xt_BaseBillFun.initGridFst(this.grdMain, this.Name);
-            this.grdMain.Columns[3].HeaderText = "物料代码";
-            this.grdMain.Columns[4].HeaderText = "物料名称";
-            this.grdMain.Columns[5].HeaderText = "规格型号";
-            this.grdMain.Columns[0x1f].HeaderText = "单位ID";
-            this.grdMain.Columns[6].HeaderText = "单位代码";
-            this.grdMain.Columns[7].HeaderText = "单位名称";
-            this.grdMain.Columns[8].HeaderText = "应收数量";
-            this.grdMain.Columns[9].HeaderText = "实收数量";
-            this.grdMain.Columns[0x20].HeaderText = "采购日期";
-            this.grdMain.Columns[11].HeaderText = "仓库代码";
-            this.grdMain.Columns[12].HeaderText = "仓库名称";
-            this.grdMain.Columns[14].HeaderText = "仓位代码";
-            this.grdMain.Columns[15].HeaderText = "仓位名称";
-            this.grdMain.Columns[0x11].HeaderText = "仓位组代码";
-            this.grdMain.Columns[0x12].HeaderText = "仓位组名称";
-            this.grdMain.Columns[0x13].HeaderText = "批次";
-            this.grdMain.Columns[0x17].HeaderText = "源单ID";
-            this.grdMain.Columns[0x15].HeaderText = "源单子ID";
-            this.grdMain.Columns[0x16].HeaderText = "源单单号";
-            this.grdMain.Columns[1].HeaderText = "序号";
-            this.grdMain.Columns[20].HeaderText = "备注";
-            this.grdMain.Columns[0x18].HeaderText = "源单类型";
-            this.grdMain.Columns[0x19].HeaderText = "关联数量";
-            this.grdMain.Columns[0x1a].HeaderText = "关联金额";
-            this.grdMain.Columns[0x1b].HeaderText = "行关闭人";
-            this.grdMain.Columns[0x1c].HeaderText = "关闭时间";
-            this.grdMain.Columns[0x1d].HeaderText = "手工关闭";
-            this.grdMain.Columns[0].Visible = false;
-            this.grdMain.Columns[30].Visible = false;
-            this.grdMain.Columns[2].Visible = false;
-            this.grdMain.Columns[13].Visible = false;
-            this.grdMain.Columns[0x10].Visible = false;
-            this.grdMain.Columns[14].Visible = false;
-            this.grdMain.Columns[15].Visible = false;
-            this.grdMain.Columns[0x11].Visible = false;
-            this.grdMain.Columns[0x12].Visible = false;
-            this.grdMain.Columns[0x13].Visible = false;
-            this.grdMain.Columns[0x1f].Visible = false;
-            this.grdMain.Columns[10].Visible = false;
-            this.grdMain.Columns[0x15].Visible = false;
-            this.grdMain.Columns[0x16].Visible = false;
-            this.grdMain.Columns[0x17].Visible = false;
-            this.grdMain.Columns[0x18].Visible = false;
-            this.grdMain.Columns[0x19].Visible = false;
-            this.grdMain.Columns[0x1a].Visible = false;
-            this.grdMain.Columns[0x1b].Visible = false;
-            this.grdMain.Columns[0x1c].Visible = false;
-            this.grdMain.Columns[0x1d].Visible = false;
-            string sAllowCol = "9,3,6,32,11,14,19,20";
-            string sSumCol = "9,8";
+            this.grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
+            this.grdMain.Columns[HMaterNameCol].HeaderText = "物料名称";
+            this.grdMain.Columns[HMaterModelCol].HeaderText = "规格型号";
+            this.grdMain.Columns[HUnitIDCol].HeaderText = "单位ID";
+            this.grdMain.Columns[HUnitNumberCol].HeaderText = "单位代码";
+            this.grdMain.Columns[HUnitNameCol].HeaderText = "单位名称";
+            this.grdMain.Columns[HQtyMustCol].HeaderText = "应收数量";
+            this.grdMain.Columns[HQtyCol].HeaderText = "实收数量";
+            this.grdMain.Columns[HDateCol].HeaderText = "采购日期";
+            this.grdMain.Columns[HWHNumberCol].HeaderText = "仓库代码";
+            this.grdMain.Columns[HWHNameCol].HeaderText = "仓库名称";
+            this.grdMain.Columns[HSPNumberCol].HeaderText = "仓位代码";
+            this.grdMain.Columns[HSPNameCol].HeaderText = "仓位名称";
+            this.grdMain.Columns[HSPGroupNumberCol].HeaderText = "仓位组代码";
+            this.grdMain.Columns[HSPGroupNameCol].HeaderText = "仓位组名称";
+            this.grdMain.Columns[HBatchNoCol].HeaderText = "批次";
+            this.grdMain.Columns[HSourceInterIDCol].HeaderText = "源单ID";
+            this.grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子ID";
+            this.grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            this.grdMain.Columns[HSnoCol].HeaderText = "序号";
+            this.grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            this.grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            this.grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            this.grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
+            this.grdMain.Columns[HCloseManCol].HeaderText = "行关闭人";
+            this.grdMain.Columns[HEntryCloseDateCol].HeaderText = "关闭时间";
+            this.grdMain.Columns[HCloseTypeCol].HeaderText = "手工关闭";
+            this.grdMain.Columns[HTagCol].Visible = false;
+            this.grdMain.Columns[HEntryIDCol].Visible = false;
+            this.grdMain.Columns[HMaterIDCol].Visible = false;
+            this.grdMain.Columns[HSPIDCol].Visible = false;
+            this.grdMain.Columns[HSPGroupIDCol].Visible = false;
+            this.grdMain.Columns[HSPNumberCol].Visible = false;
+            this.grdMain.Columns[HSPNameCol].Visible = false;
+            this.grdMain.Columns[HSPGroupNumberCol].Visible = false;
+            this.grdMain.Columns[HSPGroupNameCol].Visible = false;
+            this.grdMain.Columns[HBatchNoCol].Visible = false;
+            this.grdMain.Columns[HUnitIDCol].Visible = false;
+            this.grdMain.Columns[HWHIDCol].Visible = false;
+            this.grdMain.Columns[HSourceEntryIDCol].Visible = false;
+            this.grdMain.Columns[HSourceBillNoCol].Visible = false;
+            this.grdMain.Columns[HSourceInterIDCol].Visible = false;
+            this.grdMain.Columns[HSourceBillTypeCol].Visible = false;
+            this.grdMain.Columns[HRelationQtyCol].Visible = false;
+            this.grdMain.Columns[HRelationMoneyCol].Visible = false;
+            this.grdMain.Columns[HCloseManCol].Visible = false;
+            this.grdMain.Columns[HEntryCloseDateCol].Visible = false;
+            this.grdMain.Columns[HCloseTypeCol].Visible = false;
+            string sAllowCol = HQtyCol + "," + HMaterNumberCol + "," + HUnitNumberCol + "," + HDateCol + "," + HWHNumberCol + "," + HSPNumberCol + "," + HBatchNoCol + "," + HRemarkCol;
+            string sSumCol = HQtyCol + "," + HQtyMustCol;
             Xt_BaseBillFun.initGridLast(sAllowCol, sSumCol, this.oSumGrid);
             if (this.redblue.Checked)
             {
@@ -1412,31 +1412,31 @@ namespace WarM
             this.grdSub.ColumnCount = 15;
             Xt_BaseBillFun.initGridFst(this.grdSub, this.Name + "1");
             this.grdSub.ReadOnly = true;
-            this.grdSub.Columns[3].HeaderText = "物料代码";
-            this.grdSub.Columns[4].HeaderText = "物料名称";
-            this.grdSub.Columns[5].HeaderText = "规格型号";
-            this.grdSub.Columns[6].HeaderText = "条码";
-            this.grdSub.Columns[7].HeaderText = "数量";
-            this.grdSub.Columns[9].HeaderText = "仓库代码";
-            this.grdSub.Columns[10].HeaderText = "仓库名称";
-            this.grdSub.Columns[1].HeaderText = "序号";
-            this.grdSub.Columns[11].HeaderText = "源单主内码";
-            this.grdSub.Columns[14].HeaderText = "源单单号";
-            this.grdSub.Columns[12].HeaderText = "源单子内码";
-            this.grdSub.Columns[13].HeaderText = "源单类型";
-            this.grdSub.Columns[0].Visible = false;
-            this.grdSub.Columns[2].Visible = false;
-            this.grdSub.Columns[8].Visible = false;
-            this.grdSub.Columns[11].Visible = false;
-            this.grdSub.Columns[12].Visible = false;
-            this.grdSub.Columns[14].Visible = false;
-            this.grdSub.Columns[13].Visible = false;
-            Xt_BaseBillFun.initGridLast("", "7", this.oSumGrid_Sub);
+            this.grdSub.Columns[SecHMaterNumberCol].HeaderText = "物料代码";
+            this.grdSub.Columns[SecHMaterNameCol].HeaderText = "物料名称";
+            this.grdSub.Columns[SecHMaterModelCol].HeaderText = "规格型号";
+            this.grdSub.Columns[SecHBarCodeCol].HeaderText = "条码";
+            this.grdSub.Columns[SecHQtyCol].HeaderText = "数量";
+            this.grdSub.Columns[SecHWhNumberCol].HeaderText = "仓库代码";
+            this.grdSub.Columns[SecHWhNameCol].HeaderText = "仓库名称";
+            this.grdSub.Columns[SecHSnoCol].HeaderText = "序号";
+            this.grdSub.Columns[SecHSourceInterIDCol].HeaderText = "源单主内码";
+            this.grdSub.Columns[SecHSourceBillNoCol].HeaderText = "源单单号";
+            this.grdSub.Columns[SecHSourceEntryIDCol].HeaderText = "源单子内码";
+            this.grdSub.Columns[SecHSourceBillTypeCol].HeaderText = "源单类型";
+            this.grdSub.Columns[SecHTagCol].Visible = false;
+            this.grdSub.Columns[SecHMaterIDCol].Visible = false;
+            this.grdSub.Columns[SecHWhIDCol].Visible = false;
+            this.grdSub.Columns[SecHSourceInterIDCol].Visible = false;
+            this.grdSub.Columns[SecHSourceEntryIDCol].Visible = false;
+            this.grdSub.Columns[SecHSourceBillNoCol].Visible = false;
+            this.grdSub.Columns[SecHSourceBillTypeCol].Visible = false;
+            Xt_BaseBillFun.initGridLast("", SecHQtyCol.ToString(), this.oSumGrid_Sub);
         }
 
         private bool IsNullRow(int Row)
         {
-            return Xt_BaseBillFun.IsNullRow(Row, 2, this.grdMain);
+            return Xt_BaseBillFun.IsNullRow(Row, HMaterIDCol, this.grdMain);
         }
 
         private void yl_Click(object sender, EventArgs e)
@@ -1618,10 +1618,10 @@ namespace WarM
         private void ShowStockQty(int sRow)
         {
             DAL.ClsGy_Material_View oMaterView = new DAL.ClsGy_Material_View();
-            if (ClsPub.isLong(this.grdMain.Rows[sRow].Cells[2].Value) != 0L)
+            if (ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value) != 0L)
             {
                 string sStockQty = "";
-                if (oMaterView.GetStockQty(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[2].Value), ref sStockQty))
+                if (oMaterView.GetStockQty(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value), ref sStockQty))
                 {
                     this.lblHStockQty.Text = sStockQty;
                 }
@@ -1697,7 +1697,7 @@ namespace WarM
             if ((keyData == Keys.Return) && this.grdMain.IsCurrentCellInEditMode)
             {
                 this.enterkey = true;
-                if (this.grdMain.CurrentCell.ColumnIndex != 3)
+                if (this.grdMain.CurrentCell.ColumnIndex != HMaterNumberCol)
                 {
                     return true;
                 }
@@ -1723,23 +1723,23 @@ namespace WarM
                 string sWhere = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
                 ClsBaseDownSelect.SetGridByMater(this.grdMain, sWhere, this.grdMain.CurrentRow.Index, 2, x, y);
                 int iRow = this.grdMain.CurrentRow.Index;
-                if (ClsPub.isLong(this.grdMain.Rows[iRow].Cells[2].Value) != 0L)
+                if (ClsPub.isLong(this.grdMain.Rows[iRow].Cells[HMaterIDCol].Value) != 0L)
                 {
                     DAL.ClsGy_Material_View oMaterView = new DAL.ClsGy_Material_View();
                     DAL.ClsGy_Unit_View oUnitView = new DAL.ClsGy_Unit_View();
-                    if (oMaterView.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[iRow].Cells[2].Value)))
+                    if (oMaterView.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[iRow].Cells[HMaterIDCol].Value)))
                     {
-                        this.grdMain.Rows[iRow].Cells[3].Value = oMaterView.omodel.HNumber;
-                        this.grdMain.Rows[iRow].Cells[5].Value = oMaterView.omodel.HModel;
-                        this.grdMain.Rows[iRow].Cells[4].Value = oMaterView.omodel.HName;
-                        this.grdMain.Rows[iRow].Cells[0x1f].Value = oMaterView.omodel.HUnitID.ToString();
+                        this.grdMain.Rows[iRow].Cells[HMaterNumberCol].Value = oMaterView.omodel.HNumber;
+                        this.grdMain.Rows[iRow].Cells[HMaterModelCol].Value = oMaterView.omodel.HModel;
+                        this.grdMain.Rows[iRow].Cells[HMaterNameCol].Value = oMaterView.omodel.HName;
+                        this.grdMain.Rows[iRow].Cells[HUnitIDCol].Value = oMaterView.omodel.HUnitID.ToString();
                         if (oUnitView.GetInfoByID(oMaterView.omodel.HUnitID))
                         {
-                            this.grdMain.Rows[iRow].Cells[0x1f].Value = oUnitView.omodel.HItemID;
-                            this.grdMain.Rows[iRow].Cells[7].Value = oUnitView.omodel.HName;
-                            this.grdMain.Rows[iRow].Cells[6].Value = oUnitView.omodel.HNumber;
+                            this.grdMain.Rows[iRow].Cells[HUnitIDCol].Value = oUnitView.omodel.HItemID;
+                            this.grdMain.Rows[iRow].Cells[HUnitNameCol].Value = oUnitView.omodel.HName;
+                            this.grdMain.Rows[iRow].Cells[HUnitNumberCol].Value = oUnitView.omodel.HNumber;
                         }
-                        this.grdMain.Rows[iRow].Cells[9].Value = 1;
+                        this.grdMain.Rows[iRow].Cells[HQtyCol].Value = 1;
                         this.EditingControl.Text = this.grdMain.Rows[iRow].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                     }
                 }
