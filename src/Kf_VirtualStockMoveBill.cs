@@ -1187,17 +1187,17 @@ namespace WarM
             }
             // At least one row with a material ID is required. Rows without one are treated as
             // empty and are ignored when saving.
-            bool b = false;
+            bool bHasRow = false;
             for (int i = 0; i < grdMain.RowCount; i++)
             {
                 if (!IsNullRow(i))
                 {
-                    b = true;
+                    bHasRow = true;
                     break;
                 }
             }
             //录入明细行
-            if (!b)
+            if (!bHasRow)
             {
                 MessageBox.Show("表体明细行不存在！请录入！", "提示");
                 return false;
@@ -1461,8 +1461,8 @@ namespace WarM
                             HDateCol + "," + HWHNumberCol + "," + HSCWHNumberCol + "," +
                             HSPNumberCol + "," + HSCSPNumberCol + "," + HBatchNoCol + "," + HRemarkCol;
             // Quantity columns, giving "9,8".
-            string strZero = HQtyCol + "," + HQtyMustCol;
-            DBUtility.Xt_BaseBillFun.initGridLast(strCol, strZero, oSumGrid);
+            string strSum = HQtyCol + "," + HQtyMustCol;
+            DBUtility.Xt_BaseBillFun.initGridLast(strCol, strSum, oSumGrid);
             // The red/blue button decides which layout is applied. This is why xz_Click and
             // Sub_AbandonBill clear it before starting a new bill.
             if (redblue.Checked)
@@ -1508,8 +1508,8 @@ namespace WarM
             string strCol = "";
             // Only the quantity column is passed for the barcode grid, and no other columns are
             // listed.
-            string strZero = SecHQtyCol.ToString();
-            DBUtility.Xt_BaseBillFun.initGridLast(strCol, strZero, oSumGrid_Sub);
+            string strSum = SecHQtyCol.ToString();
+            DBUtility.Xt_BaseBillFun.initGridLast(strCol, strSum, oSumGrid_Sub);
         }
         #endregion
 
@@ -1875,18 +1875,18 @@ namespace WarM
             initGrid_Sub();
 
             int i = -1;
-            foreach (DBUtility.BillSelect d in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 i = i + 1;
                 // Only entries of bill type "3708" add a row. The index i still counts every entry
                 // in the list.
-                if (d.BillType == "3708")
+                if (oSelect.BillType == "3708")
                 {
                     grdMain.Rows.Add();
                     // Lets the window repaint between the per-line queries.
                     Application.DoEvents();
                     ods = occn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid="
-                        + d.BillMainID.ToString() + " and hsubid=" + d.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
+                        + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
                     Sub_WriteInForm(ods.Tables[0], i);
                     Application.DoEvents();
                 }
@@ -2318,16 +2318,16 @@ namespace WarM
                             if (grdMain.Columns[i].Displayed)
                                 w = w + grdMain.Columns[i].Width;
                         }
-                        // h1 is the horizontal screen position and h2 the vertical one, despite
-                        // the names. The extra 35 drops the pop-up below the row.
-                        int h1 = this.Location.X + grdMain.Location.X + w;
-                        int h2 = this.Location.Y + grdMain.Location.Y + h + 35;
+                        // x is the horizontal screen position and y the vertical one. The extra
+                        // 35 drops the pop-up below the row.
+                        int x = this.Location.X + grdMain.Location.X + w;
+                        int y = this.Location.Y + grdMain.Location.Y + h + 35;
                         // The typed text is still only in the editor at this point, so it is
                         // copied into the cell before the lookup reads it.
                         grdMain.Rows[grdMain.CurrentRow.Index].Cells[grdMain.CurrentCell.ColumnIndex].Value = EditingControl.Text;
                         string strNum = ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentRow.Index].Cells[grdMain.CurrentCell.ColumnIndex].Value);
                         BLL.ClsBaseDownSelect.SetGridByMater(grdMain, strNum,
-                               grdMain.CurrentRow.Index, HMaterIDCol, h1, h2);
+                               grdMain.CurrentRow.Index, HMaterIDCol, x, y);
                         if (ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0)
                         {
                             DAL.ClsGy_Material_View oMaterVw = new DAL.ClsGy_Material_View();
