@@ -3359,15 +3359,15 @@ namespace WarM
 
             Int32 iRowNo = -1;
 
-            foreach (DBUtility.BillSelect oSourceBillTable in oList)
+            foreach (DBUtility.BillSelect oSelect in oList)
             {
                 iRowNo++;
-                if (oSourceBillTable.BillType == "3708")
+                if (oSelect.BillType == "3708")
                 {
                     this.grdMain.Rows.Add();
                     Application.DoEvents();
-                    ds = oCN.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + oSourceBillTable.BillMainID.ToString()
-                        + " and hsubid=" + oSourceBillTable.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
+                    ds = oCN.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + oSelect.BillMainID.ToString()
+                        + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
                     Sub_WriteInForm(ds.Tables[0], iRowNo);
                     Application.DoEvents();
                 }
