@@ -1232,7 +1232,7 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
             return false;
         }
         //判断是否有分录
-        bool Falg = false;
+        bool bHasRow = false;
 
         // The bill must have at least one row whose material ID is non-zero. Rows left blank by
         // AddRow do not count.
@@ -1240,13 +1240,13 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
         {
             if (!IsNullRow(k))
             {
-                Falg = true;
+                bHasRow = true;
                 break;
             }
         }
 
         //判断分录是否为空
-        if (Falg == false)
+        if (bHasRow == false)
         {
             MessageBox.Show("明细行不存在！", "提示");
             return false;
@@ -1489,11 +1489,11 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
         if (sTag == 0)
         {
             //行计算
-            double sZL = 0;
+            double dAmount = 0;
             // Both cells are parsed with isDoule, so an empty or non-numeric quantity or price
             // counts as 0 and gives an amount of 0.
-            sZL = Pub_Class.ClsPub.isDoule(grdMain.Rows[sRow].Cells[FAuxQtyCol].Value) * Pub_Class.ClsPub.isDoule(grdMain.Rows[sRow].Cells[FAuxPriceCol].Value);
-            grdMain.Rows[sRow].Cells[FAmountCol].Value = sZL.ToString();
+            dAmount = Pub_Class.ClsPub.isDoule(grdMain.Rows[sRow].Cells[FAuxQtyCol].Value) * Pub_Class.ClsPub.isDoule(grdMain.Rows[sRow].Cells[FAuxPriceCol].Value);
+            grdMain.Rows[sRow].Cells[FAmountCol].Value = dAmount.ToString();
         }
     }
 
@@ -1519,7 +1519,7 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
         int sCol = oCell.Col;
         switch (sCol)
         {
-            case 3:
+            case FItemNumberCol:
                 break;
             default:
                 break;
@@ -1648,10 +1648,10 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
         int i = -1;
         // i advances for every selected entry, including types other than "3003". A row is added
         // only for "3003", so mixing types would make i run ahead of the rows that exist.
-        foreach (BillSelect oBill in oList)
+        foreach (BillSelect oSelect in oList)
         {
             i++;
-            switch (oBill.BillType)
+            switch (oSelect.BillType)
             {
                 case "3003":
                     grdMain.Rows.Add();
@@ -1660,7 +1660,7 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
                     // The service-dispatch source is queried one main/sub pair at a time and only
                     // for lines that are not closed. The IDs pass through isLong before being
                     // placed in the text.
-                    dsGather = cn.RunProcReturn("select * from h_v_Sec_ServiceSendWorkBillList where hmainid=" + ClsPub.isLong(oBill.BillMainID) + " and hsubid=" + ClsPub.isLong(oBill.BillSubID) + " and isnull(领用行关闭,'')=''", "h_v_Sec_ServiceSendWorkBillList");
+                    dsGather = cn.RunProcReturn("select * from h_v_Sec_ServiceSendWorkBillList where hmainid=" + ClsPub.isLong(oSelect.BillMainID) + " and hsubid=" + ClsPub.isLong(oSelect.BillSubID) + " and isnull(领用行关闭,'')=''", "h_v_Sec_ServiceSendWorkBillList");
                     Sub_WriteInForm(dsGather.Tables[0], i);
                     break;
                 default:
