@@ -335,11 +335,11 @@ namespace WarM
 
         private void lyc_Click(object sender, EventArgs e)
         {
-            Gy_GridView_Hide oDlg = new Gy_GridView_Hide();
-            oDlg.KeyItem=this.Name;
-            oDlg.oGrd = grdMain;
+            Gy_GridView_Hide oHide = new Gy_GridView_Hide();
+            oHide.KeyItem=this.Name;
+            oHide.oGrd = grdMain;
 
-            oDlg.ShowDialog();
+            oHide.ShowDialog();
             // Applies the hidden-column choice made in the dialog to grdMain, using this form's
             // name as the key.
             ClsPub.HideGridView(grdMain,this.Name, ClsPub.AppPath);
