@@ -1879,7 +1879,7 @@ namespace WarM
                                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNameCol].Value = oMater.omodel.HName;
                                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
                                         // The unit ID is first set from the material record. It is
-                                        // then overwritten by the unit oMater's own ID when that
+                                        // then overwritten by the unit view's own ID when that
                                         // lookup succeeds, and the unit code and name are filled
                                         // with it.
                                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = oMater.omodel.HUnitID.ToString();
