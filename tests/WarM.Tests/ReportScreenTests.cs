@@ -241,10 +241,7 @@ namespace WarM.Tests
             Import(oImport, CsvFile("NORDEVIK_0101.csv", "PN-1", "12", "PN-2", "3"));
             Import(oImport, CsvFile("NORDEVIK_0102.csv", "PN-1", "15"));
             oImport.Close();
-            var oMain = new FrmMain();
-            oMain.lstMod.SelectedIndex = oMain.ModTypes.IndexOf(typeof(EDI_NORDEVIK_EnvelopRecList));
-            var oFrm = (EDI_NORDEVIK_EnvelopRecList)oMain.Sub_OpenMod();
-            Ui.Pump();
+            var oFrm = (EDI_NORDEVIK_EnvelopRecList)Open(typeof(EDI_NORDEVIK_EnvelopRecList));
             Ui.Messages.Clear();
             Ui.Dialog = ConditionOK;
             Ui.Click(oFrm, "cx_Click");
