@@ -288,7 +288,7 @@ go
 create view h_v_Cg_POInStockBillQuery_K3 as
 select a.HInterID as hmainid, 0 as hsubid, a.HDate as 日期, '' as 部门, a.HBillNo as 单据号, '' as 送货单号, '' as 源单类型,
   '' as 供应商, '' as 检验结果, '' as 选单号, a.HMaker as 制单, '' as 检验, '' as 业务员, isnull(a.HChecker, '') as 审核, '' as 主管,
-  a.HRemark as 备注
+  a.HRemark as 备注, isnull(a.HCloseMan, '') as 关闭人
 from Cg_POInStockBillMain_K3 a
 go
 

@@ -1407,6 +1407,14 @@ namespace WarM
                 {
                     sDLgWhere = sDLgWhere + " and 审核<>'' ";
                 }
+                else if (this.cmbHStatus.Text == "未关闭")
+                {
+                    sDLgWhere = sDLgWhere + " and 关闭人='' ";
+                }
+                else if (this.cmbHStatus.Text == "已关闭")
+                {
+                    sDLgWhere = sDLgWhere + " and 关闭人<>'' ";
+                }
             }
             if (this.dtpHBDate.Checked == true)
             {

@@ -619,6 +619,16 @@ namespace WarM.Tests
             string sText = System.IO.File.ReadAllText(sFile);
             Assert.Contains("单据号=PO1", sText);
             Assert.Contains("钢板", sText);
+
+            //状态：未关闭只列未关闭的通知单，已关闭只列已关闭的
+            oCn.RunProc("update Cg_POInStockBillMain_K3 set HCloseMan='admin' where HInterID=2");
+            Ui.Get<TextBox>(oFrm, "txtHBillNo").Text = "PO";
+            foreach (string sStatus in new[] { "未关闭", "已关闭" })
+            {
+                Ui.Get<ComboBox>(oFrm, "cmbHStatus").Text = sStatus;
+                Ui.Click(oFrm, "btnOK_Click");
+                Assert.Equal(new[] { sStatus == "未关闭" ? "PO1" : "PO2" }, grd.Rows.Cast<DataGridViewRow>().Select(r => Pub_Class.ClsPub.isStrNull(r.Cells["单据号"].Value)).ToArray());
+            }
         }
         //条码：在条码管理里扫两次条码，回来后表体按扫入的条码汇总成行（屏幕、表头仓库框、物料代码列、数量列）
         public static object[][] ScanScreens = {
