@@ -82,8 +82,8 @@ namespace WarM
                     }
 
                     // Each pass is one box. ll is the grid row, continuing from j, and the loop
-                    // stops once ll reaches the number of serials returned for this line.
-                    for (int ll = j; ll < oDS.Tables[0].Rows.Count; ll++)//循环每一箱数量
+                    // stops once k reaches the number of serials returned for this line.
+                    for (int ll = j; k < oDS.Tables[0].Rows.Count; ll++)//循环每一箱数量
                     {
                         // dQty is the box size and dQty2 the quantity still to pack. With 25 to
                         // pack and boxes of 10, the boxes get 10, 10, then 5 marked as remainder.
@@ -300,6 +300,10 @@ namespace WarM
                         lCusID =  ClsPub.isLong(grdSub.Rows[i].Cells[HCusID2Col].Value);
                         sCusType = ClsPub.isStrNull(grdSub.Rows[i].Cells[HCusType2Col].Value);
                         dEndDate = ClsPub.isDate(grdSub.Rows[i].Cells[HEndDate2Col].Value);
+                        if (cmbHBarCodeType.Text == "试剂成品条码规则")
+                        {
+                            sDate = ClsPub.isStrNull(grdSub.Rows[i].Cells[HEndDate2Col].Value);
+                        }
                         sWorkLineName = ClsPub.isStrNull(grdSub.Rows[i].Cells[HSourceName2Col].Value);
                         sSeOrderBillNo =  ClsPub.isStrNull(grdSub.Rows[i].Cells[HSeOrderBillNo2Col].Value);
                         sInnerBillNo = ClsPub.isStrNull(grdSub.Rows[i].Cells[HInnerBillNo2Col].Value);
@@ -308,8 +312,8 @@ namespace WarM
 
                         // HinitQty gets the same value as HQty, HPrintQty starts at 0, HEndQty
                         // receives the remainder mark text, and HSTOCKORGID and HOWNERID both take
-                        // HOrgID. HBarCodeDate takes sDate, which holds the date of the last line
-                        // processed in the first loop, so every row gets that one value.
+                        // HOrgID. HBarCodeDate takes sDate, which is the row's own line date for
+                        // reagent product barcodes and the header date otherwise.
                         oCn.RunProc("insert into Gy_BarCodeBill " +
                             @"(HBarCode,HBarCodeType,HMaterID,HUnitID,HQty,HBatchNo,HSupID,HGroupID,HMaker,HMakeDate,HPrintQty," +
                             @"HinitQty,HSourceInterID,HSourceEntryID,HSourceBillNo,HSourceBillType,HEndQty  " +
