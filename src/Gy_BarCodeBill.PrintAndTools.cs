@@ -154,9 +154,12 @@ namespace WarM
             {
                 sBarCodeItemID = sBarCodeItemID + "," + ClsPub.isLong(grdList.Rows[grdList.SelectedRows[i].Index].Cells[Fun_GetCol("HItemID")].Value).ToString();
             }
-            // At least one row must be selected. With none, the string is empty and Remove(0, 1)
-            // throws; otherwise 12 and 15 give ",12,15", trimmed to "12,15".
-            sBarCodeItemID = sBarCodeItemID.Remove(0, 1);
+            // 12 and 15 give ",12,15", trimmed to "12,15". With no row selected the list stays
+            // empty and the check finds no barcode.
+            if (sBarCodeItemID.Length > 0)
+            {
+                sBarCodeItemID = sBarCodeItemID.Remove(0, 1);
+            }
 
 
 
@@ -310,6 +313,10 @@ namespace WarM
         {
             double h = 0;
             int r;
+            if (HQty <= 1)
+            {
+                return;
+            }
             r = HQty - 1;
             int OldRowIndex = this.grdMain.CurrentCell.RowIndex;
             grdMain.Rows.Insert(OldRowIndex + 1, r);//增加行

@@ -94,6 +94,10 @@ namespace WarM.Tests
             PickAll(oFrm);
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             grd.CurrentCell = grd.Rows[0].Cells[Gy_BarCodeBill.HMaterNumberCol];
+            //拆成0行：不变
+            Ui.Dialog = f => { ((Frm_Split)f).txtHQ.Text = "0"; Ui.Click(f, "cmdOK_Click"); };
+            Ui.Click(oFrm, "spRow_Click");
+            Assert.Equal(25, ClsPub.isDoule(grd.Rows[0].Cells[Gy_BarCodeBill.HQtyCol].Value));
             Ui.Dialog = f => { ((Frm_Split)f).txtHQ.Text = "2"; Ui.Click(f, "cmdOK_Click"); };
             Ui.Click(oFrm, "spRow_Click");
             //新行的数量（第22列之后）不在此验证：Mono 的 DataGridView 给 Cells[21] 换复选框单元格时是插入不是替换，其后各列右移一格
@@ -114,6 +118,8 @@ namespace WarM.Tests
             Printed("85");
             var grdList = Ui.Get<DataGridView>(oFrm, "grdList");
             grdList.ClearSelection();
+            Ui.Click(oFrm, "sdy_Click");   //没有选条码：预览为空
+            Assert.Empty(Printed("85"));
             grdList.Rows[3].Selected = true;
             grdList.Rows[4].Selected = true;
             Ui.Click(oFrm, "sdy_Click");
