@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using SQLHelper;
@@ -47,6 +48,7 @@ namespace WarM
             // i is the next free grdSub index, shared across main lines, so each line's packages
             // follow the previous line's.
             int i = 0;
+            List<string> rowDates = new List<string>();
             long pkgCount = 0;
             string barCodePrefix = "";
             for (int i1 = 0; i1 < grdMain.Rows.Count; ++i1)
@@ -61,8 +63,8 @@ namespace WarM
                     cusOrderNo = ClsPub.isStrNull(grdMain.Rows[i1].Cells[20].Value); // 批号
                     // Defaults to the inbound date. Some rules, and one client, take the
                     // production date from column 32 or 33 instead. strDate is also written as
-                    // HBarCodeDate when saving, so every inserted row gets the value from the last
-                    // processed line.
+                    // HBarCodeDate when saving, kept per package row so each row gets its own
+                    // line's date.
                     strDate = dtpHDate.Value.ToShortDateString(); // 入库日期
                     //2017-12-12 仪器外购件条码规则 
                     if (cmbHBarCodeType.Text == "仪器外购件条码普通规则" || cmbHBarCodeType.Text == "仪器外购件条码容器规则")
@@ -347,6 +349,7 @@ namespace WarM
                         grdSub.Rows[i2].Cells[HGiveAwayFlag2Col] = check;
 
 
+                        rowDates.Add(strDate);
                         i += 1;
                         pkgCount += 1;
                         oCn.RunProc("exec h_p_WMS_SetMaxNo '" + SqlText(barCodePrefix) + "'");
@@ -450,7 +453,7 @@ namespace WarM
                         ",HMaterName,HMaterModel,HPinfan,HAuxPropID,HMTONo,HInnerBillNo ) " +
                         "values ('" + SqlText(barCode) + "','" + SqlText(bCodeType) + "'," + materID.ToString() + "," + unitID.ToString() + "," + eachQty.ToString() + ",'" + SqlText(batchNo) + "'," + supID.ToString() + "," + grpID.ToString() + ",'" + SqlText(ClsPub.CurUserName) + "',getdate()," + printQty.ToString() + "," + eachQty.ToString() + ", " +
                         stockInterID.ToString() + "," + stockEntryID.ToString() + ",'" + SqlText(sourceBillNo) + "','" + SqlText(sourceBillType) + "','" + SqlText(tailFlag) + "', " + pkgRowNo.ToString() + "," + barcodeNo.ToString() + "," + deptID.ToString() + "," + whID.ToString() + "," + spID.ToString() + ",'" + SqlText(remark) + "', " +
-                        cusID1.ToString() + ",'" + SqlText(cusType) + "','" + keepEndDate.ToShortDateString() + "','" + SqlText(sourceNumber) + "','" + SqlText(strDate) + "', " + this.HOrgID.ToString() + "," + this.HOrgID.ToString() + ",'" + SqlText(seOrderNo) + "'," + this.HInterID.ToString() + "," + entryID.ToString() + ", " +
+                        cusID1.ToString() + ",'" + SqlText(cusType) + "','" + keepEndDate.ToShortDateString() + "','" + SqlText(sourceNumber) + "','" + SqlText(i1 < rowDates.Count ? rowDates[i1] : strDate) + "', " + this.HOrgID.ToString() + "," + this.HOrgID.ToString() + ",'" + SqlText(seOrderNo) + "'," + this.HInterID.ToString() + "," + entryID.ToString() + ", " +
                         ClsPub.BoolToString(giveAwayFlag) + "," + seOrderSEQ.ToString() + "," + stockEntryID.ToString() + ",'" + SqlText(materName) + "','" + SqlText(materModel) + "','" + SqlText(pinfan) + "'," + auxPropID.ToString() + ",'" + SqlText(mtoNumber1) + "','" + SqlText(innerBillNo) + "')");
                     }
                 }

@@ -69,6 +69,25 @@ namespace WarM.Tests
             Assert.Equal(1, Select("select * from Gy_BarCodeBill where HBarCode=@p0", "017" + sDay + "000004").Rows.Count);
         }
 
+        //条码日期取行的生产日期时（公司 夏宝电器），两行日期不同：各条码记自己行的日期，与条码号中的日期相同
+        [Fact]
+        public void EachBarCodeKeepsTheDateOfItsOwnLine()
+        {
+            var oFrm = Ui.Open<Gy_BarCodeBill>();
+            SetParameter("WMS_CampanyName", "夏宝电器");
+            Ui.Call(oFrm, "Sub_AddWorksNumberList");
+            for (int i = 1; i <= 2; i++)
+                Sql("insert into IF_POInStockList (hmainid,hsubid,HBillType,单据号,日期,HOrgID,HMaterID,物料代码,HUnitID,最小包装数,未生成条码数量) " +
+                    "values (100,@p0,'1103','PO100',@p1,1,7,'M7',1,10,10)", i, "2026-0" + i + "-0" + (4 + i));
+            Ui.Get<ComboBox>(oFrm, "cmbHBarCodeType").Text = "唯一条码";
+            Ui.Get<ComboBox>(oFrm, "cmbSourceBillType").Text = "收料通知单";
+            PickAll(oFrm);
+            Ui.Click(oFrm, "bc_Click");
+            DataTable dt = Select("select HBarCode, HBarCodeDate from Gy_BarCodeBill order by HItemID");
+            Assert.Equal(new[] { "017260105000001/2026-01-05", "017260206000001/2026-02-06" },
+                dt.Rows.Cast<DataRow>().Select(r => r[0] + "/" + ClsPub.isDate(r[1]).ToString("yyyy-MM-dd")).ToArray());
+        }
+
         //查询条件框按确定（无条件），打印模板框选第一个模板
         static void AnswerDialogs()
         {
