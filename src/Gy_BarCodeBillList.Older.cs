@@ -413,7 +413,7 @@ namespace WarM
 
             // hid is built as ",A,B,...", so Substring(1) drops the leading comma. The length
             // check keeps an empty selection from calling Set_EPrintQty with an empty list.
-            if (hid.Length > 0)
+            if (frm.OKTag == ClsPub.Enum_OKTag.OK && hid.Length > 0)
                 duo.Set_EPrintQty(hid.Substring(1)); 
         }
 
