@@ -498,7 +498,10 @@ namespace WarM
                 // were checked.
                 sBarCodeItemID = sBarCodeItemID + "," + ClsPub.isLong(grdMain.Rows[grdMain.SelectedRows[i].Index].Cells[Fun_GetCol("HItemID")].Value).ToString();
             }
-            sBarCodeItemID = sBarCodeItemID.Remove(0, 1);
+            if (sBarCodeItemID.Length > 0)
+            {
+                sBarCodeItemID = sBarCodeItemID.Remove(0, 1);
+            }
             if (this.PrintQtyCtl == "Y")
             {
                 if (opt.Set_CheckPrintQty(this.sBarCodeItemID, this.PrintQty, ref sReturnInfo) == true)//打印次数限制

@@ -289,6 +289,9 @@ namespace WarM.Tests
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(3, grd.Rows.Count);
             Printed("3302");
+            grd.ClearSelection();
+            Ui.Click(oFrm, "yl_Click");   //没有选行：预览为空
+            Assert.Empty(Printed("3302"));
             for (int i = 0; i < 2; i++)
             {
                 SelectRow(grd, "A002");
