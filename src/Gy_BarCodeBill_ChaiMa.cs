@@ -243,6 +243,11 @@ namespace WarM
             // in Gy_BarCodeBill. Quotes are doubled so a barcode with an apostrophe stays one SQL
             // literal.
             MyDataSet = myClass.RunProcReturn("select top 1* from Gy_BarCodeBill where HBarCode='" + code.Replace("'", "''") + "'", "h_v_Gy_BarCodeBill_ChaiMa");
+            if (MyDataSet == null || MyDataSet.Tables[0].Rows.Count == 0)
+            {
+                MessageBox.Show("条码编号不存在", "提示");
+                return false;
+            }
 
             // Rows are read in order up to the first row whose serial is zero or blank. Rows after
             // that gap are never saved.
@@ -327,13 +332,17 @@ namespace WarM
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // Both fields must be non-blank. Int32.Parse still throws if the count is not a whole
-            // number.
+            // Both fields must be non-blank. A count that is not a whole number is refused.
             if (ClsPub.isStrNull(this.txtHBillNo.Text) != "" && ClsPub.isStrNull(this.txtNum.Text) != "")
             {
 
                 string code = this.txtHBillNo.Text;
-                int num =Int32.Parse(this.txtNum.Text);
+                int num;
+                if (!Int32.TryParse(this.txtNum.Text, out num))
+                {
+                    MessageBox.Show("请填写条码编号和拆分条数", "提示");
+                    return;
+                }
                 DataSet MyDataSet;
                 SQLHelper.ClsCN myClass = new SQLHelper.ClsCN();
                 MyDataSet = myClass.RunProcReturn("select top 1* from h_v_Gy_BarCodeBill_ChaiMa where 条码编号='"+code.Replace("'", "''")+"'", "h_v_Gy_BarCodeBill_ChaiMa");
@@ -379,6 +388,13 @@ namespace WarM
                         this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HMaterMould2].Value = MyDataSet.Tables[0].Rows[0]["规格型号"].ToString();
                         this.grdMain_Pay.Rows[i].Cells[Gy_BarCodeBill_ChaiMa.HBatchNo2].Value = MyDataSet.Tables[0].Rows[0]["批号"].ToString();
 
+                    }
+                    for (int k = Math.Max(0, num); k < this.grdMain_Pay.RowCount; k++)
+                    {
+                        foreach (DataGridViewCell oCell in this.grdMain_Pay.Rows[k].Cells)
+                        {
+                            oCell.Value = null;
+                        }
                     }
                 
 
@@ -444,9 +460,10 @@ namespace WarM
                     Thread.Sleep(1000);
                 }
 
-            // Dropping the leading comma gives "X100A,X100B". This runs even when the template
-            // dialog is cancelled and nothing was printed.
-            oBarCodeCtl.Set_EPrintQty(code.Substring(1));
+            // Dropping the leading comma gives "X100A,X100B". Nothing is counted when the
+            // template dialog is cancelled.
+            if (OpenTmpForm.OKTag == ClsPub.Enum_OKTag.OK)
+                oBarCodeCtl.Set_EPrintQty(code.Substring(1));
         }
 
 

@@ -538,6 +538,8 @@ namespace WarM.Tests
             Assert.Equal(new[] { "X100/10/3/B1", "X100A/60/3/B1", "X100B/30/3/B1" },
                 dt.Rows.Cast<DataRow>().Select(r => r[0] + "/" + ClsPub.isDoule(r[1]) + "/" + r[2] + "/" + r[3]).ToArray());
 
+            Ui.Click(oFrm, "dy_Click");   //模板框取消：不打印，不计次数
+            Assert.Empty(Select("select * from Gy_BarCodeBill where HPrintQty>0").Rows);
             AnswerDialogs();
             Printed("3302");
             grd.ClearSelection();
@@ -546,6 +548,34 @@ namespace WarM.Tests
             Ui.Click(oFrm, "dy_Click");
             Assert.Equal(2, Printed("3302").Length);
             Assert.Equal(2, Select("select * from Gy_BarCodeBill where HPrintQty=1").Rows.Count);
+        }
+
+        //拆码：先拆三条填了数量，再改拆两条，只存两条；拆分条数不是整数、条码不存在时提示
+        [Fact]
+        public void SplittingAgainIntoFewerChildrenSavesOnlyThose()
+        {
+            var oFrm = Ui.Open<Gy_BarCodeBill_ChaiMa>();
+            Sql("insert into Gy_BarCodeBill (HInterID,HBarCode,HBarCodeType,HMaterID,HUnitID,HQty,HInitQty,HPrintQty,HStopFlag) values (3,'X100','唯一条码',7,1,100,100,0,0)");
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain_Pay");
+            Ui.Get<TextBox>(oFrm, "txtHBillNo").Text = "X100";
+            foreach (string sNum in new[] { "3", "2" })
+            {
+                Ui.Get<TextBox>(oFrm, "txtNum").Text = sNum;
+                Ui.Click(oFrm, "button1_Click");
+                for (int i = 0; i < 3; i++)
+                    if (grd.Rows[i].Cells[3].Value != null)
+                        grd.Rows[i].Cells[5].Value = "30";
+            }
+            Ui.Click(oFrm, "xz_Click");
+            DataTable dt = Select("select HBarCode, HQty from Gy_BarCodeBill order by HBarCode");
+            Assert.Equal(new[] { "X100/40", "X100A/30", "X100B/30" }, dt.Rows.Cast<DataRow>().Select(r => r[0] + "/" + ClsPub.isDoule(r[1])).ToArray());
+
+            Ui.Get<TextBox>(oFrm, "txtNum").Text = "两";
+            Ui.Click(oFrm, "button1_Click");
+            Assert.Equal("请填写条码编号和拆分条数", Ui.Messages.Last());
+            Ui.Get<TextBox>(oFrm, "txtHBillNo").Text = "X999";
+            Ui.Click(oFrm, "xz_Click");
+            Assert.Equal("条码编号不存在", Ui.Messages.Last());
         }
 
         //KD自制件条码：选两行生产任务单（2个、1个），每件一个物料条码（物料ID+年月+6位日流水号，补足12位），再生成时流水号接着
