@@ -126,6 +126,11 @@ namespace WarM
             // All lines are collected first and then saved together with the header in one AddBill
             // call.
             oCSV.AddBill(ref sErr);
+            if (sErr != "")
+            {
+                MessageBox.Show(sErr);
+                return;
+            }
             MessageBox.Show("导入完毕！");
             // Clearing the grid means a second click finds no rows. The duplicate check also
             // rejects that file name from now on.
@@ -290,7 +295,7 @@ namespace WarM
             {
                 // Every comma starts a new field, and the header decides the column count. Extra
                 // fields on a data line are dropped. A line with fewer fields than the header
-                // throws when its missing index is read.
+                // leaves its missing fields empty.
                 aryLine = strLine.Split(',');
 
                 //创建列  
@@ -313,7 +318,7 @@ namespace WarM
                     DataRow dr = dt.NewRow();
                     for (int j = 0; j < columnCount; j++)
                     {
-                        dr[j] = aryLine[j];
+                        dr[j] = j < aryLine.Length ? aryLine[j] : "";
                     }
                     dt.Rows.Add(dr);
                 }

@@ -232,6 +232,18 @@ namespace WarM.Tests
             Assert.Equal(1, Rows("select * from EDI_NORDEVIK_EnvelopRec").Rows.Count);
         }
 
+        //文件里有空行和短的结尾行（字段比表头少）：照样打开、导入，这两行不存
+        [Fact]
+        public void CsvWithShortLinesIsOpenedAndImported()
+        {
+            var oFrm = Ui.Open<Gy_EDI_NORDEVIK_EnvelopRec_CSV>();
+            string sFile = CsvFile("NORDEVIK_0103.csv", "PN-1", "12");
+            File.AppendAllText(sFile, Environment.NewLine + "END" + Environment.NewLine);
+            Import(oFrm, sFile);
+            Assert.Equal(new List<string> { "导入完毕！" }, Ui.Messages);
+            Assert.Equal(1, Rows("select * from EDI_NORDEVIK_EnvelopRecEntry").Rows.Count);
+        }
+
         //两个EDI文件导入后，打开文件列表并查询；零件号 PN-1、PN-2 对照到客户 7 的ERP物料 11、12
         static EDI_NORDEVIK_EnvelopRecList EdiList()
         {
