@@ -462,6 +462,16 @@ namespace WarM
                     return;
                 }
             }
+            if (grdMain.RowCount == 0)
+            {
+                MessageBox.Show("没有可转单的记录");
+                return;
+            }
+            if (ds.Tables[0].Rows.Count < grdMain.RowCount)
+            {
+                MessageBox.Show("行数不匹配");
+                return;
+            }
             //列定义GRD
             int GrdHDeptIDCol = Fun_GetCol("HDeptID");
             int GrdHWHIDCol = Fun_GetCol("hw");
@@ -494,7 +504,7 @@ namespace WarM
                 BillNew.omodel.HBillNo = "zd444";
                 BillNew.omodel.HDate = DateTime.Today;
                 // Header fields are copied from grid row 0 only, so all listed rows are assumed to
-                // share one department, warehouse and keepers. An empty grid throws here.
+                // share one department, warehouse and keepers. An empty grid is rejected earlier.
                 BillNew.omodel.HDeptID = ClsPub.isLong(grdMain.Rows[0].Cells[GrdHDeptIDCol].Value);
                 BillNew.omodel.HWHID = 0;
                 BillNew.omodel.HSCWHID = ClsPub.isLong(grdMain.Rows[0].Cells[GrdHWHIDCol].Value);
@@ -546,8 +556,8 @@ namespace WarM
                         oSub.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[GrdHQtyMustColCol].Value);
                         // Row i of the procedure result is paired with grid row i by position
                         // only. This relies on both result sets having the same row count and
-                        // order; if the procedure returns fewer rows than the grid, this indexer
-                        // throws after the red issue from pass 0 has already been posted.
+                        // order; a procedure result with fewer rows than the grid is rejected
+                        // before any bill is posted.
                         oSub.HSourceInterID = ClsPub.isLong(ds.Tables[0].Rows[i]["申请主ID"]);
                         oSub.HSourceEntryID = ClsPub.isLong(ds.Tables[0].Rows[i]["申请子ID"]);
                         oSub.HSourceBillType = ClsPub.isStrNull(ds.Tables[0].Rows[i]["申请类型"]);
@@ -566,10 +576,14 @@ namespace WarM
                     oSub.HRelationQty = 0;
                     BillNew.DetailColl.Add(oSub);
                 }
-                // The return value is ignored, so a failed save on either pass still leads to the
-                // success message. If pass 0 succeeds and pass 1 fails, the reversal stands
+                // A failed save on either pass stops the transfer and shows the reason. If pass 0
+                // succeeds and pass 1 fails, the reversal stands
                 // without its matching new issue.
-                BillNew.AddBill(ref ClsPub.sExeReturnInfo);
+                if (!BillNew.AddBill(ref ClsPub.sExeReturnInfo))
+                {
+                    MessageBox.Show("转单失败！原因:" + ClsPub.sExeReturnInfo, "提示");
+                    return;
+                }
             }
             MessageBox.Show("转单成功！");
         

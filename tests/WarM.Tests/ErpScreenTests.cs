@@ -237,6 +237,27 @@ namespace WarM.Tests
             Assert.Contains("数量不匹配", Ui.Messages);
             Assert.Equal(1, new ClsCN().RunProcReturn("select * from Kf_MateOutBillMain_K3", "x").Tables[0].Rows.Count);
         }
+
+        //IC领料转单：列表为空时不转；列出后原任务单的领料单被别人删了一张（行数对不上）时不转，也不留红字单
+        [Fact]
+        public void TransferIsRefusedWhenTheListIsEmptyOrStale()
+        {
+            var oFrm = Ui.Open<IC_MateOutBillList_K3>();
+            BaseData();
+            new ClsCN().RunProc("insert into Kf_MateOutRequestBillSub(HInterID,HEntryID,HMaterID,HQty,HICMOInterID,HICMOEntryID) values(9,1,7,10,200,3)");
+            Ui.Get<TextBox>(oFrm, "txtMateOutRequestBill").Tag = "200";
+            Ui.Click(oFrm, "xz_Click");
+            Assert.Contains("没有可转单的记录", Ui.Messages);
+            AddTaskSlip("11", 100, 2);
+            long lID = AddTaskSlip("12", 100, 3);
+            Ui.Get<TextBox>(oFrm, "txtHMateOutBill").Tag = "100";
+            Ui.Set(oFrm, "sWhere", 100);
+            Ui.Call(oFrm, "Display");
+            new ClsCN().RunProc("delete from Kf_MateOutBillSub_K3 where HInterID=" + lID);
+            Ui.Click(oFrm, "xz_Click");
+            Assert.Contains("行数不匹配", Ui.Messages);
+            Assert.Equal(2, new ClsCN().RunProcReturn("select * from Kf_MateOutBillMain_K3", "x").Tables[0].Rows.Count);
+        }
         //领料申请单9（卡 C001 绑定）：物料7申请10，已领 dRelation（按此行领料的生产领料单行）
         static void AddCardRequest(double dRelation)
         {
