@@ -567,6 +567,17 @@ namespace WarM
 
         private void dy_Click(object sender, EventArgs e)
         {
+            for (int i = 0; i <= grdMain.SelectedRows.Count - 1; i++)
+            {
+                if (ClsPub.isLong(grdMain.SelectedRows[i].Cells[Fun_GetCol("打印次数")].Value) > 0)
+                {
+                    if (!ClsPub.Security_Log(ModRightNamePrint, 1, false, ClsPub.CurUserName))
+                    {
+                        MessageBox.Show("所选条码已经打印，您没有权限，不能重复打印！");
+                        return;
+                    }
+                }
+            }
             BLL.Gy_OpenTmp oOpenTmp = new BLL.Gy_OpenTmp();
             DAL.ClsGy_BarCodeBill_Ctl oBarCodeCtl = new ClsGy_BarCodeBill_Ctl();
             oOpenTmp.sBillName = ModName;
@@ -576,7 +587,7 @@ namespace WarM
             {
 
                 // Each selected row is printed, then its print count is raised by barcode. This
-                // button does not check the reprint right that dy2 and the preview check.
+                // button checks the reprint right, as dy2 and the preview do.
                 for (int i = 0; i <= grdMain.SelectedRows.Count - 1; i++)
                 {
                     selectRow = i;
@@ -663,11 +674,10 @@ namespace WarM
                 oCn.BeginTran();
                 this.sHInterID = 0;
 
-                // Any unfinished split line (hlinestatus=0) whose source bill number contains the
+                // Any unfinished split line (hlinestatus=0) whose source bill number equals the
                 // typed text is reused instead of splitting again. Single quotes are doubled so
-                // the text stays inside the SQL literal. Only the first HInterID returned is used,
-                // so a partial number matching several notices picks one of them without warning.
-                vds = oCn.RunProcReturn("select distinct HInterID from Kf_ICInventory_FIFO_Tmp where hlinestatus=0 and HSourceBillNo like '%" + txtHBillNo.Text.Replace("'", "''") + "%'", "Kf_ICInventory_FIFO_Tmp");
+                // the text stays inside the SQL literal. Only the first HInterID returned is used.
+                vds = oCn.RunProcReturn("select distinct HInterID from Kf_ICInventory_FIFO_Tmp where hlinestatus=0 and HSourceBillNo = '" + txtHBillNo.Text.Trim().Replace("'", "''") + "'", "Kf_ICInventory_FIFO_Tmp");
                 if (vds.Tables[0].Rows.Count>0)
                 {
                     this.sHInterID=ClsPub.isLong( vds.Tables[0].Rows[0][0]);
@@ -681,9 +691,14 @@ namespace WarM
                     oCn.RunProc("delete from Kf_ICInventory_FIFO_Tmp where HInterID=-1");
                     // The warehouse comes from txtHWHID.Tag, which is reset to "0" whenever the
                     // box is cleared, so an empty warehouse is passed as 0. The bill number is
-                    // trimmed here but untrimmed in the lookup above.
-                    oCn.RunProc("exec h_p_K3_SourceBill_Check_FIFO_Add "+this.sHInterID+",'',"
-				                        +"'"+txtHBillNo.Text.Trim().Replace("'", "''")+"','',"+ClsPub.isLong(this.txtHWHID.Tag)+"",ref ClsPub.sExeReturnInfo);
+                    // trimmed here as in the lookup above.
+                    if (!oCn.RunProc("exec h_p_K3_SourceBill_Check_FIFO_Add "+this.sHInterID+",'',"
+				                        +"'"+txtHBillNo.Text.Trim().Replace("'", "''")+"','',"+ClsPub.isLong(this.txtHWHID.Tag)+"",ref ClsPub.sExeReturnInfo))
+                    {
+                        oCn.RollBack();
+                        MessageBox.Show("分解失败!原因:" + ClsPub.sExeReturnInfo, "提示");
+                        return;
+                    }
                 }
 
                 // The transaction is committed and the connection closed before Display runs,

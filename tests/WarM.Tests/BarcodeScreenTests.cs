@@ -512,6 +512,21 @@ namespace WarM.Tests
             Ui.Click(oFrm, "sh_Click");
             Assert.Contains("反作废成功！", Ui.Messages);
             Assert.Equal("", Select("select 作废标记 from h_v_IF_BarCodeBillList where 条码编号='B2'").Rows[0][0]);
+
+            //没有重打权限：已打印的 B2 不能再打印
+            Sql("delete from Xt_UserRight where HRightName='Gy_BarCodeBillList_Print'");
+            Ui.Click(oFrm, "btnOK_Click");
+            grd.ClearSelection();
+            grd.Rows[1].Selected = true;
+            Ui.Click(oFrm, "dy_Click");
+            Assert.Contains("所选条码已经打印，您没有权限，不能重复打印！", Ui.Messages);
+            Assert.Empty(Printed("3302"));
+
+            //通知单 FH00 的号是 FH001 的一部分：分解的是 FH00 自己，不是列出 FH001 的分解
+            Sql("insert into IF_SeOutStockBillList (hmainid,hsubid,单据号,HMaterID,未关联数量) values (501,1,'FH00',7,5)");
+            Ui.Get<TextBox>(oFrm, "txtHBillNo").Text = "FH00";
+            Ui.Click(oFrm, "btnOK_Click");
+            Assert.Equal(new[] { "FH00" }, grd.Rows.Cast<DataGridViewRow>().Select(r => ClsPub.isStrNull(r.Cells["通知单号"].Value)).Distinct().ToArray());
         }
 
         //条码拆码：X100（100）拆两条，拆分数量之和超过条码数量不许保存；60+30 存为 X100A/X100B，原条码剩 10；打印后两条打印次数加1
