@@ -866,6 +866,10 @@ namespace WarM
             this.txtHBillNo.Text = BillOld.omodel.HBillNo;
             //备注
             this.txtHRemark.Text = BillOld.omodel.HRemark;
+            //摘要
+            this.txtHExplanation.Text = BillOld.omodel.HExplanation;
+            //内部单据号
+            this.txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
             //制单员
             this.txtHMaker.Text = BillOld.omodel.HMaker;
             this.txtHMakeDate.Text = BillOld.omodel.HMakeDate;
@@ -903,6 +907,18 @@ namespace WarM
                         grdMain.Rows[i].Cells[3].Value = "";
                         grdMain.Rows[i].Cells[4].Value = "";
                         grdMain.Rows[i].Cells[5].Value = "";
+                    }
+
+                    this.grdMain.Rows[i].Cells[6].Value = oItem.HProductID.ToString();
+                    if (oMater.GetInfoByID(oItem.HProductID))
+                    {
+                        grdMain.Rows[i].Cells[7].Value = oMater.omodel.HNumber;
+                        grdMain.Rows[i].Cells[8].Value = oMater.omodel.HName;
+                    }
+                    else
+                    {
+                        grdMain.Rows[i].Cells[7].Value = "";
+                        grdMain.Rows[i].Cells[8].Value = "";
                     }
 
                     this.grdMain.Rows[i].Cells[9].Value = oItem.HAuxPropID.ToString();
@@ -1068,9 +1084,9 @@ namespace WarM
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
-            // Year, period and bill type are fixed values here, not taken from the bill date.
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            // Year and period are taken from the bill date; the bill type is a fixed value here.
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillType = "5"; 
             BillNew.omodel.HBillNo = this.txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
@@ -1332,6 +1348,7 @@ namespace WarM
         /// </summary>
         private void initGrid_Sub()
         {
+            grdSub.RowCount = 0;
             grdSub.ColumnCount  =  15; 
             DBUtility.Xt_BaseBillFun.initGridFst(grdSub, this.Name + "1"); 
             grdSub.ReadOnly = true;
@@ -1808,6 +1825,7 @@ namespace WarM
             for (j = 0; j < oDsPlace.Tables[0].Rows.Count; j++)
             {
                 dRQty = 0;
+                isOver = false;
                 if (!isOver)
                 {
                     for (k = 0; k < grdMain.RowCount; k++)
@@ -1835,9 +1853,8 @@ namespace WarM
                                 }
                             }
                         }
-                        // isOver is set once the inner scan reaches the last grid row, so the grid
-                        // is scanned for the first bins only; later bins keep their full HQty with
-                        // dRQty left at 0.
+                        // isOver is set once the inner scan reaches the last grid row; it is
+                        // cleared for each bin, so every bin is scanned against the grid.
                         if (k == grdMain.RowCount - 1)
                         {
                             isOver = true;

@@ -599,9 +599,17 @@ namespace WarM.Tests
                 var fBox = oFrm.GetType().GetField(sBox, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
                 if (fBox != null) ((Control)fBox.GetValue(oFrm)).Tag = "2";
             }
+            //产品、摘要、内部单据号存下后再显示出来（再保存时不被清掉）
+            grd.Rows[0].Cells[Kf_EntrustInBill_K3.HProductIDCol].Value = "7";
+            Ui.Get<TextBox>(oFrm, "txtHExplanation").Text = "加急";
+            Ui.Get<TextBox>(oFrm, "txtHInnerBillNo").Text = "N1";
             Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"), string.Join("|", Ui.Messages));
             Assert.Equal("M7", Pub_Class.ClsPub.isStrNull(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HMaterNumberCol].Value));
             Assert.Equal(8, Pub_Class.ClsPub.isDoule(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HQtyCol].Value));
+            Assert.Equal(7, Pub_Class.ClsPub.isLong(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HProductIDCol].Value));
+            Assert.Equal("加急", Ui.Get<TextBox>(oFrm, "txtHExplanation").Text);
+            Assert.Equal("N1", Ui.Get<TextBox>(oFrm, "txtHInnerBillNo").Text);
+            Assert.Equal(DateTime.Today.Year, Pub_Class.ClsPub.isInt(new ClsCN().RunProcReturn("select HYear from Kf_EntrustInBillMain_K3", "x").Tables[0].Rows[0][0]));
         }
         //收料通知单列表：快速查询按单据号，点中的通知单列出它的行；审核、反审核；预览写出点中的单据
         [Fact]
