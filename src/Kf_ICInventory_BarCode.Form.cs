@@ -473,6 +473,17 @@ namespace WarM
 
         private void dy_Click(object sender, EventArgs e)
         {
+            for (int i = 0; i <= grdMain.SelectedRows.Count - 1; i++)
+            {
+                if (ClsPub.isLong(grdMain.SelectedRows[i].Cells[Fun_GetCol("打印次数")].Value) > 0)
+                {
+                    if (!ClsPub.Security_Log(ModRightNamePrint, 1, false, ClsPub.CurUserName))
+                    {
+                        MessageBox.Show("所选条码已经打印，您没有权限，不能重复打印！");
+                        return;
+                    }
+                }
+            }
             BLL.Gy_OpenTmp oBill = new BLL.Gy_OpenTmp();
             ClsGy_BarCodeBill_Ctl DalCtl = new ClsGy_BarCodeBill_Ctl();
 
@@ -481,8 +492,8 @@ namespace WarM
             oBill.ShowDialog();
             if (oBill.OKTag == ClsPub.Enum_OKTag.OK)
             {
-                // Unlike dy2_Click and yl_Click, this loop does not check the print count or the
-                // reprint right before printing.
+                // As in dy2_Click and yl_Click, the print count and the reprint right were checked
+                // before the template dialog opened.
                 for (int i = 0; i <= grdMain.SelectedRows.Count - 1; i++)
                 {
                     selectRow = i;

@@ -682,6 +682,11 @@ namespace WarM.Tests
             Ui.Click(oFrm, "dy2_Click");
             Assert.Contains("所选条码已经打印，您没有权限，不能重复打印！", Ui.Messages);
             Assert.Empty(Printed("3302"));
+            //打印也一样
+            Ui.Messages.Clear();
+            Ui.Click(oFrm, "dy_Click");
+            Assert.Contains("所选条码已经打印，您没有权限，不能重复打印！", Ui.Messages);
+            Assert.Empty(Printed("3302"));
 
             //引出：列表写成 GB2312 的制表符文本，以H开头的列不写
             string sFile = ReportScreenTests.TempFile("条码库存查询.xls");
