@@ -2127,8 +2127,9 @@ namespace WarM
             // The user can then lower the actual quantity.
             grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"]);
             grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"]);
-            grdMain.Rows[i].Cells[HSCWHNumberCol].Value = oTable.Rows[0]["仓库代码"].ToString();
-            grdMain.Rows[i].Cells[HSCWHNameCol].Value = oTable.Rows[0]["仓库"].ToString();
+            grdMain.Rows[i].Cells[HWHIDCol].Value = oTable.Rows[0]["HWHID"].ToString();
+            grdMain.Rows[i].Cells[HWHNumberCol].Value = oTable.Rows[0]["仓库代码"].ToString();
+            grdMain.Rows[i].Cells[HWHNameCol].Value = oTable.Rows[0]["仓库"].ToString();
             grdMain.Rows[i].Cells[HSCSPNumberCol].Value = oTable.Rows[0]["仓位代码"].ToString();
             grdMain.Rows[i].Cells[HSCSPNameCol].Value = oTable.Rows[0]["仓位"].ToString();
             grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
@@ -2302,8 +2303,9 @@ namespace WarM
                     for (int i = 0; i <= ds.Tables[0].Rows.Count - 1; i++)
                     {
 
-                        // Rows are written by index without adding any. The grid from initGrid
-                        // must already have as many rows as the material list has components.
+                        // Rows are added only once the index reaches the last existing row, so the
+                        // first rows from initGrid are reused.
+                        if (i >= grdMain.RowCount - 1) grdMain.Rows.Add();
                         grdMain.Rows[i].Cells[HMaterIDCol].Value = ds.Tables[0].Rows[i]["HMaterID"];
                         grdMain.Rows[i].Cells[HMaterNumberCol].Value = ds.Tables[0].Rows[i]["物料代码"];
                         grdMain.Rows[i].Cells[HMaterNameCol].Value = ds.Tables[0].Rows[i]["物料名称"];

@@ -427,11 +427,25 @@ namespace WarM.Tests
             new ClsCN().RunProc("insert into IF_PPBomBillList(hmainid,hsubid,单据类型,单据号,HDeptID,HWHID,HMaterID,物料代码,HUnitID,未关联数量) values(21,1,'3719','PP001',1,4,7,'M7',1,6)");
             Pick(oFrm, "生产投料单");
             Assert.Equal("PP001|7|6", Cell(oFrm, 0, "HSourceBillNoCol") + "|" + Cell(oFrm, 0, "HMaterIDCol") + "|" + ClsPub.isDoule(Cell(oFrm, 0, "HQtyCol")));
-            //表体仓库、表头人员由用户再选
+            Assert.Equal("4", Cell(oFrm, 0, "HWHIDCol"));   //投料单行的仓库
+            //表头人员由用户再选
             Fill(oFrm);
             Grid(oFrm).Rows[0].Cells[Kf_MateOutBill.HQtyCol].Value = "6";
             Save(oFrm);
             Assert.Equal("PP001", ClsPub.isStrNull(Rows("select HSourceBillNo from Kf_MateOutBillSub where HEntryID=1").Rows[0][0]));
+        }
+
+        //领用单分解：BOM 子件多于表格的空行（20 行）时加行，数量 = 用量 × 产品数量
+        [Fact]
+        public void MateOutBillExplodesABomLongerThanTheGrid()
+        {
+            var oFrm = Open(typeof(Kf_MateOutBill));
+            for (int i = 1; i <= 21; i++)
+                Sql("insert into IF_ICBomBillList(HItemID,HSubID,HMaterID,物料代码,HUnitID,用量) values(9," + i + ",7,'M7',1,2)");
+            Ui.Get<TextBox>(oFrm, "txtHMaterID").Tag = "9";
+            Ui.Get<TextBox>(oFrm, "txtHQty").Text = "3";
+            Ui.Click(oFrm, "fj_Click");
+            Assert.Equal("7|6", Cell(oFrm, 20, "HMaterIDCol") + "|" + ClsPub.isDoule(Cell(oFrm, 20, "HQtyCol")));
         }
 
         //领用申请单：选 KD生产投料单，再按生产数量分解：数量 = 投料单的单位用量（含损耗）× 生产数量
