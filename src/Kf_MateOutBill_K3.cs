@@ -1643,10 +1643,9 @@ namespace WarM
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
-            // The year and period are fixed at 2011 and 1 for every saved slip; the date picker
-            // does not feed them.
-            BillNew.omodel.HYear = ClsPub.isLong(2011);
-            BillNew.omodel.HPeriod = ClsPub.isLong(1);
+            // The year and period are taken from the slip date.
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
             BillNew.omodel.HDeptID = ClsPub.isLong(txtHDeptID.Tag);
@@ -2636,6 +2635,12 @@ namespace WarM
         private void Sub_WriteInFormICZD(DataTable oTable, int i)
         {
             ClsCNK3 oDB = new ClsCNK3();
+            if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.Browse)
+            {
+                grdMain.Rows[0].Cells[HMaterIDCol].Value = 0;
+                BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Normal;
+                Sub_OperStatus();
+            }
             rbBlue.Checked = false;
             rbRed.Checked = true;
             // Each line fetches a fresh bill number and saves at once, so every selected line is
@@ -2670,8 +2675,8 @@ namespace WarM
             grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["源单子ID"].ToString();
             grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["源单类型"].ToString();
             grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["源单单号"].ToString();
-            // The save runs in whatever status the form is in. It only stores when BillStatus is
-            // Normal.
+            // The save stores only in Normal status; the Browse status that the previous line's
+            // save left is set back to Normal above, with that line (row 0) left out.
             Sub_SaveBill();
 
 
@@ -2712,7 +2717,7 @@ namespace WarM
             try
             {
                 // The check procedure and the status update share one transaction. If either
-                // fails, both are rolled back and the exception is thrown again after sReturn is
+                // fails, both are rolled back and false is returned after sReturn is
                 // set.
                 dbCN.BeginTran();
                 dbCN.RunProc("h_p_k3_MateOutBillCheck " + lngBillKey + "");
@@ -2728,7 +2733,7 @@ namespace WarM
             {
                 sReturn = ex.Message;
                 dbCN.RollBack();
-                throw ex;
+                return false;
             }
         }
         #endregion

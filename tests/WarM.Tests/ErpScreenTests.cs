@@ -150,6 +150,28 @@ namespace WarM.Tests
                 SetCardNo("");
             }
         }
+        //生产领料单审核：ERP里审核失败时提示原因，单据不记审核人
+        [Fact]
+        public void MateOutCheckFailureInTheErpIsReported()
+        {
+            var oFrm = Ui.Open<Kf_MateOutBill_K3>();
+            BaseData();
+            new ClsCN().RunProc("insert into Gy_ICCard(HCardNo,HCardType,HK3UserID) values('A001','审核卡',16394)");
+            new ClsCNK3().RunProc("insert into t_user(FUserID,FName) values(16394,'王审核')");
+            Assert.True(SaveMateOutSlip(oFrm, 5));
+            new ClsCNK3().RunProc("drop table ICStockBill");
+            try
+            {
+                SetCardNo("A001");
+                Ui.Call(oFrm, "Sub_CheckBill");
+            }
+            finally
+            {
+                SetCardNo("");
+            }
+            Assert.Contains(Ui.Messages, m => m.StartsWith("审核失败!原因:"));
+            Assert.Equal("", Ui.Get<Control>(oFrm, "txtHChecker").Text);
+        }
         //生产任务单 lICMO 上的一张蓝字领料单（物料7，数量 dQty），返回内码
         static long AddTaskSlip(string sBillNo, long lICMO, double dQty)
         {
