@@ -1781,12 +1781,13 @@ namespace WarM
                 MessageBox.Show("没有找到可放置的仓位！");
                 return;
             }
-            // Once one full pass over the grid finishes, bTag stops further deduction. Only the
-            // bins checked before that pass ends have grid quantities subtracted.
+            // bTag is cleared for each bin, so every bin has the grid quantities already placed
+            // in it subtracted.
             bool bTag = false;//判断grd表是否存在该单据的行数
             for (int i = 0; i < oDs2.Tables[0].Rows.Count; i++)
             {
                 dQty = 0;
+                bTag = false;
                 if (!bTag)
                 {
                     for (int ii = 0; ii < grdMain.RowCount; ii++)//减去重复扫描的数量

@@ -740,6 +740,34 @@ namespace WarM.Tests
             Assert.Equal(8, Pub_Class.ClsPub.isInt(grd.Rows[0].Cells[Kf_MoveStockBill_K3.HSCWHIDCol].Value));
         }
 
+        //KD调拨单库存选单：后放的仓位也扣去表格里已放进它的数量（一号、二号位各容10：铝板4放二号位，钢板17先放满一号位10，二号位只剩6）
+        [Fact]
+        public void MoveStockPicksDoNotOverfillALaterBin()
+        {
+            var oFrm = Ui.Open<Kf_MoveStockBill_K3>();
+            BaseData();
+            ClsCN oCn = new ClsCN();
+            string sCols = "insert into KF_ICInventoryList_K3(HMaterID,物料代码,物料名称,规格型号,HUnitID,计量单位代码,计量单位名称,HWHID,仓库代码,仓库名称,HSPID,仓位代码,仓位名称,批次,即时库存) values";
+            oCn.RunProc(sCols + "(8,'M8','铝板','2mm',1,'PCS','个',8,'W8','成品仓',0,'','','P1',20)");
+            oCn.RunProc(sCols + "(7,'M7','钢板','1mm',1,'PCS','个',8,'W8','成品仓',0,'','','P1',20)");
+            oCn.RunProc(sCols + "(8,'M8','铝板','2mm',1,'PCS','个',4,'W4','原料仓',6,'SP6','二号位','P0',0)");
+            oCn.RunProc("insert into K3_StockPlace(HItemID,HNumber,HName,HWhID) values(5,'SP5','一号位',4),(6,'SP6','二号位',4)");
+            oCn.RunProc("insert into K3_StockPlaceCapacity(HSPID,HWHID,HMaxQty) values(5,4,10),(6,4,10)");
+            Ui.Get<TextBox>(oFrm, "txtHWHID").Tag = "4";
+            Ui.Dialog = f =>
+            {
+                var oQty = (Kf_EditQty)f;
+                oQty.txtHQty.Text = oQty.txtHMaterNumber.Text == "M8" ? "4" : "17";
+                Ui.Click(oQty, "cmdOK_Click");
+            };
+            Ui.Pick(t => { foreach (DataRow r in t.Rows) r["选择"] = Pub_Class.ClsPub.isInt(r["HWHID"]) == 8; return true; });
+            Ui.Click(oFrm, "kc_Click");
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            Func<int, string> Row = r => grd.Rows[r].Cells[Kf_MoveStockBill_K3.HMaterNumberCol].Value + "/" + grd.Rows[r].Cells[Kf_MoveStockBill_K3.HSPIDCol].Value + "/" + Pub_Class.ClsPub.isDoule(grd.Rows[r].Cells[Kf_MoveStockBill_K3.HQtyCol].Value);
+            Assert.Equal(new[] { "M8/6/4", "M7/5/10", "M7/6/6" }, new[] { Row(0), Row(1), Row(2) });
+            Assert.Contains("没有找到可放置的仓位，剩余数量：1", Ui.Messages);
+        }
+
         //其他出库单（ERP）：保存、再显示、审核反审核；审核后不许删；关闭、作废写回单据；复制得新的ERP单据号；未审核的删除
         [Fact]
         public void OtherOutBillChecksClosesVoidsCopiesAndDeletes()
