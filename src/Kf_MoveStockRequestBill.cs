@@ -1850,7 +1850,7 @@ namespace WarM
             Report.FieldByName("日期").AsString = dtpHDate.Value.ToString();
 
             Report.FieldByName("部门").AsString = txtHDeptID.Text;
-            Report.FieldByName("业务员").AsString = txtHSupID.Text;
+            Report.FieldByName("业务员").AsString = txtHEmpID.Text;
             Report.FieldByName("表头备注").AsString = txtHRemark.Text;
 
 

@@ -470,6 +470,21 @@ namespace WarM.Tests
             AssertPreviewAndPrint(oFrm, sBillNo, "铝板");
         }
 
+        //调拨申请单预览：业务员一栏是业务员框的名字，不是往来单位
+        [Fact]
+        public void MoveRequestPreviewPrintsTheSalesman()
+        {
+            Form oFrm = NewBill(typeof(Kf_MoveStockRequestBill));
+            Save(oFrm);
+            Ui.Get<TextBox>(oFrm, "txtHSupID").Text = "往来甲";
+            Ui.Get<TextBox>(oFrm, "txtHEmpID").Text = "业务员乙";
+            string sFile = Path.Combine(ClsPub.AppPath, "Tmp", Kf_MoveStockRequestBill.ModName + ".grf.txt");
+            File.Delete(sFile);
+            Ui.Dialog = f => { if (f is BLL.Gy_OpenTmp) Ui.Call(f, "Sub_OK"); };
+            Ui.Click(oFrm, "yl_Click");
+            Assert.Contains("业务员=业务员乙", File.ReadAllText(sFile));
+        }
+
         //预览和打印各写一次模板（ModName.grf）旁的 .txt：有单据号和物料
         internal static void AssertPreviewAndPrint(Form oFrm, string sBillNo, string sMater)
         {
