@@ -1762,6 +1762,7 @@ namespace WarM
                                 grdMain, HMaterIDCol, sRow, HWHIDCol, HWHNameCol, HWHNumberCol);
                             // As with the Enter lookup, picking a material sets the quantity to 1
                             // and the price from the header supplier.
+                            oMaterView.GetInfoByID(ClsPub.isLong(grdMain.Rows[sRow].Cells[HMaterIDCol].Value));
                             grdMain.Rows[sRow].Cells[HQtyCol].Value = 1;
                             grdMain.Rows[sRow].Cells[HPriceCol].Value = 
                                 oMatePriceSupView.GetMatePriceBySup(oMaterView.omodel.HItemID,ClsPub.isLong(this.txtHSupID.Tag));

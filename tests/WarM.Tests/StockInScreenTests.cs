@@ -599,6 +599,21 @@ namespace WarM.Tests
             Assert.Equal(0, Pub_Class.ClsPub.isDoule(Rows("select sum(HQty) from Kf_ICInventory where HMaterID=8").Rows[0][0]));
         }
 
+        //采购入库单表体物料列 F7：选 M8，单价取表头供应商对该物料的价格，订货价取物料资料的
+        [Fact]
+        public void POStockInMaterialF7TakesTheSuppliersPrice()
+        {
+            Form oFrm = Open("Kf_POStockInBill");
+            Cn().RunProc("update IF_Material set HOrderPrice=3.5 where HItemID=8");
+            Cn().RunProc("insert into Gy_MatePriceSup(HMaterID,HSupID,HPrice) values(8,4,2.5)");
+            Ui.Get<TextBox>(oFrm, "txtHSupID").Tag = "4";
+            Ui.Pick(t => { foreach (DataRow r in t.Select("HItemID=8")) r["选择"] = true; return true; });
+            Ui.Call(oFrm, "Sub_GridKey", (int)Keys.F7, 0, (int)Col(oFrm, "HMaterNumberCol"), new DataGridViewTextBoxEditingControl());
+            Assert.Equal("8", Pub_Class.ClsPub.isStrNull(Cell(oFrm, 0, "HMaterIDCol")));
+            Assert.Equal(2.5, Pub_Class.ClsPub.isDoule(Cell(oFrm, 0, "HPriceCol")));
+            Assert.Equal(3.5, Pub_Class.ClsPub.isDoule(Cell(oFrm, 0, "HOrderPriceCol")));
+        }
+
         //虚仓入库单：表头仓库用界面自己的选择框选（仓库资料），保存后再显示出同一仓库
         [Fact]
         public void VirtualStockInBillShowsTheWarehouseItsPickerChose()
