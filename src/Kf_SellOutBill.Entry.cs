@@ -42,8 +42,11 @@ namespace WarM
 					this.grdMain.Rows[sRow].Cells[21].Value = 1;
 					// The price depends on the customer id in txtHSupID.Tag, so pick the customer
 					// before the items.
-					this.grdMain.Rows[sRow].Cells[22].Value = clsGy_MatePriceCus_Ctl.GetMatePriceByCus(clsIF_Material_View.omodel.HItemID, ClsPub.isLong(this.txtHSupID.Tag));
-					this.grdMain.Rows[sRow].Cells[24].Value = clsIF_Material_View.omodel.HSalePrice.ToString();
+					if (clsIF_Material_View.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[2].Value)))
+					{
+						this.grdMain.Rows[sRow].Cells[22].Value = clsGy_MatePriceCus_Ctl.GetMatePriceByCus(clsIF_Material_View.omodel.HItemID, ClsPub.isLong(this.txtHSupID.Tag));
+						this.grdMain.Rows[sRow].Cells[24].Value = clsIF_Material_View.omodel.HSalePrice.ToString();
+					}
 					// The editing control's text is pushed back into the cell when the edit ends.
 					// It is reset to the looked-up code so the typed text does not overwrite it.
 					oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[3].Value);

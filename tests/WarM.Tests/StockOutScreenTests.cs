@@ -326,6 +326,18 @@ namespace WarM.Tests
             Assert.Equal("及时库存:1", lShown[3]);
         }
 
+        //销售出库单表体物料列 F7：单价取表头客户对该物料的价格，销售价取物料资料的
+        [Fact]
+        public void SellOutMaterialF7TakesTheCustomersPrice()
+        {
+            var oFrm = Open(typeof(Kf_SellOutBill));
+            Sql("update IF_Material set HSalePrice=6 where HItemID=7");
+            Sql("insert into Gy_MatePriceCus(HMaterID,HCusID,HPrice) values(7,1,5)");
+            Ui.Pick(oTable => { oTable.Rows[0]["选择"] = true; return true; });
+            Ui.Call(oFrm, "Sub_GridKey", (int)Keys.F7, 2, (int)Kf_SellOutBill.HMaterNumberCol, new DataGridViewTextBoxEditingControl());
+            Assert.Equal("7|5|6", Cell(oFrm, 2, "HMaterIDCol") + "|" + ClsPub.isDoule(Cell(oFrm, 2, "HPriceCol")) + "|" + ClsPub.isDoule(Cell(oFrm, 2, "HSalePriceCol")));
+        }
+
         //条码页：显示本单扫描的条码
         [Theory, MemberData(nameof(BarCodeScreens))]
         public void BarCodeTabShowsTheScannedBarCodes(Type t)
