@@ -305,10 +305,11 @@ namespace WarM
 		{
             string sSQL = ""; string sCondition = "";
 			// History keys do nothing on a row with no material ID in column 2.
-			if (grdMain.CurrentRow != null)
+			if (grdMain.CurrentRow != null && grdMain.CurrentCell != null)
 			{
 				if (Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[2].Value) == 0) { return; }
 			}
+			else { return; }
 			if (e.KeyCode == Keys.F1)//采购入库记录
 			{
 				// The material ID goes through isLong before being concatenated into the query, so

@@ -326,6 +326,21 @@ namespace WarM.Tests
             Assert.Equal("及时库存:1", lShown[3]);
         }
 
+        //表体没有当前格时按 F1/F2/F3/F12：什么也不弹，不出错
+        [Theory]
+        [InlineData(typeof(Kf_SellOutBill))]
+        public void FunctionKeysWithNoCurrentCellDoNothing(Type t)
+        {
+            var oFrm = Open(t);
+            var grd = Grid(oFrm);
+            grd.CurrentCell = null;
+            int iShown = 0;
+            Ui.Dialog = f => { iShown++; f.Close(); };
+            foreach (Keys k in new[] { Keys.F1, Keys.F2, Keys.F3, Keys.F12 })
+                Ui.Call(oFrm, "grdMain_KeyDown", grd, new KeyEventArgs(k));
+            Assert.Equal(0, iShown);
+        }
+
         //销售出库单表体物料列 F7：单价取表头客户对该物料的价格，销售价取物料资料的
         [Fact]
         public void SellOutMaterialF7TakesTheCustomersPrice()
