@@ -211,8 +211,8 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
     #region 单据功能代码
     /// <summary>
     /// This clears only the direct children of gbUp. Controls in other panels, such as the
-    /// source-type combo, are untouched. Text box Tags are not reset here, except where a
-    /// TextChanged handler resets them, so pickers other than the department keep their old IDs.
+    /// source-type combo, are untouched. Text box Tags are reset to "0" together with their text,
+    /// so no picker keeps an old ID.
     /// </summary>
     public void Sub_ClearBill()
     {
@@ -234,6 +234,7 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
                     break;
                 case "TextBox":
                     ((TextBox)oControl).Text = "";
+                    ((TextBox)oControl).Tag = "0";
                     break;
                 case "DateTimePicker":
                     ((DateTimePicker)oControl).Value = System.DateTime.Today;
@@ -1004,7 +1005,7 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
         if (eDepartment_View.GetInfoByID(BillOld.omodel.HDeptID))
         {
             // The Tag holds the ID that save reads back, and Text holds the display name. When a
-            // lookup misses, only Text is cleared, so the Tag can keep an ID from earlier.
+            // lookup misses, only Text is cleared here; the Tag was already reset by Sub_ClearBill.
             txtFDeptID.Tag = eDepartment_View.omodel.HItemID.ToString().Trim();
             txtFDeptID.Text = eDepartment_View.omodel.HName;
         }
@@ -1866,9 +1867,9 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
         }
         else
         {
-            // A cancelled pick clears the name and stored number but leaves the Tag holding the
-            // previous warehouse ID. That ID is still what gets saved.
+            // A cancelled pick clears the name, the stored number and the warehouse ID in the Tag.
             txtFDCStockID.Text = "";
+            txtFDCStockID.Tag = "0";
             FDCStockNumber = "";
         }
     }

@@ -502,12 +502,31 @@ namespace WarM.Tests
         {
             var oFrm = Ui.Open<Kf_SellOutBill_K3>();
             BaseData();
+            new ClsCN().RunProc("insert into K3_Customer(HItemID,HNumber,HName) values(2,'C2','客户')");
             Assert.True(SaveBill(oFrm, Kf_SellOutBill_K3.FItemIDCol, Kf_SellOutBill_K3.FUnitIDCol, Kf_SellOutBill_K3.FDCStockIDCol, Kf_SellOutBill_K3.FAuxQtyCol, 5), string.Join("|", Ui.Messages));
             Ui.Click(oFrm, "fz_Click");
             Assert.Equal("2", Ui.Get<TextBox>(oFrm, "txtFBillNo").Text);
             Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"), string.Join("|", Ui.Messages));
             DataTable t = new ClsCN().RunProcReturn("select a.HBillNo,s.HMaterID,s.HAuxQty from Kf_SellOutBillMain_K3 a join Kf_SellOutBillSub_K3 s on s.HInterID=a.HInterID order by a.HBillNo", "x").Tables[0];
             Assert.Equal(new[] { "1/7/5", "2/7/5" }, t.Rows.Cast<DataRow>().Select(r => r[0] + "/" + r[1] + "/" + Pub_Class.ClsPub.isDoule(r[2])).ToArray());
+        }
+
+        //销售出库单（ERP）：看过一张单据后新增，客户、保管员、发货员不选就不许保存（不带上一张单据的）
+        [Fact]
+        public void SellOutNewBillDoesNotKeepThePartnersOfTheShownBill()
+        {
+            var oFrm = Ui.Open<Kf_SellOutBill_K3>();
+            BaseData();
+            Assert.True(SaveBill(oFrm, Kf_SellOutBill_K3.FItemIDCol, Kf_SellOutBill_K3.FUnitIDCol, Kf_SellOutBill_K3.FDCStockIDCol, Kf_SellOutBill_K3.FAuxQtyCol, 5), string.Join("|", Ui.Messages));
+            Ui.Click(oFrm, "xz_Click");
+            Ui.Get<TextBox>(oFrm, "txtFDeptID").Tag = "1";
+            var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
+            grd.Rows[0].Cells[Kf_SellOutBill_K3.FItemIDCol].Value = "7";
+            grd.Rows[0].Cells[Kf_SellOutBill_K3.FUnitIDCol].Value = "1";
+            grd.Rows[0].Cells[Kf_SellOutBill_K3.FDCStockIDCol].Value = "4";
+            grd.Rows[0].Cells[Kf_SellOutBill_K3.FAuxQtyCol].Value = "5";
+            Assert.False((bool)Ui.Call(oFrm, "Sub_SaveBill"));
+            Assert.Contains("客户没有选择！", Ui.Messages);
         }
 
         //ERP单据预览：保存两行（数量5、6）的单据，预览写出两条记录（屏幕、物料ID列、单位ID列、仓库列、数量列）
