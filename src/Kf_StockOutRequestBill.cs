@@ -1890,8 +1890,8 @@ namespace WarM
             Report.FieldByName("单据号").AsString = txtHBillNo.Text;
             Report.FieldByName("日期").AsString = dtpHDate.Value.ToString();
             Report.FieldByName("部门").AsString = txtHDeptID.Text;
-            // The salesperson field is filled from the partner text box.
-            Report.FieldByName("业务员").AsString = txtHSupID.Text;
+            // The salesperson field is filled from the salesperson text box.
+            Report.FieldByName("业务员").AsString = txtHEmpID.Text;
             Report.FieldByName("表头备注").AsString = txtHRemark.Text;
         }
 

@@ -305,6 +305,21 @@ namespace WarM.Tests
             }
         }
 
+        //出库申请单预览：业务员一栏是业务员框的名字，不是往来单位
+        [Fact]
+        public void StockOutRequestPreviewPrintsTheSalesman()
+        {
+            var oFrm = Open(typeof(Kf_StockOutRequestBill));
+            Save(oFrm);
+            Ui.Get<TextBox>(oFrm, "txtHSupID").Text = "往来甲";
+            Ui.Get<TextBox>(oFrm, "txtHEmpID").Text = "业务员乙";
+            string sFile = System.IO.Path.Combine(ClsPub.AppPath, "Tmp", Kf_StockOutRequestBill.ModName + ".grf.txt");
+            System.IO.File.Delete(sFile);
+            Ui.Dialog = f => Ui.Call(f, "Sub_OK");
+            Ui.Click(oFrm, "yl_Click");
+            Assert.Contains("业务员=业务员乙", System.IO.File.ReadAllText(sFile));
+        }
+
         //F1/F2/F3/F12：弹出采购入库、销售出库、出入库记录和即时库存
         [Theory, MemberData(nameof(FKeyScreens))]
         public void FunctionKeysShowTheMaterialRecords(Type t)
