@@ -1292,9 +1292,9 @@ namespace WarM
                         return false;
                     }
 
-                    oSub.HQtyMust = ClsPub.isLong(grdMain.Rows[i].Cells[HQtyMustCol].Value);
+                    oSub.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyMustCol].Value);
             
-                    oSub.HQty = ClsPub.isLong(grdMain.Rows[i].Cells[HQtyCol].Value);
+                    oSub.HQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value);
                     // Zero and negative quantities are both refused.
                     if (oSub.HQty <= 0)
                     {
@@ -2142,6 +2142,10 @@ namespace WarM
                 {
                     return;
                 }
+            }
+            else
+            {
+                return;
             }
             if (e.KeyCode == Keys.F1)
             {

@@ -321,6 +321,22 @@ namespace WarM.Tests
             Assert.Equal(4, Rows("select * from " + Bill(oFrm).MvarItemKeySub).Rows.Count);
         }
 
+        //虚仓调拨单：半个单位的数量照存；表体没有当前格时 F1 什么也不弹，不出错
+        [Fact]
+        public void VirtualMoveSavesAFractionalQuantityAndIgnoresKeysWithNoCurrentCell()
+        {
+            Form oFrm = NewBill(typeof(Kf_VirtualStockMoveBill));
+            SetCell(oFrm, 1, "HQtyCol", "0.5");
+            Save(oFrm);
+            Assert.Equal(0.5, ClsPub.isDoule(Rows("select HQty from Kf_VirtualStockMoveBillSub where HEntryID=2").Rows[0][0]));
+            var grd = Grid(oFrm);
+            grd.CurrentCell = null;
+            int iShown = 0;
+            Ui.Dialog = f => { iShown++; f.Close(); };
+            Ui.Call(oFrm, "grdMain_KeyDown", grd, new KeyEventArgs(Keys.F1));
+            Assert.Equal(0, iShown);
+        }
+
         //库存：从即时库存选两行填入表体（调出仓、数量为库存），保存审核后库存调到调入仓
         [Fact]
         public void StockPickFillsLinesFromOnHandStock()
