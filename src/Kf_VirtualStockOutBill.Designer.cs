@@ -2845,8 +2845,8 @@ namespace WarM
                     }
 
 
-                    oModelSub.HQtyMust = ClsPub.isLong(this.grdMain.Rows[row].Cells[Kf_VirtualStockOutBill.HQtyMustCol].Value);
-                    oModelSub.HQty = ClsPub.isLong(this.grdMain.Rows[row].Cells[Kf_VirtualStockOutBill.HQtyCol].Value);
+                    oModelSub.HQtyMust = ClsPub.isDoule(this.grdMain.Rows[row].Cells[Kf_VirtualStockOutBill.HQtyMustCol].Value);
+                    oModelSub.HQty = ClsPub.isDoule(this.grdMain.Rows[row].Cells[Kf_VirtualStockOutBill.HQtyCol].Value);
                     if (oModelSub.HQty <= 0)
                     {
                         MessageBox.Show("第" + ClsPub.isStrNull(row + 1) + "行，实收数量不能为0或者小于0");
@@ -3619,6 +3619,10 @@ namespace WarM
                 {
                     return;
                 }
+            }
+            else
+            {
+                return;
             }
             if (e.KeyCode == Keys.F1)
             {

@@ -344,6 +344,7 @@ namespace WarM.Tests
         //表体没有当前格时按 F1/F2/F3/F12：什么也不弹，不出错
         [Theory]
         [InlineData(typeof(Kf_SellOutBill))]
+        [InlineData(typeof(Kf_VirtualStockOutBill))]
         public void FunctionKeysWithNoCurrentCellDoNothing(Type t)
         {
             var oFrm = Open(t);
@@ -366,6 +367,16 @@ namespace WarM.Tests
             Ui.Pick(oTable => { oTable.Rows[0]["选择"] = true; return true; });
             Ui.Call(oFrm, "Sub_GridKey", (int)Keys.F7, 2, (int)Kf_SellOutBill.HMaterNumberCol, new DataGridViewTextBoxEditingControl());
             Assert.Equal("7|5|6", Cell(oFrm, 2, "HMaterIDCol") + "|" + ClsPub.isDoule(Cell(oFrm, 2, "HPriceCol")) + "|" + ClsPub.isDoule(Cell(oFrm, 2, "HSalePriceCol")));
+        }
+
+        //虚仓出库单：半个单位的数量照存
+        [Fact]
+        public void VirtualStockOutBillSavesAFractionalQuantity()
+        {
+            var oFrm = Open(typeof(Kf_VirtualStockOutBill));
+            Grid(oFrm).Rows[1].Cells[Kf_VirtualStockOutBill.HQtyCol].Value = "0.5";
+            Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"), string.Join("|", Ui.Messages));
+            Assert.Equal(0.5, ClsPub.isDoule(Rows("select HQty from Kf_VirtualStockOutBillSub where HEntryID=2").Rows[0][0]));
         }
 
         //条码页：显示本单扫描的条码
