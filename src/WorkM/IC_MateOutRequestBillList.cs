@@ -34,8 +34,9 @@ namespace WorkM
         private void Display()
         {
 
-            // readcard resets HInterID only after a successful card read, so an early return on a
-            // device error leaves the value from any earlier read in place.
+            // readcard resets HInterID only after a successful card read, so it is cleared here
+            // first and an early return on a device error leaves it empty.
+            this.HInterID = "";
             this.readcard();
             if (ClsPub.isStrNull(this.HInterID) == "")
             {
@@ -300,7 +301,7 @@ namespace WorkM
             // Single quotes in the card text are doubled so that the value stays inside its SQL
             // string literal. Only cards with hstopflag=0 count as registered.
             System.Data.DataSet dss = oCn.RunProcReturn("select * from Kf_MateOutRequestCardNo where hstopflag=0 and hcardno='" + sCardNo.Replace("'", "''") + "'", "Kf_MateOutRequestCardNo");
-            if (dss.Tables[0].Rows.Count > 0)
+            if (dss != null && dss.Tables[0].Rows.Count > 0)
             {
                 HInterID = "";
                 for (int i = 0; i < dss.Tables[0].Rows.Count; i++)
