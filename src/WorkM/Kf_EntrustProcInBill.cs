@@ -352,7 +352,7 @@ namespace WorkM
 
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                // A delete that fails still sets BillChange, so the caller refreshes.
+                // BillChange is set whether the delete fails or succeeds, so the caller refreshes.
                 if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
@@ -360,6 +360,7 @@ namespace WorkM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // A fresh object is used so that the zero internal ID left by a failed move
                     // can be detected below.
