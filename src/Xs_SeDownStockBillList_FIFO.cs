@@ -477,6 +477,17 @@ namespace WarM
 
         private void dy_Click(object sender, System.EventArgs e)
         {
+            for (int i = 0; i <= this.grdMain.SelectedRows.Count - 1; i++)
+            {
+                if (ClsPub.isLong(this.grdMain.SelectedRows[i].Cells[Fun_GetCol("打印次数")].Value) > 0)
+                {
+                    if (!ClsPub.Security_Log(ModRightNamePrint, (int)Pub_Class.ClsPub.SecurityLogOpType.OprEdit, false, Pub_Class.ClsPub.CurUserName))
+                    {
+                        MessageBox.Show("所选条码已经打印，您没有权限，不能重复打印！");
+                        return;
+                    }
+                }
+            }
             BLL.Gy_OpenTmp openTmp = new BLL.Gy_OpenTmp();
             DAL.ClsGy_BarCodeBill_Ctl cls = new ClsGy_BarCodeBill_Ctl();
             openTmp.sBillName = Xs_SeDownStockBillList_FIFO.ModName;
@@ -491,7 +502,7 @@ namespace WarM
                     Sub_SetReport(openTmp.sOpenTmp);
                     this.Report.Print(false);
                     // The print count is raised once for each barcode, after its label is sent to
-                    // the printer. The gate in dy2 and yl checks this count on the next print.
+                    // the printer. The gate here, in dy2 and in yl checks this count on the next print.
                     cls.Set_PrintQty(ClsPub.isStrNull(this.grdMain.SelectedRows[i].Cells[Fun_GetCol("条码编号")].Value));
                 }
             }
@@ -561,9 +572,9 @@ namespace WarM
                 cn.BeginTran();
                 sHInterID = 0;
                 // Look for an earlier split of this notice that is still open (hlinestatus=0). The
-                // notice number matches as a substring, and single quotes are doubled so they
+                // notice number must match exactly, and single quotes are doubled so they
                 // cannot end the SQL literal.
-                tmpDS = cn.RunProcReturn("select distinct HInterID from Kf_ICInventory_FIFO_Tmp where hlinestatus=0 and HSourceBillNo like '%" + txtHBillNo.Text.Replace("'", "''") + "%'", "Kf_ICInventory_FIFO_Tmp");
+                tmpDS = cn.RunProcReturn("select distinct HInterID from Kf_ICInventory_FIFO_Tmp where hlinestatus=0 and HSourceBillNo = '" + txtHBillNo.Text.Trim().Replace("'", "''") + "'", "Kf_ICInventory_FIFO_Tmp");
                 // If several splits match, only the first HInterID returned is shown. The query
                 // sets no order, so which one comes first is up to the database.
                 if (tmpDS.Tables[0].Rows.Count > 0)
@@ -578,7 +589,12 @@ namespace WarM
                     cn.RunProc("delete from Kf_ICInventory_FIFO_Tmp where HInterID=-1");
                     // The notice is split for the chosen warehouse. The warehouse id comes from
                     // txtHWHID.Tag, which is "0" when no warehouse is picked, so isLong gives 0.
-                    cn.RunProc("exec h_p_K3_SourceBill_Check_FIFO_Add -1,'','"+txtHBillNo.Text.Trim().Replace("'", "''")+"','',"+ ClsPub.isLong(txtHWHID.Tag) , ref ClsPub.sExeReturnInfo);  
+                    if (!cn.RunProc("exec h_p_K3_SourceBill_Check_FIFO_Add -1,'','"+txtHBillNo.Text.Trim().Replace("'", "''")+"','',"+ ClsPub.isLong(txtHWHID.Tag) , ref ClsPub.sExeReturnInfo))
+                    {
+                        cn.RollBack();
+                        MessageBox.Show("分解失败!原因:" + ClsPub.sExeReturnInfo, "提示");
+                        return;
+                    }
                 }
                 // Commit before Display, because Display opens its own connection and reads the
                 // rows by sHInterID.
