@@ -415,6 +415,7 @@ namespace WorkM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete, move to the next document by the bill number still in the
                     // text box, then fall back to the previous one. If neither exists the form is
