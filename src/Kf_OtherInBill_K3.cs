@@ -930,10 +930,9 @@ namespace WarM
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
-            // Year and period are fixed at 2011 and 1 on every saved bill, whatever the chosen
-            // date.
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            // Year and period are taken from the bill date.
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
             BillNew.omodel.HDeptID = ClsPub.isLong(txtHDeptID.Tag);
