@@ -1116,9 +1116,9 @@ namespace WarM
             {
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             }
-            // Every saved bill gets this fixed year and period, whatever the date chosen.
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            // Year and period are taken from the bill date.
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
             BillNew.omodel.HRemark = txtHRemark.Text.Trim();
