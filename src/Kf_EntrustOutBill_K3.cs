@@ -1276,8 +1276,8 @@ namespace WarM
             // bill.
             if (BillStatus == ClsPub.Enum_BillStatus.Editing)
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
 
