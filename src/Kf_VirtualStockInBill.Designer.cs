@@ -524,8 +524,8 @@ namespace WarM
                         MessageBox.Show("第" + ClsPub.isStrNull((i + 1)) + "行，计量单位没有选择");
                         return false;
                     }
-                    oSub.HQtyMust = ClsPub.isLong(this.grdMain.Rows[i].Cells[HQtyMustCol].Value);
-                    oSub.HQty = ClsPub.isLong(this.grdMain.Rows[i].Cells[HQtyCol].Value);
+                    oSub.HQtyMust = ClsPub.isDoule(this.grdMain.Rows[i].Cells[HQtyMustCol].Value);
+                    oSub.HQty = ClsPub.isDoule(this.grdMain.Rows[i].Cells[HQtyCol].Value);
                     if (oSub.HQty <= 0.0)
                     {
                         MessageBox.Show("第" + ClsPub.isStrNull((i + 1)) + "行，实收数量不能为0或者小于0");

@@ -14,8 +14,8 @@ namespace Model
         public DateTime HEntryCloseDate;
         public int HEntryID;
         public long HMaterID;
-        public long HQty;
-        public long HQtyMust;
+        public double HQty;
+        public double HQtyMust;
         public long HRelationMoney;
         public long HRelationQty;
         public string HRemark;

@@ -141,6 +141,17 @@ namespace WarM.Tests
             Assert.Equal("4", Pub_Class.ClsPub.isStrNull(Ui.Get<TextBox>(oFrm, "txtHKeeperID").Tag));
         }
 
+        //虚仓入库单：半个单位的数量照存
+        [Fact]
+        public void VirtualStockInBillSavesAFractionalQuantity()
+        {
+            Form oFrm = Open("Kf_VirtualStockInBill");
+            Fill(oFrm);
+            Ui.Get<DataGridView>(oFrm, "grdMain").Rows[1].Cells[Kf_VirtualStockInBill.HQtyCol].Value = "0.5";
+            Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"), string.Join("|", Ui.Messages));
+            Assert.Equal(0.5, Pub_Class.ClsPub.isDoule(Rows("select HQty from Kf_VirtualStockInBillSub where HEntryID=2").Rows[0][0]));
+        }
+
         //审核后的单据不许修改、删除；反审核后可以修改、删除
         [Theory]
         [InlineData("Kf_POStockInBill")]
