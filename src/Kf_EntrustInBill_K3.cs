@@ -660,127 +660,127 @@ namespace WarM
                       grdMain.Rows.Add();
                 }
                
-                this.grdMain.Rows[i].Cells[0].Value = "*";
-                this.grdMain.Rows[i].Cells[2].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HMaterID"]);
+                this.grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                this.grdMain.Rows[i].Cells[HMaterIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HMaterID"]);
                 if (oMater.GetInfoByID(Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HMaterID"])))
                 {
 
-                    this.grdMain.Rows[i].Cells[3].Value = oMater.omodel.HNumber;
-                    this.grdMain.Rows[i].Cells[4].Value = oMater.omodel.HName;
-                    this.grdMain.Rows[i].Cells[5].Value = oMater.omodel.HModel;
-                    this.grdMain.Rows[i].Cells[12].Value = oMater.omodel.HUnitID;
+                    this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    this.grdMain.Rows[i].Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    this.grdMain.Rows[i].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                    this.grdMain.Rows[i].Cells[HUnitIDCol].Value = oMater.omodel.HUnitID;
                 }
                 else
                 {
-                    this.grdMain.Rows[i].Cells[3].Value = "";
-                    this.grdMain.Rows[i].Cells[4].Value = "";
-                    this.grdMain.Rows[i].Cells[5].Value = "";
+                    this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = "";
+                    this.grdMain.Rows[i].Cells[HMaterNameCol].Value = "";
+                    this.grdMain.Rows[i].Cells[HMaterModelCol].Value = "";
                 }
                
-                this.grdMain.Rows[i].Cells[6].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HProductID"]);
-                if (oMater.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[6].Value)))
+                this.grdMain.Rows[i].Cells[HProductIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HProductID"]);
+                if (oMater.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HProductIDCol].Value)))
                 {
 
-                    this.grdMain.Rows[i].Cells[7].Value = oMater.omodel.HNumber;
-                    this.grdMain.Rows[i].Cells[8].Value = oMater.omodel.HName;
+                    this.grdMain.Rows[i].Cells[HProductNumberCol].Value = oMater.omodel.HNumber;
+                    this.grdMain.Rows[i].Cells[HProductNameCol].Value = oMater.omodel.HName;
                 }
                 else
                 {
-                    this.grdMain.Rows[i].Cells[7].Value = "";
-                    this.grdMain.Rows[i].Cells[8].Value = "";
+                    this.grdMain.Rows[i].Cells[HProductNumberCol].Value = "";
+                    this.grdMain.Rows[i].Cells[HProductNameCol].Value = "";
                 }
 
 
-                this.grdMain.Rows[i].Cells[9].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HAuxPropID"]);
-                if (oProp.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[9].Value)))
+                this.grdMain.Rows[i].Cells[HAuxPropIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HAuxPropID"]);
+                if (oProp.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HAuxPropIDCol].Value)))
                 {
 
-                    this.grdMain.Rows[i].Cells[10].Value = oProp.omodel.HNumber;
-                    this.grdMain.Rows[i].Cells[11].Value = oProp.omodel.HName;
+                    this.grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = oProp.omodel.HNumber;
+                    this.grdMain.Rows[i].Cells[HAuxPropNameCol].Value = oProp.omodel.HName;
                 }
                 else
                 {
-                    this.grdMain.Rows[i].Cells[10].Value = "";
-                    this.grdMain.Rows[i].Cells[11].Value = "";
+                    this.grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = "";
+                    this.grdMain.Rows[i].Cells[HAuxPropNameCol].Value = "";
                 }
 
                 // This overwrites the unit ID set from the material lookup above; the row's own
                 // HUnitID wins.
-                this.grdMain.Rows[i].Cells[12].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HUnitID"]); 
-                if (oUnit.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[12].Value)))
+                this.grdMain.Rows[i].Cells[HUnitIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HUnitID"]); 
+                if (oUnit.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HUnitIDCol].Value)))
                 {
 
-                    this.grdMain.Rows[i].Cells[13].Value = oUnit.omodel.HNumber;
-                    this.grdMain.Rows[i].Cells[14].Value = oUnit.omodel.HName;
+                    this.grdMain.Rows[i].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    this.grdMain.Rows[i].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
                 }
                 else
                 {
-                    this.grdMain.Rows[i].Cells[13].Value = "";
-                    this.grdMain.Rows[i].Cells[14].Value = "";
+                    this.grdMain.Rows[i].Cells[HUnitNumberCol].Value = "";
+                    this.grdMain.Rows[i].Cells[HUnitNameCol].Value = "";
                 }
 
-                this.grdMain.Rows[i].Cells[15].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HSecUnitID"]);
+                this.grdMain.Rows[i].Cells[HSecUnitIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HSecUnitID"]);
 
-                if (oUnit.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[15].Value)))
+                if (oUnit.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HSecUnitIDCol].Value)))
                 {
 
-                    this.grdMain.Rows[i].Cells[16].Value = oUnit.omodel.HNumber;
-                    this.grdMain.Rows[i].Cells[17].Value = oUnit.omodel.HName;
+                    this.grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    this.grdMain.Rows[i].Cells[HSecUnitNameCol].Value = oUnit.omodel.HName;
                 }
                 else
                 {
-                    this.grdMain.Rows[i].Cells[16].Value = "";
-                    this.grdMain.Rows[i].Cells[17].Value = "";
+                    this.grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = "";
+                    this.grdMain.Rows[i].Cells[HSecUnitNameCol].Value = "";
                 }
 
-                this.grdMain.Rows[i].Cells[29].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HWhID"]); 
-                if (oWh.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[29].Value)))
+                this.grdMain.Rows[i].Cells[HWhIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HWhID"]); 
+                if (oWh.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HWhIDCol].Value)))
                 {
 
-                    this.grdMain.Rows[i].Cells[30].Value = oWh.omodel.HNumber;
-                    this.grdMain.Rows[i].Cells[31].Value = oWh.omodel.HName;
+                    this.grdMain.Rows[i].Cells[HWhNumberCol].Value = oWh.omodel.HNumber;
+                    this.grdMain.Rows[i].Cells[HWhNameCol].Value = oWh.omodel.HName;
                 }
                 else
                 {
-                    this.grdMain.Rows[i].Cells[30].Value = "";
-                    this.grdMain.Rows[i].Cells[31].Value = "";
+                    this.grdMain.Rows[i].Cells[HWhNumberCol].Value = "";
+                    this.grdMain.Rows[i].Cells[HWhNameCol].Value = "";
                 }
 
-                this.grdMain.Rows[i].Cells[32].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HSPID"]);
-                if (oSp.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[32].Value)))
+                this.grdMain.Rows[i].Cells[HSPIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HSPID"]);
+                if (oSp.GetInfoByID(Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HSPIDCol].Value)))
                 {
 
-                    this.grdMain.Rows[i].Cells[33].Value = oSp.omodel.HNumber;
-                    this.grdMain.Rows[i].Cells[34].Value = oSp.omodel.HName;
+                    this.grdMain.Rows[i].Cells[HSPNumberCol].Value = oSp.omodel.HNumber;
+                    this.grdMain.Rows[i].Cells[HSPNameCol].Value = oSp.omodel.HName;
                 }
                 else
                 {
-                    this.grdMain.Rows[i].Cells[33].Value = "";
-                    this.grdMain.Rows[i].Cells[34].Value = "";
+                    this.grdMain.Rows[i].Cells[HSPNumberCol].Value = "";
+                    this.grdMain.Rows[i].Cells[HSPNameCol].Value = "";
                 }
 
-                this.grdMain.Rows[i].Cells[18].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HSecCoefficient"]);
-                this.grdMain.Rows[i].Cells[19].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBatchNo"]);
-                this.grdMain.Rows[i].Cells[20].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HQty"]);
-                this.grdMain.Rows[i].Cells[21].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HQtyMust"]);
-                this.grdMain.Rows[i].Cells[22].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HSecQty"]);
-                this.grdMain.Rows[i].Cells[23].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HPrice"]);
-                this.grdMain.Rows[i].Cells[24].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HPlanPrice"]);
-                this.grdMain.Rows[i].Cells[25].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HAmount"]);
-                this.grdMain.Rows[i].Cells[26].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HPlanAmount"]);
-                this.grdMain.Rows[i].Cells[27].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HEntrySupply"]);   
-                this.grdMain.Rows[i].Cells[28].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBarCode"]);
-                this.grdMain.Rows[i].Cells[35].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HRemark"]);
-                this.grdMain.Rows[i].Cells[36].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HSourceInterID"]);
-                this.grdMain.Rows[i].Cells[37].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HSourceEntryID"]);
-                this.grdMain.Rows[i].Cells[38].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HSourceBillNo"]);
-                this.grdMain.Rows[i].Cells[39].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HSourceTranType"]);
-                this.grdMain.Rows[i].Cells[40].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HOrderInterID"]);
-                this.grdMain.Rows[i].Cells[41].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HOrderEntryID"]);
-                this.grdMain.Rows[i].Cells[42].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HOrderBillNo"]);
-                this.grdMain.Rows[i].Cells[43].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HPPBomInterID"]);
-                this.grdMain.Rows[i].Cells[44].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HPPBomEntryID"]);
-                this.grdMain.Rows[i].Cells[45].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HPPBomBillNo"]);
+                this.grdMain.Rows[i].Cells[HSecCoefficientCol].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HSecCoefficient"]);
+                this.grdMain.Rows[i].Cells[HBatchNoCol].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBatchNo"]);
+                this.grdMain.Rows[i].Cells[HQtyCol].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HQty"]);
+                this.grdMain.Rows[i].Cells[HQtyMustCol].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HQtyMust"]);
+                this.grdMain.Rows[i].Cells[HSecQtyCol].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HSecQty"]);
+                this.grdMain.Rows[i].Cells[HPriceCol].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HPrice"]);
+                this.grdMain.Rows[i].Cells[HPlanPriceCol].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HPlanPrice"]);
+                this.grdMain.Rows[i].Cells[HAmountCol].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HAmount"]);
+                this.grdMain.Rows[i].Cells[HPlanAmountCol].Value = Pub_Class.ClsPub.isDoule(ds.Tables[0].Rows[i]["HPlanAmount"]);
+                this.grdMain.Rows[i].Cells[HEntrySupplyCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HEntrySupply"]);   
+                this.grdMain.Rows[i].Cells[HBarCodeCol].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBarCode"]);
+                this.grdMain.Rows[i].Cells[HRemarkCol].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HRemark"]);
+                this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HSourceInterID"]);
+                this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HSourceEntryID"]);
+                this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HSourceBillNo"]);
+                this.grdMain.Rows[i].Cells[HSourceTranTypeCol].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HSourceTranType"]);
+                this.grdMain.Rows[i].Cells[HOrderInterIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HOrderInterID"]);
+                this.grdMain.Rows[i].Cells[HOrderEntryIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HOrderEntryID"]);
+                this.grdMain.Rows[i].Cells[HOrderBillNoCol].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HOrderBillNo"]);
+                this.grdMain.Rows[i].Cells[HPPBomInterIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HPPBomInterID"]);
+                this.grdMain.Rows[i].Cells[HPPBomEntryIDCol].Value = Pub_Class.ClsPub.isLong(ds.Tables[0].Rows[i]["HPPBomEntryID"]);
+                this.grdMain.Rows[i].Cells[HPPBomBillNoCol].Value = Pub_Class.ClsPub.isStrNull(ds.Tables[0].Rows[i]["HPPBomBillNo"]);
                  
                   
             }
@@ -893,119 +893,119 @@ namespace WarM
                 {
                       grdMain.Rows.Add();
                 }
-                    this.grdMain.Rows[i].Cells[0].Value = "*";
-                    this.grdMain.Rows[i].Cells[2].Value = oItem.HMaterID.ToString();
+                    this.grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                    this.grdMain.Rows[i].Cells[HMaterIDCol].Value = oItem.HMaterID.ToString();
                     if (oMater.GetInfoByID(oItem.HMaterID))
                     {
 
-                        grdMain.Rows[i].Cells[3].Value = oMater.omodel.HNumber;
-                        grdMain.Rows[i].Cells[4].Value = oMater.omodel.HName;
-                        grdMain.Rows[i].Cells[5].Value = oMater.omodel.HModel; 
+                        grdMain.Rows[i].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                        grdMain.Rows[i].Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                        grdMain.Rows[i].Cells[HMaterModelCol].Value = oMater.omodel.HModel; 
                     }
                     else
                     {
-                        grdMain.Rows[i].Cells[3].Value = "";
-                        grdMain.Rows[i].Cells[4].Value = "";
-                        grdMain.Rows[i].Cells[5].Value = "";
+                        grdMain.Rows[i].Cells[HMaterNumberCol].Value = "";
+                        grdMain.Rows[i].Cells[HMaterNameCol].Value = "";
+                        grdMain.Rows[i].Cells[HMaterModelCol].Value = "";
                     }
 
-                    this.grdMain.Rows[i].Cells[6].Value = oItem.HProductID.ToString();
+                    this.grdMain.Rows[i].Cells[HProductIDCol].Value = oItem.HProductID.ToString();
                     if (oMater.GetInfoByID(oItem.HProductID))
                     {
-                        grdMain.Rows[i].Cells[7].Value = oMater.omodel.HNumber;
-                        grdMain.Rows[i].Cells[8].Value = oMater.omodel.HName;
+                        grdMain.Rows[i].Cells[HProductNumberCol].Value = oMater.omodel.HNumber;
+                        grdMain.Rows[i].Cells[HProductNameCol].Value = oMater.omodel.HName;
                     }
                     else
                     {
-                        grdMain.Rows[i].Cells[7].Value = "";
-                        grdMain.Rows[i].Cells[8].Value = "";
+                        grdMain.Rows[i].Cells[HProductNumberCol].Value = "";
+                        grdMain.Rows[i].Cells[HProductNameCol].Value = "";
                     }
 
-                    this.grdMain.Rows[i].Cells[9].Value = oItem.HAuxPropID.ToString();
+                    this.grdMain.Rows[i].Cells[HAuxPropIDCol].Value = oItem.HAuxPropID.ToString();
                     if (oProp.GetInfoByID(oItem.HAuxPropID))
                     {
-                        grdMain.Rows[i].Cells[10].Value = oProp.oModel.HNumber;
-                        grdMain.Rows[i].Cells[11].Value = oProp.oModel.HName;
+                        grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = oProp.oModel.HNumber;
+                        grdMain.Rows[i].Cells[HAuxPropNameCol].Value = oProp.oModel.HName;
                     }
                     else
                     {
-                        grdMain.Rows[i].Cells[10].Value = "";
-                        grdMain.Rows[i].Cells[11].Value = "";
+                        grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = "";
+                        grdMain.Rows[i].Cells[HAuxPropNameCol].Value = "";
                     }
 
 
-                    this.grdMain.Rows[i].Cells[12].Value = oItem.HUnitID.ToString();
+                    this.grdMain.Rows[i].Cells[HUnitIDCol].Value = oItem.HUnitID.ToString();
                     if (oUnit.GetInfoByID(oItem.HUnitID))
                     {
-                        grdMain.Rows[i].Cells[13].Value = oUnit.omodel.HNumber;
-                        grdMain.Rows[i].Cells[14].Value = oUnit.omodel.HName;
+                        grdMain.Rows[i].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                        grdMain.Rows[i].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
                     }
                     else
                     {
-                        grdMain.Rows[i].Cells[14].Value = "";
-                        grdMain.Rows[i].Cells[13].Value = "";
+                        grdMain.Rows[i].Cells[HUnitNameCol].Value = "";
+                        grdMain.Rows[i].Cells[HUnitNumberCol].Value = "";
                     }
 
 
-                    this.grdMain.Rows[i].Cells[15].Value =  oItem.HSecUnitID.ToString();
+                    this.grdMain.Rows[i].Cells[HSecUnitIDCol].Value =  oItem.HSecUnitID.ToString();
                     if (oUnit.GetInfoByID(oItem.HSecUnitID))
                     {
-                        grdMain.Rows[i].Cells[16].Value = oUnit.omodel.HNumber;
-                        grdMain.Rows[i].Cells[17].Value = oUnit.omodel.HName;
+                        grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = oUnit.omodel.HNumber;
+                        grdMain.Rows[i].Cells[HSecUnitNameCol].Value = oUnit.omodel.HName;
                     }
                     else
                     {
-                        grdMain.Rows[i].Cells[17].Value = ""; 
-                        grdMain.Rows[i].Cells[16].Value = "";
+                        grdMain.Rows[i].Cells[HSecUnitNameCol].Value = ""; 
+                        grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = "";
                     }
 
-                    this.grdMain.Rows[i].Cells[29].Value =  oItem.HWhID.ToString();
+                    this.grdMain.Rows[i].Cells[HWhIDCol].Value =  oItem.HWhID.ToString();
                     if (oWh.GetInfoByID(oItem.HWhID))
                     {
                         
-                        grdMain.Rows[i].Cells[30].Value = oWh.omodel.HNumber;
-                        grdMain.Rows[i].Cells[31].Value = oWh.omodel.HName;
+                        grdMain.Rows[i].Cells[HWhNumberCol].Value = oWh.omodel.HNumber;
+                        grdMain.Rows[i].Cells[HWhNameCol].Value = oWh.omodel.HName;
                     }
                     else
                     {
-                        grdMain.Rows[i].Cells[30].Value = "";
-                        grdMain.Rows[i].Cells[31].Value = "";
+                        grdMain.Rows[i].Cells[HWhNumberCol].Value = "";
+                        grdMain.Rows[i].Cells[HWhNameCol].Value = "";
                     }
-                    this.grdMain.Rows[i].Cells[32].Value = oItem.HSPID.ToString();
+                    this.grdMain.Rows[i].Cells[HSPIDCol].Value = oItem.HSPID.ToString();
                     if (oSp.GetInfoByID(oItem.HSPID))
                     {
 
-                        grdMain.Rows[i].Cells[33].Value = oSp.omodel.HNumber;
-                        grdMain.Rows[i].Cells[34].Value = oSp.omodel.HName;
+                        grdMain.Rows[i].Cells[HSPNumberCol].Value = oSp.omodel.HNumber;
+                        grdMain.Rows[i].Cells[HSPNameCol].Value = oSp.omodel.HName;
                     }
                     else
                     {
-                        grdMain.Rows[i].Cells[33].Value = "";
-                        grdMain.Rows[i].Cells[34].Value = "";
+                        grdMain.Rows[i].Cells[HSPNumberCol].Value = "";
+                        grdMain.Rows[i].Cells[HSPNameCol].Value = "";
                     }
 
-                    this.grdMain.Rows[i].Cells[18].Value = oItem.HSecCoefficient.ToString();
-                    this.grdMain.Rows[i].Cells[19].Value = oItem.HBatchNo  ;
-                    this.grdMain.Rows[i].Cells[20].Value = oItem.HQty.ToString();
-                    this.grdMain.Rows[i].Cells[21].Value = oItem.HQtyMust.ToString();
-                    this.grdMain.Rows[i].Cells[22].Value = oItem.HSecQty.ToString();
-                    this.grdMain.Rows[i].Cells[23].Value = oItem.HPrice.ToString();
-                    this.grdMain.Rows[i].Cells[24].Value = oItem.HPlanPrice.ToString();
-                    this.grdMain.Rows[i].Cells[25].Value = oItem.HAmount.ToString();
-                    this.grdMain.Rows[i].Cells[26].Value = oItem.HPlanAmount.ToString();
-                    this.grdMain.Rows[i].Cells[27].Value = oItem.HEntrySupply.ToString();
-                    this.grdMain.Rows[i].Cells[28].Value = oItem.HBarCode  ;
-                    this.grdMain.Rows[i].Cells[35].Value = oItem.HRemark   ;
-                    this.grdMain.Rows[i].Cells[36].Value = oItem.HSourceInterID.ToString();
-                    this.grdMain.Rows[i].Cells[37].Value = oItem.HSourceEntryID.ToString();
-                    this.grdMain.Rows[i].Cells[38].Value = oItem.HSourceBillNo;
-                    this.grdMain.Rows[i].Cells[39].Value = oItem.HSourceTranType;
-                    this.grdMain.Rows[i].Cells[40].Value = oItem.HOrderInterID.ToString();
-                    this.grdMain.Rows[i].Cells[41].Value = oItem.HOrderEntryID.ToString();
-                    this.grdMain.Rows[i].Cells[42].Value = oItem.HOrderBillNo;
-                    this.grdMain.Rows[i].Cells[43].Value = oItem.HPPBomInterID.ToString();
-                    this.grdMain.Rows[i].Cells[44].Value = oItem.HPPBomEntryID.ToString();
-                    this.grdMain.Rows[i].Cells[45].Value = oItem.HPPBomBillNo;
+                    this.grdMain.Rows[i].Cells[HSecCoefficientCol].Value = oItem.HSecCoefficient.ToString();
+                    this.grdMain.Rows[i].Cells[HBatchNoCol].Value = oItem.HBatchNo  ;
+                    this.grdMain.Rows[i].Cells[HQtyCol].Value = oItem.HQty.ToString();
+                    this.grdMain.Rows[i].Cells[HQtyMustCol].Value = oItem.HQtyMust.ToString();
+                    this.grdMain.Rows[i].Cells[HSecQtyCol].Value = oItem.HSecQty.ToString();
+                    this.grdMain.Rows[i].Cells[HPriceCol].Value = oItem.HPrice.ToString();
+                    this.grdMain.Rows[i].Cells[HPlanPriceCol].Value = oItem.HPlanPrice.ToString();
+                    this.grdMain.Rows[i].Cells[HAmountCol].Value = oItem.HAmount.ToString();
+                    this.grdMain.Rows[i].Cells[HPlanAmountCol].Value = oItem.HPlanAmount.ToString();
+                    this.grdMain.Rows[i].Cells[HEntrySupplyCol].Value = oItem.HEntrySupply.ToString();
+                    this.grdMain.Rows[i].Cells[HBarCodeCol].Value = oItem.HBarCode  ;
+                    this.grdMain.Rows[i].Cells[HRemarkCol].Value = oItem.HRemark   ;
+                    this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oItem.HSourceInterID.ToString();
+                    this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oItem.HSourceEntryID.ToString();
+                    this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oItem.HSourceBillNo;
+                    this.grdMain.Rows[i].Cells[HSourceTranTypeCol].Value = oItem.HSourceTranType;
+                    this.grdMain.Rows[i].Cells[HOrderInterIDCol].Value = oItem.HOrderInterID.ToString();
+                    this.grdMain.Rows[i].Cells[HOrderEntryIDCol].Value = oItem.HOrderEntryID.ToString();
+                    this.grdMain.Rows[i].Cells[HOrderBillNoCol].Value = oItem.HOrderBillNo;
+                    this.grdMain.Rows[i].Cells[HPPBomInterIDCol].Value = oItem.HPPBomInterID.ToString();
+                    this.grdMain.Rows[i].Cells[HPPBomEntryIDCol].Value = oItem.HPPBomEntryID.ToString();
+                    this.grdMain.Rows[i].Cells[HPPBomBillNoCol].Value = oItem.HPPBomBillNo;
                     
                     i++;
             }
@@ -1112,7 +1112,7 @@ namespace WarM
             {
                 // A row counts as a line only when its material ID is not 0; blank rows are
                 // skipped without a message.
-                if (Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[2].Value) != 0)
+                if (Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0)
                 {
                     oItem = new ClsKf_EntrustInBillSub_K3();
                     // HEntryID is the grid position plus one, so skipped blank rows leave gaps in
@@ -1136,67 +1136,67 @@ namespace WarM
                         return false;
                     } 
                     //物料ID
-                    oItem.HMaterID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[2].Value);
+                    oItem.HMaterID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HMaterIDCol].Value);
                     //物料名称
-                    oItem.HMaterName = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[4].Value);
+                    oItem.HMaterName = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HMaterNameCol].Value);
                     //物料型号
-                    oItem.HMaterModel = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[5].Value);
+                    oItem.HMaterModel = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HMaterModelCol].Value);
                     //产品ID
-                    oItem.HProductID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[6].Value);
+                    oItem.HProductID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HProductIDCol].Value);
                     //辅助属性
-                    oItem.HAuxPropID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[9].Value);
+                    oItem.HAuxPropID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HAuxPropIDCol].Value);
                     //计量单位ID
-                    oItem.HUnitID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[12].Value);
+                    oItem.HUnitID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HUnitIDCol].Value);
                     //辅助计量单位ID
-                    oItem.HSecUnitID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[15].Value);
+                    oItem.HSecUnitID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HSecUnitIDCol].Value);
                     //换算率
-                    oItem.HSecCoefficient = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[18].Value);
+                    oItem.HSecCoefficient = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[HSecCoefficientCol].Value);
                     //批次
-                    oItem.HBatchNo    = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[19].Value);
+                    oItem.HBatchNo    = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HBatchNoCol].Value);
                     //数量
-                    oItem.HQty = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[20].Value);
+                    oItem.HQty = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[HQtyCol].Value);
                     //应发数量
-                    oItem.HQtyMust = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[21].Value);
+                    oItem.HQtyMust = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[HQtyMustCol].Value);
                     //辅助数量
-                    oItem.HSecQty = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[22].Value);
+                    oItem.HSecQty = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[HSecQtyCol].Value);
                     //单价
-                    oItem.HPrice = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[23].Value);
+                    oItem.HPrice = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[HPriceCol].Value);
                     //计划价
-                    oItem.HPlanPrice = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[24].Value);
+                    oItem.HPlanPrice = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[HPlanPriceCol].Value);
                     //金额
-                    oItem.HAmount = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[25].Value);
+                    oItem.HAmount = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[HAmountCol].Value);
                     //计划金额 
-                    oItem.HPlanAmount = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[26].Value);
+                    oItem.HPlanAmount = Pub_Class.ClsPub.isDoule(this.grdMain.Rows[i].Cells[HPlanAmountCol].Value);
                     //供应商  
-                    oItem.HEntrySupply  = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[27].Value);
+                    oItem.HEntrySupply  = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HEntrySupplyCol].Value);
                     //条码    
-                    oItem.HBarCode  = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[28].Value);
+                    oItem.HBarCode  = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HBarCodeCol].Value);
                     //仓库ID
-                    oItem.HWhID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[29].Value);
+                    oItem.HWhID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HWhIDCol].Value);
                     // 仓位ID
-                    oItem.HSPID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[32].Value);
+                    oItem.HSPID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HSPIDCol].Value);
                     // 备注
-                    oItem.HRemark = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[35].Value);
+                    oItem.HRemark = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HRemarkCol].Value);
                     // 源单主内码
-                    oItem.HSourceInterID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[36].Value);
+                    oItem.HSourceInterID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
                     // 源单子内码
-                    oItem.HSourceEntryID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[37].Value);
+                    oItem.HSourceEntryID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
                     // 源单单号
-                    oItem.HSourceBillNo = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[38].Value);
+                    oItem.HSourceBillNo = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
                     //源单类型
-                    oItem.HSourceTranType = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[39].Value);
+                    oItem.HSourceTranType = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HSourceTranTypeCol].Value);
                     //订单主内码
-                    oItem.HOrderInterID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[40].Value);
+                    oItem.HOrderInterID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HOrderInterIDCol].Value);
                     //订单子内码
-                    oItem.HOrderEntryID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[41].Value);
+                    oItem.HOrderEntryID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HOrderEntryIDCol].Value);
                     //订单单号
-                    oItem.HOrderBillNo =Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[42].Value);
+                    oItem.HOrderBillNo =Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HOrderBillNoCol].Value);
                     //投料主内码
-                    oItem.HPPBomInterID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[43].Value);
+                    oItem.HPPBomInterID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HPPBomInterIDCol].Value);
                     //投料子内码
-                    oItem.HPPBomEntryID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[44].Value);
+                    oItem.HPPBomEntryID = Pub_Class.ClsPub.isLong(this.grdMain.Rows[i].Cells[HPPBomEntryIDCol].Value);
                     //投料单号
-                    oItem.HPPBomBillNo = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[45].Value);
+                    oItem.HPPBomBillNo = Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[HPPBomBillNoCol].Value);
                     BillNew.DetailColl.Add(oItem);
                 }
             }
@@ -1439,7 +1439,7 @@ namespace WarM
             {
                 return false;
             }
-            grdMain.Rows[Row].Cells[0].Value = "*";
+            grdMain.Rows[Row].Cells[HTagCol].Value = "*";
             oSumGrid.EditStatus = false;
             return true;
         }
@@ -1766,7 +1766,7 @@ namespace WarM
                     // The row is added before the lookup because Sub_SetMaterAndBatch writes into
                     // grdMain.Rows[zRow] and expects it to exist.
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oRs =oCn.RunProcReturn("select * from h_v_K3_ICMOBillList_Source where hmainid=" + Pub_Class.ClsPub.isLong(oSelect.BillMainID) + " and hsubid=" + Pub_Class.ClsPub.isLong(oSelect.BillSubID), "h_v_K3_ICMOBillList_Source");
                     // Only the first row of the result is read; an empty result would throw here.
                     dSumQty = Pub_Class.ClsPub.isDoule( oRs.Tables[0].Rows[0]["计划生产数量"]);
@@ -1992,7 +1992,7 @@ namespace WarM
             // filled sets it.
             this.txtHDeptID.Tag = oTable.Rows[0]["HDeptID"].ToString();
             this.txtHDeptID.Text = oTable.Rows[0]["部门"].ToString();
-            this.grdMain.Rows[i].Cells[0].Value = "*";
+            this.grdMain.Rows[i].Cells[HTagCol].Value = "*";
             this.grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
             this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["产品代码"].ToString();
             this.grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["产品名称"].ToString();
