@@ -39,48 +39,48 @@ namespace WarM
 					// A new item row takes the header warehouse (txtHWHID) into columns 27 to 29.
 					BLL.ClsPub_BLL.SetGridWarehouse_IF(ClsPub.isLong(this.txtHWHID.Tag), this.grdMain, 2, sRow, 27, 29, 28);
 					// Quantity defaults to 1 after an item is picked.
-					this.grdMain.Rows[sRow].Cells[21].Value = 1;
+					this.grdMain.Rows[sRow].Cells[HQtyCol].Value = 1;
 					// The price depends on the customer id in txtHSupID.Tag, so pick the customer
 					// before the items.
-					if (clsIF_Material_View.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[2].Value)))
+					if (clsIF_Material_View.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[sRow].Cells[HMaterIDCol].Value)))
 					{
-						this.grdMain.Rows[sRow].Cells[22].Value = clsGy_MatePriceCus_Ctl.GetMatePriceByCus(clsIF_Material_View.omodel.HItemID, ClsPub.isLong(this.txtHSupID.Tag));
-						this.grdMain.Rows[sRow].Cells[24].Value = clsIF_Material_View.omodel.HSalePrice.ToString();
+						this.grdMain.Rows[sRow].Cells[HPriceCol].Value = clsGy_MatePriceCus_Ctl.GetMatePriceByCus(clsIF_Material_View.omodel.HItemID, ClsPub.isLong(this.txtHSupID.Tag));
+						this.grdMain.Rows[sRow].Cells[HSalePriceCol].Value = clsIF_Material_View.omodel.HSalePrice.ToString();
 					}
 					// The editing control's text is pushed back into the cell when the edit ends.
 					// It is reset to the looked-up code so the typed text does not overwrite it.
-					oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[3].Value);
+					oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HMaterNumberCol].Value);
 					break;
 				case 7:
 					// An empty WherePart lists every property.
 					clsIF_Property_View.WherePart = "";
 					if (clsIF_Property_View.RefreshView())
 					{
-						this.grdMain.Rows[sRow].Cells[6].Value = clsIF_Property_View.oModel.HItemID.ToString();
-						this.grdMain.Rows[sRow].Cells[7].Value = clsIF_Property_View.oModel.HNumber;
-						this.grdMain.Rows[sRow].Cells[8].Value = clsIF_Property_View.oModel.HName;
+						this.grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = clsIF_Property_View.oModel.HItemID.ToString();
+						this.grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = clsIF_Property_View.oModel.HNumber;
+						this.grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = clsIF_Property_View.oModel.HName;
 						this.EditingControl.Text = clsIF_Property_View.oModel.HNumber;
 					}
 					else
 					{
 						// If the lookup is cancelled or finds nothing, the property is cleared: id
 						// 0 and empty code and name.
-						this.grdMain.Rows[sRow].Cells[6].Value = 0;
-						this.grdMain.Rows[sRow].Cells[7].Value = "";
-						this.grdMain.Rows[sRow].Cells[8].Value = "";
+						this.grdMain.Rows[sRow].Cells[HPropertyIDCol].Value = 0;
+						this.grdMain.Rows[sRow].Cells[HPropertyNumberCol].Value = "";
+						this.grdMain.Rows[sRow].Cells[HPropertyNameCol].Value = "";
 					}
 					break;
 				case 10:
 					BLL.ClsBaseSelect.SetGridByUnit(this.grdMain, sRow, 9, 10, 11);
-					oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[10].Value);
+					oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HSecUnitNumberCol].Value);
 					break;
 				case 15:
 					BLL.ClsBaseSelect.SetGridByUnit(this.grdMain, sRow, 60, 15, 16);
-					oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[15].Value);
+					oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HUnitNumberCol].Value);
 					break;
 				case 28:
 					BLL.ClsBaseSelect.SetGridByWareHouse(this.grdMain, sRow, 27, 28, 29);
-					oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[28].Value);
+					oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HWHNumberCol].Value);
 					break;
 				case 34:
 				{
@@ -94,7 +94,7 @@ namespace WarM
 					}
 					else
 					{
-						oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[34].Value);
+						oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HSPNumberCol].Value);
 					}
 					break;
 				}
@@ -416,7 +416,7 @@ namespace WarM
 				if (current.BillType == "1401")
 				{
 					this.grdMain.Rows.Add();
-					this.grdMain.Rows[num].Cells[0].Value = "*";
+					this.grdMain.Rows[num].Cells[HTagCol].Value = "*";
 					// Each view query is keyed by main id and sub id, and only Rows[0] of the
 					// result is read.
 					DataSet dataSet2 = databasePool.RunProcReturn("select * from h_v_IF_SeOrderBillList where hmainid=" + current.BillMainID.ToString() + " and hsubid=" + current.BillSubID.ToString(), "h_v_IF_SeOrderBillList");
@@ -433,7 +433,7 @@ namespace WarM
 				if (current.BillType == "1403")
 				{
 					this.grdMain.Rows.Add();
-					this.grdMain.Rows[num].Cells[0].Value = "*";
+					this.grdMain.Rows[num].Cells[HTagCol].Value = "*";
 					DataSet dataSet2 = databasePool.RunProcReturn("select * from h_v_IF_SeOutStockBackBillList where hmainid=" + current.BillMainID.ToString() + " and hsubid=" + current.BillSubID.ToString(), "h_v_IF_SeOutStockBackBillList");
 					this.Sub_WriteInFormBack(dataSet2.Tables[0], num);
 				}
@@ -456,47 +456,47 @@ namespace WarM
 			this.txtHLinkPhone.Text = oTable.Rows[0]["联系电话"].ToString();
 			this.txtHRemark.Text = oTable.Rows[0]["表头备注"].ToString();
 			this.txtHSeOrderBillNo.Text = ClsPub.isStrNull(oTable.Rows[0]["销售订单号"]);
-			this.grdMain.Rows[i].Cells[0].Value = "*";
-			this.grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmaterid"].ToString();
-			this.grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["物料代码"].ToString();
-			this.grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["物料名称"].ToString();
-			this.grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["规格型号"].ToString();
+			this.grdMain.Rows[i].Cells[HTagCol].Value = "*";
+			this.grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
+			this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
+			this.grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+			this.grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
 			// Column 60 holds the unit id, column 15 the unit code and column 16 the unit name,
 			// the same layout the F7 unit lookup uses.
-			this.grdMain.Rows[i].Cells[60].Value = oTable.Rows[0]["HUnitID"].ToString();
-			this.grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位"].ToString();
-			this.grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["计量单位代码"].ToString();
-			this.grdMain.Rows[i].Cells[27].Value = oTable.Rows[0]["HWhID"].ToString();
-			this.grdMain.Rows[i].Cells[28].Value = oTable.Rows[0]["仓库代码"].ToString();
-			this.grdMain.Rows[i].Cells[29].Value = oTable.Rows[0]["发货仓库"].ToString();
-			this.grdMain.Rows[i].Cells[43].Value = oTable.Rows[0]["表体备注"].ToString();
-			this.grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["批次"].ToString();
+			this.grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+			this.grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+			this.grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+			this.grdMain.Rows[i].Cells[HWHIDCol].Value = oTable.Rows[0]["HWhID"].ToString();
+			this.grdMain.Rows[i].Cells[HWHNumberCol].Value = oTable.Rows[0]["仓库代码"].ToString();
+			this.grdMain.Rows[i].Cells[HWHNameCol].Value = oTable.Rows[0]["发货仓库"].ToString();
+			this.grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["表体备注"].ToString();
+			this.grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批次"].ToString();
 			// The price is rounded to 4 places and quantities to 2. For example, 12.34567 becomes
 			// 12.3457.
-			this.grdMain.Rows[i].Cells[22].Value = ClsPub.isDoule(oTable.Rows[0]["单价"], 4);
+			this.grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(oTable.Rows[0]["单价"], 4);
 			if (this.redblue.Checked)
 			{
 				// Columns 20 and 21 both start at the quantity not yet linked, so the whole open
 				// balance is taken by default.
-				this.grdMain.Rows[i].Cells[21].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
-				this.grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
+				this.grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
+				this.grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
 			}
 			else
 			{
-				this.grdMain.Rows[i].Cells[21].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
-				this.grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
+				this.grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
+				this.grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
 			}
 			// Columns 50 to 53 keep the source bill's main id, sub id, bill type and number, which
 			// tie this row back to its source line.
-			this.grdMain.Rows[i].Cells[50].Value = oTable.Rows[0]["hmainid"].ToString();
-			this.grdMain.Rows[i].Cells[51].Value = oTable.Rows[0]["hsubid"].ToString();
-			this.grdMain.Rows[i].Cells[53].Value = oTable.Rows[0]["HBillType"].ToString();
-			this.grdMain.Rows[i].Cells[52].Value = oTable.Rows[0]["单据号"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
 			// Columns 46 to 48 carry the originating sales order ids and number through the
 			// notice.
-			this.grdMain.Rows[i].Cells[46].Value = oTable.Rows[0]["销售订单主内码"].ToString();
-			this.grdMain.Rows[i].Cells[47].Value = oTable.Rows[0]["销售订单子内码"].ToString();
-			this.grdMain.Rows[i].Cells[48].Value = oTable.Rows[0]["销售订单号"].ToString();
+			this.grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oTable.Rows[0]["销售订单主内码"].ToString();
+			this.grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oTable.Rows[0]["销售订单子内码"].ToString();
+			this.grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oTable.Rows[0]["销售订单号"].ToString();
 			// Recalculates the row as if the quantity column (21) had been edited, so derived
 			// values follow the filled quantity and price.
 			this.Sub_RowCount(i, 21);
@@ -509,28 +509,28 @@ namespace WarM
 			this.txtHSupID.Text = oTable.Rows[0]["客户"].ToString();
 			this.txtHSupID.Tag = oTable.Rows[0]["HCusID"].ToString();
 			this.txtHRemark.Text = oTable.Rows[0]["表头备注"].ToString();
-			this.grdMain.Rows[i].Cells[0].Value = "*";
-			this.grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmaterid"].ToString();
-			this.grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["物料代码"].ToString();
-			this.grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["物料名称"].ToString();
-			this.grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["规格型号"].ToString();
-			this.grdMain.Rows[i].Cells[60].Value = oTable.Rows[0]["HUnitID"].ToString();
-			this.grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位"].ToString();
-			this.grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["计量单位代码"].ToString();
-			this.grdMain.Rows[i].Cells[27].Value = oTable.Rows[0]["HWhID"].ToString();
-			this.grdMain.Rows[i].Cells[28].Value = oTable.Rows[0]["收料仓库代码"].ToString();
-			this.grdMain.Rows[i].Cells[29].Value = oTable.Rows[0]["收料仓库"].ToString();
-			this.grdMain.Rows[i].Cells[22].Value = ClsPub.isDoule(oTable.Rows[0]["单价"].ToString());
+			this.grdMain.Rows[i].Cells[HTagCol].Value = "*";
+			this.grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
+			this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
+			this.grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+			this.grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+			this.grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+			this.grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+			this.grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+			this.grdMain.Rows[i].Cells[HWHIDCol].Value = oTable.Rows[0]["HWhID"].ToString();
+			this.grdMain.Rows[i].Cells[HWHNumberCol].Value = oTable.Rows[0]["收料仓库代码"].ToString();
+			this.grdMain.Rows[i].Cells[HWHNameCol].Value = oTable.Rows[0]["收料仓库"].ToString();
+			this.grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(oTable.Rows[0]["单价"].ToString());
 			// The open quantity is received minus already issued. For example, 10 received and 3
 			// issued gives 7 in both columns 20 and 21.
-			this.grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(oTable.Rows[0]["实收数量"].ToString()) - ClsPub.isDoule(oTable.Rows[0]["出库数量"].ToString());
-			this.grdMain.Rows[i].Cells[21].Value = ClsPub.isDoule(oTable.Rows[0]["实收数量"].ToString()) - ClsPub.isDoule(oTable.Rows[0]["出库数量"].ToString());
-			this.grdMain.Rows[i].Cells[43].Value = oTable.Rows[0]["表体备注"].ToString();
-			this.grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["批次"].ToString();
-			this.grdMain.Rows[i].Cells[50].Value = oTable.Rows[0]["hmainid"].ToString();
-			this.grdMain.Rows[i].Cells[51].Value = oTable.Rows[0]["hsubid"].ToString();
-			this.grdMain.Rows[i].Cells[53].Value = oTable.Rows[0]["HBillType"].ToString();
-			this.grdMain.Rows[i].Cells[52].Value = oTable.Rows[0]["单据号"].ToString();
+			this.grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule(oTable.Rows[0]["实收数量"].ToString()) - ClsPub.isDoule(oTable.Rows[0]["出库数量"].ToString());
+			this.grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(oTable.Rows[0]["实收数量"].ToString()) - ClsPub.isDoule(oTable.Rows[0]["出库数量"].ToString());
+			this.grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["表体备注"].ToString();
+			this.grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批次"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
 			this.Sub_RowCount(i, 21);
 		}
 
@@ -545,37 +545,37 @@ namespace WarM
 			this.txtHManagerID.Text = oTable.Rows[0]["主管"].ToString();
 			this.txtHManagerID.Tag = oTable.Rows[0]["HManagerID"].ToString();
 			this.txtHRemark.Text = oTable.Rows[0]["表头备注"].ToString();
-			this.grdMain.Rows[i].Cells[0].Value = "*";
-			this.grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmaterid"].ToString();
-			this.grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["物料代码"].ToString();
-			this.grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["物料名称"].ToString();
-			this.grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["规格型号"].ToString();
-			this.grdMain.Rows[i].Cells[60].Value = oTable.Rows[0]["HUnitID"].ToString();
-			this.grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位"].ToString();
-			this.grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["计量单位代码"].ToString();
-			this.grdMain.Rows[i].Cells[27].Value = oTable.Rows[0]["HWhID"].ToString();
-			this.grdMain.Rows[i].Cells[28].Value = oTable.Rows[0]["仓库代码"].ToString();
-			this.grdMain.Rows[i].Cells[29].Value = oTable.Rows[0]["发货仓库"].ToString();
-			this.grdMain.Rows[i].Cells[43].Value = oTable.Rows[0]["表体备注"].ToString();
-			this.grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["批次"].ToString();
-			this.grdMain.Rows[i].Cells[22].Value = ClsPub.isDoule(oTable.Rows[0]["单价"], 4);
+			this.grdMain.Rows[i].Cells[HTagCol].Value = "*";
+			this.grdMain.Rows[i].Cells[HMaterIDCol].Value = oTable.Rows[0]["hmaterid"].ToString();
+			this.grdMain.Rows[i].Cells[HMaterNumberCol].Value = oTable.Rows[0]["物料代码"].ToString();
+			this.grdMain.Rows[i].Cells[HMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+			this.grdMain.Rows[i].Cells[HMaterModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+			this.grdMain.Rows[i].Cells[HUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+			this.grdMain.Rows[i].Cells[HUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+			this.grdMain.Rows[i].Cells[HUnitNumberCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+			this.grdMain.Rows[i].Cells[HWHIDCol].Value = oTable.Rows[0]["HWhID"].ToString();
+			this.grdMain.Rows[i].Cells[HWHNumberCol].Value = oTable.Rows[0]["仓库代码"].ToString();
+			this.grdMain.Rows[i].Cells[HWHNameCol].Value = oTable.Rows[0]["发货仓库"].ToString();
+			this.grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["表体备注"].ToString();
+			this.grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批次"].ToString();
+			this.grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(oTable.Rows[0]["单价"], 4);
 			if (this.redblue.Checked)
 			{
-				this.grdMain.Rows[i].Cells[21].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
-				this.grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
+				this.grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
+				this.grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
 			}
 			else
 			{
-				this.grdMain.Rows[i].Cells[21].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
-				this.grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
+				this.grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
+				this.grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule(oTable.Rows[0]["未关联数量"], 2);
 			}
-			this.grdMain.Rows[i].Cells[50].Value = oTable.Rows[0]["hmainid"].ToString();
-			this.grdMain.Rows[i].Cells[51].Value = oTable.Rows[0]["hsubid"].ToString();
-			this.grdMain.Rows[i].Cells[53].Value = oTable.Rows[0]["HBillType"].ToString();
-			this.grdMain.Rows[i].Cells[52].Value = oTable.Rows[0]["单据号"].ToString();
-			this.grdMain.Rows[i].Cells[46].Value = oTable.Rows[0]["销售订单主内码"].ToString();
-			this.grdMain.Rows[i].Cells[47].Value = oTable.Rows[0]["销售订单子内码"].ToString();
-			this.grdMain.Rows[i].Cells[48].Value = oTable.Rows[0]["销售订单号"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+			this.grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
+			this.grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oTable.Rows[0]["销售订单主内码"].ToString();
+			this.grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oTable.Rows[0]["销售订单子内码"].ToString();
+			this.grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oTable.Rows[0]["销售订单号"].ToString();
 			this.Sub_RowCount(i, 21);
 		}
 	}

@@ -12,45 +12,45 @@ namespace WarM
 			// Fills the header fields and grid row i from the first row of a source bill result.
 			// Only Rows[0] is read, so the table must have at least one row. Tag holds the ID and
 			// Text holds the display name for each header box.
-			txtHDeptID.Tag=(object)oTable.Rows[0]["HDeptID"].ToString();
+			txtHDeptID.Tag=oTable.Rows[0]["HDeptID"].ToString();
 			txtHDeptID.Text=oTable.Rows[0]["部门"].ToString();
-			txtHKeeperID.Tag=(object)oTable.Rows[0]["hkeeperid"].ToString();
+			txtHKeeperID.Tag=oTable.Rows[0]["hkeeperid"].ToString();
 			txtHKeeperID.Text=oTable.Rows[0]["保管员"].ToString();
 			txtHSupID.Text=oTable.Rows[0]["客户"].ToString();
-			txtHSupID.Tag=(object)oTable.Rows[0]["hsupid"].ToString();
+			txtHSupID.Tag=oTable.Rows[0]["hsupid"].ToString();
 			txtHEmpID.Text=oTable.Rows[0]["业务员"].ToString();
-			txtHEmpID.Tag=(object)oTable.Rows[0]["HEmpID"].ToString();
+			txtHEmpID.Tag=oTable.Rows[0]["HEmpID"].ToString();
 			txtHManagerID.Text=oTable.Rows[0]["主管"].ToString();
-			txtHManagerID.Tag=(object)oTable.Rows[0]["HManagerID"].ToString();
-			txtHSecManagerID.Tag=(object)oTable.Rows[0]["hsecmanagerid"].ToString();
+			txtHManagerID.Tag=oTable.Rows[0]["HManagerID"].ToString();
+			txtHSecManagerID.Tag=oTable.Rows[0]["hsecmanagerid"].ToString();
 			txtHSecManagerID.Text=oTable.Rows[0]["验收员"].ToString();
-			grdMain.Rows[i].Cells[0].Value="*";
-			grdMain.Rows[i].Cells[2].Value=(object)oTable.Rows[0]["hmaterid"].ToString();
-			grdMain.Rows[i].Cells[3].Value=(object)oTable.Rows[0]["物料代码"].ToString();
-			grdMain.Rows[i].Cells[4].Value=(object)oTable.Rows[0]["物料名称"].ToString();
-			grdMain.Rows[i].Cells[5].Value=(object)oTable.Rows[0]["规格型号"].ToString();
-			grdMain.Rows[i].Cells[60].Value=(object)oTable.Rows[0]["HUnitID"].ToString();
-			grdMain.Rows[i].Cells[16].Value=(object)oTable.Rows[0]["计量单位"].ToString();
-			grdMain.Rows[i].Cells[15].Value=(object)oTable.Rows[0]["计量单位代码"].ToString();
-			grdMain.Rows[i].Cells[27].Value=(object)oTable.Rows[0]["HWhID"].ToString();
-			grdMain.Rows[i].Cells[28].Value=(object)oTable.Rows[0]["发货仓库代码"].ToString();
-			grdMain.Rows[i].Cells[29].Value=(object)oTable.Rows[0]["发货仓库"].ToString();
-			grdMain.Rows[i].Cells[22].Value=(object)oTable.Rows[0]["单价"].ToString();
+			grdMain.Rows[i].Cells[HTagCol].Value="*";
+			grdMain.Rows[i].Cells[HMaterIDCol].Value=oTable.Rows[0]["hmaterid"].ToString();
+			grdMain.Rows[i].Cells[HMaterNumberCol].Value=oTable.Rows[0]["物料代码"].ToString();
+			grdMain.Rows[i].Cells[HMaterNameCol].Value=oTable.Rows[0]["物料名称"].ToString();
+			grdMain.Rows[i].Cells[HMaterModelCol].Value=oTable.Rows[0]["规格型号"].ToString();
+			grdMain.Rows[i].Cells[HUnitIDCol].Value=oTable.Rows[0]["HUnitID"].ToString();
+			grdMain.Rows[i].Cells[HUnitNameCol].Value=oTable.Rows[0]["计量单位"].ToString();
+			grdMain.Rows[i].Cells[HUnitNumberCol].Value=oTable.Rows[0]["计量单位代码"].ToString();
+			grdMain.Rows[i].Cells[HWHIDCol].Value=oTable.Rows[0]["HWhID"].ToString();
+			grdMain.Rows[i].Cells[HWHNumberCol].Value=oTable.Rows[0]["发货仓库代码"].ToString();
+			grdMain.Rows[i].Cells[HWHNameCol].Value=oTable.Rows[0]["发货仓库"].ToString();
+			grdMain.Rows[i].Cells[HPriceCol].Value=oTable.Rows[0]["单价"].ToString();
 			// The open quantity is the shipped quantity minus the quantity returned to stock. For
 			// example, 10 shipped and 3 returned gives 7. The same value goes to both quantity
 			// columns, 20 and 21.
-			grdMain.Rows[i].Cells[20].Value=(object)(Pub_Class.ClsPub.isDoule(oTable.Rows[0]["实发数量"].ToString())-Pub_Class.ClsPub.isDoule(oTable.Rows[0]["退库数量"].ToString()));
-			grdMain.Rows[i].Cells[21].Value=(object)(Pub_Class.ClsPub.isDoule(oTable.Rows[0]["实发数量"].ToString())-Pub_Class.ClsPub.isDoule(oTable.Rows[0]["退库数量"].ToString()));
-			grdMain.Rows[i].Cells[50].Value=(object)oTable.Rows[0]["hmainid"].ToString();
-			grdMain.Rows[i].Cells[51].Value=(object)oTable.Rows[0]["hsubid"].ToString();
-			grdMain.Rows[i].Cells[53].Value=(object)oTable.Rows[0]["HBillType"].ToString();
-			grdMain.Rows[i].Cells[52].Value=(object)oTable.Rows[0]["源单单号"].ToString();
-			grdMain.Rows[i].Cells[46].Value=(object)oTable.Rows[0]["销售订单主内码"].ToString();
-			grdMain.Rows[i].Cells[47].Value=(object)oTable.Rows[0]["销售订单子内码"].ToString();
-			grdMain.Rows[i].Cells[48].Value=(object)oTable.Rows[0]["销售订单号"].ToString();
-			grdMain.Rows[i].Cells[49].Value=(object)oTable.Rows[0]["采购订单主内码"].ToString();
-			grdMain.Rows[i].Cells[44].Value=(object)oTable.Rows[0]["采购订单子内码"].ToString();
-			grdMain.Rows[i].Cells[45].Value=(object)oTable.Rows[0]["采购订单号"].ToString();
+			grdMain.Rows[i].Cells[HQtyMustCol].Value=(Pub_Class.ClsPub.isDoule(oTable.Rows[0]["实发数量"].ToString())-Pub_Class.ClsPub.isDoule(oTable.Rows[0]["退库数量"].ToString()));
+			grdMain.Rows[i].Cells[HQtyCol].Value=(Pub_Class.ClsPub.isDoule(oTable.Rows[0]["实发数量"].ToString())-Pub_Class.ClsPub.isDoule(oTable.Rows[0]["退库数量"].ToString()));
+			grdMain.Rows[i].Cells[HSourceInterIDCol].Value=oTable.Rows[0]["hmainid"].ToString();
+			grdMain.Rows[i].Cells[HSourceEntryIDCol].Value=oTable.Rows[0]["hsubid"].ToString();
+			grdMain.Rows[i].Cells[HSourceBillTypeCol].Value=oTable.Rows[0]["HBillType"].ToString();
+			grdMain.Rows[i].Cells[HSourceBillNoCol].Value=oTable.Rows[0]["源单单号"].ToString();
+			grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value=oTable.Rows[0]["销售订单主内码"].ToString();
+			grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value=oTable.Rows[0]["销售订单子内码"].ToString();
+			grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value=oTable.Rows[0]["销售订单号"].ToString();
+			grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value=oTable.Rows[0]["采购订单主内码"].ToString();
+			grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value=oTable.Rows[0]["采购订单子内码"].ToString();
+			grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value=oTable.Rows[0]["采购订单号"].ToString();
 			// Recalculates the row from column 21 once every field the calculation reads has been
 			// filled in.
 			Sub_RowCount(i,21);
@@ -63,48 +63,48 @@ namespace WarM
 		private void Sub_WriteInFormOrder(DataTable oTable,int i)
 		{
 			
-			txtHDeptID.Tag=(object)oTable.Rows[0]["HDeptID"].ToString();
+			txtHDeptID.Tag=oTable.Rows[0]["HDeptID"].ToString();
 			txtHDeptID.Text=oTable.Rows[0]["部门"].ToString();
 			txtHSupID.Text=oTable.Rows[0]["客户"].ToString();
-			txtHSupID.Tag=(object)oTable.Rows[0]["HCusID"].ToString();
+			txtHSupID.Tag=oTable.Rows[0]["HCusID"].ToString();
 			txtHEmpID.Text=oTable.Rows[0]["业务员"].ToString();
-			txtHEmpID.Tag=(object)oTable.Rows[0]["HEmpID"].ToString();
+			txtHEmpID.Tag=oTable.Rows[0]["HEmpID"].ToString();
 			txtHManagerID.Text=oTable.Rows[0]["主管"].ToString();
-			txtHManagerID.Tag=(object)oTable.Rows[0]["HManagerID"].ToString();
+			txtHManagerID.Tag=oTable.Rows[0]["HManagerID"].ToString();
 			txtHRemark.Text=oTable.Rows[0]["表头备注"].ToString();
-			grdMain.Rows[i].Cells[0].Value="*";
-			grdMain.Rows[i].Cells[2].Value=(object)oTable.Rows[0]["hmaterid"].ToString();
-			grdMain.Rows[i].Cells[3].Value=(object)oTable.Rows[0]["物料代码"].ToString();
-			grdMain.Rows[i].Cells[4].Value=(object)oTable.Rows[0]["物料名称"].ToString();
-			grdMain.Rows[i].Cells[5].Value=(object)oTable.Rows[0]["规格型号"].ToString();
-			grdMain.Rows[i].Cells[60].Value=(object)oTable.Rows[0]["HUnitID"].ToString();
-			grdMain.Rows[i].Cells[16].Value=(object)oTable.Rows[0]["计量单位"].ToString();
-			grdMain.Rows[i].Cells[15].Value=(object)oTable.Rows[0]["计量单位代码"].ToString();
+			grdMain.Rows[i].Cells[HTagCol].Value="*";
+			grdMain.Rows[i].Cells[HMaterIDCol].Value=oTable.Rows[0]["hmaterid"].ToString();
+			grdMain.Rows[i].Cells[HMaterNumberCol].Value=oTable.Rows[0]["物料代码"].ToString();
+			grdMain.Rows[i].Cells[HMaterNameCol].Value=oTable.Rows[0]["物料名称"].ToString();
+			grdMain.Rows[i].Cells[HMaterModelCol].Value=oTable.Rows[0]["规格型号"].ToString();
+			grdMain.Rows[i].Cells[HUnitIDCol].Value=oTable.Rows[0]["HUnitID"].ToString();
+			grdMain.Rows[i].Cells[HUnitNameCol].Value=oTable.Rows[0]["计量单位"].ToString();
+			grdMain.Rows[i].Cells[HUnitNumberCol].Value=oTable.Rows[0]["计量单位代码"].ToString();
 			// The unit price is rounded to 4 places here, while quantities are rounded to 2.
-			grdMain.Rows[i].Cells[22].Value=(object)Pub_Class.ClsPub.isDoule(oTable.Rows[0]["单价"].ToString(),4);
+			grdMain.Rows[i].Cells[HPriceCol].Value=Pub_Class.ClsPub.isDoule(oTable.Rows[0]["单价"].ToString(),4);
 			
-			grdMain.Rows[i].Cells[43].Value=(object)oTable.Rows[0]["表体备注"].ToString();
+			grdMain.Rows[i].Cells[HRemarkCol].Value=oTable.Rows[0]["表体备注"].ToString();
 			
 			// When the red/blue toggle is checked, the already-linked quantity is used; otherwise
 			// the quantity still unlinked is used.
 			if(redblue.Checked)
 			{
-				grdMain.Rows[i].Cells[21].Value=(object)Pub_Class.ClsPub.isDoule(oTable.Rows[0]["关联数量"],2);
-				grdMain.Rows[i].Cells[20].Value=(object)Pub_Class.ClsPub.isDoule(oTable.Rows[0]["关联数量"],2);
+				grdMain.Rows[i].Cells[HQtyCol].Value=Pub_Class.ClsPub.isDoule(oTable.Rows[0]["关联数量"],2);
+				grdMain.Rows[i].Cells[HQtyMustCol].Value=Pub_Class.ClsPub.isDoule(oTable.Rows[0]["关联数量"],2);
 			}
 			else
 			{
-				grdMain.Rows[i].Cells[21].Value=(object)Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未关联数量"],2);
-				grdMain.Rows[i].Cells[20].Value=(object)Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未关联数量"],2);
+				grdMain.Rows[i].Cells[HQtyCol].Value=Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未关联数量"],2);
+				grdMain.Rows[i].Cells[HQtyMustCol].Value=Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未关联数量"],2);
 			}	
-			grdMain.Rows[i].Cells[50].Value=(object)oTable.Rows[0]["hmainid"].ToString();
-			grdMain.Rows[i].Cells[51].Value=(object)oTable.Rows[0]["hsubid"].ToString();
-			grdMain.Rows[i].Cells[53].Value=(object)oTable.Rows[0]["单据类型"].ToString();
-			grdMain.Rows[i].Cells[52].Value=(object)oTable.Rows[0]["单据号"].ToString();
+			grdMain.Rows[i].Cells[HSourceInterIDCol].Value=oTable.Rows[0]["hmainid"].ToString();
+			grdMain.Rows[i].Cells[HSourceEntryIDCol].Value=oTable.Rows[0]["hsubid"].ToString();
+			grdMain.Rows[i].Cells[HSourceBillTypeCol].Value=oTable.Rows[0]["单据类型"].ToString();
+			grdMain.Rows[i].Cells[HSourceBillNoCol].Value=oTable.Rows[0]["单据号"].ToString();
 			
-			grdMain.Rows[i].Cells[46].Value=(object)oTable.Rows[0]["hmainid"].ToString();
-			grdMain.Rows[i].Cells[47].Value=(object)oTable.Rows[0]["hsubid"].ToString();
-			grdMain.Rows[i].Cells[48].Value=(object)oTable.Rows[0]["单据号"].ToString();
+			grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value=oTable.Rows[0]["hmainid"].ToString();
+			grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value=oTable.Rows[0]["hsubid"].ToString();
+			grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value=oTable.Rows[0]["单据号"].ToString();
 			Sub_RowCount(i,21);
 		}
 		/// <summary>
@@ -117,28 +117,28 @@ namespace WarM
 			DAL.ClsIF_Customer_View  pCheckBill=new DAL.ClsIF_Customer_View();
 			if(pCheckBill.GetInfoByID(BillOld.Get_CusBySeOutStockBackBillNo(Pub_Class.ClsPub.isStrNull(oTable.Rows[0]["批次"]))))
 			{
-				txtHSupID.Tag=(object)pCheckBill.omodel.HItemID.ToString();
+				txtHSupID.Tag=pCheckBill.omodel.HItemID.ToString();
 				txtHSupID.Text=pCheckBill.omodel.HName;
 			}
-			else{txtHSupID.Tag=(object)"0";txtHSupID.Text="";}
+			else{txtHSupID.Tag="0";txtHSupID.Text="";}
 			
-			grdMain.Rows[i].Cells[0].Value="*";
-			grdMain.Rows[i].Cells[2].Value=(object)oTable.Rows[0]["hmaterid"].ToString();
-			grdMain.Rows[i].Cells[3].Value=(object)oTable.Rows[0]["物料代码"].ToString();
-			grdMain.Rows[i].Cells[4].Value=(object)oTable.Rows[0]["物料名称"].ToString();
-			grdMain.Rows[i].Cells[5].Value=(object)oTable.Rows[0]["规格型号"].ToString();
-			grdMain.Rows[i].Cells[60].Value=(object)oTable.Rows[0]["HUnitID"].ToString();
-			grdMain.Rows[i].Cells[16].Value=(object)oTable.Rows[0]["计量单位名称"].ToString();
-			grdMain.Rows[i].Cells[15].Value=(object)oTable.Rows[0]["计量单位代码"].ToString();
-			grdMain.Rows[i].Cells[27].Value=(object)oTable.Rows[0]["HWhID"].ToString();
-			grdMain.Rows[i].Cells[28].Value=(object)oTable.Rows[0]["仓库代码"].ToString();
-			grdMain.Rows[i].Cells[29].Value=(object)oTable.Rows[0]["仓库名称"].ToString();
+			grdMain.Rows[i].Cells[HTagCol].Value="*";
+			grdMain.Rows[i].Cells[HMaterIDCol].Value=oTable.Rows[0]["hmaterid"].ToString();
+			grdMain.Rows[i].Cells[HMaterNumberCol].Value=oTable.Rows[0]["物料代码"].ToString();
+			grdMain.Rows[i].Cells[HMaterNameCol].Value=oTable.Rows[0]["物料名称"].ToString();
+			grdMain.Rows[i].Cells[HMaterModelCol].Value=oTable.Rows[0]["规格型号"].ToString();
+			grdMain.Rows[i].Cells[HUnitIDCol].Value=oTable.Rows[0]["HUnitID"].ToString();
+			grdMain.Rows[i].Cells[HUnitNameCol].Value=oTable.Rows[0]["计量单位名称"].ToString();
+			grdMain.Rows[i].Cells[HUnitNumberCol].Value=oTable.Rows[0]["计量单位代码"].ToString();
+			grdMain.Rows[i].Cells[HWHIDCol].Value=oTable.Rows[0]["HWhID"].ToString();
+			grdMain.Rows[i].Cells[HWHNumberCol].Value=oTable.Rows[0]["仓库代码"].ToString();
+			grdMain.Rows[i].Cells[HWHNameCol].Value=oTable.Rows[0]["仓库名称"].ToString();
 			
 			// The line quantity defaults to the whole current stock of that batch in that
 			// warehouse.
-			grdMain.Rows[i].Cells[20].Value=(object)Pub_Class.ClsPub.isDoule(oTable.Rows[0]["即时库存"],2);
-			grdMain.Rows[i].Cells[21].Value=(object)Pub_Class.ClsPub.isDoule(oTable.Rows[0]["即时库存"],2);
-			grdMain.Rows[i].Cells[13].Value=(object)oTable.Rows[0]["批次"].ToString();
+			grdMain.Rows[i].Cells[HQtyMustCol].Value=Pub_Class.ClsPub.isDoule(oTable.Rows[0]["即时库存"],2);
+			grdMain.Rows[i].Cells[HQtyCol].Value=Pub_Class.ClsPub.isDoule(oTable.Rows[0]["即时库存"],2);
+			grdMain.Rows[i].Cells[HBatchNoCol].Value=oTable.Rows[0]["批次"].ToString();
 			Sub_RowCount(i,21);
 
 		}
@@ -267,7 +267,7 @@ namespace WarM
 				{
 				
 					txtHCurID.Text=hr.omodel.HName;
-					txtHCurID.Tag=(object)hr.omodel.HItemID.ToString();
+					txtHCurID.Tag=hr.omodel.HItemID.ToString();
 				}
 			}
 			else{txtHCurID.Text="";}
@@ -282,7 +282,7 @@ namespace WarM
 				if(hr.GetInfoByID(hr.oModel.HItemID))
 				{
 					txtHSellSID.Text=hr.omodel.HName;
-					txtHSellSID.Tag=(object)hr.omodel.HItemID.ToString();
+					txtHSellSID.Tag=hr.omodel.HItemID.ToString();
 				}
 			}
 			else{txtHSellSID.Text="";}
@@ -307,14 +307,14 @@ namespace WarM
 			// History keys do nothing on a row with no material ID in column 2.
 			if (grdMain.CurrentRow != null && grdMain.CurrentCell != null)
 			{
-				if (Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[2].Value) == 0) { return; }
+				if (Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) == 0) { return; }
 			}
 			else { return; }
 			if (e.KeyCode == Keys.F1)//采购入库记录
 			{
 				// The material ID goes through isLong before being concatenated into the query, so
 				// only a number reaches the SQL text.
-				sSQL = "select top 50 * from  h_v_IF_POStockInBillList where hmaterid=" + Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString() + " order by hmainid desc";
+				sSQL = "select top 50 * from  h_v_IF_POStockInBillList where hmaterid=" + Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
 				sCondition = "";
 				BLL.Gy_ReportQuery ofrm = new BLL.Gy_ReportQuery();
 				ofrm.sSQL = sSQL;
@@ -324,7 +324,7 @@ namespace WarM
 			}
 			if (e.KeyCode == Keys.F2)//销售出库记录
 			{
-				sSQL = "select top 50 * from  h_v_IF_SellOutBillList where hmaterid=" + Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString() + " order by hmainid desc";
+				sSQL = "select top 50 * from  h_v_IF_SellOutBillList where hmaterid=" + Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString() + " order by hmainid desc";
 				sCondition = "";
 				BLL.Gy_ReportQuery ofrm = new BLL.Gy_ReportQuery();
 				ofrm.sSQL = sSQL;
@@ -337,7 +337,7 @@ namespace WarM
 				// For F3 the material ID is passed as the dialog's condition string instead of a
 				// WHERE clause, since the query here is a stored procedure call.
 				sSQL = "exec h_p_IF_ICStockBillList ";
-				sCondition = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString();
+				sCondition = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
 				BLL.Gy_ReportQuery ofrm = new BLL.Gy_ReportQuery();
 				ofrm.sSQL = sSQL;
 				ofrm.sDlgWhere = sCondition;
@@ -346,7 +346,7 @@ namespace WarM
 			}
 			if (e.KeyCode == Keys.F12)//及时库存
 			{
-				sSQL = "select * from  h_v_IF_ICInventoryList where hmaterid=" + Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[2].Value).ToString();
+				sSQL = "select * from  h_v_IF_ICInventoryList where hmaterid=" + Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
 				sCondition = "";
 				BLL.Gy_ReportQuery ofrm = new BLL.Gy_ReportQuery();
 				ofrm.sSQL = sSQL;
@@ -362,11 +362,11 @@ namespace WarM
 
 			// The stock label is cleared when the row has no material or the stock lookup fails,
 			// so a figure from another row never stays on screen.
-			if(Pub_Class.ClsPub.isLong(grdMain.Rows[sRow].Cells[2].Value)!=0)
+			if(Pub_Class.ClsPub.isLong(grdMain.Rows[sRow].Cells[HMaterIDCol].Value)!=0)
 			{
 				
 				string Qty="";
-				if(pStockQty.GetStockQty(Pub_Class.ClsPub.isLong(grdMain.Rows[sRow].Cells[2].Value),ref Qty))
+				if(pStockQty.GetStockQty(Pub_Class.ClsPub.isLong(grdMain.Rows[sRow].Cells[HMaterIDCol].Value),ref Qty))
 				{
 					lblHStockQty.Text =Qty;
 				}
@@ -509,22 +509,22 @@ namespace WarM
                             #region//自动带出其他属性
                             // Column 2 holds the material ID that the pick list writes back. A
                             // zero there means nothing was chosen, and the row is left as typed.
-                            if (Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[2].Value) != 0)
+                            if (Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0)
                             {
                                 DAL.ClsIF_Material_View view = new DAL.ClsIF_Material_View();
                                 DAL.ClsIF_Unit_View viewUnit = new DAL.ClsIF_Unit_View();
                                 DAL.ClsGy_MatePriceSup_Ctl spPrice = new DAL.ClsGy_MatePriceSup_Ctl();
-                                if (view.GetInfoByID(Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[2].Value)) == true)
+                                if (view.GetInfoByID(Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)) == true)
                                 {
 
                                     //代码自动生成
-                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[3].Value = view.omodel.HNumber;
+                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterNumberCol].Value = view.omodel.HNumber;
                                     //规格自动生成
-                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[5].Value = view.omodel.HModel;
+                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterModelCol].Value = view.omodel.HModel;
                                     //名称自动生成
-                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[4].Value = view.omodel.HName;
+                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterNameCol].Value = view.omodel.HName;
                                     //计量单位ID
-                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[60].Value = view.omodel.HUnitID.ToString();
+                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value = view.omodel.HUnitID.ToString();
                                     //单位名称
                                     if (viewUnit.GetInfoByID(view.omodel.HUnitID) == true)
                                     {
@@ -532,17 +532,17 @@ namespace WarM
                                         // record replaces the material's unit ID written just
                                         // above. Columns 16 and 15 then take that unit's name and
                                         // code.
-                                        grdMain.Rows[grdMain.CurrentRow.Index].Cells[60].Value = (object)viewUnit.omodel.HItemID;
-                                        grdMain.Rows[grdMain.CurrentRow.Index].Cells[16].Value = viewUnit.omodel.HName;
-                                        grdMain.Rows[grdMain.CurrentRow.Index].Cells[15].Value = viewUnit.omodel.HNumber;
+                                        grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value =viewUnit.omodel.HItemID;
+                                        grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = viewUnit.omodel.HName;
+                                        grdMain.Rows[grdMain.CurrentRow.Index].Cells[HUnitNumberCol].Value = viewUnit.omodel.HNumber;
                                     }
                                     // A newly picked material starts with quantity 1 in column 21.
                                     // Its price in column 22 is looked up for this material and
                                     // the customer held in txtHSupID.Tag.
-                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[21].Value = 1;
+                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[HQtyCol].Value = 1;
 
-                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[22].Value = (object)spPrice.GetMatePriceBySup(view.omodel.HItemID, Pub_Class.ClsPub.isLong(txtHSupID.Tag));
-                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[24].Value = view.omodel.HSalePrice.ToString();
+                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[HPriceCol].Value =spPrice.GetMatePriceBySup(view.omodel.HItemID, Pub_Class.ClsPub.isLong(txtHSupID.Tag));
+                                    grdMain.Rows[grdMain.CurrentRow.Index].Cells[HSalePriceCol].Value = view.omodel.HSalePrice.ToString();
                                     // The editing control is refreshed from the cell so that the
                                     // material code chosen in the pick list shows instead of the
                                     // search text.
@@ -568,7 +568,7 @@ namespace WarM
 			if(hr.RefreshView())
 			{
 					txtHConveyCompID.Text=hr.oModel.HName;
-					txtHConveyCompID.Tag=(object)hr.oModel.HItemID.ToString();
+					txtHConveyCompID.Tag=hr.oModel.HItemID.ToString();
 			}
 				else{txtHConveyCompID.Text="";}
 		}
@@ -589,7 +589,7 @@ namespace WarM
 			if(hr.RefreshView())
 			{
 					txtHConveyTypeID.Text=hr.oModel.HName;
-					txtHConveyTypeID.Tag=(object)hr.oModel.HItemID.ToString();
+					txtHConveyTypeID.Tag=hr.oModel.HItemID.ToString();
 			}
 				else{txtHConveyTypeID.Text="";}
 		}
@@ -632,39 +632,39 @@ namespace WarM
                 // The grid keeps one blank row at the end. A new row is added only when the next
                 // index would reach that last row.
                 if (i >= grdSub.RowCount - 1) { grdSub.Rows.Add(); }
-                grdSub.Rows[i].Cells[0].Value = "*";
-                grdSub.Rows[i].Cells[14].Value = (object)sModel.HSourceBillNo;
-                grdSub.Rows[i].Cells[11].Value = sModel.HSourceInterID.ToString();
-                grdSub.Rows[i].Cells[12].Value = sModel.HSourceEntryID.ToString();
-                grdSub.Rows[i].Cells[13].Value = sModel.HSourceBillType.Trim();
+                grdSub.Rows[i].Cells[SecHTagCol].Value = "*";
+                grdSub.Rows[i].Cells[SecHSourceBillNoCol].Value = sModel.HSourceBillNo;
+                grdSub.Rows[i].Cells[SecHSourceInterIDCol].Value = sModel.HSourceInterID.ToString();
+                grdSub.Rows[i].Cells[SecHSourceEntryIDCol].Value = sModel.HSourceEntryID.ToString();
+                grdSub.Rows[i].Cells[SecHSourceBillTypeCol].Value = sModel.HSourceBillType.Trim();
 
-                grdSub.Rows[i].Cells[2].Value = sModel.HMaterID.ToString();
+                grdSub.Rows[i].Cells[SecHMaterIDCol].Value = sModel.HMaterID.ToString();
                 if (viewMa.GetInfoByID(sModel.HMaterID))
                 {
-                    grdSub.Rows[i].Cells[3].Value = viewMa.omodel.HNumber;
-                    grdSub.Rows[i].Cells[4].Value = viewMa.omodel.HName;
-                    grdSub.Rows[i].Cells[5].Value = viewMa.omodel.HModel;
+                    grdSub.Rows[i].Cells[SecHMaterNumberCol].Value = viewMa.omodel.HNumber;
+                    grdSub.Rows[i].Cells[SecHMaterNameCol].Value = viewMa.omodel.HName;
+                    grdSub.Rows[i].Cells[SecHMaterModelCol].Value = viewMa.omodel.HModel;
                 }
                 else
                 {
-                    grdSub.Rows[i].Cells[3].Value = "";
-                    grdSub.Rows[i].Cells[4].Value ="";
-                    grdSub.Rows[i].Cells[5].Value = "";
+                    grdSub.Rows[i].Cells[SecHMaterNumberCol].Value = "";
+                    grdSub.Rows[i].Cells[SecHMaterNameCol].Value ="";
+                    grdSub.Rows[i].Cells[SecHMaterModelCol].Value = "";
                 }
-                grdSub.Rows[i].Cells[8].Value = sModel.HWhID.ToString();
+                grdSub.Rows[i].Cells[SecHWhIDCol].Value = sModel.HWhID.ToString();
                 if (viewWh.GetInfoByID(sModel.HWhID))
                 {
-                    grdSub.Rows[i].Cells[9].Value = viewWh.omodel.HNumber;
-                    grdSub.Rows[i].Cells[10].Value = viewWh.omodel.HName;
+                    grdSub.Rows[i].Cells[SecHWhNumberCol].Value = viewWh.omodel.HNumber;
+                    grdSub.Rows[i].Cells[SecHWhNameCol].Value = viewWh.omodel.HName;
                 }
                 else
                 {
-                    grdSub.Rows[i].Cells[10].Value ="";
-                    grdSub.Rows[i].Cells[9].Value ="";
+                    grdSub.Rows[i].Cells[SecHWhNameCol].Value ="";
+                    grdSub.Rows[i].Cells[SecHWhNumberCol].Value ="";
                 }
-                grdSub.Rows[i].Cells[6].Value = sModel.HBarCode;
-                grdSub.Rows[i].Cells[7].Value = sModel.HQty.ToString();
-                grdSub.Rows[i].Cells[15].Value=(object)sModel.HItemID.ToString();
+                grdSub.Rows[i].Cells[SecHBarCodeCol].Value = sModel.HBarCode;
+                grdSub.Rows[i].Cells[SecHQtyCol].Value = sModel.HQty.ToString();
+                grdSub.Rows[i].Cells[SecHItemIDCol].Value=sModel.HItemID.ToString();
 
                 i++;
             }
