@@ -863,114 +863,114 @@ namespace WarM
                 // A row is added when the index reaches the last existing row. This keeps one
                 // spare row after the filled ones.
                 if (i >= grdMain.RowCount - 1) grdMain.Rows.Add();
-                grdMain.Rows[i].Cells[0].Value = "*";
-                grdMain.Rows[i].Cells[2].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HMaterID"]);
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HMaterID"]);
                 if (cMater.GetInfoByID(ClsPub.isLong(ds.Tables[0].Rows[i]["HMaterID"])))
                 {
-                    grdMain.Rows[i].Cells[3].Value = cMater.omodel.HNumber;
-                    grdMain.Rows[i].Cells[4].Value = cMater.omodel.HName;
-                    grdMain.Rows[i].Cells[5].Value = cMater.omodel.HModel;
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = cMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = cMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = cMater.omodel.HModel;
                     // The unit taken from the material is overwritten a few lines later by the
                     // HUnitID from the data set.
-                    grdMain.Rows[i].Cells[12].Value = cMater.omodel.HUnitID;
+                    grdMain.Rows[i].Cells[HUnitIDCol].Value = cMater.omodel.HUnitID;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[3].Value = "";
-                    grdMain.Rows[i].Cells[4].Value = "";
-                    grdMain.Rows[i].Cells[5].Value = "";
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[6].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HProductID"]);
+                grdMain.Rows[i].Cells[HProductIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HProductID"]);
                 // Product IDs are resolved through the material view. A missing match blanks the
                 // code and name but keeps the ID.
-                if (cMater.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[6].Value)))
+                if (cMater.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[HProductIDCol].Value)))
                 {
-                    grdMain.Rows[i].Cells[7].Value = cMater.omodel.HNumber;
-                    grdMain.Rows[i].Cells[8].Value = cMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HProductNumberCol].Value = cMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HProductNameCol].Value = cMater.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[7].Value = "";
-                    grdMain.Rows[i].Cells[8].Value = "";
+                    grdMain.Rows[i].Cells[HProductNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HProductNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[9].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HAuxPropID"]);
+                grdMain.Rows[i].Cells[HAuxPropIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HAuxPropID"]);
                 // Each ID is kept even when the lookup fails. Only the code and name are blanked.
-                if (cProduct.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[9].Value)))
+                if (cProduct.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[HAuxPropIDCol].Value)))
                 {
-                    grdMain.Rows[i].Cells[10].Value = cProduct.omodel.HNumber;
-                    grdMain.Rows[i].Cells[11].Value = cProduct.omodel.HName;
+                    grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = cProduct.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HAuxPropNameCol].Value = cProduct.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[10].Value = "";
-                    grdMain.Rows[i].Cells[11].Value = "";
+                    grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HAuxPropNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[12].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HUnitID"]);
-                if (cUnit.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[12].Value)))
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HUnitID"]);
+                if (cUnit.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[HUnitIDCol].Value)))
                 {
-                    grdMain.Rows[i].Cells[13].Value = cUnit.omodel.HNumber;
-                    grdMain.Rows[i].Cells[14].Value = cUnit.omodel.HName;
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = cUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = cUnit.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[13].Value = "";
-                    grdMain.Rows[i].Cells[14].Value = "";
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[15].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HSecUnitID"]);
-                if (cUnit.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[15].Value)))
+                grdMain.Rows[i].Cells[HSecUnitIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HSecUnitID"]);
+                if (cUnit.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[HSecUnitIDCol].Value)))
                 {
-                    grdMain.Rows[i].Cells[16].Value = cUnit.omodel.HNumber;
-                    grdMain.Rows[i].Cells[17].Value = cUnit.omodel.HName;
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = cUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = cUnit.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[16].Value = "";
-                    grdMain.Rows[i].Cells[17].Value = "";
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[29].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HWhID"]);
-                if (cWH.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[29].Value)))
+                grdMain.Rows[i].Cells[HWhIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HWhID"]);
+                if (cWH.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[HWhIDCol].Value)))
                 {
-                    grdMain.Rows[i].Cells[30].Value = cWH.omodel.HNumber;
-                    grdMain.Rows[i].Cells[31].Value = cWH.omodel.HName;
+                    grdMain.Rows[i].Cells[HWhNumberCol].Value = cWH.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HWhNameCol].Value = cWH.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[30].Value = "";
-                    grdMain.Rows[i].Cells[31].Value = "";
+                    grdMain.Rows[i].Cells[HWhNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HWhNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[32].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HSPID"]);
-                if (cSP.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[32].Value)))
+                grdMain.Rows[i].Cells[HSPIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HSPID"]);
+                if (cSP.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[HSPIDCol].Value)))
                 {
-                    grdMain.Rows[i].Cells[33].Value = cSP.omodel.HNumber;
-                    grdMain.Rows[i].Cells[34].Value = cSP.omodel.HName;
+                    grdMain.Rows[i].Cells[HSPNumberCol].Value = cSP.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSPNameCol].Value = cSP.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[33].Value = "";
-                    grdMain.Rows[i].Cells[34].Value = "";
+                    grdMain.Rows[i].Cells[HSPNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSPNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[18].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HSecCoefficient"]);
-                grdMain.Rows[i].Cells[19].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBatchNo"]);
-                grdMain.Rows[i].Cells[20].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HQty"]);
-                grdMain.Rows[i].Cells[21].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HQtyMust"]);
-                grdMain.Rows[i].Cells[22].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HSecQty"]);
-                grdMain.Rows[i].Cells[23].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HPrice"]);
-                grdMain.Rows[i].Cells[24].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HPlanPrice"]);
-                grdMain.Rows[i].Cells[25].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HAmount"]);
-                grdMain.Rows[i].Cells[26].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HPlanAmount"]);
-                grdMain.Rows[i].Cells[27].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HEntrySupply"]);
-                grdMain.Rows[i].Cells[28].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBarCode"]);
-                grdMain.Rows[i].Cells[35].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HRemark"]);
-                grdMain.Rows[i].Cells[36].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HSourceInterID"]);
-                grdMain.Rows[i].Cells[37].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HSourceEntryID"]);
-                grdMain.Rows[i].Cells[38].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HSourceBillNo"]);
-                grdMain.Rows[i].Cells[39].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HSourceTranType"]);
-                grdMain.Rows[i].Cells[40].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HOrderInterID"]);
-                grdMain.Rows[i].Cells[41].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HOrderEntryID"]);
-                grdMain.Rows[i].Cells[42].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HOrderBillNo"]);
-                grdMain.Rows[i].Cells[43].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HPPBomInterID"]);
-                grdMain.Rows[i].Cells[44].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HPPBomEntryID"]);
-                grdMain.Rows[i].Cells[45].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HPPBomBillNo"]);
+                grdMain.Rows[i].Cells[HSecCoefficientCol].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HSecCoefficient"]);
+                grdMain.Rows[i].Cells[HBatchNoCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBatchNo"]);
+                grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HQty"]);
+                grdMain.Rows[i].Cells[HQtyMustCol].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HQtyMust"]);
+                grdMain.Rows[i].Cells[HSecQtyCol].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HSecQty"]);
+                grdMain.Rows[i].Cells[HPriceCol].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HPrice"]);
+                grdMain.Rows[i].Cells[HPlanPriceCol].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HPlanPrice"]);
+                grdMain.Rows[i].Cells[HAmountCol].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HAmount"]);
+                grdMain.Rows[i].Cells[HPlanAmountCol].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["HPlanAmount"]);
+                grdMain.Rows[i].Cells[HEntrySupplyCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HEntrySupply"]);
+                grdMain.Rows[i].Cells[HBarCodeCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBarCode"]);
+                grdMain.Rows[i].Cells[HRemarkCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HRemark"]);
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HSourceInterID"]);
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HSourceEntryID"]);
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HSourceBillNo"]);
+                grdMain.Rows[i].Cells[HSourceTranTypeCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HSourceTranType"]);
+                grdMain.Rows[i].Cells[HOrderInterIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HOrderInterID"]);
+                grdMain.Rows[i].Cells[HOrderEntryIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HOrderEntryID"]);
+                grdMain.Rows[i].Cells[HOrderBillNoCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HOrderBillNo"]);
+                grdMain.Rows[i].Cells[HPPBomInterIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HPPBomInterID"]);
+                grdMain.Rows[i].Cells[HPPBomEntryIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HPPBomEntryID"]);
+                grdMain.Rows[i].Cells[HPPBomBillNoCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HPPBomBillNo"]);
             }
             Sub_OperStatus();
             return;
@@ -1089,124 +1089,124 @@ namespace WarM
             foreach (Model.ClsKf_EntrustOutBillSub_K3 BillSub in BillOld.DetailColl)
             {
                 if (i >= grdMain.RowCount - 1) grdMain.Rows.Add();
-                grdMain.Rows[i].Cells[0].Value = "*";
-                grdMain.Rows[i].Cells[2].Value = BillSub.HMaterID.ToString();
+                grdMain.Rows[i].Cells[HTagCol].Value = "*";
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = BillSub.HMaterID.ToString();
                 if (cMater.GetInfoByID(BillSub.HMaterID))
                 {
-                    grdMain.Rows[i].Cells[3].Value = cMater.omodel.HNumber;
-                    grdMain.Rows[i].Cells[4].Value = cMater.omodel.HName;
-                    grdMain.Rows[i].Cells[5].Value = cMater.omodel.HModel;
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = cMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = cMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = cMater.omodel.HModel;
 
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[3].Value = "";
-                    grdMain.Rows[i].Cells[4].Value = "";
-                    grdMain.Rows[i].Cells[5].Value = "";
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = "";
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = "";
                 }
                 // The product is resolved with the same material view object as the material. Its
                 // omodel is replaced by this second lookup.
-                grdMain.Rows[i].Cells[6].Value = BillSub.HProductID.ToString();
+                grdMain.Rows[i].Cells[HProductIDCol].Value = BillSub.HProductID.ToString();
                 if (cMater.GetInfoByID(BillSub.HProductID))
                 {
-                    grdMain.Rows[i].Cells[7].Value = cMater.omodel.HNumber;
-                    grdMain.Rows[i].Cells[8].Value = cMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HProductNumberCol].Value = cMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HProductNameCol].Value = cMater.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[7].Value = "";
-                    grdMain.Rows[i].Cells[8].Value = "";
+                    grdMain.Rows[i].Cells[HProductNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HProductNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[9].Value = BillSub.HAuxPropID.ToString();
+                grdMain.Rows[i].Cells[HAuxPropIDCol].Value = BillSub.HAuxPropID.ToString();
                 if (cProduct.GetInfoByID(BillSub.HAuxPropID))
                 {
-                    grdMain.Rows[i].Cells[10].Value = cProduct.omodel.HNumber;
-                    grdMain.Rows[i].Cells[11].Value = cProduct.omodel.HName;
+                    grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = cProduct.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HAuxPropNameCol].Value = cProduct.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[10].Value = "";
-                    grdMain.Rows[i].Cells[11].Value = "";
+                    grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HAuxPropNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[12].Value = BillSub.HUnitID.ToString();
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = BillSub.HUnitID.ToString();
                 if (cUnit.GetInfoByID(BillSub.HUnitID))
                 {
-                    grdMain.Rows[i].Cells[13].Value = cUnit.omodel.HNumber;
-                    grdMain.Rows[i].Cells[14].Value = cUnit.omodel.HName;
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = cUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = cUnit.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[13].Value = "";
-                    grdMain.Rows[i].Cells[14].Value = "";
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[15].Value = BillSub.HSecUnitID.ToString();
+                grdMain.Rows[i].Cells[HSecUnitIDCol].Value = BillSub.HSecUnitID.ToString();
                 if (cUnit.GetInfoByID(BillSub.HSecUnitID))
                 {
-                    grdMain.Rows[i].Cells[16].Value = cUnit.omodel.HNumber;
-                    grdMain.Rows[i].Cells[17].Value = cUnit.omodel.HName;
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = cUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = cUnit.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[16].Value = "";
-                    grdMain.Rows[i].Cells[17].Value = "";
+                    grdMain.Rows[i].Cells[HSecUnitNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSecUnitNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[29].Value = BillSub.HWhID.ToString();
+                grdMain.Rows[i].Cells[HWhIDCol].Value = BillSub.HWhID.ToString();
                 if (cWH1.GetInfoByID(BillSub.HWhID))
                 {
-                    grdMain.Rows[i].Cells[30].Value = cWH1.omodel.HNumber;
-                    grdMain.Rows[i].Cells[31].Value = cWH1.omodel.HName;
+                    grdMain.Rows[i].Cells[HWhNumberCol].Value = cWH1.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HWhNameCol].Value = cWH1.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[30].Value = "";
-                    grdMain.Rows[i].Cells[31].Value = "";
+                    grdMain.Rows[i].Cells[HWhNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HWhNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[32].Value = BillSub.HSPID.ToString();
+                grdMain.Rows[i].Cells[HSPIDCol].Value = BillSub.HSPID.ToString();
                 if (cSP.GetInfoByID(BillSub.HSPID))
                 {
-                    grdMain.Rows[i].Cells[33].Value = cSP.omodel.HNumber;
-                    grdMain.Rows[i].Cells[34].Value = cSP.omodel.HName;
+                    grdMain.Rows[i].Cells[HSPNumberCol].Value = cSP.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HSPNameCol].Value = cSP.omodel.HName;
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[33].Value = "";
-                    grdMain.Rows[i].Cells[34].Value = "";
+                    grdMain.Rows[i].Cells[HSPNumberCol].Value = "";
+                    grdMain.Rows[i].Cells[HSPNameCol].Value = "";
                 }
-                grdMain.Rows[i].Cells[18].Value = BillSub.HSecCoefficient.ToString();
-                grdMain.Rows[i].Cells[19].Value = BillSub.HBatchNo;
-                grdMain.Rows[i].Cells[20].Value = BillSub.HQty.ToString();
-                grdMain.Rows[i].Cells[21].Value = BillSub.HQtyMust.ToString();
-                grdMain.Rows[i].Cells[22].Value = BillSub.HSecQty.ToString();
-                grdMain.Rows[i].Cells[23].Value = BillSub.HPrice.ToString();
-                grdMain.Rows[i].Cells[24].Value = BillSub.HPlanPrice.ToString();
-                grdMain.Rows[i].Cells[25].Value = BillSub.HAmount.ToString();
-                grdMain.Rows[i].Cells[26].Value = BillSub.HPlanAmount.ToString();
-                grdMain.Rows[i].Cells[27].Value = BillSub.HEntrySupply.ToString();
-                grdMain.Rows[i].Cells[28].Value = BillSub.HBarCode;
+                grdMain.Rows[i].Cells[HSecCoefficientCol].Value = BillSub.HSecCoefficient.ToString();
+                grdMain.Rows[i].Cells[HBatchNoCol].Value = BillSub.HBatchNo;
+                grdMain.Rows[i].Cells[HQtyCol].Value = BillSub.HQty.ToString();
+                grdMain.Rows[i].Cells[HQtyMustCol].Value = BillSub.HQtyMust.ToString();
+                grdMain.Rows[i].Cells[HSecQtyCol].Value = BillSub.HSecQty.ToString();
+                grdMain.Rows[i].Cells[HPriceCol].Value = BillSub.HPrice.ToString();
+                grdMain.Rows[i].Cells[HPlanPriceCol].Value = BillSub.HPlanPrice.ToString();
+                grdMain.Rows[i].Cells[HAmountCol].Value = BillSub.HAmount.ToString();
+                grdMain.Rows[i].Cells[HPlanAmountCol].Value = BillSub.HPlanAmount.ToString();
+                grdMain.Rows[i].Cells[HEntrySupplyCol].Value = BillSub.HEntrySupply.ToString();
+                grdMain.Rows[i].Cells[HBarCodeCol].Value = BillSub.HBarCode;
                 //反红
                 if (!BillOld.omodel.HRedBlueFlag)
                 {
                     // Quantities are stored negated on red bills, so they are negated again for
                     // display. Example: a stored quantity of -5 on a red bill shows as 5.
-                    grdMain.Rows[i].Cells[20].Value = (-1 * BillSub.HQty).ToString();
-                    grdMain.Rows[i].Cells[21].Value = (-1 * BillSub.HQtyMust).ToString();
+                    grdMain.Rows[i].Cells[HQtyCol].Value = (-1 * BillSub.HQty).ToString();
+                    grdMain.Rows[i].Cells[HQtyMustCol].Value = (-1 * BillSub.HQtyMust).ToString();
                 }
                 else
                 {
-                    grdMain.Rows[i].Cells[20].Value = BillSub.HQty.ToString();
-                    grdMain.Rows[i].Cells[21].Value = BillSub.HQtyMust.ToString();
+                    grdMain.Rows[i].Cells[HQtyCol].Value = BillSub.HQty.ToString();
+                    grdMain.Rows[i].Cells[HQtyMustCol].Value = BillSub.HQtyMust.ToString();
                 }
-                grdMain.Rows[i].Cells[35].Value = BillSub.HRemark;
-                grdMain.Rows[i].Cells[36].Value = BillSub.HSourceInterID.ToString();
-                grdMain.Rows[i].Cells[37].Value = BillSub.HSourceEntryID.ToString();
-                grdMain.Rows[i].Cells[38].Value = BillSub.HSourceBillNo;
-                grdMain.Rows[i].Cells[39].Value = BillSub.HSourceTranType;
-                grdMain.Rows[i].Cells[40].Value = BillSub.HOrderInterID.ToString();
-                grdMain.Rows[i].Cells[41].Value = BillSub.HOrderEntryID.ToString();
-                grdMain.Rows[i].Cells[42].Value = BillSub.HOrderBillNo;
-                grdMain.Rows[i].Cells[43].Value = BillSub.HPPBomInterID.ToString();
-                grdMain.Rows[i].Cells[44].Value = BillSub.HPPBomEntryID.ToString();
-                grdMain.Rows[i].Cells[45].Value = BillSub.HPPBomBillNo;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = BillSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = BillSub.HSourceInterID.ToString();
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = BillSub.HSourceEntryID.ToString();
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = BillSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HSourceTranTypeCol].Value = BillSub.HSourceTranType;
+                grdMain.Rows[i].Cells[HOrderInterIDCol].Value = BillSub.HOrderInterID.ToString();
+                grdMain.Rows[i].Cells[HOrderEntryIDCol].Value = BillSub.HOrderEntryID.ToString();
+                grdMain.Rows[i].Cells[HOrderBillNoCol].Value = BillSub.HOrderBillNo;
+                grdMain.Rows[i].Cells[HPPBomInterIDCol].Value = BillSub.HPPBomInterID.ToString();
+                grdMain.Rows[i].Cells[HPPBomEntryIDCol].Value = BillSub.HPPBomEntryID.ToString();
+                grdMain.Rows[i].Cells[HPPBomBillNoCol].Value = BillSub.HPPBomBillNo;
                 i++;
             }
 
