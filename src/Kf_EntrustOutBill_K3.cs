@@ -849,7 +849,7 @@ namespace WarM
         public void Sub_ShowBarCode(DataSet ds)
         {
             DAL.ClsIF_Material_View cMater = new ClsIF_Material_View();
-            DAL.ClsGy_Property_View cProduct = new ClsGy_Property_View();
+            DAL.ClsGy_Property_View cAuxProp = new ClsGy_Property_View();
             DAL.ClsIF_Unit_View cUnit = new ClsIF_Unit_View();
             DAL.ClsIF_Warehouse_View cWH = new ClsIF_Warehouse_View();
             DAL.ClsIF_StockPlace_View cSP = new ClsIF_StockPlace_View();
@@ -895,10 +895,10 @@ namespace WarM
                 }
                 grdMain.Rows[i].Cells[HAuxPropIDCol].Value = ClsPub.isLong(ds.Tables[0].Rows[i]["HAuxPropID"]);
                 // Each ID is kept even when the lookup fails. Only the code and name are blanked.
-                if (cProduct.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[HAuxPropIDCol].Value)))
+                if (cAuxProp.GetInfoByID(ClsPub.isLong(grdMain.Rows[i].Cells[HAuxPropIDCol].Value)))
                 {
-                    grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = cProduct.omodel.HNumber;
-                    grdMain.Rows[i].Cells[HAuxPropNameCol].Value = cProduct.omodel.HName;
+                    grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = cAuxProp.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HAuxPropNameCol].Value = cAuxProp.omodel.HName;
                 }
                 else
                 {
@@ -1078,9 +1078,9 @@ namespace WarM
             txtHUpDater.Text = BillOld.omodel.HUpDater;
             txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
             DAL.ClsIF_Material_View cMater = new ClsIF_Material_View();
-            DAL.ClsGy_Property_View cProduct = new ClsGy_Property_View();
+            DAL.ClsGy_Property_View cAuxProp = new ClsGy_Property_View();
             DAL.ClsIF_Unit_View cUnit = new ClsIF_Unit_View();
-            DAL.ClsIF_Warehouse_View cWH1 = new ClsIF_Warehouse_View();
+            DAL.ClsIF_Warehouse_View cLineWH = new ClsIF_Warehouse_View();
             DAL.ClsIF_StockPlace_View cSP = new ClsIF_StockPlace_View();
             //明细
             int i = 0;
@@ -1118,10 +1118,10 @@ namespace WarM
                     grdMain.Rows[i].Cells[HProductNameCol].Value = "";
                 }
                 grdMain.Rows[i].Cells[HAuxPropIDCol].Value = BillSub.HAuxPropID.ToString();
-                if (cProduct.GetInfoByID(BillSub.HAuxPropID))
+                if (cAuxProp.GetInfoByID(BillSub.HAuxPropID))
                 {
-                    grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = cProduct.omodel.HNumber;
-                    grdMain.Rows[i].Cells[HAuxPropNameCol].Value = cProduct.omodel.HName;
+                    grdMain.Rows[i].Cells[HAuxPropNumberCol].Value = cAuxProp.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HAuxPropNameCol].Value = cAuxProp.omodel.HName;
                 }
                 else
                 {
@@ -1151,10 +1151,10 @@ namespace WarM
                     grdMain.Rows[i].Cells[HSecUnitNameCol].Value = "";
                 }
                 grdMain.Rows[i].Cells[HWhIDCol].Value = BillSub.HWhID.ToString();
-                if (cWH1.GetInfoByID(BillSub.HWhID))
+                if (cLineWH.GetInfoByID(BillSub.HWhID))
                 {
-                    grdMain.Rows[i].Cells[HWhNumberCol].Value = cWH1.omodel.HNumber;
-                    grdMain.Rows[i].Cells[HWhNameCol].Value = cWH1.omodel.HName;
+                    grdMain.Rows[i].Cells[HWhNumberCol].Value = cLineWH.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HWhNameCol].Value = cLineWH.omodel.HName;
                 }
                 else
                 {
@@ -1756,7 +1756,7 @@ namespace WarM
         private void Sub_GridKey(int sKeyCode, int sRow, int sCol, DataGridViewTextBoxEditingControl oEdit)
         {
             DAL.ClsIF_Material_View cMater = new ClsIF_Material_View();
-            DAL.ClsGy_Property_View cProduct = new ClsGy_Property_View();
+            DAL.ClsGy_Property_View cAuxProp = new ClsGy_Property_View();
             // Lookups run only while the grid is editable, that is while adding or editing.
             if (!grdStatus) return;
             oSumGrid.EditStatus = true;
@@ -1790,12 +1790,12 @@ namespace WarM
                             }
                             break;
                         case HAuxPropNumberCol:
-                            cProduct.WherePart = "";
-                            if (cProduct.RefreshView())
+                            cAuxProp.WherePart = "";
+                            if (cAuxProp.RefreshView())
                             {
-                                grdMain.Rows[sRow].Cells[HAuxPropIDCol].Value = cProduct.oModel.HItemID.ToString();
-                                grdMain.Rows[sRow].Cells[HAuxPropNumberCol].Value = cProduct.oModel.HNumber;
-                                grdMain.Rows[sRow].Cells[HAuxPropNameCol].Value = cProduct.oModel.HName;
+                                grdMain.Rows[sRow].Cells[HAuxPropIDCol].Value = cAuxProp.oModel.HItemID.ToString();
+                                grdMain.Rows[sRow].Cells[HAuxPropNumberCol].Value = cAuxProp.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[HAuxPropNameCol].Value = cAuxProp.oModel.HName;
                             }
                             else
                             {
