@@ -30,7 +30,7 @@ namespace WarM
                 if (oItem.BillType == "3710")
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     // The view is filtered by header and entry id. Each Sub_WriteInForm* reads
                     // only the first returned row, so an empty result makes the writer throw.
                     oDs = oCn.RunProcReturn("select * from h_v_IFCLD_ICMOList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IFCLD_ICMOList");
@@ -39,7 +39,7 @@ namespace WarM
                 if (oItem.BillType == "3711")
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_ICMOReportList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_ICMOReportList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
@@ -47,77 +47,77 @@ namespace WarM
                 if (oItem.BillType == "1103")  //采购入库
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_POInStockList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_POInStockList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1102")   //采购订单
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_POOrderList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_POOrderList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1601")   //委外订单
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_EntrustOrderList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_EntrustOrderList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1201") //采购收料通知单
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_POStockInList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_POStockInList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1240") //现场集装盒
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_ChangeBoxList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_ChangeBoxList");
                     Sub_WriteInForm3(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1403") //销售出库
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_SeOutStockBackList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_SeOutStockBackList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1203") //其他入库单
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_OtherInList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_OtherInList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1207") //移仓单
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_MoveStockList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_MoveStockList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1239") //采购退货
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_POStockInBackList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_POStockInBackList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1244")
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_MateOutBackList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_MateOutBackList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
                 if (oItem.BillType == "1255")         //拆装单
                 {
                     grdMain.Rows.Add();
-                    grdMain.Rows[i].Cells[0].Value = "*";
+                    grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     oDs = oCn.RunProcReturn("select * from h_v_IF_PackageDismantleList where hmainid=" + oItem.BillMainID.ToString() + " and hsubid=" + oItem.BillSubID.ToString(), "h_v_IF_PackageDismantleList");
                     Sub_WriteInForm1(oDs.Tables[0], i);
                 }
@@ -143,56 +143,56 @@ namespace WarM
         //写数据到界面(产成品装配单)
         private void Sub_WriteInForm(DataTable oTable, int i)
         {
-            grdMain.Rows[i].Cells[0].Value = "*";
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
             // Column 22 holds the quantity still without barcodes and can be edited later. Column
             // 56 gets the same value when the row is filled and keeps it.
-            grdMain.Rows[i].Cells[22].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]);
-            grdMain.Rows[i].Cells[56].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]);
-            grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmainid"].ToString();
-            grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["hsubid"].ToString();
-            grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["单据号"].ToString();
-            grdMain.Rows[i].Cells[43].Value = oTable.Rows[0]["单据号"].ToString();
-            grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["HBillType"].ToString();
-            grdMain.Rows[i].Cells[32].Value = oTable.Rows[0]["日期"].ToString();
-            grdMain.Rows[i].Cells[60].Value = dtpHDate.Value.ToShortDateString();
-            grdMain.Rows[i].Cells[34].Value = oTable.Rows[0]["hsupid"].ToString();
-            grdMain.Rows[i].Cells[35].Value = oTable.Rows[0]["供应商代码"].ToString();
-            grdMain.Rows[i].Cells[36].Value = oTable.Rows[0]["供应商"].ToString();
-            grdMain.Rows[i].Cells[26].Value = oTable.Rows[0]["HDeptID"].ToString();
-            grdMain.Rows[i].Cells[27].Value = oTable.Rows[0]["部门代码"].ToString();
-            grdMain.Rows[i].Cells[28].Value = oTable.Rows[0]["部门"].ToString();
-            grdMain.Rows[i].Cells[6].Value = oTable.Rows[0]["HMaterID"].ToString();
-            grdMain.Rows[i].Cells[7].Value = oTable.Rows[0]["物料代码"].ToString();
-            grdMain.Rows[i].Cells[8].Value = oTable.Rows[0]["物料名称"].ToString();
-            grdMain.Rows[i].Cells[10].Value = oTable.Rows[0]["规格型号"].ToString();
-            grdMain.Rows[i].Cells[20].Value = oTable.Rows[0]["批次"].ToString();
-            grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["HUnitID"].ToString();
-            grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            grdMain.Rows[i].Cells[17].Value = oTable.Rows[0]["计量单位"].ToString();
-            grdMain.Rows[i].Cells[57].Value = oTable.Rows[0]["备注"].ToString();
-            grdMain.Rows[i].Cells[59].Value = oTable.Rows[0]["计划跟踪号"].ToString();
+            grdMain.Rows[i].Cells[CQty].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]);
+            grdMain.Rows[i].Cells[HinitQtyCol].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]);
+            grdMain.Rows[i].Cells[HMainIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            grdMain.Rows[i].Cells[HSubIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            grdMain.Rows[i].Cells[HBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
+            grdMain.Rows[i].Cells[HBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+            grdMain.Rows[i].Cells[HGetDateCol].Value = oTable.Rows[0]["日期"].ToString();
+            grdMain.Rows[i].Cells[HScanBarCodeDateCol].Value = dtpHDate.Value.ToShortDateString();
+            grdMain.Rows[i].Cells[HSupIDCol].Value = oTable.Rows[0]["hsupid"].ToString();
+            grdMain.Rows[i].Cells[HSupNumberCol].Value = oTable.Rows[0]["供应商代码"].ToString();
+            grdMain.Rows[i].Cells[HSupNameCol].Value = oTable.Rows[0]["供应商"].ToString();
+            grdMain.Rows[i].Cells[HDeptIDCol].Value = oTable.Rows[0]["HDeptID"].ToString();
+            grdMain.Rows[i].Cells[HDeptCol].Value = oTable.Rows[0]["部门代码"].ToString();
+            grdMain.Rows[i].Cells[HDeptNameCol].Value = oTable.Rows[0]["部门"].ToString();
+            grdMain.Rows[i].Cells[CMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
+            grdMain.Rows[i].Cells[CMaterCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            grdMain.Rows[i].Cells[CMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            grdMain.Rows[i].Cells[CModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批次"].ToString();
+            grdMain.Rows[i].Cells[CUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[CUnitCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            grdMain.Rows[i].Cells[CUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+            grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["备注"].ToString();
+            grdMain.Rows[i].Cells[HMTONoCol].Value = oTable.Rows[0]["计划跟踪号"].ToString();
 
             //把客户带出来
-            grdMain.Rows[i].Cells[37].Value = oTable.Rows[0]["HCusID"].ToString();
-            grdMain.Rows[i].Cells[38].Value = oTable.Rows[0]["客户代码"].ToString();
-            grdMain.Rows[i].Cells[39].Value = oTable.Rows[0]["客户"].ToString();
-            grdMain.Rows[i].Cells[40].Value = oTable.Rows[0]["客户型号"].ToString();
+            grdMain.Rows[i].Cells[HCusIDCol].Value = oTable.Rows[0]["HCusID"].ToString();
+            grdMain.Rows[i].Cells[HCusCol].Value = oTable.Rows[0]["客户代码"].ToString();
+            grdMain.Rows[i].Cells[HCusNameCol].Value = oTable.Rows[0]["客户"].ToString();
+            grdMain.Rows[i].Cells[HCusTypeCol].Value = oTable.Rows[0]["客户型号"].ToString();
 
-            grdMain.Rows[i].Cells[58].Value = oTable.Rows[0]["HPinfanBarCode"].ToString();
-            grdMain.Rows[i].Cells[9].Value = oTable.Rows[0]["HPinfan"].ToString();
-            grdMain.Rows[i].Cells[31].Value = oTable.Rows[0]["生产线"].ToString();
+            grdMain.Rows[i].Cells[HPinfanBarCodeCol].Value = oTable.Rows[0]["HPinfanBarCode"].ToString();
+            grdMain.Rows[i].Cells[HPinfanCol].Value = oTable.Rows[0]["HPinfan"].ToString();
+            grdMain.Rows[i].Cells[HSourceNameCol].Value = oTable.Rows[0]["生产线"].ToString();
 
-            grdMain.Rows[i].Cells[33].Value = oTable.Rows[0]["计划完工日期"].ToString();
+            grdMain.Rows[i].Cells[HEndDateCol].Value = oTable.Rows[0]["计划完工日期"].ToString();
 
             //条码生成规则
-            if (cmbHBarCodeType.Text == "仪器外购件条码容器规则") { grdMain.Rows[i].Cells[23].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]); }   //容器数量
-            else if (cmbHBarCodeType.Text == "仪器外购件条码普通规则" || cmbHBarCodeType.Text == "仪器成品条码规则" || cmbHBarCodeType.Text == "试剂成品条码规则") { grdMain.Rows[i].Cells[23].Value = "1"; }//默认为1
-            else { grdMain.Rows[i].Cells[23].Value = oTable.Rows[0]["最小包装数"].ToString(); }    //最小包装数
+            if (cmbHBarCodeType.Text == "仪器外购件条码容器规则") { grdMain.Rows[i].Cells[CMinPack].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]); }   //容器数量
+            else if (cmbHBarCodeType.Text == "仪器外购件条码普通规则" || cmbHBarCodeType.Text == "仪器成品条码规则" || cmbHBarCodeType.Text == "试剂成品条码规则") { grdMain.Rows[i].Cells[CMinPack].Value = "1"; }//默认为1
+            else { grdMain.Rows[i].Cells[CMinPack].Value = oTable.Rows[0]["最小包装数"].ToString(); }    //最小包装数
 
             // Cell 25 is locked only for this source. The purchase-type writer below leaves it
             // open.
             string strLockCell = 22 + "," + 23 + "," + 13 + "," + 20 + "," + 25 + "," + 57;  //锁定单元格
-            grdMain.Columns[4].ReadOnly = true;
+            grdMain.Columns[HBillNoCol].ReadOnly = true;
             string strRefCell = 22.ToString(); //引用单元格
             Xt_BaseBillFun.initGridLast(strLockCell, strRefCell, oSumGrid);
             tabControl1.SelectedIndex = 0;
@@ -203,56 +203,56 @@ namespace WarM
         //写数据到界面(采购入库单、采购订单)
         private void Sub_WriteInForm1(DataTable oTable, int i)
         {
-            grdMain.Rows[i].Cells[0].Value = "*";
-            grdMain.Rows[i].Cells[22].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]);
-            grdMain.Rows[i].Cells[56].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]);
-            grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmainid"].ToString();
-            grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["hsubid"].ToString();
-            grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["单据号"].ToString();
-            grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["HBillType"].ToString();
-            grdMain.Rows[i].Cells[32].Value = oTable.Rows[0]["日期"].ToString();
-            grdMain.Rows[i].Cells[60].Value = dtpHDate.Value.ToShortDateString();
-            grdMain.Rows[i].Cells[26].Value = oTable.Rows[0]["HDeptID"].ToString();
-            grdMain.Rows[i].Cells[27].Value = oTable.Rows[0]["部门代码"].ToString();
-            grdMain.Rows[i].Cells[28].Value = oTable.Rows[0]["部门"].ToString();
-            grdMain.Rows[i].Cells[6].Value = oTable.Rows[0]["HMaterID"].ToString();
-            grdMain.Rows[i].Cells[7].Value = oTable.Rows[0]["物料代码"].ToString();
-            grdMain.Rows[i].Cells[8].Value = oTable.Rows[0]["物料名称"].ToString();
-            grdMain.Rows[i].Cells[10].Value = oTable.Rows[0]["规格型号"].ToString();
-            grdMain.Rows[i].Cells[20].Value = oTable.Rows[0]["批次"].ToString();
-            grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["HUnitID"].ToString();
-            grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            grdMain.Rows[i].Cells[17].Value = oTable.Rows[0]["计量单位"].ToString();
-            grdMain.Rows[i].Cells[57].Value = oTable.Rows[0]["备注"].ToString();
-            grdMain.Rows[i].Cells[59].Value = oTable.Rows[0]["计划跟踪号"].ToString();
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            grdMain.Rows[i].Cells[CQty].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]);
+            grdMain.Rows[i].Cells[HinitQtyCol].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]);
+            grdMain.Rows[i].Cells[HMainIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            grdMain.Rows[i].Cells[HSubIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            grdMain.Rows[i].Cells[HBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
+            grdMain.Rows[i].Cells[HBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+            grdMain.Rows[i].Cells[HGetDateCol].Value = oTable.Rows[0]["日期"].ToString();
+            grdMain.Rows[i].Cells[HScanBarCodeDateCol].Value = dtpHDate.Value.ToShortDateString();
+            grdMain.Rows[i].Cells[HDeptIDCol].Value = oTable.Rows[0]["HDeptID"].ToString();
+            grdMain.Rows[i].Cells[HDeptCol].Value = oTable.Rows[0]["部门代码"].ToString();
+            grdMain.Rows[i].Cells[HDeptNameCol].Value = oTable.Rows[0]["部门"].ToString();
+            grdMain.Rows[i].Cells[CMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
+            grdMain.Rows[i].Cells[CMaterCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            grdMain.Rows[i].Cells[CMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            grdMain.Rows[i].Cells[CModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批次"].ToString();
+            grdMain.Rows[i].Cells[CUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[CUnitCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            grdMain.Rows[i].Cells[CUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+            grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["备注"].ToString();
+            grdMain.Rows[i].Cells[HMTONoCol].Value = oTable.Rows[0]["计划跟踪号"].ToString();
 
             //条码生成规则
-            if (cmbHBarCodeType.Text == "仪器外购件条码容器规则") { grdMain.Rows[i].Cells[23].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]); }   //容器数量
-            else if (cmbHBarCodeType.Text == "仪器外购件条码普通规则") { grdMain.Rows[i].Cells[23].Value = "1"; }//默认为1
-            else { grdMain.Rows[i].Cells[23].Value = oTable.Rows[0]["最小包装数"].ToString(); }    //最小包装数
+            if (cmbHBarCodeType.Text == "仪器外购件条码容器规则") { grdMain.Rows[i].Cells[CMinPack].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["未生成条码数量"]); }   //容器数量
+            else if (cmbHBarCodeType.Text == "仪器外购件条码普通规则") { grdMain.Rows[i].Cells[CMinPack].Value = "1"; }//默认为1
+            else { grdMain.Rows[i].Cells[CMinPack].Value = oTable.Rows[0]["最小包装数"].ToString(); }    //最小包装数
 
-            grdMain.Rows[i].Cells[62].Value = Pub_Class.ClsPub.CurUserName;  //操作人
+            grdMain.Rows[i].Cells[HMakerCol].Value = Pub_Class.ClsPub.CurUserName;  //操作人
             //采购单
             if (cmbSourceBillType.Text.Trim() == "收料通知单" || cmbSourceBillType.Text.Trim() == "采购订单" || cmbSourceBillType.Text.Trim() == "委外订单" || cmbSourceBillType.Text.Trim() == "采购入库单")
             {
-                grdMain.Rows[i].Cells[61].Value = oTable.Rows[0]["内部采购订单号"].ToString(); //EBS订单号
-                grdMain.Rows[i].Cells[34].Value = oTable.Rows[0]["hsupid"].ToString();
-                grdMain.Rows[i].Cells[35].Value = oTable.Rows[0]["供应商代码"].ToString();
-                grdMain.Rows[i].Cells[36].Value = oTable.Rows[0]["供应商"].ToString();
+                grdMain.Rows[i].Cells[HInnerBillNoCol].Value = oTable.Rows[0]["内部采购订单号"].ToString(); //EBS订单号
+                grdMain.Rows[i].Cells[HSupIDCol].Value = oTable.Rows[0]["hsupid"].ToString();
+                grdMain.Rows[i].Cells[HSupNumberCol].Value = oTable.Rows[0]["供应商代码"].ToString();
+                grdMain.Rows[i].Cells[HSupNameCol].Value = oTable.Rows[0]["供应商"].ToString();
                 if (cmbSourceBillType.Text.Trim() == "收料通知单")
                 {
                     // Only the exact text "是" marks a gift line. Any other value, empty included,
                     // is stored as 0.
                     if (oTable.Rows[0]["是否赠品"].ToString() == "是")
                     {
-                        grdMain.Rows[i].Cells[21].Value = 1;
+                        grdMain.Rows[i].Cells[CGiveAwayFlag].Value = 1;
                     }
                     else
                     {
-                        grdMain.Rows[i].Cells[21].Value = 0;
+                        grdMain.Rows[i].Cells[CGiveAwayFlag].Value = 0;
                     }
 
-                    grdMain.Rows[i].Cells[48].Value = oTable.Rows[0]["销售订单号"].ToString();
+                    grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oTable.Rows[0]["销售订单号"].ToString();
                     grdMain.Rows[i].Cells[49].Value = oTable.Rows[0]["销售订单行号"].ToString();
                 }
             }
@@ -260,24 +260,24 @@ namespace WarM
             //退货通知单
             if (cmbSourceBillType.Text.Trim() == "退货通知单")
             {
-                grdMain.Rows[i].Cells[37].Value = oTable.Rows[0]["HCusID"].ToString();
-                grdMain.Rows[i].Cells[38].Value = oTable.Rows[0]["客户代码"].ToString();
-                grdMain.Rows[i].Cells[39].Value = oTable.Rows[0]["客户"].ToString();
+                grdMain.Rows[i].Cells[HCusIDCol].Value = oTable.Rows[0]["HCusID"].ToString();
+                grdMain.Rows[i].Cells[HCusCol].Value = oTable.Rows[0]["客户代码"].ToString();
+                grdMain.Rows[i].Cells[HCusNameCol].Value = oTable.Rows[0]["客户"].ToString();
             }
 
             //原材料其他入库单
             if (cmbSourceBillType.Text.Trim() == "其他入库单")
             {
-                grdMain.Rows[i].Cells[50].Value = oTable.Rows[0]["HWhID"].ToString();
-                grdMain.Rows[i].Cells[51].Value = oTable.Rows[0]["仓库代码"].ToString();
-                grdMain.Rows[i].Cells[52].Value = oTable.Rows[0]["仓库"].ToString();
-                grdMain.Rows[i].Cells[53].Value = oTable.Rows[0]["HSPID"].ToString();
-                grdMain.Rows[i].Cells[54].Value = oTable.Rows[0]["仓位代码"].ToString();
-                grdMain.Rows[i].Cells[55].Value = oTable.Rows[0]["仓位"].ToString();
+                grdMain.Rows[i].Cells[HWhIDCol].Value = oTable.Rows[0]["HWhID"].ToString();
+                grdMain.Rows[i].Cells[HWhNumberCol].Value = oTable.Rows[0]["仓库代码"].ToString();
+                grdMain.Rows[i].Cells[HWhNameCol].Value = oTable.Rows[0]["仓库"].ToString();
+                grdMain.Rows[i].Cells[HSPIDCol].Value = oTable.Rows[0]["HSPID"].ToString();
+                grdMain.Rows[i].Cells[HSPNumberCol].Value = oTable.Rows[0]["仓位代码"].ToString();
+                grdMain.Rows[i].Cells[HSPNameCol].Value = oTable.Rows[0]["仓位"].ToString();
             }
 
             string strLockCell = 22 + "," + 23 + "," + 13 + "," + 20 + "," + 57;  //锁定单元格
-            grdMain.Columns[4].ReadOnly = true;
+            grdMain.Columns[HBillNoCol].ReadOnly = true;
             string strRefCell = 22.ToString(); //引用单元格
             Xt_BaseBillFun.initGridLast(strLockCell, strRefCell, oSumGrid);
             tabControl1.SelectedIndex = 0;
@@ -288,38 +288,38 @@ namespace WarM
         //写数据到界面(库存)
         private void Sub_WriteInForm2(DataTable oTable, int i)
         {
-            grdMain.Rows[i].Cells[0].Value = "*";
-            grdMain.Rows[i].Cells[22].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["数量"]);
-            grdMain.Rows[i].Cells[56].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["数量"]);
-            grdMain.Rows[i].Cells[6].Value = oTable.Rows[0]["HMaterID"].ToString();
-            grdMain.Rows[i].Cells[7].Value = oTable.Rows[0]["物料代码"].ToString();
-            grdMain.Rows[i].Cells[8].Value = oTable.Rows[0]["物料名称"].ToString();
-            grdMain.Rows[i].Cells[10].Value = oTable.Rows[0]["规格型号"].ToString();
-            grdMain.Rows[i].Cells[12].Value = oTable.Rows[0]["HAuxPropID"].ToString();
-            grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["辅助属性代码"].ToString();
-            grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["辅助属性名称"].ToString();
-            grdMain.Rows[i].Cells[20].Value = oTable.Rows[0]["批次"].ToString();
-            grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["HUnitID"].ToString();
-            grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            grdMain.Rows[i].Cells[17].Value = oTable.Rows[0]["计量单位"].ToString();
-            grdMain.Rows[i].Cells[34].Value = oTable.Rows[0]["HSupplyID"].ToString();
-            grdMain.Rows[i].Cells[35].Value = oTable.Rows[0]["供应商代码"].ToString();
-            grdMain.Rows[i].Cells[36].Value = oTable.Rows[0]["供应商"].ToString();
-            grdMain.Rows[i].Cells[50].Value = oTable.Rows[0]["HWhID"].ToString();
-            grdMain.Rows[i].Cells[51].Value = oTable.Rows[0]["仓库代码"].ToString();
-            grdMain.Rows[i].Cells[52].Value = oTable.Rows[0]["仓库"].ToString();
-            grdMain.Rows[i].Cells[53].Value = oTable.Rows[0]["HSPID"].ToString();
-            grdMain.Rows[i].Cells[54].Value = oTable.Rows[0]["仓位代码"].ToString();
-            grdMain.Rows[i].Cells[55].Value = oTable.Rows[0]["仓位"].ToString();
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            grdMain.Rows[i].Cells[CQty].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["数量"]);
+            grdMain.Rows[i].Cells[HinitQtyCol].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["数量"]);
+            grdMain.Rows[i].Cells[CMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
+            grdMain.Rows[i].Cells[CMaterCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            grdMain.Rows[i].Cells[CMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            grdMain.Rows[i].Cells[CModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            grdMain.Rows[i].Cells[CAuxPropIDCol].Value = oTable.Rows[0]["HAuxPropID"].ToString();
+            grdMain.Rows[i].Cells[CAuxPropCol].Value = oTable.Rows[0]["辅助属性代码"].ToString();
+            grdMain.Rows[i].Cells[CAuxPropNameCol].Value = oTable.Rows[0]["辅助属性名称"].ToString();
+            grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批次"].ToString();
+            grdMain.Rows[i].Cells[CUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[CUnitCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            grdMain.Rows[i].Cells[CUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+            grdMain.Rows[i].Cells[HSupIDCol].Value = oTable.Rows[0]["HSupplyID"].ToString();
+            grdMain.Rows[i].Cells[HSupNumberCol].Value = oTable.Rows[0]["供应商代码"].ToString();
+            grdMain.Rows[i].Cells[HSupNameCol].Value = oTable.Rows[0]["供应商"].ToString();
+            grdMain.Rows[i].Cells[HWhIDCol].Value = oTable.Rows[0]["HWhID"].ToString();
+            grdMain.Rows[i].Cells[HWhNumberCol].Value = oTable.Rows[0]["仓库代码"].ToString();
+            grdMain.Rows[i].Cells[HWhNameCol].Value = oTable.Rows[0]["仓库"].ToString();
+            grdMain.Rows[i].Cells[HSPIDCol].Value = oTable.Rows[0]["HSPID"].ToString();
+            grdMain.Rows[i].Cells[HSPNumberCol].Value = oTable.Rows[0]["仓位代码"].ToString();
+            grdMain.Rows[i].Cells[HSPNameCol].Value = oTable.Rows[0]["仓位"].ToString();
             // Stock has no source document, so the document date is the server date at fill time
             // and the remark is a fixed marker.
-            grdMain.Rows[i].Cells[32].Value = Pub_Class.ClsPub.GetServerDate(0);
-            grdMain.Rows[i].Cells[60].Value = dtpHDate.Value.ToShortDateString();
-            grdMain.Rows[i].Cells[57].Value = "按库存生成";
-            grdMain.Rows[i].Cells[59].Value = oTable.Rows[0]["计划跟踪号"].ToString();
+            grdMain.Rows[i].Cells[HGetDateCol].Value = Pub_Class.ClsPub.GetServerDate(0);
+            grdMain.Rows[i].Cells[HScanBarCodeDateCol].Value = dtpHDate.Value.ToShortDateString();
+            grdMain.Rows[i].Cells[HRemarkCol].Value = "按库存生成";
+            grdMain.Rows[i].Cells[HMTONoCol].Value = oTable.Rows[0]["计划跟踪号"].ToString();
 
             string strLockCell = 22 + "," + 57 + "," + 23;  //锁定单元格
-            grdMain.Columns[4].ReadOnly = true;
+            grdMain.Columns[HBillNoCol].ReadOnly = true;
             string strRefCell = 22.ToString(); //引用单元格
             Xt_BaseBillFun.initGridLast(strLockCell, strRefCell, oSumGrid);
             tabControl1.SelectedIndex = 0;
@@ -330,33 +330,33 @@ namespace WarM
         //写数据到界面(现场集装盒)
         private void Sub_WriteInForm3(DataTable oTable, int i)
         {
-            grdMain.Rows[i].Cells[0].Value = "*";
-            grdMain.Rows[i].Cells[22].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["可生成条码数量"]);
-            grdMain.Rows[i].Cells[56].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["可生成条码数量"]);
-            grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["hmainid"].ToString();
-            grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["hsubid"].ToString();
-            grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["单据号"].ToString();
-            grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["HBillType"].ToString();
-            grdMain.Rows[i].Cells[32].Value = oTable.Rows[0]["日期"].ToString();
-            grdMain.Rows[i].Cells[60].Value = dtpHDate.Value.ToShortDateString();
-            grdMain.Rows[i].Cells[26].Value = oTable.Rows[0]["HDeptID"].ToString();
-            grdMain.Rows[i].Cells[27].Value = oTable.Rows[0]["部门代码"].ToString();
-            grdMain.Rows[i].Cells[28].Value = oTable.Rows[0]["部门"].ToString();
-            grdMain.Rows[i].Cells[6].Value = oTable.Rows[0]["HMaterID"].ToString();
-            grdMain.Rows[i].Cells[7].Value = oTable.Rows[0]["物料代码"].ToString();
-            grdMain.Rows[i].Cells[8].Value = oTable.Rows[0]["物料名称"].ToString();
-            grdMain.Rows[i].Cells[10].Value = oTable.Rows[0]["规格型号"].ToString();
-            grdMain.Rows[i].Cells[9].Value = oTable.Rows[0]["品番"].ToString();
-            grdMain.Rows[i].Cells[58].Value = oTable.Rows[0]["HPinfanBarCode"].ToString();
-            grdMain.Rows[i].Cells[12].Value = oTable.Rows[0]["HAuxPropID"].ToString();
-            grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["辅助属性代码"].ToString();
-            grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["辅助属性名称"].ToString();
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            grdMain.Rows[i].Cells[CQty].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["可生成条码数量"]);
+            grdMain.Rows[i].Cells[HinitQtyCol].Value = Pub_Class.ClsPub.isDoule(oTable.Rows[0]["可生成条码数量"]);
+            grdMain.Rows[i].Cells[HMainIDCol].Value = oTable.Rows[0]["hmainid"].ToString();
+            grdMain.Rows[i].Cells[HSubIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            grdMain.Rows[i].Cells[HBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
+            grdMain.Rows[i].Cells[HBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
+            grdMain.Rows[i].Cells[HGetDateCol].Value = oTable.Rows[0]["日期"].ToString();
+            grdMain.Rows[i].Cells[HScanBarCodeDateCol].Value = dtpHDate.Value.ToShortDateString();
+            grdMain.Rows[i].Cells[HDeptIDCol].Value = oTable.Rows[0]["HDeptID"].ToString();
+            grdMain.Rows[i].Cells[HDeptCol].Value = oTable.Rows[0]["部门代码"].ToString();
+            grdMain.Rows[i].Cells[HDeptNameCol].Value = oTable.Rows[0]["部门"].ToString();
+            grdMain.Rows[i].Cells[CMaterIDCol].Value = oTable.Rows[0]["HMaterID"].ToString();
+            grdMain.Rows[i].Cells[CMaterCol].Value = oTable.Rows[0]["物料代码"].ToString();
+            grdMain.Rows[i].Cells[CMaterNameCol].Value = oTable.Rows[0]["物料名称"].ToString();
+            grdMain.Rows[i].Cells[CModelCol].Value = oTable.Rows[0]["规格型号"].ToString();
+            grdMain.Rows[i].Cells[HPinfanCol].Value = oTable.Rows[0]["品番"].ToString();
+            grdMain.Rows[i].Cells[HPinfanBarCodeCol].Value = oTable.Rows[0]["HPinfanBarCode"].ToString();
+            grdMain.Rows[i].Cells[CAuxPropIDCol].Value = oTable.Rows[0]["HAuxPropID"].ToString();
+            grdMain.Rows[i].Cells[CAuxPropCol].Value = oTable.Rows[0]["辅助属性代码"].ToString();
+            grdMain.Rows[i].Cells[CAuxPropNameCol].Value = oTable.Rows[0]["辅助属性名称"].ToString();
             // This view names the batch column 批号, not 批次 as in the other views.
-            grdMain.Rows[i].Cells[20].Value = oTable.Rows[0]["批号"].ToString();
-            grdMain.Rows[i].Cells[15].Value = oTable.Rows[0]["HUnitID"].ToString();
-            grdMain.Rows[i].Cells[16].Value = oTable.Rows[0]["计量单位代码"].ToString();
-            grdMain.Rows[i].Cells[17].Value = oTable.Rows[0]["计量单位"].ToString();
-            grdMain.Rows[i].Cells[57].Value = oTable.Rows[0]["备注"].ToString();
+            grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批号"].ToString();
+            grdMain.Rows[i].Cells[CUnitIDCol].Value = oTable.Rows[0]["HUnitID"].ToString();
+            grdMain.Rows[i].Cells[CUnitCol].Value = oTable.Rows[0]["计量单位代码"].ToString();
+            grdMain.Rows[i].Cells[CUnitNameCol].Value = oTable.Rows[0]["计量单位"].ToString();
+            grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["备注"].ToString();
 
             //容器数
             DataSet o = new DataSet();
@@ -365,13 +365,13 @@ namespace WarM
             o = oCn.RunProcReturn("exec h_p_Gy_StdPack " + oTable.Rows[0]["HMaterID"].ToString() + "," + oTable.Rows[0]["HAuxPropID"].ToString(), "h_p_Gy_StdPack");
             if (o != null && o.Tables[0].Rows.Count > 0)
             {
-                grdMain.Rows[i].Cells[23].Value = Pub_Class.ClsPub.isSingle(o.Tables[0].Rows[0]["HMinPack"]);
+                grdMain.Rows[i].Cells[CMinPack].Value = Pub_Class.ClsPub.isSingle(o.Tables[0].Rows[0]["HMinPack"]);
             }
 
             // Name, specification and item number are locked here as well, so these rows keep the
             // values from the box document.
             string strLockCell = 22 + "," + 57 + "," + 8 + "," + 10 + "," + 9 + "," + 23;  //锁定单元格
-            grdMain.Columns[4].ReadOnly = true;
+            grdMain.Columns[HBillNoCol].ReadOnly = true;
             string strRefCell = 22.ToString(); //引用单元格
             Xt_BaseBillFun.initGridLast(strLockCell, strRefCell, oSumGrid);
             tabControl1.SelectedIndex = 0;
@@ -395,11 +395,11 @@ namespace WarM
         {
             Xt_BaseBillFun.SetSumGrid(oSumGrid);
             // Changing the container count or the copy count calls RowCount again for that row.
-            if (e.ColumnIndex == 23)   //容器数
+            if (e.ColumnIndex == CMinPack)   //容器数
             {
                 RowCount(e.RowIndex, 0);
             }
-            else if (e.ColumnIndex == 22)   //打印份数
+            else if (e.ColumnIndex == CQty)   //打印份数
             {
                 RowCount(e.RowIndex, 0);
             }

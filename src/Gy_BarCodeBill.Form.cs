@@ -297,7 +297,7 @@ namespace WarM
                     Sub_AddBill();
                 }
             }
-            grdMain.Columns[4].ReadOnly = false;
+            grdMain.Columns[HBillNoCol].ReadOnly = false;
             this.tabControl1.SelectedIndex = 0;
         }
         private void Sub_AddBill()
@@ -602,11 +602,11 @@ namespace WarM
                 string BarCodetype=cmbHBarCodeType.Text;
                 string Pinfan=Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[4].Value);
                 long AuxID=Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[6].Value);
-                string BatchNo=Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[20].Value);
+                string BatchNo=Pub_Class.ClsPub.isStrNull(grdMain.Rows[i].Cells[HBatchNoCol].Value);
                 long HCusID=Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[12].Value);
-                double BarCodeQty=Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[56].Value);
-                double HQty=Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[22].Value);
-                double HMinQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[23].Value);
+                double BarCodeQty=Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[HinitQtyCol].Value);
+                double HQty=Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[CQty].Value);
+                double HMinQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[CMinPack].Value);
                 // The procedure is called only for rows whose cell 6 is nonzero; the other rows
                 // pass without a check.
                 if (AuxID != 0)

@@ -15,116 +15,115 @@ namespace WarM
         {
             grdMain.RowCount = 0;
             grdSub.RowCount = 0;
-            // The main grid columns are addressed by hard-coded indexes 0 to 62 below. The count
-            // must be set before initGridFst and before any header or visibility line, or those
-            // indexes will be out of range.
+            // The main grid columns are addressed by the column constants, indexes 0 to 62. The
+            // count must be set before initGridFst and before any header or visibility line, or
+            // those indexes will be out of range.
             grdMain.ColumnCount = 63;
             Xt_BaseBillFun.initGridFst(grdMain, this.Name);
 
-            grdMain.Columns[1].HeaderText = "序号";
-            grdMain.Columns[2].HeaderText = "源单主ID";
-            grdMain.Columns[3].HeaderText = "源单子ID";
-            grdMain.Columns[4].HeaderText = "源单单号";
-            grdMain.Columns[5].HeaderText = "单据类型";
-            grdMain.Columns[6].HeaderText = "物料ID";
-            grdMain.Columns[7].HeaderText = "物料代码";
-            grdMain.Columns[8].HeaderText = "物料名称";
-            grdMain.Columns[10].HeaderText = "规格型号";
-            grdMain.Columns[11].HeaderText = "自定义规格";
-            grdMain.Columns[9].HeaderText = "品番";
-            grdMain.Columns[58].HeaderText = "HPinfanBarCode";
-            grdMain.Columns[12].HeaderText = "辅助属性ID";
-            grdMain.Columns[13].HeaderText = "辅助属性代码";
-            grdMain.Columns[14].HeaderText = "辅助属性名称";
-            grdMain.Columns[15].HeaderText = "计量单位ID";
-            grdMain.Columns[16].HeaderText = "计量单位代码";
-            grdMain.Columns[17].HeaderText = "计量单位名称";
-            grdMain.Columns[18].HeaderText = "条码类型";
-            grdMain.Columns[19].HeaderText = "是否启用批次";
-            grdMain.Columns[20].HeaderText = "批号";
-            grdMain.Columns[21].HeaderText = "是否赠品";
-            grdMain.Columns[22].HeaderText = "数量";
-            grdMain.Columns[23].HeaderText = "最小包装数";
+            grdMain.Columns[HSnoCol].HeaderText = "序号";
+            grdMain.Columns[HMainIDCol].HeaderText = "源单主ID";
+            grdMain.Columns[HSubIDCol].HeaderText = "源单子ID";
+            grdMain.Columns[HBillNoCol].HeaderText = "源单单号";
+            grdMain.Columns[HBillTypeCol].HeaderText = "单据类型";
+            grdMain.Columns[CMaterIDCol].HeaderText = "物料ID";
+            grdMain.Columns[CMaterCol].HeaderText = "物料代码";
+            grdMain.Columns[CMaterNameCol].HeaderText = "物料名称";
+            grdMain.Columns[CModelCol].HeaderText = "规格型号";
+            grdMain.Columns[HModelCol].HeaderText = "自定义规格";
+            grdMain.Columns[HPinfanCol].HeaderText = "品番";
+            grdMain.Columns[HPinfanBarCodeCol].HeaderText = "HPinfanBarCode";
+            grdMain.Columns[CAuxPropIDCol].HeaderText = "辅助属性ID";
+            grdMain.Columns[CAuxPropCol].HeaderText = "辅助属性代码";
+            grdMain.Columns[CAuxPropNameCol].HeaderText = "辅助属性名称";
+            grdMain.Columns[CUnitIDCol].HeaderText = "计量单位ID";
+            grdMain.Columns[CUnitCol].HeaderText = "计量单位代码";
+            grdMain.Columns[CUnitNameCol].HeaderText = "计量单位名称";
+            grdMain.Columns[HBarCodeTypeCol].HeaderText = "条码类型";
+            grdMain.Columns[HBatchManagerCol].HeaderText = "是否启用批次";
+            grdMain.Columns[HBatchNoCol].HeaderText = "批号";
+            grdMain.Columns[CGiveAwayFlag].HeaderText = "是否赠品";
+            grdMain.Columns[CQty].HeaderText = "数量";
+            grdMain.Columns[CMinPack].HeaderText = "最小包装数";
             grdMain.Columns[25].HeaderText = "外箱数";
-            grdMain.Columns[24].HeaderText = "箱数";
-            grdMain.Columns[34].HeaderText = "供应商ID";
-            grdMain.Columns[35].HeaderText = "供应商代码";
-            grdMain.Columns[36].HeaderText = "供应商";
-            grdMain.Columns[26].HeaderText = "车间ID";
-            grdMain.Columns[27].HeaderText = "车间代码";
-            grdMain.Columns[28].HeaderText = "车间";
-            grdMain.Columns[50].HeaderText = "仓库ID";
-            grdMain.Columns[51].HeaderText = "仓库代码";
-            grdMain.Columns[52].HeaderText = "仓库";
-            grdMain.Columns[53].HeaderText = "仓位ID";
-            grdMain.Columns[54].HeaderText = "仓位代码";
-            grdMain.Columns[55].HeaderText = "仓位";
-            grdMain.Columns[46].HeaderText = "指令单号";
-            grdMain.Columns[48].HeaderText = "销售订单号";
+            grdMain.Columns[CQtyOrangeCol].HeaderText = "箱数";
+            grdMain.Columns[HSupIDCol].HeaderText = "供应商ID";
+            grdMain.Columns[HSupNumberCol].HeaderText = "供应商代码";
+            grdMain.Columns[HSupNameCol].HeaderText = "供应商";
+            grdMain.Columns[HDeptIDCol].HeaderText = "车间ID";
+            grdMain.Columns[HDeptCol].HeaderText = "车间代码";
+            grdMain.Columns[HDeptNameCol].HeaderText = "车间";
+            grdMain.Columns[HWhIDCol].HeaderText = "仓库ID";
+            grdMain.Columns[HWhNumberCol].HeaderText = "仓库代码";
+            grdMain.Columns[HWhNameCol].HeaderText = "仓库";
+            grdMain.Columns[HSPIDCol].HeaderText = "仓位ID";
+            grdMain.Columns[HSPNumberCol].HeaderText = "仓位代码";
+            grdMain.Columns[HSPNameCol].HeaderText = "仓位";
+            grdMain.Columns[HInstructNoCol].HeaderText = "指令单号";
+            grdMain.Columns[HSeOrderBillNoCol].HeaderText = "销售订单号";
             grdMain.Columns[49].HeaderText = "销售订单行号";
-            grdMain.Columns[32].HeaderText = "进料日期";
-            grdMain.Columns[57].HeaderText = "备注";
-            grdMain.Columns[59].HeaderText = "计划跟踪号";
-            grdMain.Columns[37].HeaderText = "客户ID";
-            grdMain.Columns[38].HeaderText = "客户代码";
-            grdMain.Columns[39].HeaderText = "客户";
-            grdMain.Columns[40].HeaderText = "客户型号";
-            grdMain.Columns[33].HeaderText = "计划完工日期";
-            grdMain.Columns[29].HeaderText = "生产线ID";
-            grdMain.Columns[30].HeaderText = "生产线代码";
-            grdMain.Columns[31].HeaderText = "生产线";          
-            grdMain.Columns[60].HeaderText = "日期";
-            grdMain.Columns[61].HeaderText = "内部采购订单号";
-            grdMain.Columns[62].HeaderText = "制单人";
+            grdMain.Columns[HGetDateCol].HeaderText = "进料日期";
+            grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            grdMain.Columns[HMTONoCol].HeaderText = "计划跟踪号";
+            grdMain.Columns[HCusIDCol].HeaderText = "客户ID";
+            grdMain.Columns[HCusCol].HeaderText = "客户代码";
+            grdMain.Columns[HCusNameCol].HeaderText = "客户";
+            grdMain.Columns[HCusTypeCol].HeaderText = "客户型号";
+            grdMain.Columns[HEndDateCol].HeaderText = "计划完工日期";
+            grdMain.Columns[HSourceIDCol].HeaderText = "生产线ID";
+            grdMain.Columns[HSourceNumberCol].HeaderText = "生产线代码";
+            grdMain.Columns[HSourceNameCol].HeaderText = "生产线";          
+            grdMain.Columns[HScanBarCodeDateCol].HeaderText = "日期";
+            grdMain.Columns[HInnerBillNoCol].HeaderText = "内部采购订单号";
+            grdMain.Columns[HMakerCol].HeaderText = "制单人";
             // Column 0 has no header and stays hidden; CheckGridCell writes "*" into it to mark a
             // row as edited.
-            grdMain.Columns[0].Visible = false;
-            grdMain.Columns[2].Visible = false;
-            grdMain.Columns[3].Visible = false;
-            grdMain.Columns[5].Visible = false;
-            grdMain.Columns[6].Visible = false;
-            grdMain.Columns[11].Visible = false;
-            grdMain.Columns[12].Visible = false;
-            grdMain.Columns[15].Visible = false;
-            grdMain.Columns[56].Visible = false;
-            grdMain.Columns[34].Visible = false;
-            grdMain.Columns[35].Visible = false;
-            grdMain.Columns[36].Visible = false;
-            grdMain.Columns[26].Visible = false;
-            grdMain.Columns[27].Visible = false;
-            grdMain.Columns[28].Visible = false;
-            grdMain.Columns[50].Visible = false;
-            grdMain.Columns[51].Visible = false;
-            grdMain.Columns[52].Visible = false;
-            grdMain.Columns[53].Visible = false;
-            grdMain.Columns[54].Visible = false;
-            grdMain.Columns[55].Visible = false;
-            grdMain.Columns[41].Visible = false;
-            grdMain.Columns[42].Visible = false;
-            grdMain.Columns[43].Visible = false;
-            grdMain.Columns[44].Visible = false;
-            grdMain.Columns[45].Visible = false;
-            grdMain.Columns[46].Visible = false;
-            grdMain.Columns[47].Visible = false;
-            grdMain.Columns[18].Visible = false;
-            grdMain.Columns[19].Visible = false;
-            grdMain.Columns[9].Visible = false;
-            grdMain.Columns[58].Visible = false;
-            grdMain.Columns[37].Visible = false;
-            grdMain.Columns[40].Visible = false;
-            grdMain.Columns[33].Visible = false;
-            grdMain.Columns[29].Visible = false;
-            grdMain.Columns[30].Visible = false;
-            grdMain.Columns[31].Visible = false;
+            grdMain.Columns[HTagCol].Visible = false;
+            grdMain.Columns[HMainIDCol].Visible = false;
+            grdMain.Columns[HSubIDCol].Visible = false;
+            grdMain.Columns[HBillTypeCol].Visible = false;
+            grdMain.Columns[CMaterIDCol].Visible = false;
+            grdMain.Columns[HModelCol].Visible = false;
+            grdMain.Columns[CAuxPropIDCol].Visible = false;
+            grdMain.Columns[CUnitIDCol].Visible = false;
+            grdMain.Columns[HinitQtyCol].Visible = false;
+            grdMain.Columns[HSupIDCol].Visible = false;
+            grdMain.Columns[HSupNumberCol].Visible = false;
+            grdMain.Columns[HSupNameCol].Visible = false;
+            grdMain.Columns[HDeptIDCol].Visible = false;
+            grdMain.Columns[HDeptCol].Visible = false;
+            grdMain.Columns[HDeptNameCol].Visible = false;
+            grdMain.Columns[HWhIDCol].Visible = false;
+            grdMain.Columns[HWhNumberCol].Visible = false;
+            grdMain.Columns[HWhNameCol].Visible = false;
+            grdMain.Columns[HSPIDCol].Visible = false;
+            grdMain.Columns[HSPNumberCol].Visible = false;
+            grdMain.Columns[HSPNameCol].Visible = false;
+            grdMain.Columns[HSourceInterIDCol].Visible = false;
+            grdMain.Columns[HSourceEntryIDCol].Visible = false;
+            grdMain.Columns[HSourceBillNoCol].Visible = false;
+            grdMain.Columns[HSourceBillTypeCol].Visible = false;
+            grdMain.Columns[HInstructIDCol].Visible = false;
+            grdMain.Columns[HInstructNoCol].Visible = false;
+            grdMain.Columns[HSeOrderBillIDCol].Visible = false;
+            grdMain.Columns[HBarCodeTypeCol].Visible = false;
+            grdMain.Columns[HBatchManagerCol].Visible = false;
+            grdMain.Columns[HPinfanCol].Visible = false;
+            grdMain.Columns[HPinfanBarCodeCol].Visible = false;
+            grdMain.Columns[HCusIDCol].Visible = false;
+            grdMain.Columns[HCusTypeCol].Visible = false;
+            grdMain.Columns[HEndDateCol].Visible = false;
+            grdMain.Columns[HSourceIDCol].Visible = false;
+            grdMain.Columns[HSourceNumberCol].Visible = false;
+            grdMain.Columns[HSourceNameCol].Visible = false;
           
             // Builds a comma-separated list of column indexes for initGridLast, together with the
-            // quantity column in s1. The literals 48, 20, 25 and 57 are, by the headers above,
-            // sales order number, batch number, outer box count and remark. They must be changed
-            // by hand if those columns move.
-            string[] sCols = new string[] { ((int)CQty).ToString(), ",", ((int)CMinPack).ToString(), ",", ((int)CMaterCol).ToString(), ",", ((int)CAuxPropCol).ToString(), ",", ((int)CUnitCol).ToString(), ",", "48", ",", "20", ",", ((int)HCusCol).ToString(),
-            ",", "25", ",", "57"};
+            // quantity column in s1. The literal 25 is, by the header above, the outer box count,
+            // which has no column constant. It must be changed by hand if that column moves.
+            string[] sCols = new string[] { CQty.ToString(), ",", CMinPack.ToString(), ",", CMaterCol.ToString(), ",", CAuxPropCol.ToString(), ",", CUnitCol.ToString(), ",", HSeOrderBillNoCol.ToString(), ",", HBatchNoCol.ToString(), ",", HCusCol.ToString(),
+            ",", "25", ",", HRemarkCol.ToString()};
             string s = string.Concat(sCols);
-            string s1 = ((int)CQty).ToString();
+            string s1 = CQty.ToString();
            
 
 
@@ -177,10 +176,10 @@ namespace WarM
             grdSub.Columns[HSourceEntryID2Col].HeaderText = "源单子ID";
             grdSub.Columns[HSourceBillNo2Col].HeaderText = "源单单号";
             grdSub.Columns[HSourceBillType2Col].HeaderText = "源单类型";
-            grdSub.Columns[(int)HSeOrderBillNo2Col].HeaderText = "销售订单号";
-            grdSub.Columns[(int)HSeOrderSEQ2Col].HeaderText = "销售订单行号";
-            grdSub.Columns[(int)HBarcodeNoCol].HeaderText = "托号";
-            grdSub.Columns[(int)HBarcodeQtysCol].HeaderText = "总托数";
+            grdSub.Columns[HSeOrderBillNo2Col].HeaderText = "销售订单号";
+            grdSub.Columns[HSeOrderSEQ2Col].HeaderText = "销售订单行号";
+            grdSub.Columns[HBarcodeNoCol].HeaderText = "托号";
+            grdSub.Columns[HBarcodeQtysCol].HeaderText = "总托数";
             grdSub.Columns[HSupID2Col].HeaderText = "供应商ID";
             grdSub.Columns[HSupNumber2Col].HeaderText = "供应商代码";
             grdSub.Columns[HSupName2Col].HeaderText = "供应商";
@@ -223,8 +222,8 @@ namespace WarM
             grdSub.Columns[HDeptName2Col].Visible = false;
             grdSub.Columns[HBarCodeType2Col].Visible = false;
             grdSub.Columns[HWeiCol].Visible = false;
-            grdSub.Columns[(int)HBarcodeNoCol].Visible = false;
-            grdSub.Columns[(int)HBarcodeQtysCol].Visible = false;
+            grdSub.Columns[HBarcodeNoCol].Visible = false;
+            grdSub.Columns[HBarcodeQtysCol].Visible = false;
             grdSub.Columns[HSupID2Col].Visible = false;
             grdSub.Columns[HSupNumber2Col].Visible = false;
             grdSub.Columns[HSupName2Col].Visible = false;
@@ -315,7 +314,7 @@ namespace WarM
             {
                 return false;
             }
-            grdMain.Rows[iRow].Cells[0].Value = "*";
+            grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
             // EditStatus is set to false after the row is marked. Sub_GridKey sets it back to true
             // before it fills any cells.
             oSumGrid.EditStatus = false;
