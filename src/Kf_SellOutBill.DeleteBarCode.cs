@@ -26,7 +26,7 @@ namespace WarM
                 else
                 {
                     long sub_ID = Pub_Class.ClsPub.isLong(grdSub.Rows
-                        [grdSub.CurrentRow.Index].Cells[15].Value);
+                        [grdSub.CurrentRow.Index].Cells[SecHItemIDCol].Value);
                     if (sub_ID > 0)
                     {
                         if (BillOld.Sub_DelBarCode(sub_ID,

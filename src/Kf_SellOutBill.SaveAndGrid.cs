@@ -371,27 +371,27 @@ namespace WarM
                 // Only rows with a material ID in column 2 are saved. HEntryID comes from the grid
                 // position, not a running count, so if rows 0 and 2 are filled the entries are 1
                 // and 3.
-                if (ClsPub.isLong(grdMain.Rows[i].Cells[2].Value) != 0)
+                if (ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value) != 0)
                 {
                     Detail = new ClsKf_SellOutBillSub();
                     Detail.HEntryID = i + 1;
 
-                    Detail.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[43].Value);
-                    Detail.HSourceInterID = ClsPub.isLong(grdMain.Rows[i].Cells[50].Value);
-                    Detail.HSourceEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[51].Value);
-                    Detail.HSourceBillType=ClsPub.isStrNull(grdMain.Rows[i].Cells[53].Value);
-                    Detail.HSourceBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[52].Value);
-                    Detail.HRelationQty = ClsPub.isDoule(grdMain.Rows[i].Cells[54].Value);
-                    Detail.HRelationMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[55].Value);
-                    Detail.HCloseMan = ClsPub.isStrNull(grdMain.Rows[i].Cells[56].Value);
-                    Detail.HEntryCloseDate = ClsPub.isDate(grdMain.Rows[i].Cells[57].Value);
-                    Detail.HCloseType = ClsPub.isBool(grdMain.Rows[i].Cells[58].Value);
+                    Detail.HRemark = ClsPub.isStrNull(grdMain.Rows[i].Cells[HRemarkCol].Value);
+                    Detail.HSourceInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceInterIDCol].Value);
+                    Detail.HSourceEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSourceEntryIDCol].Value);
+                    Detail.HSourceBillType=ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillTypeCol].Value);
+                    Detail.HSourceBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSourceBillNoCol].Value);
+                    Detail.HRelationQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationQtyCol].Value);
+                    Detail.HRelationMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HRelationMoneyCol].Value);
+                    Detail.HCloseMan = ClsPub.isStrNull(grdMain.Rows[i].Cells[HCloseManCol].Value);
+                    Detail.HEntryCloseDate = ClsPub.isDate(grdMain.Rows[i].Cells[HEntryCloseDateCol].Value);
+                    Detail.HCloseType = ClsPub.isBool(grdMain.Rows[i].Cells[HCloseTypeCol].Value);
 
-                    Detail.HMaterID = ClsPub.isLong(grdMain.Rows[i].Cells[2].Value);
-                    Detail.HPropertyID = ClsPub.isLong(grdMain.Rows[i].Cells[6].Value);
-                    Detail.HSecUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[9].Value);
-                    Detail.HSecUnitRate = ClsPub.isSingle(grdMain.Rows[i].Cells[12].Value);
-                    Detail.HUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[60].Value);
+                    Detail.HMaterID = ClsPub.isLong(grdMain.Rows[i].Cells[HMaterIDCol].Value);
+                    Detail.HPropertyID = ClsPub.isLong(grdMain.Rows[i].Cells[HPropertyIDCol].Value);
+                    Detail.HSecUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HSecUnitIDCol].Value);
+                    Detail.HSecUnitRate = ClsPub.isSingle(grdMain.Rows[i].Cells[HSecUnitRateCol].Value);
+                    Detail.HUnitID = ClsPub.isLong(grdMain.Rows[i].Cells[HUnitIDCol].Value);
                     if (Detail.HUnitID == 0)
                     {
                         // Row numbers in these messages are one-based (i + 1). The save stops at
@@ -400,8 +400,8 @@ namespace WarM
                         MessageBox.Show("第" + ClsPub.isStrNull(i + 1) + "行，计量单位没有选择");
                         return false;
                     }
-                    Detail.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[20].Value);
-                    Detail.HQty = ClsPub.isDoule(grdMain.Rows[i].Cells[21].Value);
+                    Detail.HQtyMust = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyMustCol].Value);
+                    Detail.HQty = ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value);
                     // The grid always holds a positive shipped quantity, even on a red note. The
                     // sign is applied just below, so a red note entered with a negative quantity
                     // is rejected here.
@@ -415,40 +415,40 @@ namespace WarM
                     if (redblue.Checked)
                     {
                         Detail.HQty = -Detail.HQty;
-                        Detail.HMoney = -ClsPub.isDoule(grdMain.Rows[i].Cells[23].Value);
+                        Detail.HMoney = -ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
                     }
                     else
                     {
                         Detail.HQty = Detail.HQty;
-                        Detail.HMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[23].Value);
+                        Detail.HMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HMoneyCol].Value);
                     }
 
-                    Detail.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[22].Value);
-                    Detail.HSalePrice = ClsPub.isDoule(grdMain.Rows[i].Cells[24].Value);
-                    Detail.HCostPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[25].Value);
-                    Detail.HCostMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[26].Value);
+                    Detail.HPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HPriceCol].Value);
+                    Detail.HSalePrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HSalePriceCol].Value);
+                    Detail.HCostPrice = ClsPub.isDoule(grdMain.Rows[i].Cells[HCostPriceCol].Value);
+                    Detail.HCostMoney = ClsPub.isDoule(grdMain.Rows[i].Cells[HCostMoneyCol].Value);
 
-                    Detail.HWHID = ClsPub.isLong(grdMain.Rows[i].Cells[27].Value);
+                    Detail.HWHID = ClsPub.isLong(grdMain.Rows[i].Cells[HWHIDCol].Value);
                     Detail.HSCWHID = 0;
-                    Detail.HSPID = ClsPub.isLong(grdMain.Rows[i].Cells[33].Value);
-                    Detail.HSCSPID = ClsPub.isLong(grdMain.Rows[i].Cells[36].Value);
-                    Detail.HSPGroupID = ClsPub.isLong(grdMain.Rows[i].Cells[39].Value);
-                    Detail.HBatchNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[13].Value);
+                    Detail.HSPID = ClsPub.isLong(grdMain.Rows[i].Cells[HSPIDCol].Value);
+                    Detail.HSCSPID = ClsPub.isLong(grdMain.Rows[i].Cells[HSCSPIDCol].Value);
+                    Detail.HSPGroupID = ClsPub.isLong(grdMain.Rows[i].Cells[HSPGroupIDCol].Value);
+                    Detail.HBatchNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HBatchNoCol].Value);
                     if (Detail.HWHID == 0)
                     {
                         MessageBox.Show("第" + ClsPub.isStrNull(i + 1) + "行，仓库没有选择");
                         return false;
                     }
-                    Detail.HEngineNum = ClsPub.isStrNull(grdMain.Rows[i].Cells[17].Value);
-                    Detail.HUnderPanNum = ClsPub.isStrNull(grdMain.Rows[i].Cells[18].Value);
-                    Detail.HLeaveFactCard = ClsPub.isStrNull(grdMain.Rows[i].Cells[19].Value);
+                    Detail.HEngineNum = ClsPub.isStrNull(grdMain.Rows[i].Cells[HEngineNumCol].Value);
+                    Detail.HUnderPanNum = ClsPub.isStrNull(grdMain.Rows[i].Cells[HUnderPanNumCol].Value);
+                    Detail.HLeaveFactCard = ClsPub.isStrNull(grdMain.Rows[i].Cells[HLeaveFactCardCol].Value);
 
-                    Detail.HPOOrderInterID = ClsPub.isLong(grdMain.Rows[i].Cells[49].Value);
-                    Detail.HPOOrderEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[44].Value);
-                    Detail.HPOOrderBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[45].Value);
-                    Detail.HSeOrderInterID = ClsPub.isLong(grdMain.Rows[i].Cells[46].Value);
-                    Detail.HSeOrderEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[47].Value);
-                    Detail.HSeOrderBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[48].Value);
+                    Detail.HPOOrderInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HPOOrderInterIDCol].Value);
+                    Detail.HPOOrderEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HPOOrderEntryIDCol].Value);
+                    Detail.HPOOrderBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HPOOrderBillNoCol].Value);
+                    Detail.HSeOrderInterID = ClsPub.isLong(grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value);
+                    Detail.HSeOrderEntryID = ClsPub.isLong(grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value);
+                    Detail.HSeOrderBillNo = ClsPub.isStrNull(grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value);
 
                     BillNew.DetailColl.Add(Detail);
                 }
@@ -501,118 +501,118 @@ namespace WarM
             grdMain.ColumnCount = 61;
             DBUtility.Xt_BaseBillFun.initGridFst(grdMain, this.Name);
 
-            grdMain.Columns[42].HeaderText = "附加属性";
-            grdMain.Columns[14].HeaderText = "颜色";
-            grdMain.Columns[17].HeaderText = "";
-            grdMain.Columns[18].HeaderText = "";
-            grdMain.Columns[19].HeaderText = "";
+            grdMain.Columns[HSubjoinCol].HeaderText = "附加属性";
+            grdMain.Columns[HColorCol].HeaderText = "颜色";
+            grdMain.Columns[HEngineNumCol].HeaderText = "";
+            grdMain.Columns[HUnderPanNumCol].HeaderText = "";
+            grdMain.Columns[HLeaveFactCardCol].HeaderText = "";
 
-            grdMain.Columns[3].HeaderText = "物料代码";
-            grdMain.Columns[4].HeaderText = "物料名称";
-            grdMain.Columns[5].HeaderText = "规格型号";
+            grdMain.Columns[HMaterNumberCol].HeaderText = "物料代码";
+            grdMain.Columns[HMaterNameCol].HeaderText = "物料名称";
+            grdMain.Columns[HMaterModelCol].HeaderText = "规格型号";
 
-            grdMain.Columns[7].HeaderText = "辅助属性代码";
-            grdMain.Columns[8].HeaderText = "辅助属性名称";
+            grdMain.Columns[HPropertyNumberCol].HeaderText = "辅助属性代码";
+            grdMain.Columns[HPropertyNameCol].HeaderText = "辅助属性名称";
 
-            grdMain.Columns[10].HeaderText = "辅助计量单位代码";
-            grdMain.Columns[11].HeaderText = "辅助计量单位名称";
-            grdMain.Columns[12].HeaderText = "换算率";
+            grdMain.Columns[HSecUnitNumberCol].HeaderText = "辅助计量单位代码";
+            grdMain.Columns[HSecUnitNameCol].HeaderText = "辅助计量单位名称";
+            grdMain.Columns[HSecUnitRateCol].HeaderText = "换算率";
 
-            grdMain.Columns[60].HeaderText = "计量单位ID";
-            grdMain.Columns[15].HeaderText = "计量单位代码";
-            grdMain.Columns[16].HeaderText = "计量单位名称";
+            grdMain.Columns[HUnitIDCol].HeaderText = "计量单位ID";
+            grdMain.Columns[HUnitNumberCol].HeaderText = "计量单位代码";
+            grdMain.Columns[HUnitNameCol].HeaderText = "计量单位名称";
 
-            grdMain.Columns[20].HeaderText = "应发数量";
-            grdMain.Columns[21].HeaderText = "实发数量";
+            grdMain.Columns[HQtyMustCol].HeaderText = "应发数量";
+            grdMain.Columns[HQtyCol].HeaderText = "实发数量";
 
-            grdMain.Columns[22].HeaderText = "单价";
-            grdMain.Columns[23].HeaderText = "金额";
+            grdMain.Columns[HPriceCol].HeaderText = "单价";
+            grdMain.Columns[HMoneyCol].HeaderText = "金额";
 
-            grdMain.Columns[24].HeaderText = "标准销售价格";
-            grdMain.Columns[25].HeaderText = "成本单价";
-            grdMain.Columns[26].HeaderText = "成本金额";
+            grdMain.Columns[HSalePriceCol].HeaderText = "标准销售价格";
+            grdMain.Columns[HCostPriceCol].HeaderText = "成本单价";
+            grdMain.Columns[HCostMoneyCol].HeaderText = "成本金额";
 
-            grdMain.Columns[28].HeaderText = "发料仓库代码";
-            grdMain.Columns[29].HeaderText = "发料仓库名称";
+            grdMain.Columns[HWHNumberCol].HeaderText = "发料仓库代码";
+            grdMain.Columns[HWHNameCol].HeaderText = "发料仓库名称";
 
-            grdMain.Columns[34].HeaderText = "仓位代码";
-            grdMain.Columns[35].HeaderText = "仓位名称";
+            grdMain.Columns[HSPNumberCol].HeaderText = "仓位代码";
+            grdMain.Columns[HSPNameCol].HeaderText = "仓位名称";
 
-            grdMain.Columns[37].HeaderText = "调出仓位代码";
-            grdMain.Columns[38].HeaderText = "调出仓位名称";
+            grdMain.Columns[HSCSPNumberCol].HeaderText = "调出仓位代码";
+            grdMain.Columns[HSCSPNameCol].HeaderText = "调出仓位名称";
 
-            grdMain.Columns[40].HeaderText = "仓位组代码";
-            grdMain.Columns[41].HeaderText = "仓位组名称";
+            grdMain.Columns[HSPGroupNumberCol].HeaderText = "仓位组代码";
+            grdMain.Columns[HSPGroupNameCol].HeaderText = "仓位组名称";
 
-            grdMain.Columns[13].HeaderText = "批次";
+            grdMain.Columns[HBatchNoCol].HeaderText = "批次";
 
-            grdMain.Columns[49].HeaderText = "采购订单主内码";
-            grdMain.Columns[44].HeaderText = "采购订单子内码";
-            grdMain.Columns[45].HeaderText = "采购订单号";
-            grdMain.Columns[46].HeaderText = "销售订单主内码";
-            grdMain.Columns[47].HeaderText = "销售订单子内码";
-            grdMain.Columns[48].HeaderText = "销售订单号";
+            grdMain.Columns[HPOOrderInterIDCol].HeaderText = "采购订单主内码";
+            grdMain.Columns[HPOOrderEntryIDCol].HeaderText = "采购订单子内码";
+            grdMain.Columns[HPOOrderBillNoCol].HeaderText = "采购订单号";
+            grdMain.Columns[HSeOrderInterIDCol].HeaderText = "销售订单主内码";
+            grdMain.Columns[HSeOrderEntryIDCol].HeaderText = "销售订单子内码";
+            grdMain.Columns[HSeOrderBillNoCol].HeaderText = "销售订单号";
             
-            grdMain.Columns[1].HeaderText = "序号";
-            grdMain.Columns[43].HeaderText = "备注";
-            grdMain.Columns[50].HeaderText = "源单主内码";
-            grdMain.Columns[52].HeaderText = "源单单号";
-            grdMain.Columns[51].HeaderText = "源单子内码";
-            grdMain.Columns[53].HeaderText = "源单类型";
-            grdMain.Columns[54].HeaderText = "关联数量";
-            grdMain.Columns[55].HeaderText = "关联金额";
-            grdMain.Columns[56].HeaderText = "行关闭人";
-            grdMain.Columns[57].HeaderText = "关闭时间";
-            grdMain.Columns[58].HeaderText = "手工关闭";
+            grdMain.Columns[HSnoCol].HeaderText = "序号";
+            grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            grdMain.Columns[HSourceInterIDCol].HeaderText = "源单主内码";
+            grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子内码";
+            grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
+            grdMain.Columns[HRelationQtyCol].HeaderText = "关联数量";
+            grdMain.Columns[HRelationMoneyCol].HeaderText = "关联金额";
+            grdMain.Columns[HCloseManCol].HeaderText = "行关闭人";
+            grdMain.Columns[HEntryCloseDateCol].HeaderText = "关闭时间";
+            grdMain.Columns[HCloseTypeCol].HeaderText = "手工关闭";
 
             //不可视
-            grdMain.Columns[0].Visible = false;//内码
-            grdMain.Columns[59].Visible = false;
-            grdMain.Columns[2].Visible = false;//物料ID
-            grdMain.Columns[33].Visible = false;//仓位
-            grdMain.Columns[36].Visible = false;//调出仓位
-            grdMain.Columns[39].Visible = false;//仓位组
-            grdMain.Columns[25].Visible = false;//成本单价
-            grdMain.Columns[26].Visible = false;//成本金额
-            grdMain.Columns[37].Visible = false;//调出仓位代码
-            grdMain.Columns[38].Visible = false;//调出仓位名称
-            grdMain.Columns[40].Visible = false;//仓位组代码
-            grdMain.Columns[41].Visible = false;//仓位组名称
-            grdMain.Columns[13].Visible = false;//批次
-            grdMain.Columns[42].Visible = false;//附加属性
-            grdMain.Columns[17].Visible = false;
-            grdMain.Columns[18].Visible = false;
-            grdMain.Columns[19].Visible = false;
-            grdMain.Columns[6].Visible = false;
-            grdMain.Columns[7].Visible = false;
-            grdMain.Columns[8].Visible = false;
-            grdMain.Columns[9].Visible = false;
-            grdMain.Columns[10].Visible = false;
-            grdMain.Columns[11].Visible = false;
-            grdMain.Columns[12].Visible = false;
+            grdMain.Columns[HTagCol].Visible = false;//内码
+            grdMain.Columns[HEntryIDCol].Visible = false;
+            grdMain.Columns[HMaterIDCol].Visible = false;//物料ID
+            grdMain.Columns[HSPIDCol].Visible = false;//仓位
+            grdMain.Columns[HSCSPIDCol].Visible = false;//调出仓位
+            grdMain.Columns[HSPGroupIDCol].Visible = false;//仓位组
+            grdMain.Columns[HCostPriceCol].Visible = false;//成本单价
+            grdMain.Columns[HCostMoneyCol].Visible = false;//成本金额
+            grdMain.Columns[HSCSPNumberCol].Visible = false;//调出仓位代码
+            grdMain.Columns[HSCSPNameCol].Visible = false;//调出仓位名称
+            grdMain.Columns[HSPGroupNumberCol].Visible = false;//仓位组代码
+            grdMain.Columns[HSPGroupNameCol].Visible = false;//仓位组名称
+            grdMain.Columns[HBatchNoCol].Visible = false;//批次
+            grdMain.Columns[HSubjoinCol].Visible = false;//附加属性
+            grdMain.Columns[HEngineNumCol].Visible = false;
+            grdMain.Columns[HUnderPanNumCol].Visible = false;
+            grdMain.Columns[HLeaveFactCardCol].Visible = false;
+            grdMain.Columns[HPropertyIDCol].Visible = false;
+            grdMain.Columns[HPropertyNumberCol].Visible = false;
+            grdMain.Columns[HPropertyNameCol].Visible = false;
+            grdMain.Columns[HSecUnitIDCol].Visible = false;
+            grdMain.Columns[HSecUnitNumberCol].Visible = false;
+            grdMain.Columns[HSecUnitNameCol].Visible = false;
+            grdMain.Columns[HSecUnitRateCol].Visible = false;
 
-            grdMain.Columns[60].Visible = false;
-            grdMain.Columns[27].Visible = false;
-            grdMain.Columns[30].Visible = false;
-            grdMain.Columns[31].Visible = false;
-            grdMain.Columns[32].Visible = false;
-            grdMain.Columns[34].Visible = false;
-            grdMain.Columns[35].Visible = false;
-            grdMain.Columns[44].Visible = false;
-            grdMain.Columns[45].Visible = false;
-            grdMain.Columns[46].Visible = false;
-            grdMain.Columns[47].Visible = false;
-            grdMain.Columns[48].Visible = false;
-            grdMain.Columns[49].Visible = false;
-            grdMain.Columns[50].Visible = false;
-            grdMain.Columns[51].Visible = false;
-            grdMain.Columns[52].Visible = false;
-            grdMain.Columns[53].Visible = false;
-            grdMain.Columns[54].Visible = false;
-            grdMain.Columns[55].Visible = false;
-            grdMain.Columns[56].Visible = false;
-            grdMain.Columns[57].Visible = false;
-            grdMain.Columns[58].Visible = false;
+            grdMain.Columns[HUnitIDCol].Visible = false;
+            grdMain.Columns[HWHIDCol].Visible = false;
+            grdMain.Columns[HSCWHIDCol].Visible = false;
+            grdMain.Columns[HSCWHNumberCol].Visible = false;
+            grdMain.Columns[HSCWHNameCol].Visible = false;
+            grdMain.Columns[HSPNumberCol].Visible = false;
+            grdMain.Columns[HSPNameCol].Visible = false;
+            grdMain.Columns[HPOOrderEntryIDCol].Visible = false;
+            grdMain.Columns[HPOOrderBillNoCol].Visible = false;
+            grdMain.Columns[HSeOrderInterIDCol].Visible = false;
+            grdMain.Columns[HSeOrderEntryIDCol].Visible = false;
+            grdMain.Columns[HSeOrderBillNoCol].Visible = false;
+            grdMain.Columns[HPOOrderInterIDCol].Visible = false;
+            grdMain.Columns[HSourceInterIDCol].Visible = false;
+            grdMain.Columns[HSourceEntryIDCol].Visible = false;
+            grdMain.Columns[HSourceBillNoCol].Visible = false;
+            grdMain.Columns[HSourceBillTypeCol].Visible = false;
+            grdMain.Columns[HRelationQtyCol].Visible = false;
+            grdMain.Columns[HRelationMoneyCol].Visible = false;
+            grdMain.Columns[HCloseManCol].Visible = false;
+            grdMain.Columns[HEntryCloseDateCol].Visible = false;
+            grdMain.Columns[HCloseTypeCol].Visible = false;
 
             //---------------------------------格式化表格
             //  新的编辑状态----------
@@ -620,30 +620,30 @@ namespace WarM
             // Sixteen numbers joined by fifteen commas fill the 31 strings, giving
             // "21,3,7,10,12,15,17,18,19,22,23,28,34,37,40,43".
             sCol = string.Concat(new string[31] { 
-            Convert.ToString(21), ",",
-            Convert.ToString(3), ",",
-            Convert.ToString(7), ",",
-            Convert.ToString(10), ",",
-            Convert.ToString(12), ",",
-            Convert.ToString(15), ",",
-            Convert.ToString(17), ",",
-            Convert.ToString(18), ",",
-            Convert.ToString(19), ",",
-            Convert.ToString(22), ",",
-            Convert.ToString(23), ",",
-            Convert.ToString(28), ",",
-            Convert.ToString(34), ",",
-            Convert.ToString(37), ",",
-            Convert.ToString(40), ",",
-            Convert.ToString(43)});
+            Convert.ToString(HQtyCol), ",",
+            Convert.ToString(HMaterNumberCol), ",",
+            Convert.ToString(HPropertyNumberCol), ",",
+            Convert.ToString(HSecUnitNumberCol), ",",
+            Convert.ToString(HSecUnitRateCol), ",",
+            Convert.ToString(HUnitNumberCol), ",",
+            Convert.ToString(HEngineNumCol), ",",
+            Convert.ToString(HUnderPanNumCol), ",",
+            Convert.ToString(HLeaveFactCardCol), ",",
+            Convert.ToString(HPriceCol), ",",
+            Convert.ToString(HMoneyCol), ",",
+            Convert.ToString(HWHNumberCol), ",",
+            Convert.ToString(HSPNumberCol), ",",
+            Convert.ToString(HSCSPNumberCol), ",",
+            Convert.ToString(HSPGroupNumberCol), ",",
+            Convert.ToString(HRemarkCol)});
 
             string scolF = "";
             // Five strings make "21,20,23", the shipped quantity, required quantity and money
             // columns.
             scolF = string.Concat(new string[5] { 
-            Convert.ToString(21), ",",
-            Convert.ToString(20), ",",
-            Convert.ToString(23)});
+            Convert.ToString(HQtyCol), ",",
+            Convert.ToString(HQtyMustCol), ",",
+            Convert.ToString(HMoneyCol)});
 
             DBUtility.Xt_BaseBillFun.initGridLast(sCol, scolF, oSumGrid);
             // The red or blue flag is read here, so the grid format and the source types depend on
@@ -668,29 +668,29 @@ namespace WarM
             grdSub.ColumnCount = 16;
             DBUtility.Xt_BaseBillFun.initGridFst(grdSub, this.Name + "1");
             grdSub.ReadOnly = true;
-            grdSub.Columns[3].HeaderText = "物料代码";
-            grdSub.Columns[4].HeaderText = "物料名称";
-            grdSub.Columns[5].HeaderText = "规格型号";
-            grdSub.Columns[6].HeaderText = "条码";
-            grdSub.Columns[7].HeaderText = "数量";
-            grdSub.Columns[9].HeaderText = "仓库代码";
-            grdSub.Columns[10].HeaderText = "仓库名称";
-            grdSub.Columns[15].HeaderText = "";
+            grdSub.Columns[SecHMaterNumberCol].HeaderText = "物料代码";
+            grdSub.Columns[SecHMaterNameCol].HeaderText = "物料名称";
+            grdSub.Columns[SecHMaterModelCol].HeaderText = "规格型号";
+            grdSub.Columns[SecHBarCodeCol].HeaderText = "条码";
+            grdSub.Columns[SecHQtyCol].HeaderText = "数量";
+            grdSub.Columns[SecHWhNumberCol].HeaderText = "仓库代码";
+            grdSub.Columns[SecHWhNameCol].HeaderText = "仓库名称";
+            grdSub.Columns[SecHItemIDCol].HeaderText = "";
 
-            grdSub.Columns[1].HeaderText = "序号";
-            grdSub.Columns[11].HeaderText = "源单主内码";
-            grdSub.Columns[14].HeaderText = "源单单号";
-            grdSub.Columns[12].HeaderText = "源单子内码";
-            grdSub.Columns[13].HeaderText = "源单类型";
+            grdSub.Columns[SecHSnoCol].HeaderText = "序号";
+            grdSub.Columns[SecHSourceInterIDCol].HeaderText = "源单主内码";
+            grdSub.Columns[SecHSourceBillNoCol].HeaderText = "源单单号";
+            grdSub.Columns[SecHSourceEntryIDCol].HeaderText = "源单子内码";
+            grdSub.Columns[SecHSourceBillTypeCol].HeaderText = "源单类型";
 
             //不可视
-            grdSub.Columns[0].Visible = false;//内码
-            grdSub.Columns[2].Visible = false;//物料ID
-            grdSub.Columns[8].Visible = false;
-            grdSub.Columns[11].Visible = false;
-            grdSub.Columns[12].Visible = false;
-            grdSub.Columns[14].Visible = false;
-            grdSub.Columns[13].Visible = false;
+            grdSub.Columns[SecHTagCol].Visible = false;//内码
+            grdSub.Columns[SecHMaterIDCol].Visible = false;//物料ID
+            grdSub.Columns[SecHWhIDCol].Visible = false;
+            grdSub.Columns[SecHSourceInterIDCol].Visible = false;
+            grdSub.Columns[SecHSourceEntryIDCol].Visible = false;
+            grdSub.Columns[SecHSourceBillNoCol].Visible = false;
+            grdSub.Columns[SecHSourceBillTypeCol].Visible = false;
             //---------------------------------格式化表格
             //  新的编辑状态----------
             string sColF = "";//分割列+汇总列
@@ -734,11 +734,11 @@ namespace WarM
         {
             int nRow = oCell.Row;
             int nCol = oCell.Col;
-            if (nCol == 3)
+            if (nCol == HMaterNumberCol)
             {
                 return false;
             }
-            else if (nCol == 16)
+            else if (nCol == HUnitNameCol)
             {
                 return false;
             }
