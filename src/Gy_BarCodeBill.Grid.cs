@@ -372,11 +372,10 @@ namespace WarM
             oSumGrid.EditStatus = true;
 
 
-            // 118 and 117 are the Windows key codes for F7 and F6. Only F7 opens a lookup, and F6
-            // is caught but does nothing.
+            // Only F7 opens a lookup; F6 is caught but does nothing.
             switch (sKeyCode)
             {
-                case 118: //功能键 F7
+                case (int)Keys.F7: //功能键 F7
                     switch (sCol)
                     {
                         case CMaterCol:
@@ -534,7 +533,7 @@ namespace WarM
                     }
                     bc.Enabled = true;
                     break;
-                case 117: //功能键 F6
+                case (int)Keys.F6: //功能键 F6
                     break;           
             }
         }

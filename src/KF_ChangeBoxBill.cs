@@ -1256,7 +1256,7 @@ namespace WarM
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                case 118:
+                case (int)Keys.F7:
                     switch (sCol)
                     {
                         case HSnoCol:
@@ -1265,7 +1265,7 @@ namespace WarM
                             break;
                     }
                     break;
-                case 117:
+                case (int)Keys.F6:
                     switch (sCol)
                     {
                         case HSnoCol:

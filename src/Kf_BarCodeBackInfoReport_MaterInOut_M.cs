@@ -114,9 +114,8 @@ namespace WarM
         }
         private void Xs_SellOutPriceReport_KeyUp(object sender, KeyEventArgs e)
         {
-            // KeyValue 13 is Enter. KeyPreview is true, so Enter typed in the barcode box also
-            // reaches this handler.
-            if (e.KeyValue == 13)
+            // KeyPreview is true, so Enter typed in the barcode box also reaches this handler.
+            if (e.KeyValue == (int)Keys.Enter)
                 timer1.Enabled = true;
         }
         private void mrlk_Click(object sender, EventArgs e)

@@ -155,8 +155,8 @@ namespace WarM
 
         private void Xs_SellOutPriceReport_KeyUp(object sender, KeyEventArgs e)
         {
-            // KeyValue 13 is Enter. KeyPreview is on, so Enter in any filter box starts a query.
-            if (e.KeyValue == 13)
+            // KeyPreview is on, so Enter in any filter box starts a query.
+            if (e.KeyValue == (int)Keys.Enter)
                 timer1.Enabled = true;
         }
 

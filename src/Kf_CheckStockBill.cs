@@ -1376,9 +1376,9 @@ namespace WarM
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                // 118 is the key value of F7, which opens a picker for the current column. Columns
-                // without a case here ignore F7.
-                case 118://F7
+                // F7 opens a picker for the current column. Columns without a case here ignore
+                // F7.
+                case (int)Keys.F7://F7
                     switch (sCol)
                     {
                         case HMaterNumberCol://选择物料
@@ -1435,8 +1435,7 @@ namespace WarM
                     }
                     break;
 
-                // 117 is the key value of F6.
-                case 117://F6 批量选择物料
+                case (int)Keys.F6://F6 批量选择物料
                     MessageBox.Show("此功能尚未开放！", "提示");
                     break;
 

@@ -1427,9 +1427,9 @@ namespace WarM
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                // 118 is the F7 key code. F7 opens the picker for the column the cursor is in, and
-                // any other key is ignored here.
-                case 118:
+                // F7 opens the picker for the column the cursor is in, and any other key is ignored
+                // here.
+                case (int)Keys.F7:
                     {
                         switch (sCol)
                         {

@@ -110,9 +110,8 @@ namespace WarM
 		}
         void Kf_MateOutSumReport_KeyUp(object sender, KeyEventArgs e)
 		{
-			// Key code 13 is Enter. KeyPreview is on, so Enter pressed in any child control starts
-			// the query.
-			if(e.KeyValue == 13)
+			// KeyPreview is on, so Enter pressed in any child control starts the query.
+			if(e.KeyValue == (int)Keys.Enter)
 				timer1.Enabled=true;		
 		}
         void mrlk_Click(object sender, EventArgs e)

@@ -1550,8 +1550,7 @@ namespace WarM
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                // 118 is the key code of F7, and 117 below is F6.
-                case 118: //F7
+                case (int)Keys.F7: //F7
                     switch (sCol)
                     {
                         case HMaterNumberCol:
@@ -1645,7 +1644,7 @@ namespace WarM
 
                     }
                     break;
-                case 117: //F6
+                case (int)Keys.F6: //F6
                     break;
             }
         }

@@ -1227,9 +1227,9 @@ namespace WarM
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                // Key value 118 is F7, which opens a lookup for the column being edited. Other
-                // keys fall through with no effect.
-                case 118: //F7--选择
+                // F7 opens a lookup for the column being edited. Other keys fall through with no
+                // effect.
+                case (int)Keys.F7: //F7--选择
                     switch (sCol)
                     {
                         case HMaterNumberCol:

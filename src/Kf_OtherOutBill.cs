@@ -1543,9 +1543,9 @@ namespace WarM
             switch (sKeyCode)
             {
 
-                // Key code 118 is F7 and opens the lookup for the current column. Other keys fall
-                // through without action.
-                case 118:
+                // F7 opens the lookup for the current column. Other keys fall through without
+                // action.
+                case (int)Keys.F7:
                     //[F7]
                     switch (sCol)
                     {

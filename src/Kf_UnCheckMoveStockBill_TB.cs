@@ -71,9 +71,8 @@ namespace WarM
 
         private void Xs_SellOutPriceReport_KeyUp(object sender, KeyEventArgs e)
         {
-            // 13 is the Enter key. KeyPreview lets the form see it even when a child control has
-            // focus.
-            if (e.KeyValue == 13)
+            // KeyPreview lets the form see Enter even when a child control has focus.
+            if (e.KeyValue == (int)Keys.Enter)
                 timer1.Enabled = true;
         }
 

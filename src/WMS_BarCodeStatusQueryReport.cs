@@ -142,9 +142,8 @@ namespace WarM
         #region 按回车直接触发查询
         private void Xs_SellOutPriceReport_KeyUp(object sender, KeyEventArgs e)
         {
-            // 13 is the Enter key. Because KeyPreview is on, the form gets Enter from any filter
-            // box.
-            if (e.KeyValue == 13)
+            // Because KeyPreview is on, the form gets Enter from any filter box.
+            if (e.KeyValue == (int)Keys.Enter)
                 timer1.Enabled = true;
         }
         #endregion

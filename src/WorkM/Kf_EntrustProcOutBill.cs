@@ -1227,8 +1227,8 @@ namespace WorkM
             this.oSumGrid.EditStatus = true;//编辑状态
             switch (sKeyCode)
             {
-                // Key code 118 is F7. Other keys only set EditStatus.
-                case 118: //F7
+                // Keys other than F7 only set EditStatus.
+                case (int)Keys.F7: //F7
                     switch (sCol)
                     {
                         case HMaterNumberCol:
