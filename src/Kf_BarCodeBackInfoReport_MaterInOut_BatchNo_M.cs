@@ -131,9 +131,8 @@ namespace WarM
 
 		private void Xs_SellOutPriceReport_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// Key 13 is Enter. KeyPreview is on, so Enter from any control on the form starts the
-			// query.
-			if (e.KeyValue ==13) this.timer1.Enabled =true;
+			// KeyPreview is on, so Enter from any control on the form starts the query.
+			if (e.KeyValue ==(int)Keys.Enter) this.timer1.Enabled =true;
 		}
 
 		/// <summary>

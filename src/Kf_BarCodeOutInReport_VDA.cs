@@ -127,8 +127,8 @@ namespace WarM
 
 		private void Xs_SellOutPriceReport_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// KeyPreview is on, so Enter (key 13) in any control starts a query.
-			if(e.KeyValue==13) timer1.Enabled=true;
+			// KeyPreview is on, so Enter in any control starts a query.
+			if(e.KeyValue==(int)Keys.Enter) timer1.Enabled=true;
 		}
 
 		private void mrlk_Click(object sender, System.EventArgs e)

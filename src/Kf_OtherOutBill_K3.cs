@@ -1046,7 +1046,7 @@ namespace WarM
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                case 118:
+                case (int)Keys.F7:
                     switch (sCol)
                     {
                         case HMaterNumberCol:

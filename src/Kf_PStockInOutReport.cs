@@ -105,8 +105,8 @@ namespace WarM
 
 		private void Xs_SellOutPriceReport_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// Key code 13 is Enter. The form gets it first because KeyPreview is set.
-			if (e.KeyValue==13)
+			// The form gets Enter first because KeyPreview is set.
+			if (e.KeyValue==(int)Keys.Enter)
 				timer1.Enabled=true;
 		}
 
