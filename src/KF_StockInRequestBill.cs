@@ -1382,10 +1382,10 @@ namespace WarM
                 this.oSumGrid.EditStatus = true;
                 switch (sKeyCode)
                 {
-                    // 0x76 is the key value of F7. F7 opens the full selection dialog for the
-                    // lookup columns (material, auxiliary property, secondary unit, base unit,
-                    // warehouse). Other keys and other columns do nothing here.
-                    case 0x76:
+                    // F7 opens the full selection dialog for the lookup columns (material,
+                    // auxiliary property, secondary unit, base unit, warehouse). Other keys and
+                    // other columns do nothing here.
+                    case (int)Keys.F7:
                         switch (sCol)
                         {
                             case HMaterNumberCol:

@@ -656,7 +656,7 @@ namespace WarM
                 string str;
                 switch (sKeyCode)
                 {
-                    case 0x76:
+                    case (int)Keys.F7:
                         switch (sCol)
                         {
                             case HMaterNumberCol:

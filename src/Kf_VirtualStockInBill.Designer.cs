@@ -584,7 +584,7 @@ namespace WarM
                 this.oSumGrid.EditStatus = true;
                 switch (sKeyCode)
                 {
-                    case 0x76:
+                    case (int)Keys.F7:
                         switch (sCol)
                         {
                             case HMaterNumberCol:
