@@ -281,16 +281,16 @@ namespace WarM
                 MessageBox.Show("单据号重复！不允许保存！", "提示");
                 return false;
             }
-            bool flag = false;
+            bool bHasRow = false;
             for (int i = 0; i < this.grdMain.RowCount; i++)
             {
                 if (!this.IsNullRow(i))
                 {
-                    flag = true;
+                    bHasRow = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!bHasRow)
             {
                 MessageBox.Show("表体明细行不存在！请录入！", "提示");
                 return false;
@@ -639,7 +639,7 @@ namespace WarM
 
         /// <summary>
         /// Handles lookup keys typed in a grid editing cell. Nothing happens unless the grid is
-        /// editable (grdStatus). Key 0x76 is F7, which opens a picker for the column being edited:
+        /// editable (grdStatus). F7 opens a picker for the column being edited:
         /// material, auxiliary property, secondary or base unit, warehouse, stock place, issue-side
         /// stock place or stock-place group.
         /// </summary>
@@ -648,12 +648,10 @@ namespace WarM
             ClsGy_Property_View oPropView = new ClsGy_Property_View();
             ClsGy_StockPlace_View oSPView = new ClsGy_StockPlace_View();
             ClsGy_StockPlaceGroup_View oSPGroupView = new ClsGy_StockPlaceGroup_View();
-            ClsGy_Material_View view4 = new ClsGy_Material_View();
-            ClsGy_Unit_View view5 = new ClsGy_Unit_View();
             if (this.grdStatus)
             {
                 this.oSumGrid.EditStatus = true;
-                string str;
+                string sMsg;
                 switch (sKeyCode)
                 {
                     case (int)Keys.F7:
@@ -702,14 +700,14 @@ namespace WarM
                                 return;
 
                             case HSPNumberCol:
-                                str = "";
+                                sMsg = "";
                                 // This lookup is limited to the line's warehouse. A non-empty
                                 // message means the pick failed; it is shown and the cell text is
                                 // left unchanged.
-                                ClsBaseSelect.SetGridByStockPlaceByWh(this.grdMain, sRow, HWHIDCol, HSPIDCol, HSPNumberCol, HSPNameCol, HSPGroupIDCol, HSPGroupNameCol, ref str);
-                                if (str.Trim() != "")
+                                ClsBaseSelect.SetGridByStockPlaceByWh(this.grdMain, sRow, HWHIDCol, HSPIDCol, HSPNumberCol, HSPNameCol, HSPGroupIDCol, HSPGroupNameCol, ref sMsg);
+                                if (sMsg.Trim() != "")
                                 {
-                                    MessageBox.Show(str);
+                                    MessageBox.Show(sMsg);
                                     return;
                                 }
                                 oEdit.Text = ClsPub.isStrNull(this.grdMain.Rows[sRow].Cells[HSPNumberCol].Value);
@@ -1590,41 +1588,41 @@ namespace WarM
                 {
                     sSQL = "select top 50 * from  h_v_Kf_POStockInBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) + " order by hmainid desc";
                     sDlgWhere = "";
-                    Gy_ReportQuery query = new Gy_ReportQuery();
-                    query.sSQL = sSQL;
-                    query.sDlgWhere = sDlgWhere;
-                    query.ModCaption = "采购入库记录";
-                    query.ShowDialog();
+                    Gy_ReportQuery oFrm = new Gy_ReportQuery();
+                    oFrm.sSQL = sSQL;
+                    oFrm.sDlgWhere = sDlgWhere;
+                    oFrm.ModCaption = "采购入库记录";
+                    oFrm.ShowDialog();
                 }
                 if (e.KeyCode == Keys.F2)
                 {
                     sSQL = "select top 50 * from  h_v_Kf_SellOutBillList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value) + " order by hmainid desc";
                     sDlgWhere = "";
-                    Gy_ReportQuery query2 = new Gy_ReportQuery();
-                    query2.sSQL = sSQL;
-                    query2.sDlgWhere = sDlgWhere;
-                    query2.ModCaption = "销售出库记录";
-                    query2.ShowDialog();
+                    Gy_ReportQuery oFrm = new Gy_ReportQuery();
+                    oFrm.sSQL = sSQL;
+                    oFrm.sDlgWhere = sDlgWhere;
+                    oFrm.ModCaption = "销售出库记录";
+                    oFrm.ShowDialog();
                 }
                 if (e.KeyCode == Keys.F3)
                 {
                     sSQL = "exec h_p_Kf_ICStockBillList_F3 ";
                     sDlgWhere = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value).ToString();
-                    Gy_ReportQuery query3 = new Gy_ReportQuery();
-                    query3.sSQL = sSQL;
-                    query3.sDlgWhere = sDlgWhere;
-                    query3.ModCaption = "出入库记录";
-                    query3.ShowDialog();
+                    Gy_ReportQuery oFrm = new Gy_ReportQuery();
+                    oFrm.sSQL = sSQL;
+                    oFrm.sDlgWhere = sDlgWhere;
+                    oFrm.ModCaption = "出入库记录";
+                    oFrm.ShowDialog();
                 }
                 if (e.KeyCode == Keys.F12)
                 {
                     sSQL = "select * from  h_v_KF_ICInventoryList where hmaterid=" + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentCell.RowIndex].Cells[HMaterIDCol].Value);
                     sDlgWhere = "";
-                    Gy_ReportQuery query4 = new Gy_ReportQuery();
-                    query4.sSQL = sSQL;
-                    query4.sDlgWhere = sDlgWhere;
-                    query4.ModCaption = "及时库存";
-                    query4.ShowDialog();
+                    Gy_ReportQuery oFrm = new Gy_ReportQuery();
+                    oFrm.sSQL = sSQL;
+                    oFrm.sDlgWhere = sDlgWhere;
+                    oFrm.ModCaption = "及时库存";
+                    oFrm.ShowDialog();
                 }
             }
         }
@@ -1735,26 +1733,26 @@ namespace WarM
                     this.enterkey = true;
                     if (this.grdMain.CurrentCell.ColumnIndex == HMaterNumberCol)
                     {
-                        int num;
+                        int i;
                         // The drop-down position starts 40 pixels in on each axis. It then adds
                         // the height of each displayed row above the current one (row 0 excluded)
                         // and the width of each displayed column from the current one down to
                         // column 1. Hidden columns are not displayed, so they add nothing.
                         int x = 40;
                         int y = 40;
-                        string str;
-                        for (num = this.grdMain.CurrentCell.RowIndex; num > 0; num--)
+                        string sKeyWord;
+                        for (i = this.grdMain.CurrentCell.RowIndex; i > 0; i--)
                         {
-                            if (this.grdMain.Rows[num].Displayed)
+                            if (this.grdMain.Rows[i].Displayed)
                             {
-                                y += this.grdMain.Rows[num].Height;
+                                y += this.grdMain.Rows[i].Height;
                             }
                         }
-                        for (num = this.grdMain.CurrentCell.ColumnIndex; num > 0; num--)
+                        for (i = this.grdMain.CurrentCell.ColumnIndex; i > 0; i--)
                         {
-                            if (this.grdMain.Columns[num].Displayed)
+                            if (this.grdMain.Columns[i].Displayed)
                             {
-                                x += this.grdMain.Columns[num].Width;
+                                x += this.grdMain.Columns[i].Width;
                             }
                         }
                         // Adds the form and grid origins, plus 35 more pixels on y. Example: form
@@ -1767,15 +1765,14 @@ namespace WarM
                         // The typed text is written into the cell first, because the lookup reads
                         // the cell value, not the editing control.
                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value = this.EditingControl.Text;
-                        str = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
-                        ClsBaseDownSelect.SetGridByMater(this.grdMain, str, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
+                        sKeyWord = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
+                        ClsBaseDownSelect.SetGridByMater(this.grdMain, sKeyWord, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
                         // A material id on the row means the lookup found a match. The code,
                         // name, model and unit are then refreshed from the material record.
                         if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0L)
                         {
                             ClsGy_Material_View oMaterView = new ClsGy_Material_View();
                             ClsGy_Unit_View oUnitView = new ClsGy_Unit_View();
-                            ClsGy_MatePriceSup_Ctl ctl = new ClsGy_MatePriceSup_Ctl();
                             if (oMaterView.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)))
                             {
                                 this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterNumberCol].Value = oMaterView.omodel.HNumber;
@@ -1968,18 +1965,18 @@ namespace WarM
                 }
                 index++;
             }
-            bool flag = false;
+            bool bSaved = false;
             if (this.BillStatus == Pub_Class.ClsPub.Enum_BillStatus.bsAdd)
             {
-                flag = this.BillNew.AddBill(ref ClsPub.sExeReturnInfo);
+                bSaved = this.BillNew.AddBill(ref ClsPub.sExeReturnInfo);
             }
             else
             {
-                flag = this.BillNew.ModifyBill(this.BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
+                bSaved = this.BillNew.ModifyBill(this.BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
             }
             // On failure the form stays in its current add or edit status, so the user can correct
             // the bill and save again.
-            if (!flag)
+            if (!bSaved)
             {
                 MessageBox.Show("保存失败!原因:" + ClsPub.sExeReturnInfo, "提示");
                 return false;
