@@ -1822,7 +1822,7 @@ namespace WarM
             ClsIF_Property_View oProperty = new ClsIF_Property_View();
             ClsIF_Unit_View oUnit = new ClsIF_Unit_View();
             ClsIF_Warehouse_View oWarehouse = new ClsIF_Warehouse_View();
-            bool flag = false;
+            bool bHandled = false;
             if (keyData == Keys.Return)
             {
                 if (this.grdMain.IsCurrentCellInEditMode)
@@ -1830,7 +1830,7 @@ namespace WarM
                     // Returning true tells Windows Forms the Enter key was handled, so the grid
                     // does not also commit the edit and move down a row. This holds even for
                     // columns with no lookup case.
-                    flag = true;
+                    bHandled = true;
                     // This condition compares the column index with itself, so it is always true;
                     // every Enter pressed while a grid cell is in edit mode goes through the
                     // lookup switch below.
@@ -1863,14 +1863,14 @@ namespace WarM
                         // The lookup below reads the cell value, not the control text, so the two
                         // must match before the switch.
                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value = this.EditingControl.Text;
-                        string str = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
+                        string sKeyWord = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
                         switch (this.grdMain.CurrentCell.ColumnIndex)
                         {
                             case HMaterNumberCol:
                                 // Material lookup by the typed code. When a material ID lands in
                                 // the row, the code, name, model and base unit are refilled, and
                                 // the row's warehouse is set from the header warehouse.
-                                ClsBaseDownSelect_InterFace.SetGridByMater(this.grdMain, str, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
+                                ClsBaseDownSelect_InterFace.SetGridByMater(this.grdMain, sKeyWord, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0L)
                                 {
                                     if (oMater.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)))
@@ -1895,12 +1895,12 @@ namespace WarM
                                         // user typed.
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
-                                    return flag;
+                                    return bHandled;
                                 }
-                                return flag;
+                                return bHandled;
 
                             case HPropertyNumberCol:
-                                ClsBaseDownSelect_InterFace.SetGridByProperty(this.grdMain, str, this.grdMain.CurrentRow.Index, HPropertyIDCol, x, y);
+                                ClsBaseDownSelect_InterFace.SetGridByProperty(this.grdMain, sKeyWord, this.grdMain.CurrentRow.Index, HPropertyIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyIDCol].Value) != 0L)
                                 {
                                     if (oProperty.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyIDCol].Value)))
@@ -1909,12 +1909,12 @@ namespace WarM
                                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HPropertyNameCol].Value = oProperty.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
-                                    return flag;
+                                    return bHandled;
                                 }
-                                return flag;
+                                return bHandled;
 
                             case HSecUnitNumberCol:
-                                ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, str, this.grdMain.CurrentRow.Index, HSecUnitIDCol, x, y);
+                                ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, sKeyWord, this.grdMain.CurrentRow.Index, HSecUnitIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitIDCol].Value) != 0L)
                                 {
                                     if (oUnit.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitIDCol].Value)))
@@ -1923,12 +1923,12 @@ namespace WarM
                                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HSecUnitNameCol].Value = oUnit.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
-                                    return flag;
+                                    return bHandled;
                                 }
-                                return flag;
+                                return bHandled;
 
                             case HUnitNumberCol:
-                                ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, str, this.grdMain.CurrentRow.Index, HUnitIDCol, x, y);
+                                ClsBaseDownSelect_InterFace.SetGridByUnit(this.grdMain, sKeyWord, this.grdMain.CurrentRow.Index, HUnitIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value) != 0L)
                                 {
                                     if (oUnit.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitIDCol].Value)))
@@ -1937,12 +1937,12 @@ namespace WarM
                                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
-                                    return flag;
+                                    return bHandled;
                                 }
-                                return flag;
+                                return bHandled;
 
                             case HWHNumberCol:
-                                ClsBaseDownSelect_InterFace.SetGridByWareHouse(this.grdMain, str, this.grdMain.CurrentRow.Index, HWHIDCol, x, y);
+                                ClsBaseDownSelect_InterFace.SetGridByWareHouse(this.grdMain, sKeyWord, this.grdMain.CurrentRow.Index, HWHIDCol, x, y);
                                 if (ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHIDCol].Value) != 0L)
                                 {
                                     if (oWarehouse.GetInfoByID(ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHIDCol].Value)))
@@ -1951,11 +1951,11 @@ namespace WarM
                                         this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[HWHNameCol].Value = oWarehouse.omodel.HName;
                                         this.EditingControl.Text = this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value.ToString();
                                     }
-                                    return flag;
+                                    return bHandled;
                                 }
-                                return flag;
+                                return bHandled;
                         }
-                        return flag;
+                        return bHandled;
                     }
                 }
             }
