@@ -658,10 +658,10 @@ namespace WarM
             string sTM = "";
             string sMaterID = "";
             double dTotalQty = 0;
-            double TM=0;
-            string TM2 = "";
-            string TM3 = "";
-            string TM4 = "";
+            double dSerialNo=0;
+            string sSerialNo = "";
+            string sYear = "";
+            string sMonth = "";
             // iBarRow counts barcodes produced so far across all lines. It is both the start of
             // the inner loop and the grdSub row index, so numbering continues from one order line
             // to the next.
@@ -674,9 +674,9 @@ namespace WarM
           DataSet ds1;
           ds1 = oCn.RunProcReturn(sql, "GetLSH");
           // The counter is kept as a double so it can be incremented and turned back into text
-          // with TM.ToString(). Whole values print without a decimal point, which the zero padding
-          // below relies on.
-          TM = ClsPub.isInt(ds1.Tables[0].Rows[0][0]);
+          // with dSerialNo.ToString(). Whole values print without a decimal point, which the zero
+          // padding below relies on.
+          dSerialNo = ClsPub.isInt(ds1.Tables[0].Rows[0][0]);
       
             for (int i = 0; i < grdMain.Rows.Count; i++)
             {
@@ -703,25 +703,25 @@ namespace WarM
                     // each line adds only its own share of rows.
                     for (int j = iBarRow; j < dTotalQty; j++)
                     {
-                        TM++;
-                        TM2 = TM.ToString();
+                        dSerialNo++;
+                        sSerialNo = dSerialNo.ToString();
                         // The running number is left-padded with zeros to at least six digits, for
                         // example 41 becomes 000041. A number of seven or more digits is kept in
                         // full, which makes the barcode longer.
-                        for (; TM2.Length < 6; )
+                        for (; sSerialNo.Length < 6; )
                         {
-                            TM2 = "0" + TM2;
+                            sSerialNo = "0" + sSerialNo;
                         }
                         // Two-digit year taken from the last two digits of today's year.
-                        TM3 = DateTime.Today.Year.ToString().Substring(2, 2);
+                        sYear = DateTime.Today.Year.ToString().Substring(2, 2);
                         // The month is padded to two digits by prefixing "0" and keeping the last
                         // two characters, so 3 becomes 03 and 11 stays 11.
-                        TM4 = "0" + DateTime.Today.Month.ToString();
-                        TM4 = TM4.Substring(TM4.Length - 2, 2);
+                        sMonth = "0" + DateTime.Today.Month.ToString();
+                        sMonth = sMonth.Substring(sMonth.Length - 2, 2);
                         // Barcode layout is material ID, then YY, then MM, then the six-digit
                         // running number. Example: material 7, serial 5 gives "7" + YY + MM +
                         // "000005", which is 11 characters and is padded to 12 below.
-                        sTM = sMaterID + TM3 + TM4 + TM2;
+                        sTM = sMaterID + sYear + sMonth + sSerialNo;
                         // Short results are left-padded with zeros to 12 characters. Anything
                         // already 12 or longer is left unchanged.
                         for (; sTM.Length < 12; )
