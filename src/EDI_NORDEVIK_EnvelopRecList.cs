@@ -830,8 +830,8 @@ namespace WarM
                 }
              }
             
-            bool flag = BillNew.AddBill_EDI(ref Pub_Class.ClsPub.sExeReturnInfo);
-            if (flag)
+            bool bSaved = BillNew.AddBill_EDI(ref Pub_Class.ClsPub.sExeReturnInfo);
+            if (bSaved)
             {
                 MessageBox.Show("单据存盘完毕!" + "单据号:" + BillNew.omodel.HBillNo, "提示");
 

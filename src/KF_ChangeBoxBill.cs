@@ -1131,16 +1131,16 @@ namespace WarM
             BillNew.omodel.HBatchNo = ClsPub.isStrNull(txtHBatchNo.Text);
             BillNew.omodel.HPlanQty = ClsPub.isDoule(txtHPlanQty.Text);
 
-            bool flag;
+            bool bSaved;
             if (BillStatus == ClsPub.Enum_BillStatus.Bill_Add)
             {
-                flag = BillNew.AddBill(ref ClsPub.sExeReturnInfo);
+                bSaved = BillNew.AddBill(ref ClsPub.sExeReturnInfo);
             }
             else
             {
-                flag = BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
+                bSaved = BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
             }
-            if (flag)
+            if (bSaved)
             {
                 BillChange = true;
                 MessageBox.Show("单据存盘完毕!单据号:" + txtHBillNo.Text.Trim(), "提示");
