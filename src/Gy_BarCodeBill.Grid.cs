@@ -339,21 +339,16 @@ namespace WarM
         }
         private void Sub_GridKey(int sKeyCode, int sRow, int sCol, System.Windows.Forms.DataGridViewTextBoxEditingControl oEdit)
         {
-            DataSet oSet = new DataSet();
-            DataSet oSet1 = new DataSet();
-
-            long sItemID = 0;
-            long sAuxPropID = 0;
             long sHOrgID = -1;
             string wherepart = "";
 
-            ClsGy_ORGANIZATIONS_View oView2 = new ClsGy_ORGANIZATIONS_View();
+            ClsGy_ORGANIZATIONS_View oOrgView = new ClsGy_ORGANIZATIONS_View();
             // The organisation is found by the name shown in the combo box, so it is resolved
             // again on every key press. If the lookup fails, sHOrgID stays -1 and the method stops
             // before any lookup.
-            if (oView2.GetInfoByName(cmbHOrgID.Text))
+            if (oOrgView.GetInfoByName(cmbHOrgID.Text))
             {
-                sHOrgID = oView2.omodel.HItemID;
+                sHOrgID = oOrgView.omodel.HItemID;
             }
             if (sHOrgID == -1)
             {
@@ -362,10 +357,10 @@ namespace WarM
             }
 
             // 商品
-            ClsIF_Material_View oView = new ClsIF_Material_View();
+            ClsIF_Material_View oMaterView = new ClsIF_Material_View();
             //属性
-            ClsIF_Unit_View oView3 = new ClsIF_Unit_View();
-            ClsIF_Property_View oView4 = new ClsIF_Property_View();
+            ClsIF_Unit_View oUnitView = new ClsIF_Unit_View();
+            ClsIF_Property_View oPropView = new ClsIF_Property_View();
             // The lookups run only while grdStatus is true. The organisation check above still
             // runs first and can show its message even when the grid is not editable.
             if (!grdStatus) return;
@@ -379,25 +374,25 @@ namespace WarM
                     switch (sCol)
                     {
                         case CMaterCol:
-                            oView.WherePart = "";
+                            oMaterView.WherePart = "";
                             // Material choices are limited to those whose HUSEORGID is the
                             // selected organisation.
                             wherepart = " and HUSEORGID = " + sHOrgID.ToString();
-                            if (oView.RefreshViewForBig(wherepart))
+                            if (oMaterView.RefreshViewForBig(wherepart))
                             {
                                 // The chosen material is loaded again by its ID before the row is
                                 // filled. If that load fails, the row is cleared just as if
                                 // nothing had been chosen.
-                                if (oView.GetInfoByID(oView.oModel.HItemID))
+                                if (oMaterView.GetInfoByID(oMaterView.oModel.HItemID))
                                 {
-                                    grdMain.Rows[sRow].Cells[CMaterIDCol].Value = oView.omodel.HItemID.ToString();
-                                    grdMain.Rows[sRow].Cells[CMaterCol].Value = oView.omodel.HNumber;
-                                    grdMain.Rows[sRow].Cells[CMaterNameCol].Value = oView.omodel.HName;
-                                    grdMain.Rows[sRow].Cells[CModelCol].Value = oView.omodel.HModel;
+                                    grdMain.Rows[sRow].Cells[CMaterIDCol].Value = oMaterView.omodel.HItemID.ToString();
+                                    grdMain.Rows[sRow].Cells[CMaterCol].Value = oMaterView.omodel.HNumber;
+                                    grdMain.Rows[sRow].Cells[CMaterNameCol].Value = oMaterView.omodel.HName;
+                                    grdMain.Rows[sRow].Cells[CModelCol].Value = oMaterView.omodel.HModel;
                                     // The minimum pack size comes from the material, so choosing a
                                     // new material changes the divisor RowCount uses for the box
                                     // count.
-                                    grdMain.Rows[sRow].Cells[CMinPack].Value = oView.omodel.HQtyMin;
+                                    grdMain.Rows[sRow].Cells[CMinPack].Value = oMaterView.omodel.HQtyMin;
                                     // Both the receipt date and the scan date take the header
                                     // date, not today's date.
                                     grdMain.Rows[sRow].Cells[HGetDateCol].Value = dtpHDate.Value.ToShortDateString();
@@ -410,11 +405,11 @@ namespace WarM
                                     // The unit is taken from the material's own unit. If that unit
                                     // cannot be found, the unit cells are cleared instead of
                                     // keeping the previous material's unit.
-                                    if (oView3.GetInfoByID(oView.omodel.HUnitID))
+                                    if (oUnitView.GetInfoByID(oMaterView.omodel.HUnitID))
                                     {
-                                        grdMain.Rows[sRow].Cells[CUnitIDCol].Value = oView3.omodel.HItemID.ToString();
-                                        grdMain.Rows[sRow].Cells[CUnitCol].Value = oView3.omodel.HNumber;
-                                        grdMain.Rows[sRow].Cells[CUnitNameCol].Value = oView3.omodel.HName;
+                                        grdMain.Rows[sRow].Cells[CUnitIDCol].Value = oUnitView.omodel.HItemID.ToString();
+                                        grdMain.Rows[sRow].Cells[CUnitCol].Value = oUnitView.omodel.HNumber;
+                                        grdMain.Rows[sRow].Cells[CUnitNameCol].Value = oUnitView.omodel.HName;
                                     }
                                     else
                                     {
@@ -422,7 +417,7 @@ namespace WarM
                                         grdMain.Rows[sRow].Cells[CUnitCol].Value = "";
                                         grdMain.Rows[sRow].Cells[CUnitNameCol].Value = "";
                                     }
-                                    ((TextBox)oEdit).Text = oView.omodel.HNumber;
+                                    oEdit.Text = oMaterView.omodel.HNumber;
                                 }
                                 else
                                 {
@@ -460,15 +455,15 @@ namespace WarM
                             }
                             break;
                         case CUnitCol: //计量单位
-                            oView3.WherePart = "";
-                            if (oView3.RefreshView())
+                            oUnitView.WherePart = "";
+                            if (oUnitView.RefreshView())
                             {
                                 // Only the unit cells change here. The material and its minimum
                                 // pack are left as they are.
-                                grdMain.Rows[sRow].Cells[CUnitIDCol].Value = oView3.oModel.HItemID.ToString();
-                                grdMain.Rows[sRow].Cells[CUnitCol].Value = oView3.oModel.HNumber;
-                                grdMain.Rows[sRow].Cells[CUnitNameCol].Value = oView3.oModel.HName;
-                                EditingControl.Text = oView3.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[CUnitIDCol].Value = oUnitView.oModel.HItemID.ToString();
+                                grdMain.Rows[sRow].Cells[CUnitCol].Value = oUnitView.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[CUnitNameCol].Value = oUnitView.oModel.HName;
+                                EditingControl.Text = oUnitView.oModel.HNumber;
                             }
                             else
                             {
@@ -482,22 +477,22 @@ namespace WarM
                             // editor text is then set from the code cell so that ending the edit
                             // writes back the chosen code rather than what was typed.
                             BLL.ClsBaseSelect_InterFace.SetGridByDept(grdMain, sRow, HDeptIDCol, HDeptCol, HDeptNameCol);
-                            ((TextBox)oEdit).Text = ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HDeptCol].Value);
+                            oEdit.Text = ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HDeptCol].Value);
                             break;
                         case HCusCol:
                             // Same pattern as the department lookup, for the customer ID, code and
                             // name columns.
                             BLL.ClsBaseSelect_InterFace.SetGridByCus(grdMain, sRow, HCusIDCol, HCusCol, HCusNameCol);
-                            ((TextBox)oEdit).Text = ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HCusCol].Value);
+                            oEdit.Text = ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HCusCol].Value);
                             break;
                         case HGetDateCol:
                             // The date picked is written into the receipt date cell, and the
                             // editor is synced with it for the same reason as the lookups above.
                             BLL.ClsPub_BLL.Sub_SelectDate(grdMain, sRow, HGetDateCol);
-                            ((TextBox)oEdit).Text = ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HGetDateCol].Value);
+                            oEdit.Text = ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HGetDateCol].Value);
                             break;
                         case CAuxPropCol:
-                            oView4.WherePart = "";
+                            oPropView.WherePart = "";
                             if (ERPMode == "CLOUD")
                             {
                                 // In CLOUD mode, properties are limited to the material number of
@@ -514,12 +509,12 @@ namespace WarM
                             // When no property is chosen, the ID is reset to 0 and the code and
                             // name to empty, which is the same "no property" state a material
                             // change leaves behind.
-                            if (oView4.RefreshView(wherepart))
+                            if (oPropView.RefreshView(wherepart))
                             {
-                                grdMain.Rows[sRow].Cells[CAuxPropIDCol].Value = oView4.oModel.HItemID.ToString();
-                                grdMain.Rows[sRow].Cells[CAuxPropCol].Value = oView4.oModel.HNumber;
-                                grdMain.Rows[sRow].Cells[CAuxPropNameCol].Value = oView4.oModel.HName;
-                                ((TextBox)oEdit).Text = oView4.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[CAuxPropIDCol].Value = oPropView.oModel.HItemID.ToString();
+                                grdMain.Rows[sRow].Cells[CAuxPropCol].Value = oPropView.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[CAuxPropNameCol].Value = oPropView.oModel.HName;
+                                oEdit.Text = oPropView.oModel.HNumber;
                             }
                             else
                             {
