@@ -833,7 +833,7 @@ namespace WarM
             // manual-close flag. This covers order links, source links, relation quantity and
             // money, and line close data, so the copy does not inherit them. Rows run from 0 to
             // Rows.Count - 1.
-            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, HPOOrderEntryIDCol, grdMain.Rows.Count - 1, (int)HCloseTypeCol, "");
+            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, HPOOrderEntryIDCol, grdMain.Rows.Count - 1, HCloseTypeCol, "");
         }
         private void fz_Click(object sender, EventArgs e)
         {
@@ -1452,8 +1452,8 @@ namespace WarM
                             grdMain.Rows[sRow].Cells[HQtyCol].Value = 1;
                             BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHWHID.Tag), grdMain, HMaterIDCol, sRow, HWHIDCol, HWHNameCol, HWHNumberCol);
                             BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHSCWHID.Tag), grdMain, HMaterIDCol, sRow, HSCWHIDCol, HSCWHNameCol, HSCWHNumberCol);
-                            Sub_RowCount(sRow, (int)HQtyCol);
-                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HMaterNumberCol].Value);
+                            Sub_RowCount(sRow, HQtyCol);
+                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HMaterNumberCol].Value);
                             break;
                         case HPropertyNumberCol:
                             oProperty.WherePart = "";
@@ -1499,11 +1499,11 @@ namespace WarM
                             break;
                         case HWHNumberCol:
                             BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, HWHIDCol, HWHNumberCol, HWHNameCol);
-                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HWHNumberCol].Value);
+                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HWHNumberCol].Value);
                             break;
                         case HSCWHNumberCol:
                             BLL.ClsBaseSelect_InterFace.SetGridByWarehouse(grdMain, sRow, HSCWHIDCol, HSCWHNumberCol, HSCWHNameCol);
-                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HSCWHNumberCol].Value);
+                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HSCWHNumberCol].Value);
                             break;
                         case HSPNumberCol:
                             string sError = "";
@@ -1516,7 +1516,7 @@ namespace WarM
                                 return;
                             }
                             
-                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HSPNumberCol].Value);
+                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HSPNumberCol].Value);
                             break;
                         case HSCSPNumberCol:
                             string sError1 = "";
@@ -1528,7 +1528,7 @@ namespace WarM
                                 MessageBox.Show(sError1);
                                 return;
                             }
-                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[(int)HSCSPNumberCol].Value);
+                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HSCSPNumberCol].Value);
                             break;
                     }
                     break;
@@ -1542,7 +1542,7 @@ namespace WarM
         /// </summary>
         private bool IsNullRow(int Row)
         {
-            return DBUtility.Xt_BaseBillFun.IsNullRow(Row, (int)HMaterIDCol, grdMain);
+            return DBUtility.Xt_BaseBillFun.IsNullRow(Row, HMaterIDCol, grdMain);
         }
 
         private void grdMain_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -1775,7 +1775,7 @@ namespace WarM
             grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
             grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["HBillType"].ToString();
             grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
-            Sub_RowCount(i, (int)HQtyCol);
+            Sub_RowCount(i, HQtyCol);
 
 
 
@@ -1804,7 +1804,7 @@ namespace WarM
 
             grdMain.Rows[i].Cells[HBatchNoCol].Value = oTable.Rows[0]["批次"].ToString();
 
-            Sub_RowCount(i, (int)HQtyCol);
+            Sub_RowCount(i, HQtyCol);
 
 
 
@@ -1814,7 +1814,7 @@ namespace WarM
             BLL.ClsBaseSelect_InterFace.SetTextByWarehouse(txtHWHID);
             // Choosing a header warehouse applies it to the rows in grdMain, in the incoming
             // warehouse columns.
-            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHWHID.Tag), grdMain, (int)HMaterIDCol, (int)HWHIDCol, (int)HWHNameCol, (int)HWHNumberCol);
+            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHWHID.Tag), grdMain, HMaterIDCol, HWHIDCol, HWHNameCol, HWHNumberCol);
 
         }
         private void txtHWHID_TextChanged(object sender, EventArgs e)
@@ -1873,7 +1873,7 @@ namespace WarM
         {
             BLL.ClsBaseSelect_InterFace.SetTextByWarehouse(txtHSCWHID);
             // Same as above, for the outgoing warehouse columns.
-            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHSCWHID.Tag), grdMain, (int)HMaterIDCol, (int)HSCWHIDCol, (int)HSCWHNameCol, (int)HSCWHNumberCol);
+            BLL.ClsPub_BLL.SetGridWarehouse_IF(Pub_Class.ClsPub.isLong(txtHSCWHID.Tag), grdMain, HMaterIDCol, HSCWHIDCol, HSCWHNameCol, HSCWHNumberCol);
         }
 
         private void txtHSCWHID_TextChanged(object sender, EventArgs e)
@@ -2208,14 +2208,14 @@ namespace WarM
                         // the cell so the lookup reads what the user just typed.
                         grdMain.Rows[grdMain.CurrentRow.Index].Cells[grdMain.CurrentCell.ColumnIndex].Value = EditingControl.Text;
                         string sKeyWord = Pub_Class.ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentRow.Index].Cells[grdMain.CurrentCell.ColumnIndex].Value);
-                        BLL.ClsBaseDownSelect.SetGridByMater(grdMain, sKeyWord, grdMain.CurrentRow.Index, (int)HMaterIDCol, X, Y);
+                        BLL.ClsBaseDownSelect.SetGridByMater(grdMain, sKeyWord, grdMain.CurrentRow.Index, HMaterIDCol, X, Y);
                         //自动带出
-                        if (Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[(int)HMaterIDCol].Value) != 0)
+                        if (Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value) != 0)
                         {
                             DAL.ClsIF_Material_View oMater = new DAL.ClsIF_Material_View();
                             DAL.ClsIF_Unit_View OUnit = new DAL.ClsIF_Unit_View();
                             DAL.ClsGy_MatePriceSup_Ctl OPriceSup = new DAL.ClsGy_MatePriceSup_Ctl();
-                            if (oMater.GetInfoByID(Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[(int)HMaterIDCol].Value)))
+                            if (oMater.GetInfoByID(Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterIDCol].Value)))
                             {
                                 grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
                                 grdMain.Rows[grdMain.CurrentRow.Index].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
