@@ -661,28 +661,28 @@ namespace WarM
                             grdSub.RowCount = grdSub.RowCount + 1;
                         }
                         // Row numbers shown to the user are 1-based.
-                        grdSub.Rows[n].Cells[(int)HSno2Col].Value = ClsPub.isStrNull(n + 1);
-                        grdSub.Rows[n].Cells[(int)HTMCol].Value = sBarCode;
-                        grdSub.Rows[n].Cells[(int)HSupID2Col].Value = grdMain.Rows[i].Cells[HSupIDCol].Value;
-                        grdSub.Rows[n].Cells[(int)HSupNumber2Col].Value = grdMain.Rows[i].Cells[HSupNumberCol].Value;
-                        grdSub.Rows[n].Cells[(int)HSupName2Col].Value = grdMain.Rows[i].Cells[HSupNameCol].Value;
-                        grdSub.Rows[n].Cells[(int)HMaterID2Col].Value = grdMain.Rows[i].Cells[HMaterIDCol].Value;
-                        grdSub.Rows[n].Cells[(int)HMaterNumber2Col].Value = grdMain.Rows[i].Cells[HMaterNumberCol].Value;
-                        grdSub.Rows[n].Cells[(int)HMaterName2Col].Value = grdMain.Rows[i].Cells[HMaterNameCol].Value;
-                        grdSub.Rows[n].Cells[(int)HMaterModel2Col].Value = grdMain.Rows[i].Cells[HMaterModelCol].Value;
-                        grdSub.Rows[n].Cells[(int)HUnitID2Col].Value = grdMain.Rows[i].Cells[HUnitIDCol].Value;
-                        grdSub.Rows[n].Cells[(int)HUnitNumber2Col].Value = grdMain.Rows[i].Cells[HUnitNumberCol].Value;
-                        grdSub.Rows[n].Cells[(int)HUnitName2Col].Value = grdMain.Rows[i].Cells[HUnitNameCol].Value;
+                        grdSub.Rows[n].Cells[HSno2Col].Value = ClsPub.isStrNull(n + 1);
+                        grdSub.Rows[n].Cells[HTMCol].Value = sBarCode;
+                        grdSub.Rows[n].Cells[HSupID2Col].Value = grdMain.Rows[i].Cells[HSupIDCol].Value;
+                        grdSub.Rows[n].Cells[HSupNumber2Col].Value = grdMain.Rows[i].Cells[HSupNumberCol].Value;
+                        grdSub.Rows[n].Cells[HSupName2Col].Value = grdMain.Rows[i].Cells[HSupNameCol].Value;
+                        grdSub.Rows[n].Cells[HMaterID2Col].Value = grdMain.Rows[i].Cells[HMaterIDCol].Value;
+                        grdSub.Rows[n].Cells[HMaterNumber2Col].Value = grdMain.Rows[i].Cells[HMaterNumberCol].Value;
+                        grdSub.Rows[n].Cells[HMaterName2Col].Value = grdMain.Rows[i].Cells[HMaterNameCol].Value;
+                        grdSub.Rows[n].Cells[HMaterModel2Col].Value = grdMain.Rows[i].Cells[HMaterModelCol].Value;
+                        grdSub.Rows[n].Cells[HUnitID2Col].Value = grdMain.Rows[i].Cells[HUnitIDCol].Value;
+                        grdSub.Rows[n].Cells[HUnitNumber2Col].Value = grdMain.Rows[i].Cells[HUnitNumberCol].Value;
+                        grdSub.Rows[n].Cells[HUnitName2Col].Value = grdMain.Rows[i].Cells[HUnitNameCol].Value;
                         // Every barcode stands for a single unit, whatever the source line
                         // quantity was.
-                        grdSub.Rows[n].Cells[(int)HQty2Col].Value = 1;
-                        grdSub.Rows[n].Cells[(int)HBatchNo2Col].Value = grdMain.Rows[i].Cells[HBatchNoCol].Value;
+                        grdSub.Rows[n].Cells[HQty2Col].Value = 1;
+                        grdSub.Rows[n].Cells[HBatchNo2Col].Value = grdMain.Rows[i].Cells[HBatchNoCol].Value;
                         // The source IDs, bill number and type are copied so that each barcode can
                         // be traced back to its receipt-notice line.
-                        grdSub.Rows[n].Cells[(int)HSourceInterIDCol].Value = grdMain.Rows[i].Cells[HMainIDCol].Value;
-                        grdSub.Rows[n].Cells[(int)HSourceEntryIDCol].Value = grdMain.Rows[i].Cells[HSubIDCol].Value;
-                        grdSub.Rows[n].Cells[(int)HSourceBillNoCol].Value = grdMain.Rows[i].Cells[HBillNoCol].Value;
-                        grdSub.Rows[n].Cells[(int)HSourceBillTypeCol].Value = grdMain.Rows[i].Cells[HBillTypeCol].Value;
+                        grdSub.Rows[n].Cells[HSourceInterIDCol].Value = grdMain.Rows[i].Cells[HMainIDCol].Value;
+                        grdSub.Rows[n].Cells[HSourceEntryIDCol].Value = grdMain.Rows[i].Cells[HSubIDCol].Value;
+                        grdSub.Rows[n].Cells[HSourceBillNoCol].Value = grdMain.Rows[i].Cells[HBillNoCol].Value;
+                        grdSub.Rows[n].Cells[HSourceBillTypeCol].Value = grdMain.Rows[i].Cells[HBillTypeCol].Value;
                         iBarRow++;
                     }
                 }
@@ -705,18 +705,18 @@ namespace WarM
             for (int i = 0; i < grdSub.Rows.Count; i++)
             {
                 // Rows with no material ID are not stored.
-                if (ClsPub.isLong(grdSub.Rows[i].Cells[(int)HMaterID2Col].Value) != 0)
+                if (ClsPub.isLong(grdSub.Rows[i].Cells[HMaterID2Col].Value) != 0)
                 {
-                    sHBarCode = grdSub.Rows[i].Cells[(int)HTMCol].Value.ToString();
-                    lHMaterID = ClsPub.isLong(grdSub.Rows[i].Cells[(int)HMaterID2Col].Value);
-                    lHUnitID = ClsPub.isLong(grdSub.Rows[i].Cells[(int)HUnitID2Col].Value);
-                    dHQty = ClsPub.isDoule(grdSub.Rows[i].Cells[(int)HQty2Col].Value);
-                    sHBatchNo = grdSub.Rows[i].Cells[(int)HBatchNo2Col].Value.ToString();
-                    lHSupID = ClsPub.isLong(grdSub.Rows[i].Cells[(int)HSupID2Col].Value);
-                    lHSourceInterID = ClsPub.isLong(grdSub.Rows[i].Cells[(int)HSourceInterIDCol].Value);
-                    lHSourceEntryID = ClsPub.isLong(grdSub.Rows[i].Cells[(int)HSourceEntryIDCol].Value);
-                    sHSourceBillNo = grdSub.Rows[i].Cells[(int)HSourceBillNoCol].Value.ToString();
-                    sHSourceBillType = grdSub.Rows[i].Cells[(int)HSourceBillTypeCol].Value.ToString();
+                    sHBarCode = grdSub.Rows[i].Cells[HTMCol].Value.ToString();
+                    lHMaterID = ClsPub.isLong(grdSub.Rows[i].Cells[HMaterID2Col].Value);
+                    lHUnitID = ClsPub.isLong(grdSub.Rows[i].Cells[HUnitID2Col].Value);
+                    dHQty = ClsPub.isDoule(grdSub.Rows[i].Cells[HQty2Col].Value);
+                    sHBatchNo = grdSub.Rows[i].Cells[HBatchNo2Col].Value.ToString();
+                    lHSupID = ClsPub.isLong(grdSub.Rows[i].Cells[HSupID2Col].Value);
+                    lHSourceInterID = ClsPub.isLong(grdSub.Rows[i].Cells[HSourceInterIDCol].Value);
+                    lHSourceEntryID = ClsPub.isLong(grdSub.Rows[i].Cells[HSourceEntryIDCol].Value);
+                    sHSourceBillNo = grdSub.Rows[i].Cells[HSourceBillNoCol].Value.ToString();
+                    sHSourceBillType = grdSub.Rows[i].Cells[HSourceBillTypeCol].Value.ToString();
 
                     // Text values go through SqlText so that a quote inside a batch or bill number
                     // cannot end the SQL string literal. Numbers and dates are added as they are,
@@ -783,25 +783,25 @@ namespace WarM
             grdSub.ColumnCount = 18;
             DBUtility.Xt_BaseBillFun.initGridFst(this.grdSub, this.Name);
 
-            this.grdSub.Columns[(int)HTMCol].HeaderText = "条码";
-            this.grdSub.Columns[(int)HSno2Col].HeaderText = "序号";
-            this.grdSub.Columns[(int)HSupID2Col].HeaderText = "供应商ID";
-            this.grdSub.Columns[(int)HSupNumber2Col].HeaderText = "供应商代码";
-            this.grdSub.Columns[(int)HSupName2Col].HeaderText = "供应商名称";
+            this.grdSub.Columns[HTMCol].HeaderText = "条码";
+            this.grdSub.Columns[HSno2Col].HeaderText = "序号";
+            this.grdSub.Columns[HSupID2Col].HeaderText = "供应商ID";
+            this.grdSub.Columns[HSupNumber2Col].HeaderText = "供应商代码";
+            this.grdSub.Columns[HSupName2Col].HeaderText = "供应商名称";
 
-            this.grdSub.Columns[(int)HMaterID2Col].HeaderText = "物料ID";
-            this.grdSub.Columns[(int)HMaterNumber2Col].HeaderText = "物料代码";
-            this.grdSub.Columns[(int)HMaterName2Col].HeaderText = "物料名称";
-            this.grdSub.Columns[(int)HMaterModel2Col].HeaderText = "规格型号";
-            this.grdSub.Columns[(int)HBatchNo2Col].HeaderText = "批号";
-            this.grdSub.Columns[(int)HUnitID2Col].HeaderText = "单位ID";
-            this.grdSub.Columns[(int)HUnitNumber2Col].HeaderText = "单位代码";
-            this.grdSub.Columns[(int)HUnitName2Col].HeaderText = "单位名称";
-            this.grdSub.Columns[(int)HQty2Col].HeaderText = "数量";
-            this.grdSub.Columns[(int)HSourceInterIDCol].HeaderText = "源单主ID";
-            this.grdSub.Columns[(int)HSourceEntryIDCol].HeaderText = "源单子ID";
-            this.grdSub.Columns[(int)HSourceBillNoCol].HeaderText = "源单单号";
-            this.grdSub.Columns[(int)HSourceBillTypeCol].HeaderText = "源单类型";
+            this.grdSub.Columns[HMaterID2Col].HeaderText = "物料ID";
+            this.grdSub.Columns[HMaterNumber2Col].HeaderText = "物料代码";
+            this.grdSub.Columns[HMaterName2Col].HeaderText = "物料名称";
+            this.grdSub.Columns[HMaterModel2Col].HeaderText = "规格型号";
+            this.grdSub.Columns[HBatchNo2Col].HeaderText = "批号";
+            this.grdSub.Columns[HUnitID2Col].HeaderText = "单位ID";
+            this.grdSub.Columns[HUnitNumber2Col].HeaderText = "单位代码";
+            this.grdSub.Columns[HUnitName2Col].HeaderText = "单位名称";
+            this.grdSub.Columns[HQty2Col].HeaderText = "数量";
+            this.grdSub.Columns[HSourceInterIDCol].HeaderText = "源单主ID";
+            this.grdSub.Columns[HSourceEntryIDCol].HeaderText = "源单子ID";
+            this.grdSub.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            this.grdSub.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
         }
         private void RowCount(int sRow,int sTag)
         {
@@ -1124,7 +1124,7 @@ namespace WarM
         {
             // The barcode field is taken from grdSub's current row, so that row must exist when
             // the report calls this.
-            this.Report.FieldByName("条码").AsString = grdSub.Rows[grdSub.CurrentRow.Index].Cells[(int)HTMCol].Value.ToString();     
+            this.Report.FieldByName("条码").AsString = grdSub.Rows[grdSub.CurrentRow.Index].Cells[HTMCol].Value.ToString();     
         }
 
 
