@@ -294,11 +294,11 @@ namespace WarM
         {
             dtpHDate.Value = System.DateTime.Today;
             // Column 1 is the row-number column for both grids.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
 
-            oSumGrid_Sub.NoCol = 1;
+            oSumGrid_Sub.NoCol = SecHSnoCol;
             oSumGrid_Sub.ogrdMain = grdSub;
             oSumGrid_Sub.oGridsum = grdSumSub;
 

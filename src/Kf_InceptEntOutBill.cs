@@ -479,8 +479,8 @@ namespace WarM
 
         private void Kf_InceptEntOutBill_Load(object sender, EventArgs e)
         {
-            // NoCol 1 is the sequence column, HSnoCol.
-            this.oSumGrid.NoCol = 1;
+            // NoCol is the sequence column.
+            this.oSumGrid.NoCol = HSnoCol;
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
             this.Text = Kf_InceptEntOutBill.ModCaption;

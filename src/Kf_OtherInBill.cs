@@ -530,11 +530,11 @@ namespace WarM
         {
             // Column 1 is the row number column in both the main and barcode grids. Each sum grid
             // is bound to its own data grid.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
 
-            oSumGrid_Sub.NoCol = 1;
+            oSumGrid_Sub.NoCol = SecHSnoCol;
             oSumGrid_Sub.ogrdMain = grdSub;
             oSumGrid_Sub.oGridsum = grdSumSub;
             this.Text = ModCaption;

@@ -505,11 +505,11 @@ namespace WarM
         {
             // Column 1 (HSnoCol) is the row number column for both the main grid and the barcode
             // grid summary helpers.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = this.grdMain;
             oSumGrid.oGridsum = this.grdSum;
 
-            oSumGrid_Sub.NoCol = 1;
+            oSumGrid_Sub.NoCol = SecHSnoCol;
             oSumGrid_Sub.ogrdMain = this.grdSub;
             oSumGrid_Sub.oGridsum = this.grdSumSub;
 

@@ -909,10 +909,10 @@ namespace WarM
 
         private void Kf_VirtualStockInBill_Load(object sender, EventArgs e)
         {
-            this.oSumGrid.NoCol = 1;
+            this.oSumGrid.NoCol = HSnoCol;
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
-            this.oSumGrid_Sub.NoCol = 1;
+            this.oSumGrid_Sub.NoCol = SecHSnoCol;
             this.oSumGrid_Sub.ogrdMain = this.grdSub;
             this.oSumGrid_Sub.oGridsum = this.grdSumSub;
             this.Text = ModCaption;
