@@ -57,7 +57,7 @@ namespace WarM
             // purchase-order and sales-order links, the source-note links, the linked quantity and
             // money, and the row-close fields, so a copy keeps materials, quantities and prices
             // but none of the links to the earlier note.
-            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, 44, grdMain.Rows.Count - 1, 58, "");
+            DBUtility.Xt_BaseBillFun.SetDataGrid(grdMain, 0, HPOOrderEntryIDCol, grdMain.Rows.Count - 1, HCloseTypeCol, "");
         }
 
         private void fz_Click(object sender, EventArgs e)

@@ -1307,7 +1307,7 @@ namespace WarM
             this.txtHDeleteDate.Text = "";
             this.txtHUpDater.Text = "";
             this.txtHUpDateDate.Text = "";
-            Xt_BaseBillFun.SetDataGrid(this.grdMain, 0, 21, this.grdMain.Rows.Count - 1, 29, "");
+            Xt_BaseBillFun.SetDataGrid(this.grdMain, 0, HSourceEntryIDCol, this.grdMain.Rows.Count - 1, HCloseTypeCol, "");
         }
 
         private void fz_Click(object sender, EventArgs e)
