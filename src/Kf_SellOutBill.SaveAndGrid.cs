@@ -708,9 +708,8 @@ namespace WarM
         public void Sub_RowCount(int sRow, int sCol)
         {
             if (IsNullRow(sRow)) return;
-            // Columns 21, 22 and 23 are quantity, price and money. Empty rows are skipped before
-            // the calculation.
-            BLL.ClsPub_BLL.Sub_RowCount(grdMain, sRow, sCol, 21, 22, 23);
+            // Empty rows are skipped before the calculation.
+            BLL.ClsPub_BLL.Sub_RowCount(grdMain, sRow, sCol, HQtyCol, HPriceCol, HMoneyCol);
         }
 
         public void ReCountAllRow()

@@ -1721,7 +1721,7 @@ namespace WarM
                 int y = this.Location.Y + this.grdMain.Location.Y + iHeight + 35;
                 this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value = this.EditingControl.Text;
                 string sWhere = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
-                ClsBaseDownSelect.SetGridByMater(this.grdMain, sWhere, this.grdMain.CurrentRow.Index, 2, x, y);
+                ClsBaseDownSelect.SetGridByMater(this.grdMain, sWhere, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
                 int iRow = this.grdMain.CurrentRow.Index;
                 if (ClsPub.isLong(this.grdMain.Rows[iRow].Cells[HMaterIDCol].Value) != 0L)
                 {
