@@ -720,7 +720,7 @@ namespace WarM
                 {
                     // Each filled row is recalculated as though its quantity cell had just been
                     // edited.
-                    Sub_RowCount(i, 21);
+                    Sub_RowCount(i, HQtyCol);
                 }
             }
         }
