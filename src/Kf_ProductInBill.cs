@@ -1474,8 +1474,7 @@ namespace WarM
                 case (char)Keys.F6:
                 	
                 	int x;
-                    int temp = sCol;
-                    x=temp;
+                    x=sCol;
                     
                     break;
             }
