@@ -641,14 +641,14 @@ namespace WarM
             // A new HInterID is taken on every save. It groups the labels of this run for Display,
             // for the print counter and for the stored rows.
             HInterID = Pub_Class.ClsPub.CreateBillID_Prod(ModName, ref Pub_Class.ClsPub.sExeReturnInfo);
-            ClsGy_ORGANIZATIONS_View oSup = new ClsGy_ORGANIZATIONS_View();
+            ClsGy_ORGANIZATIONS_View oView = new ClsGy_ORGANIZATIONS_View();
             HOrgNumber = "";
             // If the name lookup fails, HOrgID keeps the value from an earlier lookup. It is -1
             // only before the first successful one, and that is the only case this check rejects.
-            if (oSup.GetInfoByName(cmbHOrgID.Text))
+            if (oView.GetInfoByName(cmbHOrgID.Text))
             {
-                HOrgID = oSup.omodel.HItemID;
-                HOrgNumber = Pub_Class.ClsPub.isStrNull(oSup.omodel.HNumber);
+                HOrgID = oView.omodel.HItemID;
+                HOrgNumber = Pub_Class.ClsPub.isStrNull(oView.omodel.HNumber);
             }
 
             if (HOrgID == -1)

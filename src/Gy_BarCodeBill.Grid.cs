@@ -342,13 +342,13 @@ namespace WarM
             long sHOrgID = -1;
             string wherepart = "";
 
-            ClsGy_ORGANIZATIONS_View oOrgView = new ClsGy_ORGANIZATIONS_View();
+            ClsGy_ORGANIZATIONS_View oView = new ClsGy_ORGANIZATIONS_View();
             // The organisation is found by the name shown in the combo box, so it is resolved
             // again on every key press. If the lookup fails, sHOrgID stays -1 and the method stops
             // before any lookup.
-            if (oOrgView.GetInfoByName(cmbHOrgID.Text))
+            if (oView.GetInfoByName(cmbHOrgID.Text))
             {
-                sHOrgID = oOrgView.omodel.HItemID;
+                sHOrgID = oView.omodel.HItemID;
             }
             if (sHOrgID == -1)
             {
