@@ -132,11 +132,11 @@ namespace WarM
                 // Each existing row's giveaway cell is replaced by a two-state checkbox that
                 // starts unchecked. ThreeState false means it can never hold an indeterminate
                 // value.
-                DataGridViewCheckBoxCell oDeleteCell = new DataGridViewCheckBoxCell();
-                oDeleteCell.ThreeState = false;
-                oDeleteCell.Value = 0;
-                oDeleteCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter; ;
-                grdMain.Rows[i].Cells[CGiveAwayFlag] = oDeleteCell;
+                DataGridViewCheckBoxCell oGiveAwayCell = new DataGridViewCheckBoxCell();
+                oGiveAwayCell.ThreeState = false;
+                oGiveAwayCell.Value = 0;
+                oGiveAwayCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter; ;
+                grdMain.Rows[i].Cells[CGiveAwayFlag] = oGiveAwayCell;
             }
 
             Xt_BaseBillFun.initGridLast(s,s1,oSumGrid);
@@ -249,11 +249,11 @@ namespace WarM
             for (int i = 0; i < grdSub.Rows.Count; i++)
             {
                 // Same replacement for the giveaway column of the sub grid.
-                DataGridViewCheckBoxCell oDeleteCell = new DataGridViewCheckBoxCell();
-                oDeleteCell.ThreeState = false;
-                oDeleteCell.Value = 0;
-                oDeleteCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                grdSub.Rows[i].Cells[HGiveAwayFlag2Col] = oDeleteCell;
+                DataGridViewCheckBoxCell oGiveAwayCell = new DataGridViewCheckBoxCell();
+                oGiveAwayCell.ThreeState = false;
+                oGiveAwayCell.Value = 0;
+                oGiveAwayCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                grdSub.Rows[i].Cells[HGiveAwayFlag2Col] = oGiveAwayCell;
             }
             // GetGrid runs after all headers and visibility are set. Each grid is passed its own
             // key, this.Name for the main grid and this.Name + "grdSub" for the sub grid.
