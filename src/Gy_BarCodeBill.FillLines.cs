@@ -359,13 +359,13 @@ namespace WarM
             grdMain.Rows[i].Cells[HRemarkCol].Value = oTable.Rows[0]["备注"].ToString();
 
             //容器数
-            DataSet o = new DataSet();
+            DataSet oStdPack = new DataSet();
             // The container count comes from the material's standard pack for this auxiliary
             // property. If the procedure returns no row, cell 23 is left as it was.
-            o = oCn.RunProcReturn("exec h_p_Gy_StdPack " + oTable.Rows[0]["HMaterID"].ToString() + "," + oTable.Rows[0]["HAuxPropID"].ToString(), "h_p_Gy_StdPack");
-            if (o != null && o.Tables[0].Rows.Count > 0)
+            oStdPack = oCn.RunProcReturn("exec h_p_Gy_StdPack " + oTable.Rows[0]["HMaterID"].ToString() + "," + oTable.Rows[0]["HAuxPropID"].ToString(), "h_p_Gy_StdPack");
+            if (oStdPack != null && oStdPack.Tables[0].Rows.Count > 0)
             {
-                grdMain.Rows[i].Cells[CMinPack].Value = Pub_Class.ClsPub.isSingle(o.Tables[0].Rows[0]["HMinPack"]);
+                grdMain.Rows[i].Cells[CMinPack].Value = Pub_Class.ClsPub.isSingle(oStdPack.Tables[0].Rows[0]["HMinPack"]);
             }
 
             // Name, specification and item number are locked here as well, so these rows keep the

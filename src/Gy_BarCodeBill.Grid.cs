@@ -118,12 +118,12 @@ namespace WarM
             grdMain.Columns[HSourceNameCol].Visible = false;
           
             // Builds a comma-separated list of column indexes for initGridLast, together with the
-            // quantity column in s1. The literal 25 is, by the header above, the outer box count,
-            // which has no column constant. It must be changed by hand if that column moves.
+            // quantity column in sDotCols. The literal 25 is, by the header above, the outer box
+            // count, which has no column constant. It must be changed by hand if that column moves.
             string[] sCols = new string[] { CQty.ToString(), ",", CMinPack.ToString(), ",", CMaterCol.ToString(), ",", CAuxPropCol.ToString(), ",", CUnitCol.ToString(), ",", HSeOrderBillNoCol.ToString(), ",", HBatchNoCol.ToString(), ",", HCusCol.ToString(),
             ",", "25", ",", HRemarkCol.ToString()};
-            string s = string.Concat(sCols);
-            string s1 = CQty.ToString();
+            string sTxtCols = string.Concat(sCols);
+            string sDotCols = CQty.ToString();
            
 
 
@@ -139,7 +139,7 @@ namespace WarM
                 grdMain.Rows[i].Cells[CGiveAwayFlag] = oGiveAwayCell;
             }
 
-            Xt_BaseBillFun.initGridLast(s,s1,oSumGrid);
+            Xt_BaseBillFun.initGridLast(sTxtCols,sDotCols,oSumGrid);
             //条码盒条码表体显示
             //单据表体
             grdSub.ColumnCount = 60;
@@ -276,10 +276,10 @@ namespace WarM
         {
             if (sTag == 0)
             {
-                double sHQty = 0;
+                double dBoxQty = 0;
                 if (ClsPub.isDoule(grdMain.Rows[sRow].Cells[CMinPack].Value) == 0)
                 {
-                    sHQty = 0;
+                    dBoxQty = 0;
                 }
                 else
                 {
@@ -287,12 +287,12 @@ namespace WarM
                     // part-filled box still counts as a whole box. For example, 25 at 10 per pack
                     // gives 2.5, which becomes 3. A pack size of zero gives zero boxes instead of
                     // dividing by zero.
-                    sHQty = ClsPub.isDoule(grdMain.Rows[sRow].Cells[CQty].Value) / ClsPub.isDoule(grdMain.Rows[sRow].Cells[CMinPack].Value);
+                    dBoxQty = ClsPub.isDoule(grdMain.Rows[sRow].Cells[CQty].Value) / ClsPub.isDoule(grdMain.Rows[sRow].Cells[CMinPack].Value);
                 }
                 // Ceiling leaves whole numbers as they are, so 20 at 10 per pack stays 2. A zero
                 // pack size also stays 0.
-                sHQty = Math.Ceiling(sHQty);
-                grdMain.Rows[sRow].Cells[CQtyOrangeCol].Value = sHQty;
+                dBoxQty = Math.Ceiling(dBoxQty);
+                grdMain.Rows[sRow].Cells[CQtyOrangeCol].Value = dBoxQty;
             }
         }
 
