@@ -262,7 +262,6 @@ namespace WarM
             // Columns are found by their header captions, so renaming a caption in the procedure's
             // output breaks these lookups.
             string sSql = "";
-            string sSql1 = "";
 
            sSql = "exec h_p_Kf_InitStockBill_WW " + HSupID.ToString();
            rSelect = oCn.RunProcReturn(sSql, ViewName);
