@@ -230,7 +230,6 @@ namespace WarM
             ClsCN Pub_CN = new ClsCN();
             DataSet ds;
             string sql = "";
-            string sqlwhere = "";
             sql = "exec h_p_Kf_InitStockBill " + HWHID.ToString();
             ds = Pub_CN.RunProcReturn(sql, ViewName);
             //解冻所有冻结列

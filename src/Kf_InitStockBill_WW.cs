@@ -347,7 +347,6 @@ namespace WarM
             int iUnitID1 = 0;
             string sBatch = "";
             double dQty = 0;
-            double dPrice = 0;
             // Replaces the supplier's opening stock. Every Kf_InitStockBill row with this HSpID is
             // deleted, whatever its year or period, and only the grid rows are inserted back under
             // the current period.
