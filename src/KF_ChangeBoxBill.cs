@@ -1131,16 +1131,16 @@ namespace WarM
             BillNew.omodel.HBatchNo = ClsPub.isStrNull(txtHBatchNo.Text);
             BillNew.omodel.HPlanQty = ClsPub.isDoule(txtHPlanQty.Text);
 
-            bool flag;
+            bool bSaved;
             if (BillStatus == ClsPub.Enum_BillStatus.Bill_Add)
             {
-                flag = BillNew.AddBill(ref ClsPub.sExeReturnInfo);
+                bSaved = BillNew.AddBill(ref ClsPub.sExeReturnInfo);
             }
             else
             {
-                flag = BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
+                bSaved = BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
             }
-            if (flag)
+            if (bSaved)
             {
                 BillChange = true;
                 MessageBox.Show("单据存盘完毕!单据号:" + txtHBillNo.Text.Trim(), "提示");
@@ -1256,7 +1256,7 @@ namespace WarM
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                case 118:
+                case (int)Keys.F7:
                     switch (sCol)
                     {
                         case HSnoCol:
@@ -1265,7 +1265,7 @@ namespace WarM
                             break;
                     }
                     break;
-                case 117:
+                case (int)Keys.F6:
                     switch (sCol)
                     {
                         case HSnoCol:

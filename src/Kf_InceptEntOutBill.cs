@@ -479,8 +479,8 @@ namespace WarM
 
         private void Kf_InceptEntOutBill_Load(object sender, EventArgs e)
         {
-            // NoCol 1 is the sequence column, HSnoCol.
-            this.oSumGrid.NoCol = 1;
+            // NoCol is the sequence column.
+            this.oSumGrid.NoCol = HSnoCol;
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
             this.Text = Kf_InceptEntOutBill.ModCaption;
@@ -1427,9 +1427,9 @@ namespace WarM
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                // 118 is the F7 key code. F7 opens the picker for the column the cursor is in, and
-                // any other key is ignored here.
-                case 118:
+                // F7 opens the picker for the column the cursor is in, and any other key is ignored
+                // here.
+                case (int)Keys.F7:
                     {
                         switch (sCol)
                         {

@@ -262,7 +262,6 @@ namespace WarM
             // Columns are found by their header captions, so renaming a caption in the procedure's
             // output breaks these lookups.
             string sSql = "";
-            string sSql1 = "";
 
            sSql = "exec h_p_Kf_InitStockBill_WW " + HSupID.ToString();
            rSelect = oCn.RunProcReturn(sSql, ViewName);
@@ -348,7 +347,6 @@ namespace WarM
             int iUnitID1 = 0;
             string sBatch = "";
             double dQty = 0;
-            double dPrice = 0;
             // Replaces the supplier's opening stock. Every Kf_InitStockBill row with this HSpID is
             // deleted, whatever its year or period, and only the grid rows are inserted back under
             // the current period.

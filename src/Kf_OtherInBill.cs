@@ -530,11 +530,11 @@ namespace WarM
         {
             // Column 1 is the row number column in both the main and barcode grids. Each sum grid
             // is bound to its own data grid.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
 
-            oSumGrid_Sub.NoCol = 1;
+            oSumGrid_Sub.NoCol = SecHSnoCol;
             oSumGrid_Sub.ogrdMain = grdSub;
             oSumGrid_Sub.oGridsum = grdSumSub;
             this.Text = ModCaption;
@@ -1550,8 +1550,7 @@ namespace WarM
             oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
-                // 118 is the key code of F7, and 117 below is F6.
-                case 118: //F7
+                case (int)Keys.F7: //F7
                     switch (sCol)
                     {
                         case HMaterNumberCol:
@@ -1645,7 +1644,7 @@ namespace WarM
 
                     }
                     break;
-                case 117: //F6
+                case (int)Keys.F6: //F6
                     break;
             }
         }

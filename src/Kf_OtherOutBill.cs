@@ -505,11 +505,11 @@ namespace WarM
         {
             // Column 1 (HSnoCol) is the row number column for both the main grid and the barcode
             // grid summary helpers.
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = this.grdMain;
             oSumGrid.oGridsum = this.grdSum;
 
-            oSumGrid_Sub.NoCol = 1;
+            oSumGrid_Sub.NoCol = SecHSnoCol;
             oSumGrid_Sub.ogrdMain = this.grdSub;
             oSumGrid_Sub.oGridsum = this.grdSumSub;
 
@@ -1543,9 +1543,9 @@ namespace WarM
             switch (sKeyCode)
             {
 
-                // Key code 118 is F7 and opens the lookup for the current column. Other keys fall
-                // through without action.
-                case 118:
+                // F7 opens the lookup for the current column. Other keys fall through without
+                // action.
+                case (int)Keys.F7:
                     //[F7]
                     switch (sCol)
                     {

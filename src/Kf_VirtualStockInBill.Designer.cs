@@ -584,7 +584,7 @@ namespace WarM
                 this.oSumGrid.EditStatus = true;
                 switch (sKeyCode)
                 {
-                    case 0x76:
+                    case (int)Keys.F7:
                         switch (sCol)
                         {
                             case HMaterNumberCol:
@@ -909,10 +909,10 @@ namespace WarM
 
         private void Kf_VirtualStockInBill_Load(object sender, EventArgs e)
         {
-            this.oSumGrid.NoCol = 1;
+            this.oSumGrid.NoCol = HSnoCol;
             this.oSumGrid.ogrdMain = this.grdMain;
             this.oSumGrid.oGridsum = this.grdSum;
-            this.oSumGrid_Sub.NoCol = 1;
+            this.oSumGrid_Sub.NoCol = SecHSnoCol;
             this.oSumGrid_Sub.ogrdMain = this.grdSub;
             this.oSumGrid_Sub.oGridsum = this.grdSumSub;
             this.Text = ModCaption;
@@ -1307,7 +1307,7 @@ namespace WarM
             this.txtHDeleteDate.Text = "";
             this.txtHUpDater.Text = "";
             this.txtHUpDateDate.Text = "";
-            Xt_BaseBillFun.SetDataGrid(this.grdMain, 0, 21, this.grdMain.Rows.Count - 1, 29, "");
+            Xt_BaseBillFun.SetDataGrid(this.grdMain, 0, HSourceEntryIDCol, this.grdMain.Rows.Count - 1, HCloseTypeCol, "");
         }
 
         private void fz_Click(object sender, EventArgs e)
@@ -1721,7 +1721,7 @@ namespace WarM
                 int y = this.Location.Y + this.grdMain.Location.Y + iHeight + 35;
                 this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value = this.EditingControl.Text;
                 string sWhere = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.grdMain.CurrentCell.ColumnIndex].Value);
-                ClsBaseDownSelect.SetGridByMater(this.grdMain, sWhere, this.grdMain.CurrentRow.Index, 2, x, y);
+                ClsBaseDownSelect.SetGridByMater(this.grdMain, sWhere, this.grdMain.CurrentRow.Index, HMaterIDCol, x, y);
                 int iRow = this.grdMain.CurrentRow.Index;
                 if (ClsPub.isLong(this.grdMain.Rows[iRow].Cells[HMaterIDCol].Value) != 0L)
                 {
