@@ -311,13 +311,7 @@ namespace WarM.Tests
         {
             var oFrm = Open(typeof(Kf_StockOutRequestBill));
             Save(oFrm);
-            Ui.Get<TextBox>(oFrm, "txtHSupID").Text = "往来甲";
-            Ui.Get<TextBox>(oFrm, "txtHEmpID").Text = "业务员乙";
-            string sFile = System.IO.Path.Combine(ClsPub.AppPath, "Tmp", Kf_StockOutRequestBill.ModName + ".grf.txt");
-            System.IO.File.Delete(sFile);
-            Ui.Dialog = f => Ui.Call(f, "Sub_OK");
-            Ui.Click(oFrm, "yl_Click");
-            Assert.Contains("业务员=业务员乙", System.IO.File.ReadAllText(sFile));
+            TransferScreenTests.AssertPreviewPrintsTheSalesman(oFrm);
         }
 
         //F1/F2/F3/F12：弹出采购入库、销售出库、出入库记录和即时库存

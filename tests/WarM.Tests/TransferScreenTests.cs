@@ -492,9 +492,15 @@ namespace WarM.Tests
         {
             Form oFrm = NewBill(typeof(Kf_MoveStockRequestBill));
             Save(oFrm);
+            AssertPreviewPrintsTheSalesman(oFrm);
+        }
+
+        //往来单位、业务员各填一个名字后预览：模板（ModName.grf）旁的 .txt 里业务员是业务员框的名字
+        internal static void AssertPreviewPrintsTheSalesman(Form oFrm)
+        {
             Ui.Get<TextBox>(oFrm, "txtHSupID").Text = "往来甲";
             Ui.Get<TextBox>(oFrm, "txtHEmpID").Text = "业务员乙";
-            string sFile = Path.Combine(ClsPub.AppPath, "Tmp", Kf_MoveStockRequestBill.ModName + ".grf.txt");
+            string sFile = Path.Combine(ClsPub.AppPath, "Tmp", oFrm.GetType().GetField("ModName").GetValue(null) + ".grf.txt");
             File.Delete(sFile);
             Ui.Dialog = f => { if (f is BLL.Gy_OpenTmp) Ui.Call(f, "Sub_OK"); };
             Ui.Click(oFrm, "yl_Click");
