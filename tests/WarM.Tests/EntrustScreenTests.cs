@@ -179,6 +179,8 @@ namespace WarM.Tests
             oFrm.Show();
             Ui.Pump();
             PickAll(oFrm, "委外工序出库单");
+            //加工单位的内码取自出库单（存盘只认 Tag）
+            Assert.Equal("5", ClsPub.isStrNull(Ui.Get<TextBox>(oFrm, "txtHSupID").Tag));
             FillHead(oFrm);
             SaveAndShowAgain(oFrm, BillNo(oFrm));
             Assert.Equal("M7", Cell(oFrm, 0, "HMaterNumberCol"));
