@@ -395,6 +395,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // BillOld is replaced after deletion. The next and previous lookups still use
                     // the deleted bill's number from txtHBillNo to find a neighbour.

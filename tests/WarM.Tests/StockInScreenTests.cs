@@ -177,8 +177,10 @@ namespace WarM.Tests
             Assert.Equal(2, Status(oFrm));
             Ui.Call(oFrm, "Sub_AbandonBill");
             Ui.Answer = DialogResult.OK;
+            Ui.Set(oFrm, "BillChange", false);
             Ui.Call(oFrm, "Sub_DeleteBill");
             Assert.Contains("删除成功", Ui.Messages);
+            Assert.True(Ui.Get<bool>(oFrm, "BillChange"));   //删除成功也告诉调用的列表要刷新
             Assert.Equal(0, Rows("select * from " + Table(oFrm, "MvarItemKey")).Rows.Count);
             Assert.Equal(0, Rows("select * from " + Table(oFrm, "MvarItemKeySub")).Rows.Count);
         }
