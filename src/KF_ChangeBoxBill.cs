@@ -270,6 +270,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a successful delete, BillOld is replaced so its HInterID is 0.
                     // Navigation then starts from the deleted bill's number, which txtHBillNo
