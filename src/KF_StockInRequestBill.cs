@@ -465,6 +465,7 @@ namespace WarM
                     }
                     else
                     {
+                        this.BillChange = true;
                         MessageBox.Show("删除成功", "提示");
                         // BillOld is reset before moving, so navigation works from the deleted
                         // bill's number still shown in txtHBillNo.
