@@ -265,6 +265,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete, the form shows the next bill, falls back to the previous
                     // one, and clears the form if neither exists. The new BillOld has HInterID 0
