@@ -490,6 +490,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete, the form moves to the next bill, then to the previous one,
                     // and clears itself if neither exists. BillOld is reset first, so HInterID ==
