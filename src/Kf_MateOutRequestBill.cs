@@ -334,6 +334,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // A fresh entity with HInterID 0 lets the steps below tell whether navigation
                     // found a bill. The next bill is tried first, then the previous one, and the
