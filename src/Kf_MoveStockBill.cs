@@ -458,6 +458,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete, BillOld is a new empty object with HInterID 0. Sub_Next
                     // searches from the number still shown in txtHBillNo, which is the number just
