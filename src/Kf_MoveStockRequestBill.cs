@@ -445,6 +445,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
 
                     // This clears the loaded bill so the navigation below can tell whether a
