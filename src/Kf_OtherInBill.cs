@@ -430,6 +430,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a successful delete, the form moves to the next bill. If there is none
                     // it tries the previous one, and if that also gives no bill it clears the
