@@ -411,6 +411,7 @@ namespace WarM
                     }
                     else
                     {
+                        BillChange = true;
                         MessageBox.Show("删除成功", "提示");
                     }
                     // After a delete BillOld is replaced with an empty object. A zero internal ID
