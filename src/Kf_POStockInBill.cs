@@ -615,6 +615,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete the form moves to the next bill by number. If there is none
                     // it tries the previous one, and if both are missing it shows a cleared form.
