@@ -560,6 +560,7 @@ namespace WarM
             }
             else
             {
+               this.BillChange = true;
                MessageBox.Show("删除成功","提示");
                this.BillOld = new ClsKf_SellOutBill();
                // After a delete, BillOld is a fresh object with HInterID 0, so paging starts from
