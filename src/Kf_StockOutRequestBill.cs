@@ -557,6 +557,7 @@ namespace WarM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // After the delete, BillOld is replaced, so its HInterID is 0 until a neighbour
                 // loads. The checks below depend on that.
