@@ -495,6 +495,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
 
                     // The old object is replaced so that HInterID is 0 until a neighbouring bill
