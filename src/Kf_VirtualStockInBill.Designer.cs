@@ -982,6 +982,7 @@ namespace WarM
                 }
                 else
                 {
+                    this.BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     this.BillOld = new DAL.ClsKf_VirtualStockInBill();
                     this.Sub_Next();
