@@ -1883,6 +1883,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     this.BillOld = new DAL.ClsKf_VirtualStockOutBill();
                     this.Sub_Next();
