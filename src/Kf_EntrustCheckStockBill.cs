@@ -428,6 +428,7 @@ namespace WarM
             }
             else
             {
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // After deletion, a fresh object with ID 0 is used. The form then tries the next
                 // document, falls back to the previous one, and clears the form if neither exists,
