@@ -560,6 +560,7 @@ namespace WarM
             {
                 if (this.BillOld.DeleteBill(this.BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
+                    this.BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete, the form moves to the next bill, or to the previous one if
                     // there is no next. If neither exists, the form is cleared. It ends in browse
