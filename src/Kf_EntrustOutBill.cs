@@ -420,6 +420,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete, the form tries the next bill, then the previous one, and
                     // clears to a blank bill if both fail. Navigation uses the bill number still
