@@ -297,6 +297,7 @@ namespace WarM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 BillOld = new ClsKf_InceptEntInBill();
                 // The deleted bill's number is still in txtHBillNo, so Sub_Next and Sub_Prev look
