@@ -303,6 +303,7 @@ namespace WarM
                 MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 return;
             }
+            BillChange = true;
             MessageBox.Show("删除成功", "提示");
             // BillOld is reset first. Sub_Next then searches from the number still shown in
             // txtHBillNo, which is the deleted bill's number.
