@@ -306,8 +306,10 @@ namespace WarM.Tests
             Assert.Contains("此单据已经被审核，不允许删除", Ui.Messages);
             Ui.Call(oFrm, "Sub_AbandonCheck");
             Ui.Answer = DialogResult.OK;
+            Ui.Set(oFrm, "BillChange", false);
             Ui.Click(oFrm, "sc_Click");
             Assert.Contains("删除成功", Ui.Messages);
+            Assert.True(Ui.Get<bool>(oFrm, "BillChange"));   //删除成功也告诉调用的列表要刷新
             Assert.Equal(s1, BillNo(oFrm));
             Ui.Click(oFrm, "mz_Click");
             Assert.Equal(s1, BillNo(oFrm));
