@@ -931,6 +931,8 @@ namespace WarM
         #region Sub_DeleteBill()
         private void Sub_DeleteBill()
         {
+            // Deleting is gated by the edit right, as in the other lists.
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName)) return;
             long hMainID = 0;
             if (grdMain.CurrentRow == null) return;
 

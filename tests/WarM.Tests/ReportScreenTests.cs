@@ -166,6 +166,12 @@ namespace WarM.Tests
 
             SelectBill(oFrm, "XD002");
             Ui.Answer = DialogResult.OK;
+            //删除要编辑权限：没有就不删
+            Sql("delete from Xt_UserRight where HRightName='Xs_SeDownStockBill_Edit'");
+            Ui.Click(oFrm, "sc_Click");
+            Assert.Equal("您没有【Xs_SeDownStockBill_Edit】的权限，请与管理员联系！", Ui.Messages.Last());
+            Assert.Equal(1, Rows("select * from Xs_SeDownStockBillSub where HInterID=2").Rows.Count);
+            Sql("insert into Xt_UserRight(HUser,HRightName) values('admin','Xs_SeDownStockBill_Edit')");
             Ui.Click(oFrm, "sc_Click");
             Assert.Equal(0, Rows("select * from Xs_SeDownStockBillSub where HInterID=2").Rows.Count);
             Assert.Equal(new List<string> { "XD001", "XD001" }, Column(Ui.Get<DataGridView>(oFrm, "grdMain"), "单据号"));
