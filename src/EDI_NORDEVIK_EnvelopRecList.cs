@@ -808,9 +808,9 @@ namespace WarM
                         MessageBox.Show("零件号:'" + Pub_Class.ClsPub.isStrNull(oDs.Tables[0].Rows[j]["零件号"]) + "' 未设置对应物料！");
                         return;
                     }
-                    oModelSub.HMaterID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["hmaterid"]);
+                    oModelSub.HMaterID = Pub_Class.ClsPub.isLong(oDs2.Tables[0].Rows[0]["hmaterid"]);
                     oModelSub.HQty = Pub_Class.ClsPub.isDoule(oDs.Tables[0].Rows[j]["要货数量"]);
-                    oModelSub.HUnitID = Pub_Class.ClsPub.isLong(oDs.Tables[0].Rows[j]["HUnitID"]);
+                    oModelSub.HUnitID = Pub_Class.ClsPub.isLong(oDs2.Tables[0].Rows[0]["hunitid"]);
                     oModelSub.HPrice = 0;//单价
                     oModelSub.HTaxPrice = 0; //含税单价
                     oModelSub.HMoney = 0;//金额

@@ -281,6 +281,8 @@ namespace WarM.Tests
             SelectFile(oFrm, "NORDEVIK_0101.csv");
             Ui.Click(oFrm, "xz_Click");
             Assert.Equal("客户未选择！", Ui.Messages.Last());
+            //另一个客户把 PN-1 对照到物料 13：订单用所选客户（7）的对照
+            Sql("insert into Gy_MateNumRelation(HCusID,HNumber,HMaterID) values(8,'PN-1',13); insert into K3_Material(HItemID,HNumber,HName,HUnitID) values(13,'1.03','壳体B',5)");
             Ui.Get<TextBox>(oFrm, "txtHCusID").Text = "东方公司";
             Ui.Get<TextBox>(oFrm, "txtHCusID").Tag = "7";
             Ui.Click(oFrm, "xz_Click");
