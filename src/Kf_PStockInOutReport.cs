@@ -210,8 +210,8 @@ namespace WarM
 						// receipts minus its issues. For example, closing 10, in 5 and out 3 give
 						// 12, and at a price of 2 the amount is 24.
 						dQty=ClsPub.isDoule(grdMain.Rows[i-1].Cells[iEndQtyCol].Value)
-							+ClsPub.isDoule(grdMain.Rows[i-1].Cells[iInQtyCol].Value)
-							-ClsPub.isDoule(grdMain.Rows[i-1].Cells[iOutQtyCol].Value);
+							+ClsPub.isDoule(grdMain.Rows[i].Cells[iInQtyCol].Value)
+							-ClsPub.isDoule(grdMain.Rows[i].Cells[iOutQtyCol].Value);
 						
 						// The amount uses the price from the material's first row, not the price
 						// stored on this row.

@@ -532,7 +532,7 @@ namespace WarM.Tests
             Assert.True(oFrm.Enabled);   //the dialog ends hidden: the screen can be used again (Mono)
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(new List<string> { "期初结存", "本期发生", "期末结存" }, Column(grd, "摘要"));
-            Assert.Equal(new List<double> { 0, 0, 14 }, Column(grd, "期末数量").Select(x => ClsPub.isDoule(x)).ToList());
+            Assert.Equal(new List<double> { 0, 14, 14 }, Column(grd, "期末数量").Select(x => ClsPub.isDoule(x)).ToList());   //本期发生：0 + 18 - 4
             Assert.Equal(4.1111, ClsPub.isDoule(Column(grd, "期末单价")[2], 4));
             Assert.Equal(57.5556, ClsPub.isDoule(Column(grd, "期末金额")[2], 4));
         }
