@@ -293,10 +293,22 @@ namespace WarM
             bool IsFirst = true;
             while ((strLine = sr.ReadLine()) != null)
             {
-                // Every comma starts a new field, and the header decides the column count. Extra
-                // fields on a data line are dropped. A line with fewer fields than the header
-                // leaves its missing fields empty.
-                aryLine = strLine.Split(',');
+                // Every comma outside quotes starts a new field, and the header decides the column
+                // count. A field that starts with a quote runs to its closing quote: its quotes are
+                // removed and "" inside it is one quote. Extra fields on a data line are dropped. A
+                // line with fewer fields than the header leaves its missing fields empty.
+                List<string> lFields = new List<string>();
+                string sField = "";
+                bool bQuoted = false;
+                for (int k = 0; k < strLine.Length; k++)
+                {
+                    if (bQuoted && strLine[k] == '"' && k + 1 < strLine.Length && strLine[k + 1] == '"') sField += strLine[k++];
+                    else if (strLine[k] == '"' && (bQuoted || sField == "")) bQuoted = !bQuoted;
+                    else if (strLine[k] == ',' && !bQuoted) { lFields.Add(sField); sField = ""; }
+                    else sField += strLine[k];
+                }
+                lFields.Add(sField);
+                aryLine = lFields.ToArray();
 
                 //创建列  
                 if (IsFirst == true)

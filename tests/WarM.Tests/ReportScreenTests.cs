@@ -250,6 +250,18 @@ namespace WarM.Tests
             Assert.Equal(1, Rows("select * from EDI_NORDEVIK_EnvelopRecEntry").Rows.Count);
         }
 
+        //带引号的字段：里面的逗号不分字段，引号去掉，"" 是一个引号
+        [Fact]
+        public void CsvQuotedFieldsKeepTheirCommas()
+        {
+            var oFrm = Ui.Open<Gy_EDI_NORDEVIK_EnvelopRec_CSV>();
+            string sFile = CsvFile("NORDEVIK_0104.csv", "PN-1", "12");
+            File.WriteAllText(sFile, File.ReadAllText(sFile).Replace("北方供应,PN-1,壳体,", "\"北方\"\"供应\"\"\",PN-1,\"壳体, 左\","));
+            Import(oFrm, sFile);
+            DataTable t = Rows("select * from h_v_EDI_NORDEVIK_EnvelopRecEntryList");
+            Assert.Equal("北方\"供应\"|PN-1|壳体, 左|12", t.Rows[0]["供应商名称"] + "|" + t.Rows[0]["零件号"] + "|" + t.Rows[0]["零件名称"] + "|" + Convert.ToDouble(t.Rows[0]["要货数量"]));
+        }
+
         //两个EDI文件导入后，打开文件列表并查询；零件号 PN-1、PN-2 对照到客户 7 的ERP物料 11、12
         static EDI_NORDEVIK_EnvelopRecList EdiList()
         {
