@@ -166,6 +166,12 @@ namespace WarM.Tests
 
             SelectBill(oFrm, "XD002");
             Ui.Answer = DialogResult.OK;
+            //删除要编辑权限：没有就不删
+            Sql("delete from Xt_UserRight where HRightName='Xs_SeDownStockBill_Edit'");
+            Ui.Click(oFrm, "sc_Click");
+            Assert.Equal("您没有【Xs_SeDownStockBill_Edit】的权限，请与管理员联系！", Ui.Messages.Last());
+            Assert.Equal(1, Rows("select * from Xs_SeDownStockBillSub where HInterID=2").Rows.Count);
+            Sql("insert into Xt_UserRight(HUser,HRightName) values('admin','Xs_SeDownStockBill_Edit')");
             Ui.Click(oFrm, "sc_Click");
             Assert.Equal(0, Rows("select * from Xs_SeDownStockBillSub where HInterID=2").Rows.Count);
             Assert.Equal(new List<string> { "XD001", "XD001" }, Column(Ui.Get<DataGridView>(oFrm, "grdMain"), "单据号"));
@@ -244,6 +250,18 @@ namespace WarM.Tests
             Assert.Equal(1, Rows("select * from EDI_NORDEVIK_EnvelopRecEntry").Rows.Count);
         }
 
+        //带引号的字段：里面的逗号不分字段，引号去掉，"" 是一个引号
+        [Fact]
+        public void CsvQuotedFieldsKeepTheirCommas()
+        {
+            var oFrm = Ui.Open<Gy_EDI_NORDEVIK_EnvelopRec_CSV>();
+            string sFile = CsvFile("NORDEVIK_0104.csv", "PN-1", "12");
+            File.WriteAllText(sFile, File.ReadAllText(sFile).Replace("北方供应,PN-1,壳体,", "\"北方\"\"供应\"\"\",PN-1,\"壳体, 左\","));
+            Import(oFrm, sFile);
+            DataTable t = Rows("select * from h_v_EDI_NORDEVIK_EnvelopRecEntryList");
+            Assert.Equal("北方\"供应\"|PN-1|壳体, 左|12", t.Rows[0]["供应商名称"] + "|" + t.Rows[0]["零件号"] + "|" + t.Rows[0]["零件名称"] + "|" + Convert.ToDouble(t.Rows[0]["要货数量"]));
+        }
+
         //两个EDI文件导入后，打开文件列表并查询；零件号 PN-1、PN-2 对照到客户 7 的ERP物料 11、12
         static EDI_NORDEVIK_EnvelopRecList EdiList()
         {
@@ -275,6 +293,8 @@ namespace WarM.Tests
             SelectFile(oFrm, "NORDEVIK_0101.csv");
             Ui.Click(oFrm, "xz_Click");
             Assert.Equal("客户未选择！", Ui.Messages.Last());
+            //另一个客户把 PN-1 对照到物料 13：订单用所选客户（7）的对照
+            Sql("insert into Gy_MateNumRelation(HCusID,HNumber,HMaterID) values(8,'PN-1',13); insert into K3_Material(HItemID,HNumber,HName,HUnitID) values(13,'1.03','壳体B',5)");
             Ui.Get<TextBox>(oFrm, "txtHCusID").Text = "东方公司";
             Ui.Get<TextBox>(oFrm, "txtHCusID").Tag = "7";
             Ui.Click(oFrm, "xz_Click");
@@ -524,7 +544,7 @@ namespace WarM.Tests
             Assert.True(oFrm.Enabled);   //the dialog ends hidden: the screen can be used again (Mono)
             var grd = Ui.Get<DataGridView>(oFrm, "grdMain");
             Assert.Equal(new List<string> { "期初结存", "本期发生", "期末结存" }, Column(grd, "摘要"));
-            Assert.Equal(new List<double> { 0, 0, 14 }, Column(grd, "期末数量").Select(x => ClsPub.isDoule(x)).ToList());
+            Assert.Equal(new List<double> { 0, 14, 14 }, Column(grd, "期末数量").Select(x => ClsPub.isDoule(x)).ToList());   //本期发生：0 + 18 - 4
             Assert.Equal(4.1111, ClsPub.isDoule(Column(grd, "期末单价")[2], 4));
             Assert.Equal(57.5556, ClsPub.isDoule(Column(grd, "期末金额")[2], 4));
         }
