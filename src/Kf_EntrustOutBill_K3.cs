@@ -2142,7 +2142,9 @@ namespace WarM
             foreach (DBUtility.BillSelect oModel in oList)
             {
                 i++;
-                grdMain.Rows.Add();
+                // Each line's save reloads the grid with its blank rows, so row i is made where it
+                // is missing.
+                if (i >= grdMain.RowCount) grdMain.RowCount = i + 1;
                 grdMain.Rows[i].Cells[HTagCol].Value = "*";
                 oDs = oCN.RunProcReturn("select * from h_v_Kf_EntrustOutBillList_K3" + "  where hmainid=" + oModel.BillMainID + " and hsubid=" + oModel.BillSubID, "h_v_Kf_EntrustOutBillList_K3");
                 Sub_WriteInFormICZD(oDs.Tables[0], i);
@@ -2155,10 +2157,17 @@ namespace WarM
         private void Sub_WriteInFormICZD(DataTable oTable, int i)
         {
             ClsCNK3 cCNK3 = new ClsCNK3();
+            if (BillStatus == ClsPub.Enum_BillStatus.Viewing)
+            {
+                grdMain.Rows[0].Cells[HMaterIDCol].Value = 0;
+                BillStatus = ClsPub.Enum_BillStatus.Adding;
+                Sub_OperStatus();
+            }
             rbBlue.Checked = false;
             rbRed.Checked = true;
             // Each call takes a new maximum bill number and then saves at once. Every source row
-            // goes through Sub_SaveBill as it is written.
+            // goes through Sub_SaveBill as it is written; the Viewing status that the previous
+            // row's save left is set back to Adding above, with that row (row 0) left out.
             txtHBillNo.Text = DBUtility.Xt_BaseBillFun.get_MaxBillNo_K3(BillNew.BillType, cCNK3);
 
             txtHDeptID.Tag = oTable.Rows[0]["HDeptID"].ToString();
