@@ -2618,7 +2618,9 @@ namespace WarM
             {
                 i++;
 
-                grdMain.Rows.Add(); ;
+                // Each line's save reloads the grid with its blank rows, so row i is made where it
+                // is missing.
+                if (i >= grdMain.RowCount) grdMain.RowCount = i + 1;
                 grdMain.Rows[i].Cells[HTagCol].Value = "*";
                 myds = DataBase.RunProcReturn("select * from h_v_Kf_MateOutBillList_K3  where hmainid=" + oSelect.BillMainID + " and hsubid=" + oSelect.BillSubID + "", "h_v_Kf_MateOutBillList_K3");
                 Sub_WriteInFormICZD(myds.Tables[0], i);
