@@ -793,6 +793,7 @@ namespace WarM
         public  void  Sub_ShowBill()
         {
             ClsK3_Employee_View oEmp = new ClsK3_Employee_View();
+            ClsK3_Supplier_View oSup = new ClsK3_Supplier_View();
             ClsK3_Material_View oMater = new ClsK3_Material_View();
             ClsK3_Department_View oDept = new ClsK3_Department_View();
             ClsGy_Group_View oGroup = new ClsGy_Group_View();
@@ -828,10 +829,10 @@ namespace WarM
                 this.txtHSecManagerID.Text = "";
             }
  
-            if (oEmp.GetInfoByID(BillOld.omodel.HEmpID))
+            if (oSup.GetInfoByID(BillOld.omodel.HEmpID))
             {
-                this.txtHSupID.Text = oEmp.omodel.HName;
-                this.txtHSupID.Tag = oEmp.omodel.HItemID.ToString().Trim();
+                this.txtHSupID.Text = oSup.omodel.HName;
+                this.txtHSupID.Tag = oSup.omodel.HItemID.ToString().Trim();
             }
             else
             {

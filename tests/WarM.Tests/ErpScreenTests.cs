@@ -663,6 +663,10 @@ namespace WarM.Tests
                 var fBox = oFrm.GetType().GetField(sBox, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
                 if (fBox != null) ((Control)fBox.GetValue(oFrm)).Tag = "2";
             }
+            //供应商用供应商选择框选，存下后再显示的仍是这个供应商
+            oCn.RunProc("insert into K3_Supplier(HItemID,HNumber,HName,HParentID) values(9,'S9','钢厂',0)");
+            Ui.Pick(t => { t.Rows[0]["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdHSupID_Click");
             //产品、摘要、内部单据号存下后再显示出来（再保存时不被清掉）
             grd.Rows[0].Cells[Kf_EntrustInBill_K3.HProductIDCol].Value = "7";
             Ui.Get<TextBox>(oFrm, "txtHExplanation").Text = "加急";
@@ -673,6 +677,7 @@ namespace WarM.Tests
             Assert.Equal(7, Pub_Class.ClsPub.isLong(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HProductIDCol].Value));
             Assert.Equal("加急", Ui.Get<TextBox>(oFrm, "txtHExplanation").Text);
             Assert.Equal("N1", Ui.Get<TextBox>(oFrm, "txtHInnerBillNo").Text);
+            Assert.Equal("钢厂|9", Ui.Get<TextBox>(oFrm, "txtHSupID").Text + "|" + Ui.Get<TextBox>(oFrm, "txtHSupID").Tag);
             Assert.Equal(DateTime.Today.Year, Pub_Class.ClsPub.isInt(new ClsCN().RunProcReturn("select HYear from Kf_EntrustInBillMain_K3", "x").Tables[0].Rows[0][0]));
         }
         //收料通知单列表：快速查询按单据号，点中的通知单列出它的行；审核、反审核；预览写出点中的单据
