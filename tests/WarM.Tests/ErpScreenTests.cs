@@ -583,6 +583,29 @@ namespace WarM.Tests
             Assert.Equal("王审核", Ui.Get<Control>(oFrm, "txtHChecker").Text);
             Assert.Equal(1, Pub_Class.ClsPub.isInt(new ClsCNK3().RunProcReturn("select FStatus from ICStockBill where FInterID=" + lInterID, "ICStockBill").Tables[0].Rows[0][0]));
         }
+        //委外出库单做红字单：选中的22行（多于表格的20个空行）各存成一张一行的红字单
+        [Fact]
+        public void EntrustOutRedSlipsFromSelectedLinesAreOneBillEach()
+        {
+            var oFrm = Ui.Open<Kf_EntrustOutBill_K3>();
+            BaseData();
+            Assert.True(SaveBill(oFrm, Kf_EntrustOutBill_K3.HMaterIDCol, Kf_EntrustOutBill_K3.HUnitIDCol, Kf_EntrustOutBill_K3.HWhIDCol, Kf_EntrustOutBill_K3.HQtyCol, 1, 2), string.Join("|", Ui.Messages));
+            long lInterID = Ui.Get<DAL.ClsKf_EntrustOutBill_K3>(oFrm, "BillOld").omodel.HInterID;
+            var oList = new System.Collections.Generic.List<DBUtility.BillSelect>();
+            for (int i = 1; i <= 22; i++)
+            {
+                if (i > 2) new ClsCN().RunProc("insert into Kf_EntrustOutBillSub_K3(HInterID,HEntryID,HMaterID,HUnitID,HWhID,HQty) values(" + lInterID + "," + i + ",7,1,4," + i + ")");
+                oList.Add(new DBUtility.BillSelect { BillMainID = lInterID, BillSubID = i });
+            }
+            var oRed = new Kf_EntrustOutBill_K3();
+            oRed.Show();
+            Ui.Pump();
+            Ui.Messages.Clear();
+            oRed.FillSelectDataICZD(oList);
+            Assert.DoesNotContain("修改单据请到金蝶软件中操作！", Ui.Messages);
+            DataTable tRed = new ClsCN().RunProcReturn("select s.HQty from Kf_EntrustOutBillMain_K3 a join Kf_EntrustOutBillSub_K3 s on s.HInterID = a.HInterID where a.HInterID <> " + lInterID + " order by a.HInterID", "x").Tables[0];
+            Assert.Equal(Enumerable.Range(1, 22).Select(i => -i), tRed.Rows.Cast<DataRow>().Select(r => Pub_Class.ClsPub.isInt(r[0])));
+        }
         //审核生产领料单1、再审核委外出库单1（两种单据各自编号）：ERP里是两张已审核的出入库单
         [Fact]
         public void MateOutAndEntrustOutSlipsCheckedOneAfterTheOtherAreTwoErpRows()
@@ -640,6 +663,10 @@ namespace WarM.Tests
                 var fBox = oFrm.GetType().GetField(sBox, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
                 if (fBox != null) ((Control)fBox.GetValue(oFrm)).Tag = "2";
             }
+            //供应商用供应商选择框选，存下后再显示的仍是这个供应商
+            oCn.RunProc("insert into K3_Supplier(HItemID,HNumber,HName,HParentID) values(9,'S9','钢厂',0)");
+            Ui.Pick(t => { t.Rows[0]["选择"] = true; return true; });
+            Ui.Click(oFrm, "cmdHSupID_Click");
             //产品、摘要、内部单据号存下后再显示出来（再保存时不被清掉）
             grd.Rows[0].Cells[Kf_EntrustInBill_K3.HProductIDCol].Value = "7";
             Ui.Get<TextBox>(oFrm, "txtHExplanation").Text = "加急";
@@ -650,6 +677,7 @@ namespace WarM.Tests
             Assert.Equal(7, Pub_Class.ClsPub.isLong(grd.Rows[0].Cells[Kf_EntrustInBill_K3.HProductIDCol].Value));
             Assert.Equal("加急", Ui.Get<TextBox>(oFrm, "txtHExplanation").Text);
             Assert.Equal("N1", Ui.Get<TextBox>(oFrm, "txtHInnerBillNo").Text);
+            Assert.Equal("钢厂|9", Ui.Get<TextBox>(oFrm, "txtHSupID").Text + "|" + Ui.Get<TextBox>(oFrm, "txtHSupID").Tag);
             Assert.Equal(DateTime.Today.Year, Pub_Class.ClsPub.isInt(new ClsCN().RunProcReturn("select HYear from Kf_EntrustInBillMain_K3", "x").Tables[0].Rows[0][0]));
         }
         //收料通知单列表：快速查询按单据号，点中的通知单列出它的行；审核、反审核；预览写出点中的单据
