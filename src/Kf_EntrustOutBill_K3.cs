@@ -210,6 +210,7 @@ namespace WarM
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete the form moves to a fresh blank bill with a new number.
                     BillOld = new ClsKf_EntrustOutBill_K3();
