@@ -405,6 +405,7 @@ namespace WarM
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 BillOld = new ClsKf_MateOutBill_K3();
                 BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Normal;
