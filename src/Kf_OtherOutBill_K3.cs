@@ -135,6 +135,7 @@ namespace WarM
                     return;
                 }
 
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 //删除成功,转到下一单
                 BillOld = new DAL.ClsKf_OtherOutBill_K3();
