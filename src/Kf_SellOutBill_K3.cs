@@ -310,6 +310,7 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
                 return;
             }
 
+            BillChange = true;
             MessageBox.Show("删除成功", "提示");
             // After deleting, a fresh BillOld with inner ID 0 is used as the sentinel. Navigation
             // goes next, then previous, and if both leave the ID at 0 no bill is left to show and
