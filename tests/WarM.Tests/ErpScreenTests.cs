@@ -115,8 +115,10 @@ namespace WarM.Tests
             Ui.Click(oFrm, "zc_Click");
             Assert.Equal("1", Col("HBillStatus"));
             Ui.Answer = DialogResult.OK;
+            Ui.Set(oFrm, "BillChange", false);
             Ui.Click(oFrm, "sc_Click");
             Assert.Contains("删除成功", Ui.Messages);
+            Assert.True(Ui.Get<bool>(oFrm, "BillChange"));   //删除成功也告诉调用的列表要刷新
             Assert.Equal(1, new ClsCN().RunProcReturn("select * from Kf_MateOutBillMain_K3", "x").Tables[0].Rows.Count);
         }
 
@@ -840,8 +842,10 @@ namespace WarM.Tests
             Assert.True((bool)Ui.Call(oFrm, "Sub_SaveBill"), string.Join("|", Ui.Messages));
             Assert.Equal(2, new ClsCN().RunProcReturn("select * from Kf_OtherOutBillMain_K3", "x").Tables[0].Rows.Count);
             Ui.Answer = DialogResult.OK;
+            Ui.Set(oFrm, "BillChange", false);
             Ui.Call(oFrm, "Sub_DeleteBill");
             Assert.Contains("删除成功", Ui.Messages);
+            Assert.True(Ui.Get<bool>(oFrm, "BillChange"));   //删除成功也告诉调用的列表要刷新
             Assert.Equal(1, new ClsCN().RunProcReturn("select * from Kf_OtherOutBillMain_K3", "x").Tables[0].Rows.Count);
         }
         //生产领料单库存：当前行物料的即时库存弹窗

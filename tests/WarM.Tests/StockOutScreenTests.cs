@@ -233,8 +233,10 @@ namespace WarM.Tests
             Assert.Equal(9, ClsPub.isDoule(Cell(oFrm, 1, "HQtyCol")));
 
             Ui.Answer = DialogResult.OK;
+            Ui.Set(oFrm, "BillChange", false);
             Ui.Call(oFrm, "Sub_DeleteBill");
             Assert.Contains("删除成功", Ui.Messages);
+            Assert.True(Ui.Get<bool>(oFrm, "BillChange"));   //删除成功也告诉调用的列表要刷新
             Assert.Equal(sFirst, txtNo.Text);
             Assert.Equal(1, Rows("select * from " + Table(oFrm)).Rows.Count);
         }
