@@ -702,10 +702,10 @@ namespace WarM
 
                                 HQtyOut = HQtyOut - HQty;
 
-                                // Pack bills are created only when a box closes. A box still open
-                                // when the row's labels run out keeps its number on the barcodes
-                                // but gets no pack bill here.
-                                if (HNumber <= 0)
+                                // Pack bills are created when a box closes: when it is full, or on
+                                // the row's last label (quantity used up, or no more labels of this
+                                // row follow), so a partly filled last box gets its pack bill too.
+                                if (HNumber <= 0 || HQtyOut <= 0 || i + 1 == grdSub.Rows.Count || ClsPub.isLong(grdSub.Rows[i + 1].Cells[HEntryID2Col].Value) != HEntryID)
                                 {
                                     HInterID_PackUnion = Pub_Class.ClsPub.CreateBillID("3783", ref Pub_Class.ClsPub.sExeReturnInfo);
                                     oCn.RunProc("exec  h_p_WMS_PackUnionBill_AddNew  '" + HInnerBillNo + "'," + HInterID_PackUnion.ToString() + ",'" + Pub_Class.ClsPub.CurUserName + "'," + HInterID.ToString() );

@@ -157,7 +157,7 @@ namespace WarM.Tests
             Assert.Empty(Printed("85"));
         }
 
-        //外箱码：外箱数量20：每满20一个箱号（ZXM+日期+号），满箱的建合箱单并记一个箱号条码；不足一箱的只记箱号
+        //外箱码：外箱数量20：每满20一个箱号（ZXM+日期+号），建合箱单并记一个箱号条码；一行的条码用完时不足一箱的也一样
         [Fact]
         public void OuterCartonCodesGroupTheBarCodesIntoBoxes()
         {
@@ -171,8 +171,9 @@ namespace WarM.Tests
             DataTable dt = Select("select HInnerBillNo from Gy_BarCodeBill where HBarCodeType='唯一条码' order by HItemID");
             Assert.Equal(new[] { sBox + "1", sBox + "1", sBox + "2", sBox + "3", sBox + "3" }, dt.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
             DataTable dtBox = Select("select HBarCode, HQty from Gy_BarCodeBill where HBarCodeType='箱号条码' order by HBarCode");
-            Assert.Equal(new[] { sBox + "1/20", sBox + "3/20" }, dtBox.Rows.Cast<DataRow>().Select(r => r[0] + "/" + ClsPub.isDoule(r[1])).ToArray());
+            Assert.Equal(new[] { sBox + "1/20", sBox + "2/5", sBox + "3/20" }, dtBox.Rows.Cast<DataRow>().Select(r => r[0] + "/" + ClsPub.isDoule(r[1])).ToArray());
             Assert.Equal(2, Select("select * from h_v_Sc_PackUnionBillList where 箱号条形码=@p0", sBox + "3").Rows.Count);
+            Assert.Equal(1, Select("select * from h_v_Sc_PackUnionBillList where 箱号条形码=@p0", sBox + "2").Rows.Count);
         }
 
         //关联：源单为本库的其他入库单时，生成的条码记入该单的条码明细（入库即有条码库存）
