@@ -1259,12 +1259,13 @@ namespace WarM
 
         /// <summary>
         /// Box count recomputation uses the same row index on grdMain, although the edit happened
-        /// in grdSub.
+        /// in grdSub; a barcode row past the order lines has no such grdMain row.
         /// </summary>
         private void grdSub_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             Xt_BaseBillFun.SetSumGrid(oSumGrid);
-            RowCount(e.RowIndex, 0);
+            if (e.RowIndex < grdMain.Rows.Count)
+                RowCount(e.RowIndex, 0);
             if (EditingControl != null)
             {
                 EditingControl.KeyDown -= new KeyEventHandler(EditingControl_KeyDown);

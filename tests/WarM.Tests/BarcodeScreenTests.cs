@@ -625,6 +625,35 @@ namespace WarM.Tests
             Assert.All(sPrinted, x => Assert.Contains("日期=" + DateTime.Today.ToString("yyyy-MM-dd"), x));
         }
 
+        //在条码表里编辑一个条码行
+        static void EditBarCodeRow(DataGridView grdSub, int iRow, int iCol)
+        {
+            grdSub.CurrentCell = grdSub.Rows[iRow].Cells[iCol];
+            Assert.True(grdSub.BeginEdit(true));
+            grdSub.EditingControl.Text = "X";
+            grdSub.EndEdit();
+        }
+
+        //KD自制件条码：一行30个，生成30个条码（源单表21行）；编辑第26个条码行：不碰源单行的箱数，也不出错
+        [Fact]
+        public void IcmoBarCodeRowsAreEditedWithoutTouchingTheOrderLines()
+        {
+            var oFrm = Ui.Open<K3_ICMOList>();
+            Sql("insert into K3_ICMOList (hmainid,hsubid,HBillType,任务单号,HMaterID,物料代码,物料,批号,HUnitID,数量) values (10,1,'85','WORK10',7,'M7','钢板','P1',1,30)");
+            Ui.Get<ComboBox>(oFrm, "cmbSourceBillType").Text = "生产任务单";
+            Ui.Get<ComboBox>(oFrm, "cmbHBarCodeType").SelectedItem = "物料条码";
+            Ui.Get<TextBox>(oFrm, "txtHDeptID").Tag = "1";
+            Ui.Get<TextBox>(oFrm, "txtHGroupID").Tag = "1";
+            PickAll(oFrm);
+            var grdMain = Ui.Get<DataGridView>(oFrm, "grdMain");
+            grdMain.Rows[0].Cells[K3_ICMOList.HBQtyCol].Value = 5;
+            Ui.Click(oFrm, "bc_Click");
+            var grdSub = Ui.Get<DataGridView>(oFrm, "grdSub");
+            Assert.True(grdSub.Rows.Count > 25 && grdMain.Rows.Count <= 25);
+            EditBarCodeRow(grdSub, 25, oFrm.HSourceBillTypeCol);
+            Assert.Equal(5, ClsPub.isDoule(grdMain.Rows[0].Cells[K3_ICMOList.HBQtyCol].Value));
+        }
+
         //KD外购件条码：选收料通知单一行（2个），每件一个条码：物料代码去点 + 4位日流水号
         [Fact]
         public void PurchaseReceiptBarCodesAreOnePerUnit()
