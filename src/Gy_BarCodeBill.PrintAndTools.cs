@@ -210,7 +210,10 @@ namespace WarM
 
             DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
 
-            RowCount(e.RowIndex, 0);
+            // The box count is recomputed on grdMain's row with grdSub's index; a barcode row past
+            // the source lines has no such grdMain row.
+            if (e.RowIndex < grdMain.Rows.Count)
+                RowCount(e.RowIndex, 0);
 
             // Detaching here keeps KeyDown handlers from piling up if the same editing control is
             // reused. Removal with a new delegate works because delegates compare by target and

@@ -654,6 +654,21 @@ namespace WarM.Tests
             Assert.Equal(5, ClsPub.isDoule(grdMain.Rows[0].Cells[K3_ICMOList.HBQtyCol].Value));
         }
 
+        //条码生成：一行250（最小包装10）生成25个条码（源单表21行）；编辑第25个条码行的批号不出错
+        [Fact]
+        public void BarCodeRowsPastTheSourceLinesCanBeEdited()
+        {
+            var oFrm = Ui.Open<Gy_BarCodeBill>();
+            Sql("insert into IF_POInStockList (hmainid,hsubid,HBillType,单据号,HOrgID,HMaterID,HUnitID,最小包装数,未生成条码数量) values (100,1,'1103','PO100',1,7,1,10,250)");
+            Ui.Get<ComboBox>(oFrm, "cmbHBarCodeType").Text = "唯一条码";
+            Ui.Get<ComboBox>(oFrm, "cmbSourceBillType").Text = "收料通知单";
+            PickAll(oFrm);
+            Ui.Click(oFrm, "bc_Click");
+            var grdSub = Ui.Get<DataGridView>(oFrm, "grdSub");
+            Assert.True(grdSub.Rows.Count == 25 && Ui.Get<DataGridView>(oFrm, "grdMain").Rows.Count < 25);
+            EditBarCodeRow(grdSub, 24, oFrm.HBatchNo2Col);
+        }
+
         //KD外购件条码：选收料通知单一行（2个），每件一个条码：物料代码去点 + 4位日流水号
         [Fact]
         public void PurchaseReceiptBarCodesAreOnePerUnit()
