@@ -308,7 +308,7 @@ select a.HInterID as hmainid, s.HEntryID as hsubid, a.HBillNo as 单据号, a.HD
   a.HDeptID, d.HName as 领料部门, a.HSCWHID as hw, a.HSecManagerID as HFManagerID, a.HKeeperID as HSManagerID,
   f.HName as 发料员名称, k.HName as 领料员名称, a.HRemark as 表头备注, a.HExplanation as 领料用途,
   s.HMaterID as HItemID, s.HMaterID, m.HNumber as 物料代码, m.HName as 物料名称, m.HModel as 规格型号,
-  s.HUnitID, u.HNumber as 计量单位代码, u.HName as 计量单位, s.HSCWHID as HSCStockID, w.HNumber as 发料仓库代码, w.HName as 发料仓库,
+  s.HUnitID, u.HNumber as 计量单位代码, u.HName as 计量单位名称, s.HSCWHID as HSCStockID, w.HNumber as 发料仓库代码, w.HName as 发料仓库名称,
   s.HQty as 实发数量, s.HPrice as 单价, s.HMoney as 金额, s.HRemark as 备注
 from Kf_MateOutBillMain_K3 a
 join Kf_MateOutBillSub_K3 s on s.HInterID = a.HInterID
