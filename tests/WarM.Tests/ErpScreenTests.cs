@@ -608,6 +608,29 @@ namespace WarM.Tests
             DataTable tRed = new ClsCN().RunProcReturn("select s.HQty from Kf_EntrustOutBillMain_K3 a join Kf_EntrustOutBillSub_K3 s on s.HInterID = a.HInterID where a.HInterID <> " + lInterID + " order by a.HInterID", "x").Tables[0];
             Assert.Equal(Enumerable.Range(1, 22).Select(i => -i), tRed.Rows.Cast<DataRow>().Select(r => Pub_Class.ClsPub.isInt(r[0])));
         }
+        //生产领料单做红字单：选中的22行（多于表格的20个空行）各存成一张一行的红字单
+        [Fact]
+        public void MateOutRedSlipsFromSelectedLinesAreOneBillEach()
+        {
+            var oFrm = Ui.Open<Kf_MateOutBill_K3>();
+            BaseData();
+            Assert.True(SaveMateOutSlip(oFrm, 1));
+            long lInterID = Ui.Get<DAL.ClsKf_MateOutBill_K3>(oFrm, "BillOld").omodel.HInterID;
+            var oList = new System.Collections.Generic.List<DBUtility.BillSelect>();
+            for (int i = 1; i <= 22; i++)
+            {
+                if (i > 1) new ClsCN().RunProc("insert into Kf_MateOutBillSub_K3(HInterID,HEntryID,HMaterID,HUnitID,HSCWHID,HQty) values(" + lInterID + "," + i + ",7,1,4," + i + ")");
+                oList.Add(new DBUtility.BillSelect { BillMainID = lInterID, BillSubID = i });
+            }
+            var oRed = new Kf_MateOutBill_K3();
+            oRed.Show();
+            Ui.Pump();
+            Ui.Messages.Clear();
+            oRed.FillSelectDataICZD(oList);
+            Assert.DoesNotContain("修改单据请到金蝶软件中操作！", Ui.Messages);
+            DataTable tRed = new ClsCN().RunProcReturn("select s.HQty from Kf_MateOutBillMain_K3 a join Kf_MateOutBillSub_K3 s on s.HInterID = a.HInterID where a.HInterID <> " + lInterID + " order by a.HInterID", "x").Tables[0];
+            Assert.Equal(Enumerable.Range(1, 22).Select(i => -i), tRed.Rows.Cast<DataRow>().Select(r => Pub_Class.ClsPub.isInt(r[0])));
+        }
         //审核生产领料单1、再审核委外出库单1（两种单据各自编号）：ERP里是两张已审核的出入库单
         [Fact]
         public void MateOutAndEntrustOutSlipsCheckedOneAfterTheOtherAreTwoErpRows()
