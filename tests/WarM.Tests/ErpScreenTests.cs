@@ -585,51 +585,44 @@ namespace WarM.Tests
             Assert.Equal("王审核", Ui.Get<Control>(oFrm, "txtHChecker").Text);
             Assert.Equal(1, Pub_Class.ClsPub.isInt(new ClsCNK3().RunProcReturn("select FStatus from ICStockBill where FInterID=" + lInterID, "ICStockBill").Tables[0].Rows[0][0]));
         }
-        //委外出库单做红字单：选中的22行（多于表格的20个空行）各存成一张一行的红字单
+        //做红字单：选中的22行（多于表格的20个空行）各存成一张一行的红字单；源单已存 iSaved 行，其余的行补进源单
+        static void RedSlipsFromSelectedLinesAreOneBillEach(long lInterID, int iSaved, string sBill, string sWhCol, Action<System.Collections.Generic.List<DBUtility.BillSelect>> FillSelectDataICZD)
+        {
+            var oList = new System.Collections.Generic.List<DBUtility.BillSelect>();
+            for (int i = 1; i <= 22; i++)
+            {
+                if (i > iSaved) new ClsCN().RunProc("insert into " + sBill + "Sub_K3(HInterID,HEntryID,HMaterID,HUnitID," + sWhCol + ",HQty) values(" + lInterID + "," + i + ",7,1,4," + i + ")");
+                oList.Add(new DBUtility.BillSelect { BillMainID = lInterID, BillSubID = i });
+            }
+            Ui.Messages.Clear();
+            FillSelectDataICZD(oList);
+            Assert.DoesNotContain("修改单据请到金蝶软件中操作！", Ui.Messages);
+            DataTable tRed = new ClsCN().RunProcReturn("select s.HQty from " + sBill + "Main_K3 a join " + sBill + "Sub_K3 s on s.HInterID = a.HInterID where a.HInterID <> " + lInterID + " order by a.HInterID", "x").Tables[0];
+            Assert.Equal(Enumerable.Range(1, 22).Select(i => -i), tRed.Rows.Cast<DataRow>().Select(r => Pub_Class.ClsPub.isInt(r[0])));
+        }
+
         [Fact]
         public void EntrustOutRedSlipsFromSelectedLinesAreOneBillEach()
         {
             var oFrm = Ui.Open<Kf_EntrustOutBill_K3>();
             BaseData();
             Assert.True(SaveBill(oFrm, Kf_EntrustOutBill_K3.HMaterIDCol, Kf_EntrustOutBill_K3.HUnitIDCol, Kf_EntrustOutBill_K3.HWhIDCol, Kf_EntrustOutBill_K3.HQtyCol, 1, 2), string.Join("|", Ui.Messages));
-            long lInterID = Ui.Get<DAL.ClsKf_EntrustOutBill_K3>(oFrm, "BillOld").omodel.HInterID;
-            var oList = new System.Collections.Generic.List<DBUtility.BillSelect>();
-            for (int i = 1; i <= 22; i++)
-            {
-                if (i > 2) new ClsCN().RunProc("insert into Kf_EntrustOutBillSub_K3(HInterID,HEntryID,HMaterID,HUnitID,HWhID,HQty) values(" + lInterID + "," + i + ",7,1,4," + i + ")");
-                oList.Add(new DBUtility.BillSelect { BillMainID = lInterID, BillSubID = i });
-            }
             var oRed = new Kf_EntrustOutBill_K3();
             oRed.Show();
             Ui.Pump();
-            Ui.Messages.Clear();
-            oRed.FillSelectDataICZD(oList);
-            Assert.DoesNotContain("修改单据请到金蝶软件中操作！", Ui.Messages);
-            DataTable tRed = new ClsCN().RunProcReturn("select s.HQty from Kf_EntrustOutBillMain_K3 a join Kf_EntrustOutBillSub_K3 s on s.HInterID = a.HInterID where a.HInterID <> " + lInterID + " order by a.HInterID", "x").Tables[0];
-            Assert.Equal(Enumerable.Range(1, 22).Select(i => -i), tRed.Rows.Cast<DataRow>().Select(r => Pub_Class.ClsPub.isInt(r[0])));
+            RedSlipsFromSelectedLinesAreOneBillEach(Ui.Get<DAL.ClsKf_EntrustOutBill_K3>(oFrm, "BillOld").omodel.HInterID, 2, "Kf_EntrustOutBill", "HWhID", oRed.FillSelectDataICZD);
         }
-        //生产领料单做红字单：选中的22行（多于表格的20个空行）各存成一张一行的红字单
+
         [Fact]
         public void MateOutRedSlipsFromSelectedLinesAreOneBillEach()
         {
             var oFrm = Ui.Open<Kf_MateOutBill_K3>();
             BaseData();
             Assert.True(SaveMateOutSlip(oFrm, 1));
-            long lInterID = Ui.Get<DAL.ClsKf_MateOutBill_K3>(oFrm, "BillOld").omodel.HInterID;
-            var oList = new System.Collections.Generic.List<DBUtility.BillSelect>();
-            for (int i = 1; i <= 22; i++)
-            {
-                if (i > 1) new ClsCN().RunProc("insert into Kf_MateOutBillSub_K3(HInterID,HEntryID,HMaterID,HUnitID,HSCWHID,HQty) values(" + lInterID + "," + i + ",7,1,4," + i + ")");
-                oList.Add(new DBUtility.BillSelect { BillMainID = lInterID, BillSubID = i });
-            }
             var oRed = new Kf_MateOutBill_K3();
             oRed.Show();
             Ui.Pump();
-            Ui.Messages.Clear();
-            oRed.FillSelectDataICZD(oList);
-            Assert.DoesNotContain("修改单据请到金蝶软件中操作！", Ui.Messages);
-            DataTable tRed = new ClsCN().RunProcReturn("select s.HQty from Kf_MateOutBillMain_K3 a join Kf_MateOutBillSub_K3 s on s.HInterID = a.HInterID where a.HInterID <> " + lInterID + " order by a.HInterID", "x").Tables[0];
-            Assert.Equal(Enumerable.Range(1, 22).Select(i => -i), tRed.Rows.Cast<DataRow>().Select(r => Pub_Class.ClsPub.isInt(r[0])));
+            RedSlipsFromSelectedLinesAreOneBillEach(Ui.Get<DAL.ClsKf_MateOutBill_K3>(oFrm, "BillOld").omodel.HInterID, 1, "Kf_MateOutBill", "HSCWHID", oRed.FillSelectDataICZD);
         }
         //审核生产领料单1、再审核委外出库单1（两种单据各自编号）：ERP里是两张已审核的出入库单
         [Fact]
