@@ -634,9 +634,9 @@ namespace WarM.Tests
             grdSub.EndEdit();
         }
 
-        //KD自制件条码：一行30个，生成30个条码（源单表21行）；编辑第26个条码行：不碰源单行的箱数，也不出错
+        //KD自制件条码：一行30个，生成30个条码（源单表21行）；编辑第26个条码行不出错，源单行的箱数不动
         [Fact]
-        public void IcmoBarCodeRowsAreEditedWithoutTouchingTheOrderLines()
+        public void IcmoBarCodeRowsPastTheOrderLinesCanBeEdited()
         {
             var oFrm = Ui.Open<K3_ICMOList>();
             Sql("insert into K3_ICMOList (hmainid,hsubid,HBillType,任务单号,HMaterID,物料代码,物料,批号,HUnitID,数量) values (10,1,'85','WORK10',7,'M7','钢板','P1',1,30)");
