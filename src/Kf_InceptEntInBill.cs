@@ -1535,13 +1535,14 @@ namespace WarM
             // Changelock is held during the bulk fill and released before totals are refreshed.
             oSumGrid.Changelock = true;
             initGrid();
-            // j advances for every list entry, but a grid row is added only for bill type "3708".
+            // A grid row is added only for bill type "3708", and j advances only then, so it is
+            // the index of the row just added.
             int j = -1;
             foreach (DBUtility.BillSelect oSelect in oList)
             {
-                j = j + 1;
                 if (oSelect.BillType == "3708")
                 {
+                    j = j + 1;
                     grdMain.Rows.Add();
                     Application.DoEvents();
                     // Each selected source line is fetched by its main ID and sub ID, both forced

@@ -505,5 +505,19 @@ namespace WarM.Tests
             Assert.True(Ui.Get<ToolStripButton>(oFrm, "redblue").Checked);
             Assert.Equal(2, ClsPub.isDoule(Cell(oFrm, 0, "HQtyCol")));
         }
+
+        //选单中先有一条别的类型，再有一条本单所取类型的：所取的一条写在第一行
+        [Theory]
+        [InlineData("Kf_InceptEntInBill", "3708", "HMaterIDCol")]
+        public void PickedLineAfterAnotherTypeFillsTheFirstRow(string sScreen, string sType, string sCol)
+        {
+            var oFrm = Open(sScreen);
+            Sql("insert into Sc_ICMOSortBillList_Source(hmainid,hsubid,HMaterID) values(1,1,7)");
+            var oList = new System.Collections.Generic.List<DBUtility.BillSelect> {
+                new DBUtility.BillSelect { BillMainID = 2, BillSubID = 2, BillType = "JSKC" },
+                new DBUtility.BillSelect { BillMainID = 1, BillSubID = 1, BillType = sType } };
+            Ui.Call(oFrm, "FillSelectData", oList);
+            Assert.Equal("7", Cell(oFrm, 0, sCol));
+        }
     }
 }
