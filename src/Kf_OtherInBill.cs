@@ -1812,15 +1812,15 @@ namespace WarM
             initGrid();
             initGrid_Sub();
 
-            // The index advances for every selected item, and each filled line is written at that
-            // index.
+            // The index advances only where a line is added, and each filled line is written at
+            // that index.
             int i = -1;
             foreach (BillSelect oSelect in oList)
             {
-                i++;
                 // Only selections of source type "3708" produce grid lines.
                 if (oSelect.BillType == "3708")
                 {
+                    i++;
                     grdMain.Rows.Add();
                     // DoEvents lets the form repaint between per-line queries while many source
                     // lines are loaded.
