@@ -1850,13 +1850,12 @@ namespace WarM
             j = -1;
             foreach (DBUtility.BillSelect oSelect in oList)
             {
-                // j counts every entry in the list, including ones of other bill types, and is
-                // used as the grid row index.
-                j++;
                 // Only source entries of bill type "3708" are loaded. Entries of any other type
                 // are ignored.
                 if (oSelect.BillType == "3708")
                 {
+                    // j counts only the rows added and is used as the grid row index.
+                    j++;
                     grdMain.Rows.Add();
                     // DoEvents keeps the window responsive during long loads, and it also lets
                     // other UI events run in the middle of a fill.
