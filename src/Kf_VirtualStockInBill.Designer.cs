@@ -114,9 +114,9 @@ namespace WarM
             int i = -1;
             foreach (BillSelect oSelect in oList)
             {
-                i++;
                 if (oSelect.BillType == "3708")
                 {
+                    i++;
                     this.grdMain.Rows.Add();
                     Application.DoEvents();
                     ds = oCn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + oSelect.BillMainID.ToString() + " and hsubid=" + oSelect.BillSubID.ToString(), "h_v_Sc_ICMOSortBillList_Source");
