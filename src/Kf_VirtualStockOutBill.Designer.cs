@@ -3362,9 +3362,9 @@ namespace WarM
 
             foreach (DBUtility.BillSelect oSelect in oList)
             {
-                iRowNo++;
                 if (oSelect.BillType == "3708")
                 {
+                    iRowNo++;
                     this.grdMain.Rows.Add();
                     Application.DoEvents();
                     ds = oCN.RunProcReturn("select * from h_v_Sc_ICMOSortBillList_Source where hmainid=" + oSelect.BillMainID.ToString()
