@@ -1878,11 +1878,10 @@ namespace WarM
             int i = -1;
             foreach (DBUtility.BillSelect oSelect in oList)
             {
-                i = i + 1;
-                // Only entries of bill type "3708" add a row. The index i still counts every entry
-                // in the list.
+                // Only entries of bill type "3708" add a row, and only they advance the index i.
                 if (oSelect.BillType == "3708")
                 {
+                    i = i + 1;
                     grdMain.Rows.Add();
                     // Lets the window repaint between the per-line queries.
                     Application.DoEvents();
