@@ -1549,11 +1549,10 @@ namespace WarM
             int i = -1;
             foreach (DBUtility.BillSelect oSelect in oList)
             {
-                // i counts every selection, including those of other bill types, so skipped
-                // selections leave their row index unused.
-                i++;
+                // i counts only the selections that add a row, so it is the index of that row.
                 if (oSelect.BillType == "376001") //梳理技术
                 {
+                    i++;
                     grdMain.Rows.Add();
                     grdMain.Rows[i].Cells[HTagCol].Value = "*";
                     // Only the first row of the query is read; main and sub IDs are converted to
