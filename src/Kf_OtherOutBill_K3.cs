@@ -1143,10 +1143,10 @@ namespace WarM
 
             foreach (BillSelect oSelect in oList)
             {
-                i++;
                 //投料
                 if (oSelect.BillType == "376001")
                 {
+                    i++;
                     grdMain.Rows.Add();
                     grdMain.Rows[i].Cells[HTagCol].Value = "*";
 
