@@ -1648,14 +1648,14 @@ public partial class Kf_SellOutBill_K3 : System.Windows.Forms.Form
         oSumGrid.Changelock = true;
         this.initGrid();
         int i = -1;
-        // i advances for every selected entry, including types other than "3003". A row is added
-        // only for "3003", so mixing types would make i run ahead of the rows that exist.
+        // A row is added only for "3003", and i advances only then, so it is the index of the row
+        // just added.
         foreach (BillSelect oSelect in oList)
         {
-            i++;
             switch (oSelect.BillType)
             {
                 case "3003":
+                    i++;
                     grdMain.Rows.Add();
                     grdMain.Rows[i].Cells[HTagCol].Value = "*";
 
