@@ -509,10 +509,19 @@ namespace WarM.Tests
         //选单中先有一条别的类型，再有一条本单所取类型的：所取的一条写在第一行
         [Theory]
         [InlineData("Kf_InceptEntInBill", "3708", "HMaterIDCol")]
+        [InlineData("Kf_OtherInBill", "3708", "HMaterIDCol")]
+        [InlineData("Kf_OtherOutBill", "3708", "HMaterIDCol")]
+        [InlineData("Kf_VirtualStockInBill", "3708", "HMaterIDCol")]
+        [InlineData("Kf_VirtualStockOutBill", "3708", "HMaterIDCol")]
+        [InlineData("Kf_VirtualStockMoveBill", "3708", "HMaterIDCol")]
+        [InlineData("Kf_OtherInBill_K3", "376001", "HMaterIDCol")]
+        [InlineData("Kf_SellOutBill_K3", "3003", "FItemIDCol")]
         public void PickedLineAfterAnotherTypeFillsTheFirstRow(string sScreen, string sType, string sCol)
         {
             var oFrm = Open(sScreen);
             Sql("insert into Sc_ICMOSortBillList_Source(hmainid,hsubid,HMaterID) values(1,1,7)");
+            Sql("insert into Sc_CombingTechnicsBillList(hmainid,hsubid,HMaterID) values(1,1,7)");
+            Sql("insert into Sec_ServiceSendWorkBillList(hmainid,hsubid,HMaterID1) values(1,1,7)");
             var oList = new System.Collections.Generic.List<DBUtility.BillSelect> {
                 new DBUtility.BillSelect { BillMainID = 2, BillSubID = 2, BillType = "JSKC" },
                 new DBUtility.BillSelect { BillMainID = 1, BillSubID = 1, BillType = sType } };
