@@ -2231,11 +2231,11 @@ namespace WarM
             }
             catch (Exception E)
             {
-                // On failure the message is stored, the transaction is rolled back and the
-                // exception is rethrown. Callers therefore get an exception, not a false return.
+                // On failure the message is stored, the transaction is rolled back and false is
+                // returned, so the caller shows the reason.
                 sReturn = E.Message;
                 oCNK3.RollBack();
-                throw (E);
+                return false;
             }
         }
 

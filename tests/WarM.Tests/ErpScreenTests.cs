@@ -152,15 +152,17 @@ namespace WarM.Tests
                 SetCardNo("");
             }
         }
-        //生产领料单审核：ERP里审核失败时提示原因，单据不记审核人
-        [Fact]
-        public void MateOutCheckFailureInTheErpIsReported()
+        //生产领料单、委外出库单审核：ERP里审核失败时提示原因，单据不记审核人
+        [Theory]
+        [InlineData(typeof(Kf_MateOutBill_K3))]
+        [InlineData(typeof(Kf_EntrustOutBill_K3))]
+        public void CheckFailureInTheErpIsReported(Type tScreen)
         {
-            var oFrm = Ui.Open<Kf_MateOutBill_K3>();
+            var oFrm = (Form)typeof(Ui).GetMethod("Open").MakeGenericMethod(tScreen).Invoke(null, null);
             BaseData();
             new ClsCN().RunProc("insert into Gy_ICCard(HCardNo,HCardType,HK3UserID) values('A001','审核卡',16394)");
             new ClsCNK3().RunProc("insert into t_user(FUserID,FName) values(16394,'王审核')");
-            Assert.True(SaveMateOutSlip(oFrm, 5));
+            Assert.True(oFrm is Kf_MateOutBill_K3 ? SaveMateOutSlip((Kf_MateOutBill_K3)oFrm, 5) : SaveBill(oFrm, Kf_EntrustOutBill_K3.HMaterIDCol, Kf_EntrustOutBill_K3.HUnitIDCol, Kf_EntrustOutBill_K3.HWhIDCol, Kf_EntrustOutBill_K3.HQtyCol, 5));
             new ClsCNK3().RunProc("drop table ICStockBill");
             try
             {
