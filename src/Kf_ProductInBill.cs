@@ -565,8 +565,8 @@ namespace WarM
             if (!ClsPub.Security_Log(ModRightNameCheck, 1, true, ClsPub.CurUserName))
                 return;
             string sErrorInfo = "";
-            // Only HMaker is passed to the un-check rule, though the message names the checker.
-            if (!Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld.omodel.HMaker, ref sErrorInfo))
+            // Only the user who checked the bill may un-check it.
+            if (!Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld.omodel.HChecker, ref sErrorInfo))
             {
                 MessageBox.Show("当前操作员与审核人不一致，不允许反审核！", "提示"); return;
             }

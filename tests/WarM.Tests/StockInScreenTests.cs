@@ -185,6 +185,27 @@ namespace WarM.Tests
             Assert.Equal(0, Rows("select * from " + Table(oFrm, "MvarItemKeySub")).Rows.Count);
         }
 
+        //反审核看审核人：别人制单、当前操作员审核的单据可以反审核
+        [Theory]
+        [InlineData("Kf_POStockInBill")]
+        [InlineData("Kf_ProductInBill")]
+        [InlineData("Kf_OtherInBill")]
+        [InlineData("Kf_StockInRequestBill")]
+        [InlineData("Kf_VirtualStockInBill")]
+        public void BillMadeByAnotherCanBeUncheckedByItsChecker(string sScreen)
+        {
+            Form oFrm = Open(sScreen);
+            SaveNew(oFrm);
+            Cn().RunProc("update " + Table(oFrm, "MvarItemKey") + " set HMaker='李四'");
+            Ui.Call(oFrm, "Sub_Last");
+            Assert.Equal("李四", Ui.Get<Control>(oFrm, "txtHMaker").Text);
+            Ui.Call(oFrm, "Sub_CheckBill");
+            Assert.Equal("admin", Ui.Get<Control>(oFrm, "txtHChecker").Text);
+            Ui.Call(oFrm, "Sub_AbandonCheck");
+            Assert.DoesNotContain("当前操作员与审核人不一致，不允许反审核！", Ui.Messages);
+            Assert.Equal("", Ui.Get<Control>(oFrm, "txtHChecker").Text);
+        }
+
         //红字：保存的数量为负
         [Theory]
         [InlineData("Kf_POStockInBill")]
