@@ -363,6 +363,15 @@ namespace WarM.Tests
             Assert.Contains(sBillNo, System.IO.File.ReadAllText(sFile));
         }
 
+        //入库申请单预览：业务员一栏是业务员框的名字，不是供应商
+        [Fact]
+        public void StockInRequestPreviewPrintsTheSalesman()
+        {
+            Form oFrm = Open("Kf_StockInRequestBill");
+            SaveNew(oFrm);
+            TransferScreenTests.AssertPreviewPrintsTheSalesman(oFrm);
+        }
+
         //条码页：本单扫描过的条码
         [Theory]
         [InlineData("Kf_POStockInBill")]
