@@ -29,6 +29,7 @@ create table Gy_BarCodeBill (
     HSourceEntryID bigint,
     HSourceBillNo nvarchar(100),
     HSourceBillType nvarchar(50),
+    HSourceID bigint,
     HInitSourceEntryID bigint,
     HEndQty nvarchar(20),
     HBarcodeQtys int,

@@ -278,7 +278,7 @@ namespace WarM
                     oModelSub.HSourceBillType = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HSourceBillType"].ToString());
                     oModelSub.HUseFlag = ClsPub.isStrNull(MyDataSet.Tables[0].Rows[0]["HUseFlag"].ToString());
                     oModelSub.HInitQty = ClsPub.isDoule(MyDataSet.Tables[0].Rows[0]["HInitQty"].ToString());
-                    oModelSub.HSourceID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HInitQty"].ToString());
+                    oModelSub.HSourceID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSourceID"].ToString());
                     oModelSub.HCusID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HCusID"].ToString());
                     oModelSub.HSTOCKORGID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HSTOCKORGID"].ToString());
                     oModelSub.HOWNERID = ClsPub.isLong(MyDataSet.Tables[0].Rows[0]["HOWNERID"].ToString());

@@ -530,12 +530,12 @@ namespace WarM.Tests
             Assert.Equal(new[] { "FH00" }, grd.Rows.Cast<DataGridViewRow>().Select(r => ClsPub.isStrNull(r.Cells["通知单号"].Value)).Distinct().ToArray());
         }
 
-        //条码拆码：X100（100）拆两条，拆分数量之和超过条码数量不许保存；60+30 存为 X100A/X100B，原条码剩 10；打印后两条打印次数加1
+        //条码拆码：X100（100）拆两条，拆分数量之和超过条码数量不许保存；60+30 存为 X100A/X100B（带原条码的 HSourceID），原条码剩 10；打印后两条打印次数加1
         [Fact]
         public void SplittingABarCodeMakesChildCodesAndLeavesTheRest()
         {
             var oFrm = Ui.Open<Gy_BarCodeBill_ChaiMa>();
-            Sql("insert into Gy_BarCodeBill (HInterID,HBarCode,HBarCodeType,HMaterID,HUnitID,HQty,HInitQty,HBatchNo,HPrintQty,HStopFlag) values (3,'X100','唯一条码',7,1,100,100,'B1',0,0)");
+            Sql("insert into Gy_BarCodeBill (HInterID,HBarCode,HBarCodeType,HMaterID,HUnitID,HQty,HInitQty,HBatchNo,HSourceID,HPrintQty,HStopFlag) values (3,'X100','唯一条码',7,1,100,100,'B1',5,0,0)");
             Ui.Get<TextBox>(oFrm, "txtHBillNo").Text = "X100";
             Ui.Get<TextBox>(oFrm, "txtNum").Text = "2";
             Ui.Click(oFrm, "button1_Click");
@@ -550,9 +550,9 @@ namespace WarM.Tests
             grd.Rows[1].Cells[5].Value = "30";
             Ui.Click(oFrm, "xz_Click");
             Assert.Contains("单据存盘完毕!单据号:X100", Ui.Messages);
-            DataTable dt = Select("select HBarCode, HQty, HInterID, HBatchNo from Gy_BarCodeBill order by HBarCode");
-            Assert.Equal(new[] { "X100/10/3/B1", "X100A/60/3/B1", "X100B/30/3/B1" },
-                dt.Rows.Cast<DataRow>().Select(r => r[0] + "/" + ClsPub.isDoule(r[1]) + "/" + r[2] + "/" + r[3]).ToArray());
+            DataTable dt = Select("select HBarCode, HQty, HInterID, HBatchNo, HSourceID from Gy_BarCodeBill order by HBarCode");
+            Assert.Equal(new[] { "X100/10/3/B1/5", "X100A/60/3/B1/5", "X100B/30/3/B1/5" },
+                dt.Rows.Cast<DataRow>().Select(r => r[0] + "/" + ClsPub.isDoule(r[1]) + "/" + r[2] + "/" + r[3] + "/" + r[4]).ToArray());
 
             Ui.Click(oFrm, "dy_Click");   //模板框取消：不打印，不计次数
             Assert.Empty(Select("select * from Gy_BarCodeBill where HPrintQty>0").Rows);
